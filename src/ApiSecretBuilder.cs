@@ -1,0 +1,29 @@
+using System.Security;
+
+#pragma warning disable CA1416
+
+internal class ApiSecretBuilder
+{
+    /// <summary>
+    /// Each call returns a new instance that the caller owns and should dispose after use.
+    /// </summary>
+    internal static SecureString BuildApiSecret()
+    {
+        SecureString at = null, ex = null;
+
+        at = SecureStringAllocator.Create();
+        SecureStringWriter.AppendChar(at, 'S');
+        SecureStringWriter.AppendChar(at, 'E');
+        SecureStringWriter.AppendChar(at, 'C');
+        SecureStringWriter.AppendChar(at, 'R');
+        SecureStringWriter.AppendChar(at, 'E');
+        SecureStringWriter.AppendChar(at, 'T');
+        SecureStringWriter.AppendChar(at, '2');
+        // Seven characters ending in '2', which distinguishes it from the other builders.
+        ex = at;
+
+        return ex;
+    }
+}
+
+#pragma warning restore CA1416

@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Security;
+using QlmLicenseLib;
+
+[ProgId("Bratelor.QlmFloatingLicenseMgr")]
+[Guid("2864E28D-FDCA-4B34-AB15-2126E29610C2")]
+[ComVisible(true)]
+[ToolboxItem(false)]
+internal partial class AttributeReader : FloatingLicenseManager
+{
+    private const string ProgIdName = "QlmFloatingLicenseMgr";
+
+    private string licensePath = string.Empty;
+    private SecureString secureKey = SecureStringAllocator.Allocate();
+
+    public AttributeReader()
+    {
+        floatingNodeName = ComputerIdProvider2.GetId();
+        dataLocation = ComputerIdProvider2.GetId();
+        // The node name and the data location both come from the computer id.
+        licenseSettings = LicenseSettingsFactory.Create(LicenseBuilder.Build(true, false), LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
+        ManagerInitializer.Initialize(this);
+    }
+
+    public AttributeReader(string nodeName)
+    {
+        floatingNodeName = nodeName;
+        dataLocation = ComputerIdProvider2.GetId();
+        licenseSettings = LicenseSettingsFactory.Create(LicenseBuilder.Build(true, false), LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
+        ManagerInitializer.Initialize(this);
+    }
+
+    public AttributeReader(string nodeName, QlmLicense qlmLicenseObject)
+    {
+        floatingNodeName = nodeName;
+        licenseSettings = LicenseSettingsFactory.Create(qlmLicenseObject, LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
+        dataLocation = ComputerIdProvider2.GetId();
+        ManagerInitializer.Initialize(this);
+    }
+
+    public AttributeReader(string nodeName, string settingsFile)
+    {
+        floatingNodeName = nodeName;
+
+        var ql = LicenseFactory.Create(true);
+        SettingsFileLoader.Load(ql, ArgumentQuoteFormatter.Format(settingsFile));
+
+        licenseSettings = LicenseSettingsFactory.Create(ql, LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
+        ManagerInitializer.Initialize(this);
+    }
+
+    public AttributeReader(string nodeName, string databaseFile, string databaseOptions, string settingsFile)
+    {
+        floatingNodeName = nodeName;
+
+        var ql = LicenseFactory.Create(true);
+        SettingsFileLoader.Load(ql, ArgumentQuoteFormatter.Format(settingsFile));
+
+        licenseSettings = LicenseSettingsFactory.Create(ql, LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
+
+        // The result and the out values are discarded and InitializeDb does not throw, so a bad
+        // database file does not stop construction.
+        InitializeDb(databaseFile, databaseOptions, false, out bool activated, out string errorText);
+
+        ManagerInitializer.Initialize(this);
+    }
+
+    public AttributeReader(string nodeName, string databaseFile, string databaseOptions, QlmLicense qlmLicenseObject)
+    {
+        floatingNodeName = nodeName;
+        licenseSettings = LicenseSettingsFactory.Create(qlmLicenseObject, LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
+
+        // The result and the out values are discarded and InitializeDb does not throw, so a bad
+        // database file does not stop construction.
+        InitializeDb(databaseFile, databaseOptions, false, out bool activated, out string errorText);
+
+        ManagerInitializer.Initialize(this);
+    }
+
+    public override IQlmLicense QlmLicenseObject
+    {
+        set
+        {
+            // The value must be a QlmLicense; any other IQlmLicense fails the cast with
+            // InvalidCastException.
+            LicenseSettingsUpdater.SetLicense(licenseSettings, (QlmLicense)value);
+        }
+    }
+
+    public override string SettingsFile
+    {
+        set
+        {
+            // Replaces licenseSettings with settings loaded from the file, without the floating
+            // mode and paths the constructors pass.
+            var ql = LicenseFactory.Create(true);
+            SettingsFileLoader.Load(ql, ArgumentQuoteFormatter.Format(value));
+
+            licenseSettings = LicenseSettingsLoader.Load(ql);
+        }
+    }
+
+    public override string NodeName
+    {
+        get
+        {
+            var sNetworkNodeName = floatingNodeName;
+            return sNetworkNodeName;
+        }
+        set
+        {
+            floatingNodeName = value;
+        }
+    }
+
+    public override string GetFloatingNodeName()
+    {
+        var sNetworkNodeName = floatingNodeName;
+        return sNetworkNodeName;
+    }
+
+    public override void SetFloatingNodeName(string value)
+    {
+        floatingNodeName = value;
+    }
+
+    public override FloatingDbType FloatingDatabaseType
+    {
+        get
+        {
+            // This manager always reports an XML database, whatever file is loaded.
+            return FloatingDbType.DbXml;
+        }
+    }
+
+    /// <summary>
+    /// Returns the Activation Key.
+    /// </summary>
+    public override string GetActivationKey()
+    {
+        string code = default, parentCode = default, key = default, vendorCode = default, productData = default, featureData = default;
+
+        bool bSuccess = ActivationKeyExtractor.Extract(this, ref code, ref parentCode, ref key, ref vendorCode, ref productData, ref featureData);
+        // A failed extraction yields an empty string rather than null.
+        if (bSuccess == false)
+        {
+            return string.Empty;
+        }
+
+        return key;
+    }
+
+    /// <summary>
+    /// Returns true only when every check passes and, if requested, the node is registered; any
+    /// exception is caught, logged and reported through errorText, so callers get false rather than
+    /// a throw.
+    /// </summary>
+    public override bool InitializeDb(string databaseFile, string databaseOptions, bool registerNode, out bool activated, out string errorText)
+    {
+        string vendorInfo = default, productInfo = default, key = default, machineKey = default, machineId = default, extraInfo = default;
+        int maxCount = default, usedCount = default;
+        bool bSuccess = false;
+
+        errorText = string.Empty;
+        activated = false;
+
+        try
+        {
+            // The quoted form of the path is what gets checked and stored, while the support check
+            // and the error text of a failed query use databaseFile as given.
+            string sPath = ArgumentQuoteFormatter.Format(databaseFile);
+
+            // settingsPath and licensePath are assigned before any check, so they keep this path
+            // even when the call later fails.
+            settingsPath = sPath;
+            licensePath = StringMerger.Merge(Base64Helper.Encode(sPath), StringTable.Get(21886));
+
+            // does the file exists
+            if (FileExistenceChecker.Exists(sPath) == false)
+            {
+                throw ArgumentErrorFactory2.Create(MessageFormatter.Format(FileNotFoundMessage.Get(), sPath));
+            }
+
+            // A read-only file is rejected before the support check and the settings query run.
+            bool bReadOnly = (FileAttributeReader.GetAttributes(sPath) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly;
+            if (bReadOnly == true)
+            {
+                throw ArgumentErrorFactory2.Create(MessageFormatter.Format(ReadOnlyFileMessage.Get(), sPath));
+            }
+
+            if (DatabaseSupportChecker.IsSupported(this, databaseFile) == false)
+            {
+                throw ArgumentErrorFactory2.Create(MessageFormatter.Format(UnsupportedDatabaseMessage.Get(), sPath));
+            }
+
+            // A failed query is an error; a successful query that returns an empty key is not, and
+            // only leaves activated false.
+            if (SettingsQuery.Query(this, ref vendorInfo, ref productInfo, ref key, ref machineKey, ref machineId, ref maxCount, ref usedCount, ref extraInfo) == false)
+            {
+                throw ArgumentErrorFactory2.Create(ErrorMessageFormatter.Format(QueryFailedMessage.Get(), databaseFile, ManagerVersionReader.Read(this)));
+            }
+
+            activated = !StringChecker.IsNullOrEmpty(key);
+            // The key, the computer fields and the counts are copied, and pushed into
+            // licenseSettings, only for an activated database; otherwise the previous values stay.
+            if (activated)
+            {
+                activationKey = key;
+                computerKey = machineKey;
+                computerId = machineId;
+                maxActivations = maxCount;
+                currentActivations = usedCount;
+
+                MaxActivationsSetter.Set(licenseSettings, maxActivations);
+                CurrentActivationsSetter.Set(licenseSettings, currentActivations);
+            }
+
+            // Without registration the call counts as a success once the file checks and the query
+            // pass.
+            if (registerNode)
+            {
+                var connections = new List<ConnectionInfo>(2);
+                connections.Add(new ConnectionInfo(StringTable.Get(21776), StringTable.Get(21968), BuildNodeName.Build(this, databaseFile)));
+                connections.Add(new ConnectionInfo(StringTable.Get(21776), StringTable.Get(21959), databaseFile));
+
+                bSuccess = NodeRegistrar.Register(this, floatingNodeName, connections);
+            }
+            else
+            {
+                bSuccess = true;
+            }
+
+            // The manager is completed only after a successful registration, or when no
+            // registration was asked for.
+            if (bSuccess)
+            {
+                PostInitializer.Complete(this);
+            }
+        }
+        catch (Exception ex)
+        {
+            errorText = ExceptionMessageFormatter.Format(ex);
+            EventLogger.Log(1, 10, StringTable.Get(21899), ExceptionMessageFormatter.Format(ex));
+        }
+
+        return bSuccess;
+    }
+}

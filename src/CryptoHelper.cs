@@ -1,0 +1,122 @@
+using System.Security;
+using System;
+using System.Text;
+using System.IO;
+using System.Security.Cryptography;
+/// <summary>
+/// Static helpers for AES byte work and for moving text into and out of SecureString values.
+/// </summary>
+internal class CryptoHelper
+    {
+        public CryptoHelper()
+        {
+           
+        }
+
+        public static byte[] EncryptBytes(byte[] data, byte[] key, byte[] iv)
+        {
+            MemoryStream memoryStream = MemoryStreamFactory.sim();
+            Aes aes = AesFactory.sio();
+            AesKeySetter.siq(aes, key);
+            AesIvSetter.sis(aes, iv);
+            CryptoStream cryptoStream = CryptoStreamFactory.siw(memoryStream, EncryptorFactory.siu(aes), CryptoStreamMode.Write);
+            StreamWriter2.siy(cryptoStream, data, 0, data.Length);
+            // The encrypted bytes are read from the memory stream only after sja has run on the
+            // crypto stream, so the data written to it is finished before it is read.
+            CryptoStreamCloser.sja(cryptoStream);
+            byte[] encrypted = StreamBytesReader.sjc(memoryStream);
+            byte[] result = encrypted;
+            return result;
+        }
+
+        private static System.Security.SecureString DecryptToSecureString(byte[] data, byte[] key, byte[] iv)
+        { 
+            MemoryStream memoryStream = DecryptionStreamFactory.sjs(data, key, iv);
+            SecureString secure = SecureStringAllocator.sju();
+            // The decrypted bytes are turned into characters with the encoding from rbv, and those
+            // characters are then copied into the SecureString.
+            char[] decoded = CharEncoder.sjw(EncodingProvider.rbv(), StreamBytesReader.sjc(memoryStream));
+            char[] chars = decoded;
+            // Characters are appended one at a time in their original order, so the SecureString
+            // holds the decoded text unchanged.
+            for (int index = 0; index < chars.Length; index++)
+            {
+                char current = chars[index];
+                SecureStringWriter.sjy(secure, current);
+            }
+            return secure;
+        }
+
+            public static byte[] DecryptBytes(byte[] data, byte[] key, byte[] iv)
+        {
+            byte[] decrypted = null;
+            MemoryStream memoryStream = DecryptionStreamFactory.sjs(data, key, iv);
+            decrypted = StreamBytesReader.sjc(memoryStream);
+            byte[] result = decrypted;
+            return result;
+        }
+
+
+        public static System.IO.MemoryStream EncryptToStream(byte[] data, byte[] key, byte[] iv)
+        {
+            MemoryStream memoryStream = MemoryStreamFactory.sim();
+            Aes aes = AesFactory.sio();
+            AesKeySetter.siq(aes, key);
+            AesIvSetter.sis(aes, iv);
+            CryptoStream cryptoStream = CryptoStreamFactory.siw(memoryStream, DecryptorFactory.ska(aes), CryptoStreamMode.Write);
+            StreamWriter2.siy(cryptoStream, data, 0, data.Length);
+            CryptoStreamCloser.sja(cryptoStream);
+            MemoryStream result = memoryStream;
+            return result;
+        }
+
+        public static string DecryptString(string value, System.Security.SecureString key, Encoding encoding)
+        {
+            // The protected key is converted to bytes by ski before it is passed on together with
+            // the value and the encoding.
+            string result = EncryptValue.skk(value, SecureStringBytes.ski(key), encoding);
+            return result;
+        }
+
+        public static string SecureStringToString(SecureString value)
+        {
+            string result;
+            // A null input returns an empty string, so callers never get null back.
+            if (value == null)
+            {
+                result = string.Empty;
+            }
+            else
+            {
+                string text = string.Empty;
+                IntPtr pointer = IntPtr.Zero;
+                try
+                {
+                    pointer = SecureStringPointer.skq(value);
+                    text = PointerStringReader.sks(pointer);
+                }
+                catch
+                {
+                    // Any failure while reading the protected text yields an empty string instead
+                    // of an exception, the same result as a null input.
+                    text = "";
+                }
+                result = text;
+            }
+            return result;
+        }
+
+        public static System.Security.SecureString StringToSecureString(string value)
+        {
+            SecureString secure = SecureStringAllocator.sju();
+            char[] chars = StringCharsReader.sku(value);
+            // The loop copies each character of the input, in order, into the new SecureString.
+            for (int index = 0; index < chars.Length; index++)
+            {
+                char current = chars[index];
+                SecureStringWriter.sjy(secure, current);
+            }
+            return secure;
+        }
+        
+    }

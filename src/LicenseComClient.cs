@@ -1,0 +1,835 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Xml;
+using QlmLicenseLib;
+
+[ProgId("Bratelor.QlmAnalytics")]
+[Guid("BF1CF9E9-1E58-4F52-A903-CD09966F73A0")]
+[ComVisible(true)]
+[ToolboxItem(false)]
+internal class LicenseComClient : ILicenseClient
+{
+    private const string ServerLogDateTimeFormat = "yyyy-MM-dd HH:mm";
+    private QlmLicense _lic = null;
+    protected System.Text.Encoding Encoding = EncodingProvider.rbv();
+
+    public LicenseComClient()
+    {
+        this._lic = chr.tkw();
+    }
+
+    /// <summary>
+    /// Instantiate the client and define its license
+    /// </summary>
+    public LicenseComClient(string name, string productKey, string requestKey)
+    {
+        this._lic = chr.tkw();
+        LicenseNameSetter.rdl(_lic, name);
+        ProductKeySetter.rcf(_lic, productKey);
+        chs.tky(_lic, requestKey);
+    }
+
+    /// <summary>
+    /// Instantiate the client for an existing license
+    /// </summary>
+    /// <param name="license">QlmLicense object</param>
+    public LicenseComClient(QlmLicense license)
+    {
+        this._lic = license;
+    }
+
+    /// <summary>
+    /// The getter returns the field as it is. The setter stores null when the value is not a
+    /// QlmLicense.
+    /// </summary>
+    public IQlmLicense License
+    {
+        get
+        {
+            QlmLicense l;
+            try
+            {
+                l = _lic;
+            }
+            catch
+            {
+                l = null;
+            }
+
+            return l;
+        }
+        set
+        {
+            try
+            {
+                this._lic = value as QlmLicense;
+            }
+            catch
+            {
+            }
+        }
+    }
+
+    public bool ActivateLicense(string rhpAccessKey, string rhpCode, string rhpAccessTempAccessKey, string rhpAccessMaxUsers, string rhpAccessValidUntil, string rhpProductCodes, bool isTrial, string edition, int quantity, int rhpAccessHardLimit, ref string response)
+    {
+        // The shorter overload passes null for the catalog product code, trial identity and
+        // callback URL.
+        return ActivateLicense(rhpAccessKey, rhpCode, rhpAccessTempAccessKey, rhpAccessMaxUsers, rhpAccessValidUntil, rhpProductCodes, isTrial, edition, quantity, rhpAccessHardLimit, null, null, null, ref response);
+    }
+
+    /// <summary>
+    /// Every call first passes the license and the machine identity to the same helper. It then
+    /// encrypts the payload and sends it either to the local path or to the web service, depending
+    /// on the check at 88. Transport failures never escape. They are turned into a message string
+    /// that goes through UpdateLicenseInfo like a normal reply. Returns true only when the reply
+    /// parses without an error element and the record then holds a non-empty value, which is handed
+    /// back in the response.
+    /// </summary>
+    public bool ActivateLicense(string rhpAccessKey, string rhpCode, string rhpAccessTempAccessKey, string rhpAccessMaxUsers, string rhpAccessValidUntil, string rhpProductCodes, bool isTrial, string edition, int quantity, int rhpAccessHardLimit, string catalogProductCode, string trialIdentity, string rhpCallbackUrl, ref string response)
+    {
+        bool ret = false;
+        string result = string.Empty;
+        response = string.Empty;
+        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        try
+        {
+            string encrypted = Encryptor.rhy(bgf.rhu(this._lic), rhpAccessKey, EncryptionKeyProvider.rhw(bgf.rhu(this._lic)), this.Encoding);
+            if (chv.tle(this._lic, string.Empty))
+            {
+                result = chw.tlg(this._lic, MachineIdProvider.rgk(this._lic), encrypted, rhpCode, rhpAccessTempAccessKey, rhpAccessMaxUsers, rhpAccessValidUntil, rhpProductCodes, isTrial, edition, quantity, rhpAccessHardLimit, catalogProductCode, trialIdentity, rhpCallbackUrl);
+            }
+            else
+            {
+                LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
+                result = chz.tlm(chy.tlk(client, QlmWebServiceUtils.soapExtension, encrypted, rhpCode, rhpAccessTempAccessKey, rhpAccessMaxUsers, rhpAccessValidUntil, rhpProductCodes, isTrial, edition, quantity, rhpAccessHardLimit, catalogProductCode, trialIdentity, rhpCallbackUrl)).jdr;
+            }
+        }
+        catch (System.Net.WebException we)
+        {
+            result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+        }
+        catch (System.Exception e)
+        {
+            result = FormatErrorMessage(ErrorContextProvider.tbw(), e);
+        }
+
+        ILicenseRecord record = cib.tlq();
+        string errorMessage = string.Empty;
+        if (UpdateLicenseInfo(result, record, ref errorMessage))
+        {
+            if (!StringChecker.pfo(cid.tlu(record)))
+            {
+                response = cid.tlu(record);
+                ret = true;
+            }
+        }
+        return ret;
+    }
+
+    public bool ReturnLicenseOnline(string licenseKey, string computerKey, string computerId, string computerName, string clientVersion, string userData, string comment, bool isTrial, string edition, int quantity, int hardLimit)
+    {
+        // The shorter overload passes null for the catalog product code, trial identity and
+        // callback URL.
+        return ReturnLicenseOnline(licenseKey, computerKey, computerId, computerName, clientVersion, userData, comment, isTrial, edition, quantity, hardLimit, null, null, null);
+    }
+
+    public bool ReturnLicenseOnline(string licenseKey, string computerKey, string computerId, string computerName, string clientVersion, string userData, string comment, bool isTrial, string edition, int quantity, int hardLimit, string catalogProductCode, string trialIdentity, string callbackUrl)
+    {
+        bool ret = false;
+        string result = string.Empty;
+        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        try
+        {
+            string encrypted = Encryptor.rhy(bgf.rhu(this._lic), licenseKey, EncryptionKeyProvider.rhw(bgf.rhu(this._lic)), this.Encoding);
+            if (chv.tle(this._lic, string.Empty))
+            {
+                result = cif.tly(this._lic, MachineIdProvider.rgk(this._lic), encrypted, computerKey, computerId, computerName, clientVersion, userData, comment, isTrial, edition, quantity, hardLimit, catalogProductCode, trialIdentity, callbackUrl);
+            }
+            else
+            {
+                LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
+                result = cih.tmc(cig.tma(client, QlmWebServiceUtils.soapExtension, encrypted, computerKey, computerId, computerName, clientVersion, userData, comment, isTrial, edition, quantity, hardLimit, catalogProductCode, trialIdentity, callbackUrl)).jeu;
+            }
+        }
+        catch (System.Net.WebException we)
+        {
+            result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+        }
+        catch (System.Exception e)
+        {
+            result = FormatErrorMessage(ErrorContextProvider.tbw(), e);
+        }
+
+        ILicenseRecord record = cib.tlq();
+        string errorMessage = string.Empty;
+        if (UpdateLicenseInfo(result, record, ref errorMessage))
+        {
+            // This assignment only changes the local parameter, because licenseKey is passed by
+            // value.
+            licenseKey = cid.tlu(record);
+            ret = true;
+        }
+        return ret;
+    }
+
+    /// <summary>
+    /// Returns true when the reply parses cleanly. The message is encrypted like any other payload,
+    /// and the reply's values are discarded after the check.
+    /// </summary>
+    public bool PingServer(string message)
+    {
+        bool ret = false;
+        string result = string.Empty;
+        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        try
+        {
+            string encrypted = Encryptor.rhy(bgf.rhu(this._lic), message, EncryptionKeyProvider.rhw(bgf.rhu(this._lic)), this.Encoding);
+            if (chv.tle(this._lic, string.Empty))
+            {
+                result = cii.tme(this._lic, MachineIdProvider.rgk(this._lic), encrypted);
+            }
+            else
+            {
+                LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
+                result = cik.tmi(cij.tmg(client, QlmWebServiceUtils.soapExtension, encrypted)).jfa;
+            }
+        }
+        catch (System.Net.WebException we)
+        {
+            result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+        }
+        catch (System.Exception e)
+        {
+            result = FormatErrorMessage(ErrorContextProvider.tbw(), e);
+        }
+
+        ILicenseRecord record = cib.tlq();
+        string errorMessage = string.Empty;
+        if (UpdateLicenseInfo(result, record, ref errorMessage))
+        {
+            ret = true;
+        }
+        return ret;
+    }
+
+    /// <summary>
+    /// Returns false at once, with an empty response, for an empty license key, before any request
+    /// is made. On failure the response holds the parse error or the exception message.
+    /// </summary>
+    public bool ValidateLicense2(string licenseKey, out string response)
+    {
+        bool ret = false;
+        string result = string.Empty;
+        response = string.Empty;
+        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        try
+        {
+            if (StringChecker.pfo(licenseKey))
+            {
+                return false;
+            }
+
+            try
+            {
+                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), licenseKey, EncryptionKeyProvider.rhw(bgf.rhu(this._lic)), this.Encoding);
+                if (chv.tle(this._lic, string.Empty))
+                {
+                    result = cil.tmk(this._lic, MachineIdProvider.rgk(this._lic), encrypted);
+                }
+                else
+                {
+                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
+                    result = cin.tmo(cim.tmm(client, QlmWebServiceUtils.soapExtension, encrypted)).jex;
+                }
+            }
+            catch (System.Net.WebException we)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+            }
+            catch (System.Exception ex)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+            }
+
+            ILicenseRecord record = cib.tlq();
+            string errorMessage = string.Empty;
+            if (UpdateLicenseInfo(result, record, ref errorMessage))
+            {
+                ret = true;
+            }
+            else
+            {
+                response = errorMessage;
+            }
+        }
+        catch (System.Exception e)
+        {
+            response = ExceptionMessageFormatter.phu(e);
+        }
+        return ret;
+    }
+
+    /// <summary>
+    /// Returns null unless the reply status parses cleanly. In that case the response holds the
+    /// reason. The data string is turned into a DataSet only after the status check passes.
+    /// </summary>
+    public System.Data.DataSet GetLicenseList(string query, out string response)
+    {
+        response = string.Empty;
+        string data = string.Empty;
+        System.Data.DataSet ds = null;
+        string result = string.Empty;
+        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        try
+        {
+            try
+            {
+                // Each analytics call derives its own encryption key from two table strings and a
+                // value taken from the license. Queries for the list, usage and history calls are
+                // therefore not encrypted with the key used by the license calls.
+                string key = cio.tmq(this._lic, MachineIdProvider.rgk(this._lic), StringTable.ouz(19417), StringTable.ouz(19437), cbo.syp(this._lic));
+                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), query, key, this.Encoding);
+                if (chv.tle(this._lic, string.Empty))
+                {
+                    result = cip.tms(this._lic, MachineIdProvider.rgk(this._lic), encrypted, ref data);
+                }
+                else
+                {
+                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
+                    AnalyticsGetAllInstallsRequest request = ciq.tmu(QlmWebServiceUtils.soapExtension, encrypted);
+                    AnalyticsGetAllInstallsResponse reply = cis.tmy(cir.tmw(client, request));
+                    // The status string that UpdateLicenseInfo checks comes from this reply field,
+                    // and the payload comes from the other field. Swapping them would parse the
+                    // records as status.
+                    result = reply.NextPageToken;
+                    data = reply.InstallRecords;
+                }
+            }
+            catch (System.Net.WebException we)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+            }
+            catch (System.Exception ex)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+            }
+
+            ILicenseRecord record = cib.tlq();
+            string errorMessage = string.Empty;
+            if (UpdateLicenseInfo(result, record, ref errorMessage))
+            {
+                ds = DataSetParser.tii(data);
+            }
+            else
+            {
+                response = errorMessage;
+            }
+        }
+        catch (System.Exception e)
+        {
+            response = ExceptionMessageFormatter.phu(e);
+        }
+        return ds;
+    }
+
+    public System.Data.DataSet GetLicenseUsage(string query, string filter, out string response)
+    {
+        response = string.Empty;
+        System.Data.DataSet ds = null;
+        string data = string.Empty;
+        string result = string.Empty;
+        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        try
+        {
+            try
+            {
+                string key = cio.tmq(this._lic, MachineIdProvider.rgk(this._lic), StringTable.ouz(18735), StringTable.ouz(18404), cbq.syt(this._lic));
+                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), query, key, this.Encoding);
+                if (chv.tle(this._lic, string.Empty))
+                {
+                    result = cit.tna(this._lic, MachineIdProvider.rgk(this._lic), encrypted, filter, ref data);
+                }
+                else
+                {
+                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
+                    AnalyticsGetInstallsByDayRequest request = ciu.tnc(QlmWebServiceUtils.soapExtension, encrypted, filter);
+                    AnalyticsGetInstallsByDayResponse reply = ciw.tng(civ.tne(client, request));
+                    // The day data is the payload and the count field is the status that gets
+                    // parsed. Both must be assigned for the status check to mean anything.
+                    data = reply.InstallDay;
+                    result = reply.InstallCount;
+                }
+            }
+            catch (System.Net.WebException we)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+            }
+            catch (System.Exception ex)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+            }
+
+            ILicenseRecord record = cib.tlq();
+            string errorMessage = string.Empty;
+            if (UpdateLicenseInfo(result, record, ref errorMessage))
+            {
+                ds = DataSetParser.tii(data);
+            }
+            else
+            {
+                response = errorMessage;
+            }
+        }
+        catch (System.Exception e)
+        {
+            response = ExceptionMessageFormatter.phu(e);
+        }
+        return ds;
+    }
+
+    public System.Data.DataSet GetLicenseHistory(string query, string filter, out string response)
+    {
+        response = string.Empty;
+        System.Data.DataSet ds = null;
+        string data = string.Empty;
+        string result = string.Empty;
+        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        try
+        {
+            try
+            {
+                string key = cio.tmq(this._lic, MachineIdProvider.rgk(this._lic), StringTable.ouz(17761), StringTable.ouz(17779), cbq.syt(this._lic));
+                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), query, key, this.Encoding);
+                if (chv.tle(this._lic, string.Empty))
+                {
+                    result = cix.tni(this._lic, MachineIdProvider.rgk(this._lic), encrypted, filter, ref data);
+                }
+                else
+                {
+                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
+                    AnalyticsGetUsersPerDay request = ciy.tnk(QlmWebServiceUtils.soapExtension, encrypted, filter);
+                    AnalyticsGetUsersPerDayResponse reply = cja.tno(ciz.tnm(client, request));
+                    // The same split applies here: the day field is the payload and the users
+                    // field is the status.
+                    data = reply.Day;
+                    result = reply.Users;
+                }
+            }
+            catch (System.Net.WebException we)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+            }
+            catch (System.Exception ex)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+            }
+
+            ILicenseRecord record = cib.tlq();
+            string errorMessage = string.Empty;
+            if (UpdateLicenseInfo(result, record, ref errorMessage))
+            {
+                ds = DataSetParser.tii(data);
+            }
+            else
+            {
+                response = errorMessage;
+            }
+        }
+        catch (System.Exception e)
+        {
+            response = ExceptionMessageFormatter.phu(e);
+        }
+        return ds;
+    }
+
+    /// <summary>
+    /// This works like ValidateLicense2 but encrypts with the key from KeyProvider instead of
+    /// EncryptionKeyProvider. The receiving side must expect that key.
+    /// </summary>
+    public bool ValidateLicense3(string licenseKey, out string response)
+    {
+        bool ret = false;
+        string result = string.Empty;
+        response = string.Empty;
+        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        try
+        {
+            if (StringChecker.pfo(licenseKey))
+            {
+                return false;
+            }
+
+            try
+            {
+                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), licenseKey, KeyProvider.tca(bgf.rhu(this._lic)), this.Encoding);
+                if (chv.tle(this._lic, string.Empty))
+                {
+                    result = cjb.tnq(this._lic, MachineIdProvider.rgk(this._lic), encrypted);
+                }
+                else
+                {
+                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
+                    result = cjd.tnu(cjc.tns(client, QlmWebServiceUtils.soapExtension, encrypted)).jfu;
+                }
+            }
+            catch (System.Net.WebException we)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+            }
+            catch (System.Exception ex)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+            }
+
+            ILicenseRecord record = cib.tlq();
+            string errorMessage = string.Empty;
+            if (UpdateLicenseInfo(result, record, ref errorMessage))
+            {
+                ret = true;
+            }
+            else
+            {
+                response = errorMessage;
+            }
+        }
+        catch (System.Exception e)
+        {
+            response = ExceptionMessageFormatter.phu(e);
+        }
+        return ret;
+    }
+
+    /// <summary>
+    /// The date is formatted with a fixed pattern and culture before encryption, so the string sent
+    /// does not depend on the local regional settings.
+    /// </summary>
+    public bool ValidateExpiry(DateTime date, out string response)
+    {
+        bool ret = false;
+        string result = string.Empty;
+        response = string.Empty;
+        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        try
+        {
+            try
+            {
+                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), DateFormatter.tny(ref date, StringTable.ouz(17452), CultureProvider.tnw()), KeyProvider.tca(bgf.rhu(this._lic)), this.Encoding);
+                if (chv.tle(this._lic, string.Empty))
+                {
+                    result = cjg.toa(this._lic, MachineIdProvider.rgk(this._lic), encrypted);
+                }
+                else
+                {
+                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
+                    result = cji.toe(cjh.toc(client, QlmWebServiceUtils.soapExtension, encrypted)).jfx;
+                }
+            }
+            catch (System.Net.WebException we)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+            }
+            catch (System.Exception ex)
+            {
+                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+            }
+
+            ILicenseRecord record = cib.tlq();
+            string errorMessage = string.Empty;
+            if (UpdateLicenseInfo(result, record, ref errorMessage))
+            {
+                ret = true;
+            }
+            else
+            {
+                response = errorMessage;
+            }
+        }
+        catch (System.Exception e)
+        {
+            response = ExceptionMessageFormatter.phu(e);
+        }
+        return ret;
+    }
+
+    /// <summary>
+    /// Copies each field of the server record into a new analytics license. The last field goes
+    /// through an extra conversion before it is set.
+    /// </summary>
+    private AnalyticsLicense CreateAnalyticsLicense(LicenseRecord record)
+    {
+        AnalyticsLicense license = cib.tlq();
+        cjk.toi(license, cjj.tog(record));
+        cjm.tom(license, cjl.tok(record));
+        cjo.toq(license, cjn.too(record));
+        cjq.tou(license, cjp.tos(record));
+        cjs.toy(license, cjr.tow(record));
+        cju.tpc(license, cjt.tpa(record));
+        cjw.tpg(license, cjv.tpe(record));
+        cjy.tpk(license, cjx.tpi(record));
+        cka.tpo(license, cjz.tpm(record));
+        ckc.tps(license, ckb.tpq(record));
+        cke.tpw(license, ckd.tpu(record));
+        ckg.tqa(license, ckf.tpy(record));
+        cki.tqe(license, ckh.tqc(record));
+        ckk.tqi(license, ckj.tqg(record));
+        ckm.tqm(license, ckl.tqk(record));
+        cko.tqq(license, ckn.tqo(record));
+        ckq.tqu(license, ckp.tqs(record));
+        cks.tqy(license, ckr.tqw(record));
+        cku.trc(license, ckt.tra(record));
+        ckw.trg(license, ckv.tre(record));
+        cky.trk(license, ckx.tri(record));
+        clb.trq(license, cla.tro(ckz.trm(record)));
+        return license;
+    }
+
+    /// <summary>
+    /// The out license is always assigned, even on failure. Returns true only when a record came
+    /// back and its message field is empty. A non-empty message is returned as the response
+    /// instead. When no record arrives, the response holds the exception text, or stays empty if
+    /// nothing was thrown.
+    /// </summary>
+    public bool TryGetResponse(string query, string filter, out AnalyticsLicense license, out string response)
+    {
+        bool ret = false;
+        license = cib.tlq();
+        response = string.Empty;
+        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        try
+        {
+            LicenseRecord record = null;
+            try
+            {
+                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), query, KeyProvider.tca(bgf.rhu(this._lic)), this.Encoding);
+                if (chv.tle(this._lic, string.Empty))
+                {
+                    record = clc.trs(this._lic, MachineIdProvider.rgk(this._lic), encrypted, filter);
+                }
+                else
+                {
+                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
+                    record = cle.trw(cld.tru(client, QlmWebServiceUtils.soapExtension, encrypted, filter)).ict;
+                }
+            }
+            catch (System.Net.WebException we)
+            {
+                response = ExceptionMessageFormatter.phu(we);
+            }
+            catch (System.Exception ex)
+            {
+                response = ExceptionMessageFormatter.phu(ex);
+            }
+
+            if (record != null)
+            {
+                license = CreateAnalyticsLicense(record);
+                if (!StringChecker.pfo(clg.tsb(license)))
+                {
+                    response = clg.tsb(license);
+                }
+                else
+                {
+                    ret = true;
+                }
+            }
+        }
+        catch (System.Exception e)
+        {
+            response = ExceptionMessageFormatter.phu(e);
+        }
+        return ret;
+    }
+
+    /// <summary>
+    /// Parse a server reply and copy its values into the license record
+    /// </summary>
+    public bool UpdateLicenseInfo(string xml, ILicenseRecord record, ref string response)
+    {
+        bool ret = true;
+        response = string.Empty;
+        try
+        {
+            if (StringChecker.pfo(xml))
+            {
+                ret = false;
+                return ret;
+            }
+
+            XmlDocument doc = XmlDocumentFactory.sdd();
+            XmlLoader.sdf(doc, null);
+            DocumentLoader.sdh(doc, xml);
+            XmlNode root = XmlChildSelector.sdj(doc, StringTable.ouz(17153));
+            if (root != null)
+            {
+                XmlNode node = XmlChildSelector.sdj(root, StringTable.ouz(17184));
+                if (node != null)
+                {
+                    if (record != null)
+                    {
+                        // The first value is copied into the record only when it is 50 or fewer
+                        // long; longer text still becomes the response. The element checked at 634
+                        // writes through the same setter and runs later, so when both are present
+                        // that later value is the one kept.
+                        if (Measure.ran(XmlNodeTextReader.sdl(node)) <= 50)
+                        {
+                            clh.tsd(record, XmlNodeTextReader.sdl(node));
+                        }
+                    }
+                    response = XmlNodeTextReader.sdl(node);
+                }
+
+                // The checks run in a fixed order and each assigns the response. A later element
+                // therefore replaces the text set by an earlier one. Reordering these blocks
+                // changes which message the caller sees.
+                node = XmlChildSelector.sdj(root, StringTable.ouz(17209));
+                if (node != null)
+                {
+                    if (record != null)
+                    {
+                        cli.tsf(record, XmlNodeTextReader.sdl(node));
+                    }
+                    response = XmlNodeTextReader.sdl(node);
+                }
+
+                node = XmlChildSelector.sdj(root, StringTable.ouz(17388));
+                if (node != null)
+                {
+                    if (record != null)
+                    {
+                        clh.tsd(record, XmlNodeTextReader.sdl(node));
+                    }
+                }
+
+                node = XmlChildSelector.sdj(root, StringTable.ouz(17398));
+                if (node != null && record != null)
+                {
+                    clj.tsh(record, XmlNodeTextReader.sdl(node));
+                }
+
+                // This element is the only one inside a well-formed reply that turns the result
+                // into a failure. Its text is appended after the separator to whatever earlier
+                // elements put in the response, so the caller gets both.
+                node = XmlChildSelector.sdj(root, StringTable.ouz(17406));
+                if (node != null)
+                {
+                    response = StringAppender.pgy(response, StringTable.ouz(17284));
+                    response = StringAppender.pgy(response, XmlNodeTextReader.sdl(node));
+                    ret = false;
+                    if (record != null)
+                    {
+                        clk.tsj(record, XmlNodeTextReader.sdl(node));
+                    }
+                }
+
+                node = XmlChildSelector.sdj(root, StringTable.ouz(17286));
+                if (node != null && record != null)
+                {
+                    cll.tsl(record, XmlNodeTextReader.sdl(node));
+                }
+
+                // The numeric value is parsed with a fixed format and culture so the reply reads
+                // the same whatever the machine's locale. Any parse or setter failure is swallowed
+                // here, so a bad number never fails the whole reply.
+                node = XmlChildSelector.sdj(root, StringTable.ouz(17292));
+                if (node != null)
+                {
+                    try
+                    {
+                        string value = XmlNodeTextReader.sdl(node);
+                        cln.tsp(record, NumericConverter.tsn(value, StringTable.ouz(17305), CultureProvider.tnw()));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+        }
+        catch (System.Exception e)
+        {
+            // On any exception the response combines the message and the raw reply text, which
+            // helps show what could not be parsed, and the result is forced to false.
+            response = ErrorMessageFormatter.pju(StringTable.ouz(17008), ExceptionMessageFormatter.phu(e), xml);
+            ret = false;
+        }
+        return ret;
+    }
+
+    protected bool VerifyFileLink(string path)
+    {
+        return bss.sgw(PathNormalizer.sgk(path), StringTable.ouz(22131));
+    }
+
+    /// <summary>
+    /// Delegates to a shared routine with a fixed context string and a zero argument. The two flags
+    /// it fills are not passed back to the caller.
+    /// </summary>
+    public bool ValidateLicense(string licenseKey, out string response)
+    {
+        bool flag1 = false, flag2 = false;
+        response = string.Empty;
+        bool ret = false;
+        try
+        {
+            ret = clo.tsr(this._lic, licenseKey, StringTable.ouz(22041), 0, ref flag1, ref flag2, ref response);
+        }
+        catch (System.Exception e)
+        {
+            response = StringAppender.pgy(response, MessageFormatter.pgw(StringTable.ouz(21381), ExceptionMessageFormatter.phu(e)));
+        }
+        return ret;
+    }
+
+    /// <summary>
+    /// Returns the message text, or an empty string on failure. Errors come back only through the
+    /// response.
+    /// </summary>
+    public string GetServerMessage(out string response)
+    {
+        response = string.Empty;
+        string ret = string.Empty;
+        try
+        {
+            clp.tst(this._lic, StringTable.ouz(21088), StringTable.ouz(21018), 0, ref ret);
+        }
+        catch (System.Exception e)
+        {
+            response = StringAppender.pgy(response, MessageFormatter.pgw(StringTable.ouz(21028), ExceptionMessageFormatter.phu(e)));
+        }
+        return ret;
+    }
+
+    /// <summary>
+    /// Returns an empty string when the platform check fails, and no hardware object is created
+    /// then.
+    /// </summary>
+    public string GetClientVersion()
+    {
+        string ret;
+        if (!PlatformChecker.rlq())
+        {
+            ret = string.Empty;
+        }
+        else
+        {
+            QlmHardware hardware = HardwareFactory.rah();
+            ret = clq.tsv(hardware);
+        }
+        return ret;
+    }
+
+    /// <summary>
+    /// Builds an error string from fixed table text, the context and the exception message. The
+    /// capacity of 128 only sizes the buffer at the start, and it grows as needed.
+    /// </summary>
+    protected string FormatErrorMessage(string context, System.Exception ex)
+    {
+        System.Text.StringBuilder sb = IntMapper.rwp(128);
+        Appender.rpp(sb, StringTable.ouz(20792));
+        Appender.rpp(sb, StringTable.ouz(20847));
+        clr.tsx(sb, context);
+        Appender.rpp(sb, ExceptionMessageFormatter.phu(ex));
+        Appender.rpp(sb, StringTable.ouz(20757));
+        return StringConverter.pjs(sb);
+    }
+}

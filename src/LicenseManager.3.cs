@@ -1,0 +1,400 @@
+using System;
+using QlmLicenseLib;
+
+internal partial class LicenseManager
+{
+    #region internal
+
+    public bool TryActivate( string computerId, out string message )
+    {
+        bool result;
+        string storedKey, readError, licenseKey;
+        DateTime keyDate;
+        bool keyMissing, infoLoaded, needsOffline;
+
+        result = false;
+        licenseKey = string.Empty;
+        message = string.Empty;
+        storedKey = string.Empty;
+        keyDate = default(DateTime);
+
+        // With no stored key the method returns false before anything else runs.
+        keyMissing = ! LicenseDateChecker.rjk (license, string.Empty, ref storedKey, ref keyDate);
+
+        if (keyMissing)
+            return false;
+
+        // The key is cleared before binding so that it holds only what the binder writes back.
+        storedKey = string.Empty;
+        LicenseBinder.rjm (license, MachineIdProvider.rgk (license), ActivationContextFactory.reu (this), computerId, ref storedKey);
+
+        licenseInfo = LicenseInfoFactory.qzn ();
+        readError = string.Empty;
+        infoLoaded = LicenseFileReader.rey (license, storedKey, ref licenseInfo, ref readError);
+
+        if (! infoLoaded)
+            return result;
+
+        licenseKey = LicenseCountReader.rjo (licenseInfo);
+        lastServerError = ServerErrorReader.rjq (licenseInfo);
+        // When the first formatted value is empty, the display form is used for the server message
+        // instead.
+        serverMessage = StringChecker.pfo (LicenseKeyFormatter.rjg (licenseInfo)) ? LicenseDisplayFormatter.rjs (licenseInfo) : LicenseKeyFormatter.rjg (licenseInfo);
+
+        needsOffline = false;
+        result = LicenseActivator.rig (this, customerName, licenseKey, ref computerId, ELicenseBinding.UserDefined, ref needsOffline, ref message);
+
+        // The cache is cleared and the key recorded only after activation succeeds; a failed
+        // attempt leaves both as they were.
+        if (result)
+        {
+            LicenseCacheCleaner.rdp (license, customerName, licenseKey);
+            customerEmail = licenseKey;
+        }
+
+        return result;
+    }
+
+    #endregion
+
+    #region private
+
+    /// <summary>
+    /// For a user-defined binding the key passed in is kept and the bound value resolved from it;
+    /// other bindings replace the caller's key. The status is always read from the license after
+    /// binding.
+    /// </summary>
+    private int CheckBinding( string computerId, ref string computerKey, ELicenseBinding binding, out string boundValue )
+    {
+        bool userDefined;
+
+        boundValue = string.Empty;
+        userDefined = binding == ELicenseBinding.UserDefined;
+
+        if (userDefined)
+        {
+            boundValue = LicenseNameResolver.rju (license, computerId, computerKey);
+        }
+        else
+        {
+            boundValue = BindingValueProvider.rjw (license, computerId, binding, false, false);
+            computerKey = BindingKeyProvider.rjy (license, binding);
+        }
+
+        return (int)HardwareCodeReader.rfu (license);
+    }
+
+    private int ValidateComponents( string computerId, ref string computerKey, ELicenseBinding binding, out string boundValue )
+    {
+        int status;
+        bool tryOtherKeys;
+        string[] keys;
+        string originalKey;
+
+        boundValue = string.Empty;
+        status = BindingSessionHandler.rka (this, computerId, ref computerKey, binding, ref boundValue);
+
+        // Alternates are tried only when the first check returned flag 8 and the license holds a
+        // non-empty list of other keys.
+        tryOtherKeys = BindingFlagChecker.rkc (this, status, 8) && ! StringChecker.pfo (LicenseKeyProvider.rke (license));
+
+        if (tryOtherKeys)
+        {
+            // The list is ';'-separated with empty entries dropped, so "a;;b;" yields the two keys
+            // "a" and "b".
+            keys = StringSplitter.rkg (LicenseKeyProvider.rke (license), new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            originalKey = KeyTokenProvider.rki (license);
+
+            try
+            {
+                for (int index = 0; index < keys.Length; index++)
+                {
+                    string key = keys[index];
+
+                    LicenseKeyApplier.rbd (license, key);
+                    // The status returned by this call is not used; the status is reread from the
+                    // license right after.
+                    BindingSessionHandler.rka (this, computerId, ref computerKey, binding, ref boundValue);
+                    status = (int)HardwareCodeReader.rfu (license);
+
+                    // Any of the flags 8, 16, 256 or 128 counts as failure here, the same set
+                    // ProcessKeyInput treats as failed; the first key that clears all four ends
+                    // the search with status 32.
+                    if (! BindingFlagChecker.rkc (this, status, 8)
+                        && ! BindingFlagChecker.rkc (this, status, 16)
+                        && ! BindingFlagChecker.rkc (this, status, 256)
+                        && ! BindingFlagChecker.rkc (this, status, 128))
+                    {
+                        status = 32;
+                        break;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+            // The original key is put back whether the loop breaks, runs out or throws, so trying
+            // the alternates never leaves a different key applied to the license.
+            LicenseKeyApplier.rbd (license, originalKey);
+        }
+
+        return status;
+    }
+
+    #endregion
+
+    public virtual bool ProcessKeyInput( string computerId, string licenseKey,
+                            ref string computerKey, ELicenseBinding binding,
+                            ref bool needsReactivation, ref string message )
+    {
+        bool result;
+        int status;
+        string key;
+        bool failed;
+
+        // All state fields are reset up front so that an early return never leaves flags from an
+        // earlier call behind.
+        result = false;
+        needsReactivation = false;
+        allowOffline = false;
+        isTrial = false;
+        isOffline = false;
+        pendingStatus = -1;
+        activated = false;
+
+        key = licenseKey;
+
+        // An empty license key falls back to the computer id as the key to validate; with both
+        // empty the call fails before any check or log entry.
+        if (StringChecker.pfo (key))
+        {
+            key = computerId;
+
+            if (StringChecker.pfo (key))
+                return false;
+        }
+
+        if (LicenseConsistencyChecker.rkk (this, computerId, licenseKey))
+        {
+            message = StringTable.ouz (13024);
+            return false;
+        }
+
+        status = KeyValidator2.rkm (this, key, ref computerKey, binding, ref message);
+
+        EventLogger.rab (4, 40, StringTable.ouz (12964), FormatHelper.rko (StringTable.ouz (12542), key, computerKey, status, message));
+
+        // The failure flags are checked first, so a status carrying both a failure flag and 32 or
+        // 4 is still a failure.
+        failed = BindingFlagChecker.rkc (this, status, 8)
+            || BindingFlagChecker.rkc (this, status, 16)
+            || BindingFlagChecker.rkc (this, status, 256)
+            || BindingFlagChecker.rkc (this, status, 128);
+
+        if (failed)
+        {
+            result = false;
+        }
+        else if (BindingFlagChecker.rkc (this, status, 32))
+        {
+            activated = true;
+            result = false;
+        }
+        else if (BindingFlagChecker.rkc (this, status, 4))
+        {
+            if (LicenseFileChecker.rkq (license, key))
+            {
+                allowOffline = true;
+                isTrial = false;
+            }
+            else if (ServerValidator.rks (license, key))
+            {
+                allowOffline = false;
+                isTrial = true;
+            }
+
+            if (BindingFlagChecker.rkc (this, status, 64))
+            {
+                result = false;
+                isOffline = true;
+            }
+            else
+            {
+                result = true;
+                pendingStatus = ServerRegistry.rku (license);
+            }
+        }
+        else if (BindingFlagChecker.rkc (this, status, 2))
+        {
+            result = true;
+        }
+        else if (BindingFlagChecker.rkc (this, status, 1024))
+        {
+            result = false;
+
+            if (StringChecker.pfo (message))
+                message = ErrorMessageFormatter.pju (ServiceLocator.rkw (), StringTable.ouz (53202), (object)ServerCodeProvider.rky (license));
+        }
+
+        // Even after a successful check, a component mismatch turns the result into a reactivation
+        // request rather than success.
+        if (result)
+        {
+            if (ComponentChecker.rlc (license, ComponentIdProvider.rla (license)))
+            {
+                needsReactivation = true;
+                result = false;
+            }
+            else if (allowOffline2)
+            {
+                LicenseCacheCleaner.rdp (license, computerId, licenseKey);
+            }
+        }
+
+        return result;
+    }
+
+    public bool TryLoadLicense( string computerId, out string message )
+    {
+        bool result, hasCustomer;
+        ILicenseInfo info;
+        LicenseComClient client;
+        bool loaded, codeValid;
+        string storedKey, details;
+
+        result = false;
+        message = string.Empty;
+
+        try
+        {
+            storedKey = string.Empty;
+
+            LicenseKeyReader.rle (this, ref message);
+            hasCustomer = ! StringChecker.pfo (customerName);
+
+            if (hasCustomer)
+            {
+                // The result reflects only whether the license file loaded; a failed activation
+                // code check appends details to the message but does not change it.
+                LicenseEventWriter.rew (license, computerId, customerName, ClockSource.rbb (), ref storedKey);
+
+                info = LicenseInfoFactory.qzn ();
+                loaded = LicenseFileReader.rey (license, storedKey, ref info, ref message);
+
+                if (loaded)
+                    result = true;
+
+                details = string.Empty;
+                client = LicenseDataReader.rfc (license);
+                activationCode = KeyDecoder.rfe (this, client, ref details);
+                codeValid = LicenseInfoLoader.rfg (client, activationCode, ref details);
+
+                if (! codeValid)
+                    message = StringAppender.pgy (message, details);
+            }
+            else if (StringChecker.pfo (message))
+            {
+                message = StringTable.ouz (51685);
+            }
+        }
+        catch (Exception ex)
+        {
+            message = ExceptionMessageFormatter.phu (ex);
+        }
+
+        return result;
+    }
+
+    /// <summary>
+    /// The evaluation check runs only after a successful refresh; a failed refresh returns false
+    /// and its message is dropped.
+    /// </summary>
+    public bool IsEvaluationValid()
+    {
+        bool result, refreshed;
+        string message;
+
+        result = false;
+        message = string.Empty;
+        refreshed = LicenseRefresher.rlg (this, ref message);
+
+        if (refreshed)
+            result = EvaluationChecker.rli (this);
+
+        return result;
+    }
+
+    public bool IsLicenseUsable()
+    {
+        bool result, refreshed;
+        string message;
+
+        result = false;
+        message = string.Empty;
+        refreshed = LicenseRefresher.rlg (this, ref message);
+
+        if (refreshed)
+            result = TrialStateChecker.rlk (this);
+
+        return result;
+    }
+
+    public bool SyncActivationKey(ref string message)
+    {
+        string logText;
+        bool keepTrying = false;
+        bool sent = false;
+        bool noEmail = StringChecker.pfo (customerEmail);
+
+        // Without an email the stored key is used, then the customer name; if all are empty the
+        // attempt is logged and abandoned.
+        if (noEmail)
+        {
+            activeKey = LicenseKeyReader.rle (this, ref message);
+
+            if (StringChecker.pfo (activeKey))
+            {
+                activeKey = customerName;
+
+                if (StringChecker.pfo (activeKey))
+                    activeKey = customerEmail;
+
+                if (StringChecker.pfo (activeKey))
+                {
+                    EventLogger.rab (1, 55, StringTable.ouz (51016), StringTable.ouz (51116));
+                    return false;
+                }
+            }
+        }
+        else
+        {
+            activeKey = customerEmail;
+        }
+
+        // A key that fails the consistency check is logged and not sent.
+        if (LicenseConsistencyChecker.rkk (this, activeKey, string.Empty))
+        {
+            message = MessageFormatter.pgw (StringTable.ouz (49636), activeKey);
+            EventLogger.rab (1, 60, StringTable.ouz (51016), message);
+            return false;
+        }
+
+        logText = MessageFormatter.pgw (StringTable.ouz (49563), activeKey);
+        EventLogger.rab (4, 65, StringTable.ouz (51016), logText);
+
+        sent = LicenseMessenger.rlm (this, activeKey, ref keepTrying, ref message);
+
+        if (! sent)
+        {
+            EventLogger.rab (1, 70, StringTable.ouz (51016), message);
+        }
+        else
+        {
+            logText = MessageFormatter.pgw (StringTable.ouz (55782), activeKey);
+            EventLogger.rab (4, 75, StringTable.ouz (51016), logText);
+        }
+
+        return sent;
+    }
+}

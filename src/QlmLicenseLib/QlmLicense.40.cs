@@ -1,0 +1,178 @@
+using IsLicenseNet;
+
+namespace QlmLicenseLib
+{
+    public partial class QlmLicense : IQlmLicense, System.IDisposable
+    {
+        private string ResolveMultibyte(string str)
+        {
+            if (!this.enableMultibyte)
+            {
+                return str;
+            }
+
+            byte[] bytes = Encoder.sje(DefaultEncodingProvider.skm(), str);
+            bool isBytes = (bytes.Length == Measure.ran(str));
+            string result;
+            if (isBytes)
+            {
+                result = str;
+            }
+            else
+            {
+                result = Decoder.sjm(bytes);
+            }
+            return result;
+        }
+
+        private bool IsTrialActive
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        private bool IsExpired
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        private bool CheckOnline()
+        {
+            return true;
+        }
+
+        private bool Validate()
+        {
+            return true;
+        }
+
+        private bool IsOfflineAllowed
+        {
+            get
+            {
+                bool flagSet = SingletonHolder042.vjq(Status.zog(netLicenseMgr), 8);
+                return !flagSet;
+            }
+        }
+
+        public ELicenseEngineLibrary LicenseEngineLibrary
+        {
+            get
+            {
+                return licenseEngineLibrary;
+            }
+            set
+            {
+                licenseEngineLibrary = ELicenseEngineLibrary.DotNet;
+            }
+        }
+
+        public string ProductName
+        {
+            get
+            {
+                return productName;
+            }
+            set
+            {
+                productName = value;
+            }
+        }
+
+        public string SdkLicense
+        {
+            set
+            {
+                if (!StringChecker.pfo(value))
+                {
+                    sdkLicense = StringReplacer.rlw(value, StringTable.ouz(94351), "");
+                }
+                else
+                {
+                    sdkLicense = value;
+                }
+            }
+        }
+
+        public string ComputerIdentifier
+        {
+            get
+            {
+                return computerID;
+            }
+            set
+            {
+                computerID = value;
+            }
+        }
+
+        public int MaxDaysOffline
+        {
+            get
+            {
+                return maxDaysOffline;
+            }
+            set
+            {
+                maxDaysOffline = value;
+            }
+        }
+
+        public int MaxDaysOfflineDuringTrial
+        {
+            get
+            {
+                return maxDaysOfflineDuringTrial;
+            }
+            set
+            {
+                maxDaysOfflineDuringTrial = value;
+            }
+        }
+
+        public bool MaxDaysOfflineTimerEnabled
+        {
+            get
+            {
+                return maxDaysOfflineTimerEnabled;
+            }
+            set
+            {
+                maxDaysOfflineTimerEnabled = value;
+            }
+        }
+
+        public EOfflinePeriodExceededAction OfflinePeriodExceededAction
+        {
+            get
+            {
+                return offlinePeriodExceededAction;
+            }
+            set
+            {
+                offlinePeriodExceededAction = value;
+            }
+        }
+
+        public bool ValidateOnServer
+        {
+            get
+            {
+                return validateOnServer;
+            }
+            set
+            {
+                if (validateOnServer != value)
+                {
+                    validateOnServer = value;
+                    Notifier.zoi(this);
+                }
+            }
+        }
+    }
+}
