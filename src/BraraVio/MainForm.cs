@@ -436,7 +436,7 @@ namespace BraraVio
                             // DeletionTier1SleepTime comes before every key.
                             foreach (string _strings in _selectedLicenseKeys)
                             {
-                                TreeNode key = tvLicenses.Nodes[_strings];
+                                System.Windows.Forms.TreeNode key = tvLicenses.Nodes[_strings];
                                 try
                                 {
                                     tvLicenses.Nodes.Remove(key);
@@ -499,7 +499,7 @@ namespace BraraVio
         /// <summary>
         /// Connects over net.tcp to port 808 on the given server. _clientCert is passed to
         /// X509Certificate2 as a file name. The channel is opened before the call and closed after
-        /// it.
+        /// it. The key counts as processed when the service finds its licence information valid.
         /// </summary>
         public static bool UpdateLicenseKey(string _server, string _clientCert, string _token, string _systemId, string _licenceKey, string _user, string _pwd, string _secToken)
         {
@@ -512,6 +512,7 @@ namespace BraraVio
             _Client_XML_DataWebServiceClient.ClientCredentials.ClientCertificate.Certificate = _client_Certificate;
             _Client_XML_DataWebServiceClient.Open();
             BraraVio.QLMUpdateService.UpdatedInfo _upd = _Client_XML_DataWebServiceClient.UpdateLicenseInfoEx(_token, _systemId, _licenceKey, null, null, null, _user, _pwd, _secToken);
+            _return = _upd.LicenseInfoValid;
 
             _Client_XML_DataWebServiceClient.Close();
             return _return;

@@ -81,7 +81,6 @@ namespace BraraVio.QLMUpdateService {
         }
     }
     
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "10.5.0.0")]
     [global::System.Runtime.Serialization.DataContractAttribute(Name="InitSessionStatus", Namespace="http://www.licensing-vendor.example/qlmweb", IsReference=true)]
     public enum InitSessionStatus {
