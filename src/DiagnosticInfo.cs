@@ -11,7 +11,7 @@ class DiagnosticInfo
             decoded = Base64Helper.upt(value);
             if (!KeyFormatChecker.rtt(decoded))
             {
-               SharedInstanceHolder252.acsm(decoded, ref details);
+               AppendDiagnosticDetails(decoded, ref details);
             }
             details = StringAppender.pgy(details, MessageFormatter.pgw(StringTable.ouz(14142), value));
             SingletonHolder2012.xnh(value);

@@ -28,9 +28,10 @@ sealed class FnvHasher
       return hash;
    }
 
-   static internal ReadOnlySpan<TTo> ReinterpretReadOnlySpan<TFrom, TTo>(in TFrom source, int length)
+   static internal unsafe ReadOnlySpan<TTo> ReinterpretReadOnlySpan<TFrom, TTo>(in TFrom source, int length)
    {
-      return MemoryMarshal.CreateReadOnlySpan<TTo>(ref Unsafe.As<TFrom, TTo>(ref Unsafe.AsRef<TFrom>(in source)), length);
+      // net48 form of MemoryMarshal.CreateReadOnlySpan: a span over the same memory.
+      return new ReadOnlySpan<TTo>(Unsafe.AsPointer(ref Unsafe.As<TFrom, TTo>(ref Unsafe.AsRef<TFrom>(in source))), length);
    }
 
    static internal ref TTo ReinterpretRefAt<TFrom, TTo>(ref TFrom source, int elementOffset)

@@ -65,6 +65,19 @@ public class ItemGroup
     }
 
     /// <summary>
+    /// Adds a status line; an Error stage sets IsExpanded, which HasErrors reports.
+    /// </summary>
+    public void AddStatus(string name, TreeNode.Stage2 stage)
+    {
+        CreateItem(name, stage);
+    }
+
+    public bool HasErrors
+    {
+        get { return isExpanded; }
+    }
+
+    /// <summary>
     /// Stage counters and flags change even when name is null or empty, so a call with no name
     /// still shifts the counts but adds nothing and returns null.
     /// </summary>

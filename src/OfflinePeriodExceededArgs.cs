@@ -6,7 +6,7 @@ public class OfflinePeriodExceededArgs : QlmLicenseLib.IOfflinePeriodExceeded_Ev
     private string errorMessage;
     private int offlinePeriod;
     private QlmLicenseLib.EServerErrorCode errorCode;
-    public string ErrorMessage {
+    public string StatusMessage {
         get {
             return errorMessage;
         }
@@ -25,7 +25,7 @@ public class OfflinePeriodExceededArgs : QlmLicenseLib.IOfflinePeriodExceeded_Ev
             offlinePeriod = value;
         }
     }
-    public QlmLicenseLib.EServerErrorCode ErrorCode {
+    public QlmLicenseLib.EServerErrorCode StatusCode {
         get {
             return errorCode;
         }

@@ -4,6 +4,8 @@
 /// </summary>
 public class StatusRecord {
     public string Title;
-    public string Message;
+    public string PingResponse;
+    public string Exception;
+    public bool Result;
     public System.DateTime Timestamp;
 }

@@ -7,7 +7,10 @@ public class TreeNode
 	{
 		Idle = 0,
 		Busy = 1,
-		Done = 2
+		Done = 2,
+		Information = Idle,
+		Valid = Busy,
+		Error = Done
 	}
 
 	private string mvv;
@@ -28,7 +31,7 @@ public class TreeNode
 
 	private List<TreeNode> mvy = new List<TreeNode>();
 
-	public string Label
+	public string Name
 	{
 		get { return mvv; }
 		set { mvv = value; }
@@ -54,7 +57,7 @@ public class TreeNode
 
 	public TreeNode(string label, int priority, TreeNode.Stage2 stage)
 	{
-		Label = label;
+		Name = label;
 
 		if (priority == -1)
 		{
@@ -70,7 +73,7 @@ public class TreeNode
 
 	public TreeNode(string label, TreeNode.Stage2 stage)
 	{
-		Label = label;
+		Name = label;
 		Stage = stage;
 		// Stage must be assigned before this call, because the derived priority is read from the
 		// current stage.

@@ -275,9 +275,9 @@ class XmlHelpers {
 
     public static XmlNode FindAncestorWithAttribute(XmlNode node, string name) {
         try {
-            // The walk starts from the node given by bzp.suq and moves on through bzs.suw,
-            // returning the first node that carries the attribute.
-            XmlNode current = bzp.suq(node);
+            // The walk starts at the first child and moves on through its siblings, returning the
+            // first node that carries the attribute.
+            XmlNode current = node.FirstChild;
 
             while (current != null) {
                 try {
@@ -289,7 +289,7 @@ class XmlHelpers {
                 }
                 // Errors reading one node's attributes are ignored so the walk continues to the
                 // next node.
-                current = bzs.suw(current);
+                current = current.NextSibling;
             }
         }
         catch (Exception) {
@@ -299,7 +299,7 @@ class XmlHelpers {
 
     public static XmlNode FindNodeWithAttributeValue(XmlNode node, string name, string value) {
         try {
-            XmlNode current = bzp.suq(node);
+            XmlNode current = node.FirstChild;
 
             while (current != null) {
                 try {
@@ -313,7 +313,7 @@ class XmlHelpers {
                     }
                 } catch {
                 }
-                current = bzs.suw(current);
+                current = current.NextSibling;
             }
         }
         catch (Exception) {
@@ -569,7 +569,7 @@ class XmlHelpers {
 
     public static int ReadIntNodeValue(XmlNode node, string xpath, int defaultValue) {
         int result = defaultValue;
-        string text = SingletonHolder1343.aasg(node, xpath);
+        string text = ReadNodeInnerText(node, xpath);
         // Null or empty text keeps the default; text that fails conversion also keeps it.
         bool hasText = !string.IsNullOrEmpty(text);
         if (hasText) {
@@ -583,7 +583,7 @@ class XmlHelpers {
 
     public static bool ReadBoolNodeValue(XmlNode node, string xpath, bool defaultValue) {
         bool result = defaultValue;
-        string text = SingletonHolder1343.aasg(node, xpath);
+        string text = ReadNodeInnerText(node, xpath);
         bool hasText = !string.IsNullOrEmpty(text);
         if (hasText) {
             try {
@@ -596,7 +596,7 @@ class XmlHelpers {
 
     public static string ReadStringNodeValue(XmlNode node, string xpath, string defaultValue) {
         string result = defaultValue;
-        string text = SingletonHolder1343.aasg(node, xpath);
+        string text = ReadNodeInnerText(node, xpath);
         bool hasText = !string.IsNullOrEmpty(text);
         if (hasText) {
             result = text;
@@ -609,7 +609,7 @@ class XmlHelpers {
         // The string is first re-encoded as UTF-8, so the checks see UTF-8 bytes of the
         // characters, not the raw bytes of any file.
         byte[] bytes = Encoding.UTF8.GetBytes(text);
-        encoding = SingletonHolder1283.aasi();
+        encoding = Encoding.Default;
 
         // Byte-order marks are checked in this order. The two-byte FF FE test runs before the
         // four-byte 00 00 FE FF test, and any other input leaves the default encoding with a false
@@ -631,7 +631,7 @@ class XmlHelpers {
             detected = true;
         }
         else if (bytes.Length >= 4 && bytes[0] == 0 && bytes[1] == 0 && bytes[2] == 254 && bytes[3] == 255) {
-            encoding = SingletonHolder1293.aaso();
+            encoding = Encoding.UTF32;
             detected = true;
         }
         return detected;
@@ -659,14 +659,14 @@ class XmlHelpers {
         // An empty string yields the named but empty DataSet without reading.
         bool hasText = xml.Length > 0;
         if (hasText) {
-            crp.uet(dataSet, reader);
-            csq.ugv(dataSet, reader);
+            dataSet.ReadXmlSchema(reader);
+            dataSet.ReadXml(reader);
         }
         return dataSet;
     }
 
     public static DataSet LoadDataSetFromString(string xml) {
-        return SingletonHolder1403.aass(xml, false);
+        return ReadDataSet(xml, false);
     }
 
     public static DataSet ReadDataSetFromFile(string path, bool directRead) {
@@ -677,20 +677,19 @@ class XmlHelpers {
 
         DataSet dataSet = new DataSet(StringTable.ouz(53917));
         XmlReaderSettings settings = new XmlReaderSettings();
-        bzx.svh(settings, false);
-        SingletonHolder1413.aasu(settings, false);
+        settings.CheckCharacters = false;
+        settings.IgnoreWhitespace = false;
 
         // Both readers use the same settings object configured above.
-        XmlReader reader = XmlReader.Create(bsh.sga(path), settings);
+        XmlReader reader = XmlReader.Create(ArgumentQuoteFormatter.Format(path), settings);
         try {
             if (path.Length > 0) {
                 if (directRead) {
-                    crp.uet(dataSet, reader);
+                    dataSet.ReadXmlSchema(reader);
                 }
                 else {
-                    // The reader is passed to SingletonHolder1433.aasy before ReadXml in both
-                    // passes.
-                    SingletonHolder1433.aasy(reader);
+                    // The reader is moved to its content before ReadXml in both passes.
+                    reader.MoveToContent();
                     dataSet.ReadXml(reader, XmlReadMode.Fragment);
                 }
             }
@@ -704,14 +703,14 @@ class XmlHelpers {
         // because the Fragment read above may infer nothing from a full document.
         if (dataSet.Tables == null || dataSet.Tables.Count == 0) {
             // A fresh reader is needed because the first one was consumed and disposed.
-            XmlReader retryReader = XmlReader.Create(bsh.sga(path), settings);
+            XmlReader retryReader = XmlReader.Create(ArgumentQuoteFormatter.Format(path), settings);
             try {
                 if (path.Length > 0) {
                     if (directRead) {
-                        crp.uet(dataSet, retryReader);
+                        dataSet.ReadXmlSchema(retryReader);
                     }
                     else {
-                        SingletonHolder1433.aasy(retryReader);
+                        retryReader.MoveToContent();
                         dataSet.ReadXml(retryReader, XmlReadMode.Auto);
                     }
                 }

@@ -26,7 +26,7 @@ internal class XmlStreamWriter
         // Flush pushes buffered writer output into the stream; without it, recent elements would
         // be missing from the result.
         this.Writer.Flush();
-        string xmlout = this.GetText();
+        string xmlout = this.GetXml();
         // The second false means invalid characters are replaced during encoding rather than
         // throwing.
         UTF8Encoding encoding = new UTF8Encoding(false, false);
@@ -34,7 +34,7 @@ internal class XmlStreamWriter
         return bin;
     }
 
-    public string GetText()
+    public string GetXml()
     {
         string xmlout = "";
         this.Writer.Flush();
@@ -58,7 +58,7 @@ internal class XmlStreamWriter
     /// This ends only the innermost open element. The document itself is not ended and the writer
     /// stays open.
     /// </summary>
-    public void Close()
+    public void WriteEndElement()
     {
         this.Writer.WriteEndElement();
     }

@@ -168,6 +168,21 @@ namespace IsLicenseNet
         /// Subscription license type based on the user key value.
         /// This license type will be used if Is.NET cloud has been integrated before exporting the licensing application.
         /// </summary>
-        SubscriptionCloudComputerKey = 'Y'
+        SubscriptionCloudComputerKey = 'Y',
+
+        /// <summary>
+        /// Evaluation license type, the same as '<see cref="Evaluation">Evaluation</see>'.
+        /// </summary>
+        Trial = 'E',
+
+        /// <summary>
+        /// Evaluation license type based on the computer name, the same as '<see cref="EvaluationComputerName">EvaluationComputerName</see>'.
+        /// </summary>
+        TrialComputerName = 'D',
+
+        /// <summary>
+        /// No license type set.
+        /// </summary>
+        Undefined = 0
     }
 }

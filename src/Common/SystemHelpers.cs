@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Security.Principal;
+
+/// <summary>
+/// Folder-exists check (callers test a folder before creating it).
+/// </summary>
+internal static class KeyFormatChecker
+{
+    public static bool rtt(string path)
+    {
+        return Directory.Exists(path);
+    }
+
+    public static bool Check(string path)
+    {
+        return Directory.Exists(path);
+    }
+}
+
+/// <summary>
+/// The folder part of a path.
+/// </summary>
+internal static class Base64Helper
+{
+    public static string upt(string path)
+    {
+        return Path.GetDirectoryName(path);
+    }
+
+    public static string GetDirectory(string path)
+    {
+        return Path.GetDirectoryName(path);
+    }
+
+    public static string Encode(string path)
+    {
+        return Path.GetDirectoryName(path);
+    }
+}
+
+/// <summary>
+/// Creates a folder.
+/// </summary>
+internal static class SingletonHolder2012
+{
+    public static void xnh(string path)
+    {
+        Directory.CreateDirectory(path);
+    }
+
+    public static void Create(string path)
+    {
+        Directory.CreateDirectory(path);
+    }
+}
+
+/// <summary>
+/// Reads an environment variable (DynamicLoader writes the same name back).
+/// </summary>
+internal static class SingletonHolder052
+{
+    public static string vkk(string name)
+    {
+        return Environment.GetEnvironmentVariable(name);
+    }
+}
+
+/// <summary>
+/// Expands the environment variables in a path.
+/// </summary>
+internal static class ArgumentQuoteFormatter
+{
+    public static string spy(string path)
+    {
+        return Environment.ExpandEnvironmentVariables(path);
+    }
+
+    public static string Format(string path)
+    {
+        return Environment.ExpandEnvironmentVariables(path);
+    }
+}
+
+/// <summary>
+/// Whether an identity runs as an administrator.
+/// </summary>
+internal static class ElevationChecker
+{
+    public static bool ysv(WindowsIdentity identity)
+    {
+        return new WindowsPrincipal(identity).IsInRole(WindowsBuiltInRole.Administrator);
+    }
+
+    public static bool IsElevated(WindowsIdentity identity)
+    {
+        return ysv(identity);
+    }
+
+    public static bool Check(WindowsIdentity identity)
+    {
+        return ysv(identity);
+    }
+}
+
+/// <summary>
+/// The identity of the current user.
+/// </summary>
+internal static class ElevationInfo
+{
+    public static WindowsIdentity yst()
+    {
+        return WindowsIdentity.GetCurrent();
+    }
+
+    public static WindowsIdentity GetCurrent()
+    {
+        return WindowsIdentity.GetCurrent();
+    }
+}
+
+/// <summary>
+/// The length of a string.
+/// </summary>
+internal static class Measure
+{
+    public static int ran(string text)
+    {
+        return text.Length;
+    }
+
+    public static int Length(string text)
+    {
+        return text.Length;
+    }
+}
+
+/// <summary>
+/// The character at an index of a string.
+/// </summary>
+internal static class CharAccessor
+{
+    public static char sgq(string text, int index)
+    {
+        return text[index];
+    }
+
+    public static char GetChar(string text, int index)
+    {
+        return text[index];
+    }
+}
