@@ -75,7 +75,7 @@ internal class AnalyticsLicense : ILicenseRecord
 	/// Every instance gets its own LicenseInfo from the factory at construction, so License is
 	/// non-null until a caller assigns null.
 	/// </summary>
-	private LordenexLicenseLib.LicenseInfo license = LicenseInfoFactory.qzn();
+	private QlmLicenseLib.LicenseInfo license = (QlmLicenseLib.LicenseInfo)LicenseInfoFactory.qzn();
 
 	public string Description
 	{
@@ -368,7 +368,7 @@ internal class AnalyticsLicense : ILicenseRecord
 		}
 	}
 
-	public LordenexLicenseLib.LicenseInfo License
+	public QlmLicenseLib.LicenseInfo License
 	{
 		get
 		{

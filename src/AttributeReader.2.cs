@@ -1,4 +1,5 @@
 using System;
+using BraraVio;
 using System.Collections.Generic;
 using System.Xml;
 
@@ -10,14 +11,14 @@ internal partial class AttributeReader : FloatingLicenseManager
   bindings.Add(new AttributeBinding(StringTable.Get(20656), licenseKey));
   bindings.Add(new AttributeBinding(StringTable.Get(24700), computerKey));
   bindings.Add(new AttributeBinding(StringTable.Get(24625), computerId));
-  int value = GetPrimaryCount.Invoke(GetLicenseSettings.Invoke(this));
+  int value = licenseSettings.MajorVersion;
   bindings.Add(new AttributeBinding(StringTable.Get(26513), ByRefConverter.Convert(ref value)));
-  value = GetSecondaryCount.Invoke(GetLicenseSettings.Invoke(this));
+  value = licenseSettings.MinorVersion;
   bindings.Add(new AttributeBinding(StringTable.Get(24603), ByRefConverter.Convert(ref value)));
   // The result is combined with &=, so a failed write makes the method return false, yet the
   // changes are still committed below.
-  result &= WriteAttributes.Invoke(this, floatingNodeName, StringTable.Get(27128), bindings);
-  CommitChanges.Invoke(this);
+  result &= UpdateAttributes(floatingNodeName, StringTable.Get(27128), bindings);
+  LoadLicenseXml();
   return result;
  }
 
@@ -33,8 +34,8 @@ internal partial class AttributeReader : FloatingLicenseManager
   bindings.Add(new AttributeBinding(StringTable.Get(32647), string.Empty));
   bindings.Add(new AttributeBinding(StringTable.Get(32704), string.Empty));
   bindings.Add(new AttributeBinding(StringTable.Get(32760), string.Empty));
-  result &= WriteAttributes.Invoke(this, floatingNodeName, StringTable.Get(32701), bindings);
-  CommitChanges.Invoke(this);
+  result &= UpdateAttributes(floatingNodeName, StringTable.Get(32701), bindings);
+  LoadLicenseXml();
   return result;
  }
 
@@ -53,11 +54,11 @@ internal partial class AttributeReader : FloatingLicenseManager
   try {
    // The node is removed from the copy only, and the settings file itself is left unchanged.
    FileCopier.Copy(settingsPath, path);
-   XmlDocument document = ReadDocumentFromPath.Invoke(this, path);
+   XmlDocument document = ReadDocumentFile(path);
    XmlNode node = XmlChildSelector.Select(document, StringTable.Get(32069));
    if (node != null) {
-    RemoveNode.Invoke(node);
-    SaveDocumentToFile.Invoke(document, path);
+    node.ParentNode.RemoveChild(node);
+    document.Save(path);
    }
   }
   catch (Exception ex) {
@@ -75,26 +76,26 @@ internal partial class AttributeReader : FloatingLicenseManager
   TimeSourceProvider.GetTime();
   message = string.Empty;
   // Any state other than Ready is returned as is, before limits or records are read.
-  LicenseResultCode result = CheckLicenseState.Invoke(this, ref message);
-  if (result != LicenseResultCode.Ready) {
+  LicenseResultCode result = ComputeLicenseStatus(out message);
+  if (result != LicenseResultCode.Valid) {
    return result;
   }
   // If the limits cannot be read, no activation is searched for and ConfigurationError is
   // returned.
-  if (!ReadActivationLimits.Invoke(this, ref maximum, ref reserved, ref message)) {
+  if (!ValidateLicense(out maximum, out reserved, out message)) {
    return LicenseResultCode.ConfigurationError;
   }
   // An existing activation returns AlreadyActivated and takes no new seat, whatever the count.
-  if (FindActivation.Invoke(this, licenseKey, true, ref state, ref count)) {
+  if (TryLoadLicenseInfo(licenseKey, true, out state, out count)) {
    result = LicenseResultCode.AlreadyActivated;
-   message = MessageFormatter.Format(AlreadyActivatedMessage.Invoke(), licenseKey);
+   message = MessageFormatter.Format(Messages.AlreadyActivated, licenseKey);
    int index = 0;
    string details = null;
    // Only an active record is refreshed, and the change event is raised only when the refresh
    // succeeds.
-   if (IsStateActive.Invoke(state) && RefreshActivation.Invoke(this, GetStateKey.Invoke(state), GetStateValue.Invoke(state), ref index, ref details)) {
+   if (state.IsEnabled && ComputeExpiryDays(state.UpdatedAt, state.RetryCount, out index, out details)) {
     string notification = null;
-    RaiseActivationChanged.Invoke(this, false, -1, ref notification);
+    SetOfflineModeEx(false, -1, out notification);
    }
   }
   else {
@@ -102,13 +103,13 @@ internal partial class AttributeReader : FloatingLicenseManager
    // queries them while free seats remain.
    int releasable = 0;
    if (count >= maximum) {
-    releasable = CountReleasableActivations.Invoke(this);
+    releasable = GetRemainingDays();
    }
    // Releasable seats count as free, e.g. maximum 5, count 5, releasable 1 gives 4 < 5, so
    // activation can go ahead.
    if (count - releasable < maximum) {
-    if (IsActivationRejected.Invoke(this, licenseKey)) {
-     message = MessageFormatter.Format(ActivationRejectedMessage.Invoke(), licenseKey);
+    if (!SaveSettingsXml(licenseKey)) {
+     message = MessageFormatter.Format(Messages.ActivationRejected, licenseKey);
      result = LicenseResultCode.Rejected;
     }
     else {
@@ -117,7 +118,7 @@ internal partial class AttributeReader : FloatingLicenseManager
    }
    else {
     // The message reports the current count, not the maximum.
-    message = MessageFormatter.Format(LimitReachedMessage.Invoke(), count);
+    message = MessageFormatter.Format(Messages.MaxActivationsReached, count);
     result = LicenseResultCode.LimitReached;
    }
   }
@@ -131,20 +132,20 @@ internal partial class AttributeReader : FloatingLicenseManager
   message = string.Empty;
   try {
    // When release is blocked, the method returns early and no activation is removed.
-   if (CheckReleaseBlocked.Invoke(this, ref blocked, ref details)) {
-    message = ReleaseBlockedMessage.Invoke();
+   if (IsOffline(out blocked, out details)) {
+    message = Messages.CannotReleaseOffline;
     return false;
    }
-   if (RemoveActivation.Invoke(this, licenseKey)) {
-    message = MessageFormatter.Format(ReleasedMessage.Invoke(), licenseKey);
+   if (CheckAndRemoveNode(licenseKey)) {
+    message = MessageFormatter.Format(Messages.ReleaseSucceeded, licenseKey);
     released = true;
    }
    else {
-    message = MessageFormatter.Format(ReleaseFailedMessage.Invoke(), licenseKey);
+    message = MessageFormatter.Format(Messages.ReleaseFailed, licenseKey);
    }
   }
   catch (Exception ex) {
-   message = StringAppender.Append(MessageFormatter.Format(ReleaseFailedMessage.Invoke(), licenseKey), ExceptionMessageFormatter.Format(ex));
+   message = StringAppender.Append(MessageFormatter.Format(Messages.ReleaseFailed, licenseKey), ExceptionMessageFormatter.Format(ex));
   }
   return released;
  }
@@ -152,23 +153,23 @@ internal partial class AttributeReader : FloatingLicenseManager
  public override LicenseResultCode IsFloatingLicenseActivated(string licenseKey, out string message) {
   int index = 0;
   message = string.Empty;
-  LicenseResultCode result = CheckLicenseState.Invoke(this, ref message);
-  if (result != LicenseResultCode.Ready) {
+  LicenseResultCode result = ComputeLicenseStatus(out message);
+  if (result != LicenseResultCode.Valid) {
    return result;
   }
-  if (FindActivationIndex.Invoke(this, licenseKey, false, ref index)) {
+  if (TryReadLicenseWithRetry(licenseKey, false, out index)) {
    result = LicenseResultCode.AlreadyActivated;
-   message = MessageFormatter.Format(AlreadyActivatedMessage.Invoke(), licenseKey);
+   message = MessageFormatter.Format(Messages.AlreadyActivated, licenseKey);
   }
   else {
    result = LicenseResultCode.NotActivated;
-   message = MessageFormatter.Format(NotActivatedMessage.Invoke(), licenseKey);
+   message = MessageFormatter.Format(Messages.NotActivated, licenseKey);
   }
   return result;
  }
 
  public override int GetValidationResult() {
-  string list = GetValidationList.Invoke(this);
+  string list = GetLicenseKey();
   char[] separators = new char[] { ';' };
   // Empty entries are dropped, so "a;;b;" counts as 2; -1 is returned only when the split returns
   // null.
@@ -182,7 +183,7 @@ internal partial class AttributeReader : FloatingLicenseManager
  public override string GetActivatedLicenses(out string message) {
   message = string.Empty;
   try {
-   XmlDocument document = GetRootDocument.Invoke(this);
+   XmlDocument document = LoadCachedDocument();
    if (document != null) {
     XmlNode node = XmlChildSelector.Select(document, StringTable.Get(31844));
     // A missing node means no licenses and returns empty with no message, unlike a missing
@@ -190,9 +191,9 @@ internal partial class AttributeReader : FloatingLicenseManager
     if (node == null) {
      return string.Empty;
     }
-    return GetNodeText.Invoke(node);
+    return node.OuterXml;
    }
-   message = MessageFormatter.Format(DocumentMissingMessage.Invoke(), settingsPath);
+   message = MessageFormatter.Format(Messages.LicenseFileNotFound, settingsPath);
   }
   catch (Exception ex) {
    message = ExceptionMessageFormatter.Format(ex);

@@ -1,4 +1,6 @@
 using System;
+using BraraVio;
+using System.Collections.Generic;
 
 internal partial class AttributeReader : FloatingLicenseManager
 {
@@ -21,17 +23,17 @@ internal partial class AttributeReader : FloatingLicenseManager
         {
             EventLogger.Log(4, 100, StringTable.Get(31612), MessageFormatter.Format(StringTable.Get(31541), floatingNodeName));
 
-            var enabled = OfflineRecordLoader.Load(this, floatingNodeName, false, ref record, ref recordValue);
+            var enabled = TryLoadLicenseInfo(floatingNodeName, false, out record, out recordValue);
             if (enabled)
             {
                 EventLogger.Log(4, 120, StringTable.Get(31612), ErrorMessageFormatter.Format(StringTable.Get(31718), floatingNodeName, recordValue));
 
-                if (OfflineFlagReader.IsSet(record))
+                if (record.IsEnabled)
                 {
                     // The lease check result is negated, so a failed check means the node is still
                     // offline. The check also fills remainingDays, which is logged on the next
                     // line.
-                    result = !OfflineLeaseChecker.Check(this, RecordKeyReader.GetKey(record), RecordCodeReader.GetCode(record), ref remainingDays, ref message);
+                    result = !ComputeExpiryDays(record.UpdatedAt, record.RetryCount, out remainingDays, out message);
                     EventLogger.Log(4, 125, StringTable.Get(31612), ErrorMessageFormatter.Format(StringTable.Get(31646), floatingNodeName, remainingDays));
 
                     // When the lease check passes, the node is no longer reported as offline, so
@@ -39,7 +41,7 @@ internal partial class AttributeReader : FloatingLicenseManager
                     // that update, so its message never reaches the caller.
                     if (!result)
                     {
-                        OfflineModeUpdater.Update(this, false, -1, ref resetMessage);
+                        SetOfflineModeEx(false, -1, out resetMessage);
                     }
                 }
                 else
@@ -53,7 +55,7 @@ internal partial class AttributeReader : FloatingLicenseManager
 
                 // The server status check runs only when no local record could be loaded. It is
                 // the only place that fills the offline and message out values.
-                if (ServerStatusChecker.Check(this, ref offline, ref message))
+                if (base.IsOffline(out offline, out message))
                 {
                     EventLogger.Log(4, 140, StringTable.Get(31612), MessageFormatter.Format(StringTable.Get(606), floatingNodeName));
                     result = true;
@@ -81,7 +83,7 @@ internal partial class AttributeReader : FloatingLicenseManager
         bool returnValue = false;
         message = string.Empty;
 
-        returnValue = OfflineModeUpdater.Update(this, offline, MaxOfflineDaysReader.Read(GetSettingKey.Invoke(licenseSettings)), ref message);
+        returnValue = SetOfflineModeEx(offline, licenseSettings.License.MaxDaysOffline, out message);
 
         return returnValue;
     }
@@ -96,27 +98,27 @@ internal partial class AttributeReader : FloatingLicenseManager
             // Requests longer than the configured maximum are clamped to it. For example, with a
             // maximum of 30, a request of 45 becomes 30. Zero and negative values pass through
             // unchanged.
-            if (days > MaxOfflineDaysReader.Read(GetSettingKey.Invoke(licenseSettings)))
+            if (days > licenseSettings.License.MaxDaysOffline)
             {
-                days = MaxOfflineDaysReader.Read(GetSettingKey.Invoke(licenseSettings));
+                days = licenseSettings.License.MaxDaysOffline;
             }
 
             // The node attributes are written only after the request succeeds, so a refused
             // request leaves the stored flag, timestamp and day count as they were.
-            var returnValue = OfflineModeRequester.Request(this, offline, days, ref message);
+            var returnValue = base.SetOfflineModeEx(offline, days, out message);
             if (returnValue)
             {
-                var attributes = AttributeListFactory.Create(3);
-                AttributeListAppender.Add(attributes, AttributeBindingFactory.Create(StringTable.Get(8182), AttributeValueEncoder.Encode(this, BoolTextConverter.ToText(ref offline))));
+                var attributes = new List<AttributeBinding>(3);
+                attributes.Add(new AttributeBinding(StringTable.Get(8182), DecodeSettingText(BoolTextConverter.ToText(ref offline))));
 
                 // The local time of the change is stored with the flag and day count, formatted
                 // with a fixed pattern and culture.
                 var now = TimeSourceProvider.GetNow();
-                AttributeListAppender.Add(attributes, AttributeBindingFactory.Create(StringTable.Get(7940), AttributeValueEncoder.Encode(this, DateFormatter.Format(ref now, StringTable.Get(8157), CultureProvider.GetCulture()))));
+                attributes.Add(new AttributeBinding(StringTable.Get(7940), DecodeSettingText(DateFormatter.Format(ref now, StringTable.Get(8157), CultureProvider.GetCulture()))));
 
-                AttributeListAppender.Add(attributes, AttributeBindingFactory.Create(StringTable.Get(8190), AttributeValueEncoder.Encode(this, ByRefConverter.ToText(ref days))));
+                attributes.Add(new AttributeBinding(StringTable.Get(8190), DecodeSettingText(ByRefConverter.ToText(ref days))));
 
-                result = NodeAttributeWriter.Write(this, floatingNodeName, attributes);
+                result = RemoveStaleNodes(floatingNodeName, attributes);
             }
         }
         catch (Exception e)
@@ -138,11 +140,11 @@ internal partial class AttributeReader : FloatingLicenseManager
 
         try
         {
-            var xmlDoc = GetRootDocument.Invoke(this);
+            var xmlDoc = LoadCachedDocument();
             // A missing settings document is reported through the message rather than thrown.
             if (xmlDoc == null)
             {
-                message = MessageFormatter.Format(MissingDocumentMessage.Get(), settingsPath);
+                message = MessageFormatter.Format(Messages.LicenseFileNotFound, settingsPath);
                 return false;
             }
 
@@ -151,20 +153,20 @@ internal partial class AttributeReader : FloatingLicenseManager
             {
                 try
                 {
-                    var encryptedString = NodeValueReader.Read(this, configRoot, StringTable.Get(7551));
-                    data = UserDataDecoder.Decode(this, encryptedString);
+                    var encryptedString = ReadStringAttribute(configRoot, StringTable.Get(7551));
+                    data = EncodeSettingText(encryptedString);
                     returnValue = true;
                 }
                 catch (Exception ex)
                 {
-                    message = ErrorMessageFormatter.Format(UserDataReadFailedMessage.Get(), settingsPath, ExceptionMessageFormatter.GetMessage(ex));
+                    message = ErrorMessageFormatter.Format(Messages.UserDataReadFailed, settingsPath, ExceptionMessageFormatter.GetMessage(ex));
                     EventLogger.Log(1, 60, StringTable.Get(7475), message);
                 }
             }
         }
         catch (Exception ex)
         {
-            message = ErrorMessageFormatter.Format(UserDataLoadFailedMessage.Get(), settingsPath, ExceptionMessageFormatter.GetMessage(ex));
+            message = ErrorMessageFormatter.Format(Messages.UserDataLoadFailed, settingsPath, ExceptionMessageFormatter.GetMessage(ex));
             EventLogger.Log(1, 5, StringTable.Get(7475), message);
             throw;
         }
@@ -181,12 +183,12 @@ internal partial class AttributeReader : FloatingLicenseManager
         {
             // Data is encoded before it is stored, and GetUserData1 decodes it when it is read
             // back.
-            data = UserDataEncoder.Encode(this, data);
+            data = DecodeSettingText(data);
 
-            var attributes = AttributeListFactory.Create(1);
-            AttributeListAppender.Add(attributes, AttributeBindingFactory.Create(StringTable.Get(7312), data));
+            var attributes = new List<AttributeBinding>(1);
+            attributes.Add(new AttributeBinding(StringTable.Get(7312), data));
 
-            returnValue = ElementAttributeWriter.Write(this, floatingNodeName, StringTable.Get(7213), attributes);
+            returnValue = UpdateAttributes(floatingNodeName, StringTable.Get(7213), attributes);
         }
         catch (Exception ex)
         {
@@ -208,10 +210,10 @@ internal partial class AttributeReader : FloatingLicenseManager
         int recordValue = 0;
         var returnValue = false;
 
-        var returnCode = NodeRecordLoader.Load(this, nodeName, false, ref record, ref recordValue);
+        var returnCode = TryLoadLicenseInfo(nodeName, false, out record, out recordValue);
         if (returnCode)
         {
-            data = RecordUserDataReader.Read(record);
+            data = record.TagLabel;
             returnValue = true;
         }
 
@@ -229,13 +231,13 @@ internal partial class AttributeReader : FloatingLicenseManager
 
         try
         {
-            data = UserDataEncoder.Encode(this, data);
+            data = DecodeSettingText(data);
 
-            var attributes = AttributeListFactory.Create(3);
-            AttributeListAppender.Add(attributes, AttributeBindingFactory.Create(StringTable.Get(7133), data));
+            var attributes = new List<AttributeBinding>(3);
+            attributes.Add(new AttributeBinding(StringTable.Get(7133), data));
 
             // The attributes are written to this computer's own node, not to nodeName.
-            returnValue = NodeAttributeWriter.Write(this, floatingNodeName, attributes);
+            returnValue = RemoveStaleNodes(floatingNodeName, attributes);
         }
         catch (Exception e)
         {
@@ -252,10 +254,10 @@ internal partial class AttributeReader : FloatingLicenseManager
     {
         dataLocation = ComputerIdProvider2.GetComputerId();
 
-        bool hasSetting = GetSettingKey.Invoke(licenseSettings) != null;
+        bool hasSetting = licenseSettings.License != null;
         if (hasSetting)
         {
-            SettingValueWriter.Write(GetSettingKey.Invoke(licenseSettings), string.Empty);
+            licenseSettings.License.ComputerIdentifier = string.Empty;
         }
     }
 
@@ -266,7 +268,7 @@ internal partial class AttributeReader : FloatingLicenseManager
         message = string.Empty;
         LicenseResultCode status = LicenseResultCode.None;
 
-        bool loaded = StoredLicenseReader.Read(this, ref registeredPath, ref registeredName, ref activationKey, ref computerKey, ref computerId, ref message);
+        bool loaded = GetDbData(out registeredPath, out registeredName, out activationKey, out computerKey, out computerId, out message);
         if (loaded)
         {
             // The stored path is compared with the current settings path without regard to case.
@@ -279,26 +281,26 @@ internal partial class AttributeReader : FloatingLicenseManager
                 }
                 else
                 {
-                    message = MessageFormatter.Format(MissingSettingsFileMessage.Get(), settingsPath);
+                    message = MessageFormatter.Format(Messages.SettingsFileNotFound, settingsPath);
                     status = LicenseResultCode.SettingsMissing;
                 }
             }
             else if (StringChecker.IsNullOrEmpty(activationKey))
             {
                 status = LicenseResultCode.KeyMissing;
-                message = FormatHelper.Format(MissingLicenseKeyMessage.Get());
+                message = Messages.LicenseKeyMissing;
             }
             else
             {
                 status = LicenseResultCode.SettingsMismatch;
-                message = ErrorMessageFormatter.Format(SettingsMismatchMessage.Get(), registeredName, settingsPath);
+                message = ErrorMessageFormatter.Format(Messages.SettingsMismatch, registeredName, settingsPath);
             }
         }
         else
         {
             // On a failed read, whatever message the reader produced is kept and the failure text
             // is appended to it.
-            message = StringAppender.Append(message, MessageFormatter.Format(StoredLicenseReadFailedMessage.Get(), settingsPath));
+            message = StringAppender.Append(message, MessageFormatter.Format(Messages.LicenseFileReadFailed, settingsPath));
 
             if (StringChecker.IsNullOrEmpty(registeredPath))
             {
@@ -332,15 +334,15 @@ internal partial class AttributeReader : FloatingLicenseManager
         // continue.
         if (StringChecker.IsNullOrEmpty(activationKey) && StringChecker.IsNullOrEmpty(computerKey))
         {
-            message = FormatHelper.Format(MissingLicenseKeyMessage.Get());
+            message = Messages.LicenseKeyMissing;
             return false;
         }
 
-        if (LicenseKeyValidator.Validate(licenseSettings, activationKey, computerKey, computerId, ref serverChecked, ref message))
+        if (licenseSettings.EvaluateLicense(activationKey, computerKey, computerId, ref serverChecked, ref message))
         {
             // licenseState and returnValue stay at -1 unless validation succeeds.
-            licenseState = ServerCodeProvider.GetCode(GetSettingKey.Invoke(licenseSettings));
-            returnValue = ValidationReturnValueReader.Read(this);
+            licenseState = licenseSettings.License.NumberOfLicenses;
+            returnValue = GetLicenseCount();
             valid = true;
         }
 

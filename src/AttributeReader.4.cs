@@ -26,11 +26,11 @@ internal partial class AttributeReader : FloatingLicenseManager
                 }
                 // A null result and a thrown exception count alike as one failed attempt, so the
                 // loop ends either on the first successful read or after the retry limit.
-                LogFailure.Invoke(ResolveRetryKey());
+                LogFailure(ResolveRetryKey());
             }
             catch
             {
-                LogFailure.Invoke(ResolveRetryKey());
+                LogFailure(ResolveRetryKey());
             }
         }
         if (xmlDocument == null)
@@ -133,7 +133,7 @@ internal partial class AttributeReader : FloatingLicenseManager
             // The value is normalized before use, and the normalized value is both the input and
             // the prefix of the salt.
             pIn = PathNormalizer.Normalize(pIn);
-            if (GetEncryptionMode.Invoke(GetSettingKey.Invoke(licenseSettings)) == QlmLicenseLib.QlmEncryptionAlgorigthm.Aes)
+            if (licenseSettings.License.EncryptionAlgorithm == QlmLicenseLib.QlmEncryptionAlgorigthm.Aes)
             {
                 // The salt combines the value with the cipher IV, so decrypting needs the same
                 // normalized value as its salt.
@@ -158,7 +158,7 @@ internal partial class AttributeReader : FloatingLicenseManager
         pSalt = PathNormalizer.Normalize(pSalt);
         try
         {
-            if (GetEncryptionMode.Invoke(GetSettingKey.Invoke(licenseSettings)) == QlmLicenseLib.QlmEncryptionAlgorigthm.Aes)
+            if (licenseSettings.License.EncryptionAlgorithm == QlmLicenseLib.QlmEncryptionAlgorigthm.Aes)
             {
                 result = DecryptValue.Invoke(pIn, pSalt + GetCipherIv.Invoke(GetCipherKey.Invoke()), EncodingProvider.Invoke());
             }
@@ -178,7 +178,7 @@ internal partial class AttributeReader : FloatingLicenseManager
     // Transform setting text with the configured cipher.
     private string DecodeSettingText(string pIn)
     {
-        if (GetEncryptionMode.Invoke(GetSettingKey.Invoke(licenseSettings)) == QlmLicenseLib.QlmEncryptionAlgorigthm.Aes)
+        if (licenseSettings.License.EncryptionAlgorithm == QlmLicenseLib.QlmEncryptionAlgorigthm.Aes)
         {
             // Only the IV is used as the salt here, unlike the value-prefixed salt above, so these
             // two forms cannot decrypt each other.
@@ -189,7 +189,7 @@ internal partial class AttributeReader : FloatingLicenseManager
     // Reverse the cipher transformation of setting text.
     private string EncodeSettingText(string pIn)
     {
-        if (GetEncryptionMode.Invoke(GetSettingKey.Invoke(licenseSettings)) == QlmLicenseLib.QlmEncryptionAlgorigthm.Aes)
+        if (licenseSettings.License.EncryptionAlgorithm == QlmLicenseLib.QlmEncryptionAlgorigthm.Aes)
         {
             return DecryptValue.Invoke(pIn, GetCipherIv.Invoke(GetCipherKey.Invoke()), EncodingProvider.Invoke());
         }
@@ -206,7 +206,7 @@ internal partial class AttributeReader : FloatingLicenseManager
         rootElement.AppendChild(childElement);
         // The node name comes from the settings path, so the document records which file it was
         // created for.
-        SetAttributeValue(xmlDocument, rootElement, StringTable.Get(8947), BuildNodeName(settingsPath));
+        SetAttributeValue(xmlDocument, rootElement, StringTable.Get(8947), DecryptSettingValue(settingsPath));
         if (!string.IsNullOrEmpty(activationKey))
         {
             SetAttributeValue(xmlDocument, rootElement, StringTable.Get(8952), activationKey);
@@ -293,8 +293,8 @@ internal partial class AttributeReader : FloatingLicenseManager
                 }
                 else
                 {
-                    XmlNode parentNode = CountChildNodes.Invoke(xmlDocument);
-                    string nodeName = ResolveSettingName.Invoke(pXPath);
+                    XmlNode parentNode = xmlDocument.DocumentElement;
+                    string nodeName = ResolveSettingName(pXPath);
                     // The new element is built but never attached to the document, so the save
                     // below leaves out this value when no node matches the path.
                     XmlElement xmlElement = xmlDocument.CreateElement(nodeName);

@@ -42,7 +42,7 @@ internal partial class AttributeReader : FloatingLicenseManager
         {
             using (new FileLock(licensePath, lsName))
             {
-                XmlDocument xmlDoc = GetRootDocument();
+                XmlDocument xmlDoc = LoadCachedDocument();
                 XmlNode xmlNode = null;
                 string lsEmpty = string.Empty;
 
@@ -96,7 +96,7 @@ internal partial class AttributeReader : FloatingLicenseManager
         {
             using (new FileLock(licensePath, lsName))
             {
-                XmlDocument xmlDoc = GetRootDocument();
+                XmlDocument xmlDoc = LoadCachedDocument();
                 XmlNode xmlNode = xmlDoc.SelectSingleNode(lsXPath);
 
                 if (xmlNode != null)
@@ -131,7 +131,7 @@ internal partial class AttributeReader : FloatingLicenseManager
         {
             using (new FileLock(licensePath, lsName))
             {
-                XmlDocument xmlDoc = GetRootDocument();
+                XmlDocument xmlDoc = LoadCachedDocument();
                 XmlNodeList xmlNodes = xmlDoc.SelectNodes(StringTable.GetString(51751));
 
                 foreach (XmlNode xmlNode in xmlNodes)
@@ -203,7 +203,7 @@ internal partial class AttributeReader : FloatingLicenseManager
 
             if (string.IsNullOrEmpty(settingsPath))
             {
-                lsExtData = LicenseFileNotFoundMessage();
+                lsExtData = Messages.LicenseFileNotFound;
                 return false;
             }
 
@@ -211,15 +211,15 @@ internal partial class AttributeReader : FloatingLicenseManager
             {
                 // The not-found message is formatted here with the path, but the empty-path branch
                 // above uses it as is.
-                lsExtData = string.Format(LicenseFileNotFoundMessage(), settingsPath);
+                lsExtData = string.Format(Messages.LicenseFileNotFound, settingsPath);
                 return false;
             }
 
-            XmlDocument xmlOrigDoc = GetRootDocument();
+            XmlDocument xmlOrigDoc = LoadCachedDocument();
 
             if (xmlOrigDoc == null)
             {
-                lsExtData = string.Format(InvalidLicenseFileMessage(), settingsPath);
+                lsExtData = string.Format(Messages.InvalidLicenseFile, settingsPath);
                 return false;
             }
 
@@ -230,35 +230,35 @@ internal partial class AttributeReader : FloatingLicenseManager
             {
                 try
                 {
-                    lsEncryptedKey = EncryptData(xmlLicense, StringTable.GetString(49807));
+                    lsEncryptedKey = ReadStringAttribute(xmlLicense, StringTable.GetString(49807));
 
-                    lsSerialNumber = EncryptData(xmlLicense, StringTable.GetString(49816));
+                    lsSerialNumber = ReadStringAttribute(xmlLicense, StringTable.GetString(49816));
                     // The serial number is decoded only when present, so a missing field stays
                     // empty.
                     if (!string.IsNullOrEmpty(lsSerialNumber))
-                        lsSerialNumber = DecryptSerialNumber(lsSerialNumber, settingsPath);
+                        lsSerialNumber = DecryptValueWithFallback(lsSerialNumber, settingsPath);
 
-                    lsKeyPath1 = EncryptData(xmlLicense, StringTable.GetString(49825));
-                    lsKeyPath2 = EncryptData(xmlLicense, StringTable.GetString(49850));
-                    lsKeyPath3 = EncryptData(xmlLicense, StringTable.GetString(49493));
+                    lsKeyPath1 = ReadStringAttribute(xmlLicense, StringTable.GetString(49825));
+                    lsKeyPath2 = ReadStringAttribute(xmlLicense, StringTable.GetString(49850));
+                    lsKeyPath3 = ReadStringAttribute(xmlLicense, StringTable.GetString(49493));
 
                     // -1 is the fallback when the field is absent or not numeric, the same as the
                     // initial value.
-                    lnAppType = GetInt32FromNodeText(xmlLicense, StringTable.GetString(49839), -1);
-                    lnKeyVersion = GetInt32FromNodeText(xmlLicense, StringTable.GetString(49478), -1);
+                    lnAppType = ReadIntAttribute(xmlLicense, StringTable.GetString(49839), -1);
+                    lnKeyVersion = ReadIntAttribute(xmlLicense, StringTable.GetString(49478), -1);
 
                     rc = true;
                 }
                 catch (Exception e)
                 {
-                    lsExtData = string.Format(ReadLicenseFileErrorMessage(), settingsPath, ExceptionMessageFormatter.FormatCatchString(e));
+                    lsExtData = string.Format(Messages.LicenseFileReadError, settingsPath, ExceptionMessageFormatter.FormatCatchString(e));
                     EventLogger.TraceCatch(1, 60, StringTable.GetString(49502), lsExtData);
                 }
             }
         }
         catch (Exception e)
         {
-            lsExtData = string.Format(LicenseErrorMessage(), settingsPath, ExceptionMessageFormatter.FormatCatchString(e));
+            lsExtData = string.Format(Messages.LicenseFileError, settingsPath, ExceptionMessageFormatter.FormatCatchString(e));
             EventLogger.TraceCatch(1, 5, StringTable.GetString(49502), lsExtData);
             throw;
         }
@@ -278,15 +278,15 @@ internal partial class AttributeReader : FloatingLicenseManager
             // The settings file is created before the lock is taken, so the lookup below always
             // sees a file.
             if (!File.Exists(lsSettingsFile))
-                CreateSettingsFile();
+                CreateDocument();
 
             using (new FileLock(licensePath, lsName))
             {
                 int lnIndex = 0;
-                if (FindLicenseEntry(lsName, false, ref lnIndex))
+                if (TryReadLicenseWithRetry(lsName, false, out lnIndex))
                     return true;
 
-                XmlDocument xmlDoc = GetRootDocument();
+                XmlDocument xmlDoc = LoadCachedDocument();
 
                 XmlNode xmlParent = xmlDoc.SelectSingleNode(StringTable.GetString(49383));
                 XmlElement xmlElement = xmlDoc.CreateElement(StringTable.GetString(49326));
@@ -305,15 +305,15 @@ internal partial class AttributeReader : FloatingLicenseManager
                 xmlElement.Attributes.Append(xmlAttribute);
 
                 xmlAttribute = xmlDoc.CreateAttribute(StringTable.GetString(57177));
-                xmlAttribute.Value = EncryptValue(StringTable.GetString(57171));
+                xmlAttribute.Value = DecodeSettingText(StringTable.GetString(57171));
                 xmlElement.Attributes.Append(xmlAttribute);
 
                 xmlAttribute = xmlDoc.CreateAttribute(StringTable.GetString(49364));
-                xmlAttribute.Value = EncryptValue(DateTime.MinValue.ToString(StringTable.GetString(49333), CultureInfo.InvariantCulture));
+                xmlAttribute.Value = DecodeSettingText(DateTime.MinValue.ToString(StringTable.GetString(49333), CultureInfo.InvariantCulture));
                 xmlElement.Attributes.Append(xmlAttribute);
 
                 xmlAttribute = xmlDoc.CreateAttribute(StringTable.GetString(57185));
-                xmlAttribute.Value = EncryptValue(StringTable.GetString(57166));
+                xmlAttribute.Value = DecodeSettingText(StringTable.GetString(57166));
                 xmlElement.Attributes.Append(xmlAttribute);
 
                 xmlDoc.Save(settingsPath);
@@ -340,7 +340,7 @@ internal partial class AttributeReader : FloatingLicenseManager
         {
             using (new FileLock(licensePath, lsName))
             {
-                XmlDocument xmlDoc = GetRootDocument();
+                XmlDocument xmlDoc = LoadCachedDocument();
                 XPathNavigator navigator = xmlDoc.CreateNavigator();
                 XPathNodeIterator iterator = navigator.Select(StringTable.GetString(56585));
 

@@ -1,4 +1,5 @@
 using System;
+using BraraVio;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Xml;
@@ -16,9 +17,9 @@ internal partial class AttributeReader : FloatingLicenseManager
         bool changed = false;
         try
         {
-            using (FileLock fileLock = OpenFileLock(licensePath, floatingNodeName))
+            using (FileLock fileLock = new FileLock(licensePath, floatingNodeName))
             {
-                XmlDocument doc = GetRootDocument();
+                XmlDocument doc = LoadCachedDocument();
                 XPathNavigator nav = doc.CreateNavigator();
                 XPathNodeIterator pnIter = nav.Select(StringTable.Get(60906));
                 while (pnIter.MoveNext())
@@ -117,8 +118,8 @@ internal partial class AttributeReader : FloatingLicenseManager
     private int GetRemainingDays()
     {
         int removed = -1;
-        bool previousEventsEnabled = EventsEnabled;
-        EventsEnabled = false;
+        bool previousEventsEnabled = EnableAutomaticRegistration;
+        EnableAutomaticRegistration = false;
         try
         {
             try
@@ -134,8 +135,8 @@ internal partial class AttributeReader : FloatingLicenseManager
                     string key = current.GetAttribute(StringTable.Get(59656), "");
                     bool added = false;
 
-                    // An ExpiryDays of -1 turns the last-seen check off.
-                    if (ExpiryDays != -1)
+                    // An RemoveNodeTimeout of -1 turns the last-seen check off.
+                    if (RemoveNodeTimeout != -1)
                     {
                         string stamp = current.GetAttribute(StringTable.Get(59663), "");
                         if (!string.IsNullOrEmpty(stamp))
@@ -156,8 +157,8 @@ internal partial class AttributeReader : FloatingLicenseManager
 
                                 TimeSpan age = DateTime.Now - lastSeen;
                                 // Only whole days count: an age of 3 days 23 hours has Days of 3,
-                                // so with ExpiryDays of 3 the record stays.
-                                if (age.Days > ExpiryDays)
+                                // so with RemoveNodeTimeout of 3 the record stays.
+                                if (age.Days > RemoveNodeTimeout)
                                 {
                                     expired.Add(key);
                                     added = true;
@@ -175,7 +176,7 @@ internal partial class AttributeReader : FloatingLicenseManager
                     // already mark, so no key is listed twice.
                     if (!added & isSet)
                     {
-                        int period = ReadIntAttribute(current, StringTable.Get(59850), -1, true);
+                        int period = ReadIntNavAttribute(current, StringTable.Get(59850), -1, true);
                         DateTime timestamp = ReadDateAttribute(current, StringTable.Get(59707), DateTime.MinValue, true);
                         TimeSpan elapsed = DateTime.Now - timestamp;
                         // A missing period reads as -1, so any elapsed time makes the record
@@ -203,7 +204,7 @@ internal partial class AttributeReader : FloatingLicenseManager
         }
         finally
         {
-            EventsEnabled = previousEventsEnabled;
+            EnableAutomaticRegistration = previousEventsEnabled;
         }
 
         return removed;
@@ -239,12 +240,12 @@ internal partial class AttributeReader : FloatingLicenseManager
 
                 found = true;
                 state = new RecordState();
-                state.Key = name;
-                state.IsSet = ReadBoolAttribute(current, StringTable.Get(59386), false, true);
-                state.Timestamp = ReadDateAttribute(current, StringTable.Get(59306), DateTime.MinValue, true);
-                state.Period = ReadIntAttribute(current, StringTable.Get(59266), -1, true);
-                string rawValue = ReadStringAttribute(current, StringTable.Get(59376), "", false);
-                state.Value = DecodeValue(rawValue);
+                state.PrimaryText = name;
+                state.IsEnabled = ReadBoolAttribute(current, StringTable.Get(59386), false, true);
+                state.UpdatedAt = ReadDateAttribute(current, StringTable.Get(59306), DateTime.MinValue, true);
+                state.RetryCount = ReadIntNavAttribute(current, StringTable.Get(59266), -1, true);
+                string rawValue = ReadStringNavAttribute(current, StringTable.Get(59376), "", false);
+                state.TagLabel = EncodeSettingText(rawValue);
 
                 if (!countAll)
                     break;

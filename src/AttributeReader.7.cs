@@ -62,9 +62,9 @@ internal partial class AttributeReader : FloatingLicenseManager
             {
                 // Decrypts only when the caller asks and the settings use AES; otherwise the raw
                 // text is converted as is.
-                if (useEncryption && licenseSettings.Encryptor.GetAlgorithm() == QlmEncryptionAlgorigthm.Aes)
+                if (useEncryption && licenseSettings.License.EncryptionAlgorithm == QlmEncryptionAlgorigthm.Aes)
                 {
-                    xmlAttribute = DecryptString(xmlAttribute);
+                    xmlAttribute = EncodeSettingText(xmlAttribute);
                 }
                 value = xmlAttribute.ConvertBool();
             }
@@ -81,9 +81,9 @@ internal partial class AttributeReader : FloatingLicenseManager
         {
             try
             {
-                if (useEncryption && licenseSettings.Encryptor.GetAlgorithm() == QlmEncryptionAlgorigthm.Aes)
+                if (useEncryption && licenseSettings.License.EncryptionAlgorithm == QlmEncryptionAlgorigthm.Aes)
                 {
-                    xmlAttribute = DecryptString(xmlAttribute);
+                    xmlAttribute = EncodeSettingText(xmlAttribute);
                 }
                 // Stored dates must match this exact invariant-culture pattern, e.g. "2024-03-05
                 // 14:07:09"; any other form falls back to defValue.
@@ -102,9 +102,9 @@ internal partial class AttributeReader : FloatingLicenseManager
         {
             try
             {
-                if (useEncryption && licenseSettings.Encryptor.GetAlgorithm() == QlmEncryptionAlgorigthm.Aes)
+                if (useEncryption && licenseSettings.License.EncryptionAlgorithm == QlmEncryptionAlgorigthm.Aes)
                 {
-                    xmlAttribute = DecryptString(xmlAttribute);
+                    xmlAttribute = EncodeSettingText(xmlAttribute);
                 }
                 returnValue = xmlAttribute.ConvertInt();
             }
@@ -124,9 +124,9 @@ internal partial class AttributeReader : FloatingLicenseManager
         {
             try
             {
-                if (decrypt && licenseSettings.Encryptor.GetAlgorithm() == QlmEncryptionAlgorigthm.Aes)
+                if (decrypt && licenseSettings.License.EncryptionAlgorithm == QlmEncryptionAlgorigthm.Aes)
                 {
-                    value = DecryptString(value);
+                    value = EncodeSettingText(value);
                 }
             }
             catch { }

@@ -22,24 +22,24 @@ internal partial class AttributeReader : FloatingLicenseManager
         floatingNodeName = ComputerIdProvider2.GetId();
         dataLocation = ComputerIdProvider2.GetId();
         // The node name and the data location both come from the computer id.
-        licenseSettings = LicenseSettingsFactory.Create(LicenseBuilder.Build(true, false), LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
-        ManagerInitializer.Initialize(this);
+        licenseSettings = new LicenseValidator(LicenseFactory.Create(true, false), LicenseValidator.LicenseMode.Floating, MaxActivations, CurrentActivations);
+        Initialize();
     }
 
     public AttributeReader(string nodeName)
     {
         floatingNodeName = nodeName;
         dataLocation = ComputerIdProvider2.GetId();
-        licenseSettings = LicenseSettingsFactory.Create(LicenseBuilder.Build(true, false), LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
-        ManagerInitializer.Initialize(this);
+        licenseSettings = new LicenseValidator(LicenseFactory.Create(true, false), LicenseValidator.LicenseMode.Floating, MaxActivations, CurrentActivations);
+        Initialize();
     }
 
     public AttributeReader(string nodeName, QlmLicense qlmLicenseObject)
     {
         floatingNodeName = nodeName;
-        licenseSettings = LicenseSettingsFactory.Create(qlmLicenseObject, LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
+        licenseSettings = new LicenseValidator(qlmLicenseObject, LicenseValidator.LicenseMode.Floating, MaxActivations, CurrentActivations);
         dataLocation = ComputerIdProvider2.GetId();
-        ManagerInitializer.Initialize(this);
+        Initialize();
     }
 
     public AttributeReader(string nodeName, string settingsFile)
@@ -47,10 +47,10 @@ internal partial class AttributeReader : FloatingLicenseManager
         floatingNodeName = nodeName;
 
         var ql = LicenseFactory.Create(true);
-        SettingsFileLoader.Load(ql, ArgumentQuoteFormatter.Format(settingsFile));
+        ql.LoadSettings(ArgumentQuoteFormatter.Format(settingsFile));
 
-        licenseSettings = LicenseSettingsFactory.Create(ql, LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
-        ManagerInitializer.Initialize(this);
+        licenseSettings = new LicenseValidator(ql, LicenseValidator.LicenseMode.Floating, MaxActivations, CurrentActivations);
+        Initialize();
     }
 
     public AttributeReader(string nodeName, string databaseFile, string databaseOptions, string settingsFile)
@@ -58,27 +58,27 @@ internal partial class AttributeReader : FloatingLicenseManager
         floatingNodeName = nodeName;
 
         var ql = LicenseFactory.Create(true);
-        SettingsFileLoader.Load(ql, ArgumentQuoteFormatter.Format(settingsFile));
+        ql.LoadSettings(ArgumentQuoteFormatter.Format(settingsFile));
 
-        licenseSettings = LicenseSettingsFactory.Create(ql, LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
+        licenseSettings = new LicenseValidator(ql, LicenseValidator.LicenseMode.Floating, MaxActivations, CurrentActivations);
 
         // The result and the out values are discarded and InitializeDb does not throw, so a bad
         // database file does not stop construction.
         InitializeDb(databaseFile, databaseOptions, false, out bool activated, out string errorText);
 
-        ManagerInitializer.Initialize(this);
+        Initialize();
     }
 
     public AttributeReader(string nodeName, string databaseFile, string databaseOptions, QlmLicense qlmLicenseObject)
     {
         floatingNodeName = nodeName;
-        licenseSettings = LicenseSettingsFactory.Create(qlmLicenseObject, LicenseValidator.LicenseMode.Floating, SettingsPathProvider.Get(this), DataLocationProvider.Get(this));
+        licenseSettings = new LicenseValidator(qlmLicenseObject, LicenseValidator.LicenseMode.Floating, MaxActivations, CurrentActivations);
 
         // The result and the out values are discarded and InitializeDb does not throw, so a bad
         // database file does not stop construction.
         InitializeDb(databaseFile, databaseOptions, false, out bool activated, out string errorText);
 
-        ManagerInitializer.Initialize(this);
+        Initialize();
     }
 
     public override IQlmLicense QlmLicenseObject
@@ -87,7 +87,7 @@ internal partial class AttributeReader : FloatingLicenseManager
         {
             // The value must be a QlmLicense; any other IQlmLicense fails the cast with
             // InvalidCastException.
-            LicenseSettingsUpdater.SetLicense(licenseSettings, (QlmLicense)value);
+            licenseSettings.License = (QlmLicense)value;
         }
     }
 
@@ -98,9 +98,9 @@ internal partial class AttributeReader : FloatingLicenseManager
             // Replaces licenseSettings with settings loaded from the file, without the floating
             // mode and paths the constructors pass.
             var ql = LicenseFactory.Create(true);
-            SettingsFileLoader.Load(ql, ArgumentQuoteFormatter.Format(value));
+            ql.LoadSettings(ArgumentQuoteFormatter.Format(value));
 
-            licenseSettings = LicenseSettingsLoader.Load(ql);
+            licenseSettings = new LicenseValidator(ql);
         }
     }
 
@@ -144,7 +144,7 @@ internal partial class AttributeReader : FloatingLicenseManager
     {
         string code = default, parentCode = default, key = default, vendorCode = default, productData = default, featureData = default;
 
-        bool bSuccess = ActivationKeyExtractor.Extract(this, ref code, ref parentCode, ref key, ref vendorCode, ref productData, ref featureData);
+        bool bSuccess = GetDbData(out code, out parentCode, out key, out vendorCode, out productData, out featureData);
         // A failed extraction yields an empty string rather than null.
         if (bSuccess == false)
         {
@@ -182,26 +182,26 @@ internal partial class AttributeReader : FloatingLicenseManager
             // does the file exists
             if (FileExistenceChecker.Exists(sPath) == false)
             {
-                throw ArgumentErrorFactory2.Create(MessageFormatter.Format(FileNotFoundMessage.Get(), sPath));
+                throw ArgumentErrorFactory2.Create(MessageFormatter.Format(Messages.FileNotFound, sPath));
             }
 
             // A read-only file is rejected before the support check and the settings query run.
             bool bReadOnly = (FileAttributeReader.GetAttributes(sPath) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly;
             if (bReadOnly == true)
             {
-                throw ArgumentErrorFactory2.Create(MessageFormatter.Format(ReadOnlyFileMessage.Get(), sPath));
+                throw ArgumentErrorFactory2.Create(MessageFormatter.Format(Messages.FileReadOnly, sPath));
             }
 
-            if (DatabaseSupportChecker.IsSupported(this, databaseFile) == false)
+            if (IsDbFileValid(databaseFile) == false)
             {
-                throw ArgumentErrorFactory2.Create(MessageFormatter.Format(UnsupportedDatabaseMessage.Get(), sPath));
+                throw ArgumentErrorFactory2.Create(MessageFormatter.Format(Messages.UnsupportedDatabase, sPath));
             }
 
             // A failed query is an error; a successful query that returns an empty key is not, and
             // only leaves activated false.
-            if (SettingsQuery.Query(this, ref vendorInfo, ref productInfo, ref key, ref machineKey, ref machineId, ref maxCount, ref usedCount, ref extraInfo) == false)
+            if (GetDbDataEx(out vendorInfo, out productInfo, out key, out machineKey, out machineId, out maxCount, out usedCount, out extraInfo) == false)
             {
-                throw ArgumentErrorFactory2.Create(ErrorMessageFormatter.Format(QueryFailedMessage.Get(), databaseFile, ManagerVersionReader.Read(this)));
+                throw ArgumentErrorFactory2.Create(ErrorMessageFormatter.Format(Messages.DatabaseAccessError, databaseFile, Provider));
             }
 
             activated = !StringChecker.IsNullOrEmpty(key);
@@ -215,8 +215,8 @@ internal partial class AttributeReader : FloatingLicenseManager
                 maxActivations = maxCount;
                 currentActivations = usedCount;
 
-                MaxActivationsSetter.Set(licenseSettings, maxActivations);
-                CurrentActivationsSetter.Set(licenseSettings, currentActivations);
+                licenseSettings.MajorVersion = maxActivations;
+                licenseSettings.MinorVersion = currentActivations;
             }
 
             // Without registration the call counts as a success once the file checks and the query
@@ -224,10 +224,10 @@ internal partial class AttributeReader : FloatingLicenseManager
             if (registerNode)
             {
                 var connections = new List<ConnectionInfo>(2);
-                connections.Add(new ConnectionInfo(StringTable.Get(21776), StringTable.Get(21968), BuildNodeName.Build(this, databaseFile)));
+                connections.Add(new ConnectionInfo(StringTable.Get(21776), StringTable.Get(21968), DecryptSettingValue(databaseFile)));
                 connections.Add(new ConnectionInfo(StringTable.Get(21776), StringTable.Get(21959), databaseFile));
 
-                bSuccess = NodeRegistrar.Register(this, floatingNodeName, connections);
+                bSuccess = WriteNodesToXml(floatingNodeName, connections);
             }
             else
             {
@@ -238,7 +238,7 @@ internal partial class AttributeReader : FloatingLicenseManager
             // registration was asked for.
             if (bSuccess)
             {
-                PostInitializer.Complete(this);
+                InitializeLicenseState();
             }
         }
         catch (Exception ex)

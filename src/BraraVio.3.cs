@@ -57,9 +57,9 @@ internal static partial class LicenseRequests2 {
         {
             using (HttpClient client = new HttpClient())
             {
-                // A missing license or a non-positive RequestTimeout falls back to 5000 ms, so one
+                // A missing license or a non-positive Timeout falls back to 5000 ms, so one
                 // slow endpoint cannot stall the whole check.
-                int timeout = (license != null && license.RequestTimeout > 0) ? license.RequestTimeout : 5000;
+                int timeout = (license != null && license.Timeout > 0) ? license.Timeout : 5000;
                 client.Timeout = TimeSpan.FromMilliseconds(timeout);
                 // Trailing slashes are removed so each appended path yields exactly one separator,
                 // e.g. "host/" and "host" both give the same candidates.

@@ -7,7 +7,7 @@ class CipherSettings
 
    private readonly CryptoEngine engine;
 
-   private static CryptoEngine CreateSmallEngine()
+   internal static CryptoEngine CreateSmallEngine()
    {
       BigNumber prime = SharedInstanceHolder042.acci(609974289077L);
       BigNumber coefficientA = SharedInstanceHolder042.acci(255468607911L);
@@ -21,7 +21,7 @@ class CipherSettings
       return SharedInstanceHolder232.acqy(curve, order, generator, keySize);
    }
 
-   private static CryptoEngine CreateMediumEngine()
+   internal static CryptoEngine CreateMediumEngine()
    {
       BigNumber prime = SharedInstanceHolder233.acra(StringTable.ouz(14698));
       BigNumber coefficientA = SharedInstanceHolder233.acra(StringTable.ouz(14050));
@@ -35,7 +35,7 @@ class CipherSettings
       return SharedInstanceHolder232.acqy(curve, order, generator, keySize);
    }
 
-   private static CryptoEngine CreateLargeEngine()
+   internal static CryptoEngine CreateLargeEngine()
    {
       BigNumber prime = SharedInstanceHolder233.acra(StringTable.ouz(13651));
       BigNumber coefficientA = SharedInstanceHolder233.acra(StringTable.ouz(13420));

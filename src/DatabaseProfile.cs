@@ -152,6 +152,7 @@ public class DbInfo
     public DateTime ExpiresAt;
     public DateTime ArchivedAt;
     public DateTime VerifiedAt;
+    public string ServerMessage;
     /// <summary>
     /// This copies every field one by one, so a field added to DbInfo must also be added here and
     /// in LoadFromXml. A null source throws before anything is assigned.
@@ -172,6 +173,7 @@ public class DbInfo
         this.ExpiresAt = source.ExpiresAt;
         this.ArchivedAt = source.ArchivedAt;
         this.VerifiedAt = source.VerifiedAt;
+        this.ServerMessage = source.ServerMessage;
     }
     /// <summary>
     /// All fields are assigned only after Deserialize succeeds, so malformed XML leaves this
@@ -200,6 +202,7 @@ public class DbInfo
             this.ExpiresAt = info.ExpiresAt;
             this.ArchivedAt = info.ArchivedAt;
             this.VerifiedAt = info.VerifiedAt;
+            this.ServerMessage = info.ServerMessage;
         }
         finally
         {

@@ -9,7 +9,7 @@ using System.Text;
 /// <summary>
 /// Helper methods for creating, checking and updating database objects.
 /// </summary>
-internal class DatabaseSchemaHelper
+internal partial class DatabaseSchemaHelper
 {
     #region TryExecuteReaderWithMessage
     /// <summary>

@@ -7,7 +7,7 @@ using Microsoft.Win32;
 /// Holds loader settings and the extracted library path in static fields, so every instance shares
 /// and overwrites one set of values.
 /// </summary>
-internal class DynamicLoader
+internal partial class DynamicLoader
 {
     private const string loaderName = "QlmDynamicLoader";
     private static string errorMessage;

@@ -1,4 +1,4 @@
-using QlmLogging;
+using System.Diagnostics;
 using System;
 using System.IO;
 using System.Security.AccessControl;
@@ -21,18 +21,18 @@ internal class FileAccessHelper
             {
                 string fileText = File.ReadAllText(filePath, Encoding.Default);
 
-                QualNetLogging.Log(EventLogEntryType.Information, 90, StringTable.Get(50837),
+                FileLogger.WriteLog(EventLogEntryType.Information, 90, StringTable.Get(50837),
                     string.Format(StringTable.Get(57201), filePath, fileText));
 
                 return fileText;
             }
 
-            QualNetLogging.Log(EventLogEntryType.Warning, 95, StringTable.Get(50837),
+            FileLogger.WriteLog(EventLogEntryType.Warning, 95, StringTable.Get(50837),
                 string.Format(StringTable.Get(57124), filePath));
         }
         catch (Exception ex)
         {
-            QualNetLogging.Log(EventLogEntryType.Error, 5, StringTable.Get(50837),
+            FileLogger.WriteLog(EventLogEntryType.Error, 5, StringTable.Get(50837),
                 ExceptionMessageFormatter.FormatExceptionMessage(ex));
         }
 
@@ -54,7 +54,7 @@ internal class FileAccessHelper
             string filePath = Path.Combine(folder, fileName);
 
             string message = string.Format(StringTable.Get(56901), filePath);
-            QualNetLogging.Log(EventLogEntryType.Information, 85, StringTable.Get(56939), message);
+            FileLogger.WriteLog(EventLogEntryType.Information, 85, StringTable.Get(56939), message);
             messages += message;
 
             try
@@ -62,7 +62,7 @@ internal class FileAccessHelper
                 File.WriteAllText(filePath, text, Encoding.Default);
 
                 message = string.Format(StringTable.Get(56953), filePath);
-                QualNetLogging.Log(EventLogEntryType.Information, 86, StringTable.Get(56939), message);
+                FileLogger.WriteLog(EventLogEntryType.Information, 86, StringTable.Get(56939), message);
                 messages += message;
 
                 if (OperatingSystem.IsWindows())
@@ -73,7 +73,7 @@ internal class FileAccessHelper
                     }
                     catch (Exception aclEx)
                     {
-                        QualNetLogging.Log(EventLogEntryType.Error, 11, StringTable.Get(56939),
+                        FileLogger.WriteLog(EventLogEntryType.Error, 11, StringTable.Get(56939),
                             ExceptionMessageFormatter.FormatExceptionMessage(aclEx));
 
                         messages += ExceptionMessageFormatter.FormatExceptionMessage(aclEx);
@@ -86,7 +86,7 @@ internal class FileAccessHelper
             catch (Exception writeEx)
             {
                 messages += ExceptionMessageFormatter.FormatExceptionMessage(writeEx);
-                QualNetLogging.Log(EventLogEntryType.Error, 10, StringTable.Get(56939),
+                FileLogger.WriteLog(EventLogEntryType.Error, 10, StringTable.Get(56939),
                     ExceptionMessageFormatter.FormatExceptionMessage(writeEx));
             }
         }
@@ -113,7 +113,7 @@ internal class FileAccessHelper
         catch (Exception ex)
         {
             errMessage = ExceptionMessageFormatter.FormatExceptionMessage(ex);
-            QualNetLogging.Log(EventLogEntryType.Error, 25, StringTable.Get(56997),
+            FileLogger.WriteLog(EventLogEntryType.Error, 25, StringTable.Get(56997),
                 ExceptionMessageFormatter.FormatExceptionMessage(ex));
         }
 
@@ -136,7 +136,7 @@ internal class FileAccessHelper
         catch (Exception ex)
         {
             errorMsg += ExceptionMessageFormatter.FormatExceptionMessage(ex);
-            QualNetLogging.Log(EventLogEntryType.Error, 15, StringTable.Get(56749),
+            FileLogger.WriteLog(EventLogEntryType.Error, 15, StringTable.Get(56749),
                 ExceptionMessageFormatter.FormatExceptionMessage(ex));
         }
     }
@@ -157,7 +157,7 @@ internal class FileAccessHelper
         catch (Exception ex)
         {
             errorMsg += ExceptionMessageFormatter.FormatExceptionMessage(ex);
-            QualNetLogging.Log(EventLogEntryType.Error, 20, StringTable.Get(56405),
+            FileLogger.WriteLog(EventLogEntryType.Error, 20, StringTable.Get(56405),
                 ExceptionMessageFormatter.FormatExceptionMessage(ex));
         }
     }
@@ -183,12 +183,12 @@ internal class FileAccessHelper
 
             if (Directory.Exists(commonAppDataFolder))
             {
-                QualNetLogging.Log(EventLogEntryType.Information, 71, StringTable.Get(56354),
+                FileLogger.WriteLog(EventLogEntryType.Information, 71, StringTable.Get(56354),
                     string.Format(StringTable.Get(56520), commonAppDataFolder));
             }
             else
             {
-                QualNetLogging.Log(EventLogEntryType.Warning, 72, StringTable.Get(56354),
+                FileLogger.WriteLog(EventLogEntryType.Warning, 72, StringTable.Get(56354),
                     string.Format(StringTable.Get(56473), commonAppDataFolder));
             }
 
@@ -197,7 +197,7 @@ internal class FileAccessHelper
 
         if (!Directory.Exists(returnVal))
         {
-            QualNetLogging.Log(EventLogEntryType.Warning, 75, StringTable.Get(56354),
+            FileLogger.WriteLog(EventLogEntryType.Warning, 75, StringTable.Get(56354),
                 string.Format(StringTable.Get(56181), returnVal));
 
             if (createFolder)
@@ -233,14 +233,14 @@ internal class FileAccessHelper
         {
             DirectoryInfo existingFolderInfo = new DirectoryInfo(returnVal);
 
-            QualNetLogging.Log(EventLogEntryType.Information, 80, StringTable.Get(56354),
+            FileLogger.WriteLog(EventLogEntryType.Information, 80, StringTable.Get(56354),
                 string.Format(StringTable.Get(56252), returnVal));
 
             if (OperatingSystem.IsWindows())
             {
                 if (existingFolderInfo != null)
                 {
-                    QualNetLogging.Log(EventLogEntryType.Information, 82, StringTable.Get(56354),
+                    FileLogger.WriteLog(EventLogEntryType.Information, 82, StringTable.Get(56354),
                         string.Format(StringTable.Get(55612), returnVal));
 
                     SetAccessControl(existingFolderInfo, GetBuiltinUsersIdentityRef(), FileSystemRights.Modify, AccessControlType.Allow, ref errorMsg);
@@ -283,7 +283,7 @@ internal class FileAccessHelper
 
         if (!Directory.Exists(returnVal))
         {
-            QualNetLogging.Log(EventLogEntryType.Information, 40, StringTable.Get(55303),
+            FileLogger.WriteLog(EventLogEntryType.Information, 40, StringTable.Get(55303),
                 string.Format(StringTable.Get(55325), returnVal));
 
             returnVal = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
@@ -297,12 +297,12 @@ internal class FileAccessHelper
                     if (string.IsNullOrWhiteSpace(returnVal))
                     {
                         returnVal = Path.GetTempPath() + StringTable.Get(55531);
-                        QualNetLogging.Log(EventLogEntryType.Information, 43, StringTable.Get(55303),
+                        FileLogger.WriteLog(EventLogEntryType.Information, 43, StringTable.Get(55303),
                             string.Format(StringTable.Get(55262), returnVal));
                     }
                     else
                     {
-                        QualNetLogging.Log(EventLogEntryType.Information, 44, StringTable.Get(55303),
+                        FileLogger.WriteLog(EventLogEntryType.Information, 44, StringTable.Get(55303),
                             string.Format(StringTable.Get(55262), returnVal));
                     }
                 }
@@ -310,20 +310,20 @@ internal class FileAccessHelper
 
             if (!string.IsNullOrWhiteSpace(returnVal))
             {
-                QualNetLogging.Log(EventLogEntryType.Information, 41, StringTable.Get(55303),
+                FileLogger.WriteLog(EventLogEntryType.Information, 41, StringTable.Get(55303),
                     string.Format(StringTable.Get(55262), returnVal));
 
                 returnVal = Path.Combine(returnVal, FolderNameHelper.ReplaceInvalidChars(alias, '_'));
             }
             else
             {
-                QualNetLogging.Log(EventLogEntryType.Information, 42, StringTable.Get(55303),
+                FileLogger.WriteLog(EventLogEntryType.Information, 42, StringTable.Get(55303),
                     string.Format(StringTable.Get(55282)));
             }
         }
         else
         {
-            QualNetLogging.Log(EventLogEntryType.Information, 35, StringTable.Get(55303),
+            FileLogger.WriteLog(EventLogEntryType.Information, 35, StringTable.Get(55303),
                 string.Format(StringTable.Get(55262), returnVal));
         }
 
@@ -335,7 +335,7 @@ internal class FileAccessHelper
             }
             catch (Exception ex)
             {
-                QualNetLogging.Log(EventLogEntryType.Error, 65, StringTable.Get(55303),
+                FileLogger.WriteLog(EventLogEntryType.Error, 65, StringTable.Get(55303),
                     string.Format(StringTable.Get(54863), returnVal, ExceptionMessageFormatter.FormatExceptionMessage(ex)));
 
                 errorMsg += ExceptionMessageFormatter.FormatExceptionMessage(ex);

@@ -5,7 +5,7 @@ using System.Threading;
 /// <summary>
 /// Cross-process lock on a licensing cache: the file exists while held and is deleted on Dispose.
 /// </summary>
-internal class FileLock : IDisposable
+internal partial class FileLock : IDisposable
 {
     /// <summary>
     /// Static, so it serialises only constructors within this process; other processes are excluded

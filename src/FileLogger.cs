@@ -1,4 +1,4 @@
-using QlmLogging;
+using System.Diagnostics;
 using System;
 using System.IO;
 using System.Reflection;

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using QlmLicenseLib;
 using BraraVio.Properties;
+using Resources = BraraVio.Properties.Resources;
 
 [ComVisible(true),
  System.ComponentModel.DesignTimeVisible(false),
@@ -96,13 +97,13 @@ internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
         _validationTimer.Enabled = true;
     }
 
-    protected virtual void RaiseLicenseEvent(LicenseEvent e)
+    protected virtual void RaiseLicenseEvent(QlmFloatingLicenseViolationEventArgs e)
     {
         // Copies the event's result and message into the notify args. Raised synchronously on the
         // caller's thread, which may be the timer thread.
         if (LicenseStatusChanged != null)
         {
-            LicenseStatusChanged(this, new LicenseNotifyEventArgs(e.Result, e.Message));
+            LicenseStatusChanged(this, new QlmFloatingLicenseViolationEventArgs(e.Status, e.ErrorMessage));
         }
     }
 
@@ -242,12 +243,12 @@ internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
         get
         {
             // With no license settings loaded, this reads false and a set is silently ignored.
-            return (licenseSettings == null ? false : licenseSettings.AllowDifferentVersions);
+            return (licenseSettings == null ? false : licenseSettings.IsTrial);
         }
         set
         {
             if (licenseSettings != null)
-                licenseSettings.AllowDifferentVersions = value;
+                licenseSettings.IsTrial = value;
         }
     }
 
@@ -352,7 +353,7 @@ internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
         if (licenseSettings != null && licenseSettings.License != null)
         {
             string response = string.Empty;
-            bRet = licenseSettings.License.PublishFloatingLicenseLocation(licenseKey, nodeName, location, out response);
+            bRet = licenseSettings.License.SetFloatingLicenseLocation(licenseKey, nodeName, location, out response);
         }
         return bRet;
     }
@@ -364,7 +365,7 @@ internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
         if (licenseSettings != null && licenseSettings.License != null)
         {
             string response = string.Empty;
-            bRet = licenseSettings.License.PublishFloatingLicenseLocation(licenseKey, nodeName, location, out response);
+            bRet = licenseSettings.License.SetFloatingLicenseLocation(licenseKey, nodeName, location, out response);
             ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
             LicenseFileReader.Read(licenseSettings.License, response, ref licenseInfo, out message);
         }
@@ -623,7 +624,7 @@ internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
             bRet &= StoreLocationValue(DateTime.Now.ToString(StringTable.GetString(23902), CultureInfo.InvariantCulture), 2, out storedLocally, out storedPerUser, out message);
             bRet &= StoreLocationValue(maxDays.ToString(), 3, out storedLocally, out storedPerUser, out message);
             bRet &= StoreLocationValue(computerId.ToString(), 4, out storedLocally, out storedPerUser, out message);
-            bRet &= licenseSettings.License.StoreKeys(activationKey, computerKey, out storedLocally, out storedPerUser, out message);
+            bRet &= licenseSettings.License.StoreKeysEx(activationKey, computerKey, out storedLocally, out storedPerUser, out message);
 
             if (bRet)
                 message = string.Empty;
@@ -732,7 +733,7 @@ internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
             string error = string.Empty;
             // The outcome of this computer ID validation is not used and does not change the
             // return value.
-            licenseSettings.ValidateComputerId(computerId, out valid, out error);
+            licenseSettings.TryValidate(computerId, ref valid, ref error);
         }
         return bRet;
     }
@@ -779,7 +780,7 @@ internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
         QlmLicense license = licenseSettings.License;
         message = string.Empty;
         storedLocally = storedPerUser = false;
-        return license.StoreValue(value, StringTable.GetString(28518), index, out storedLocally, out storedPerUser, out message);
+        return license.StoreCookie(value, StringTable.GetString(28518), index, out storedLocally, out storedPerUser, out message);
     }
 
     public virtual bool ReadFloatingLicenseLocation(ref string location)
@@ -791,7 +792,7 @@ internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
     {
         value = string.Empty;
         QlmLicense license = licenseSettings.License;
-        license.ReadValue(StringTable.GetString(28638), index, out value);
+        license.ReadCookie(StringTable.GetString(28638), index, out value);
         // An empty stored value reads as absent. This is how online mode and unset slots are
         // recognised.
         return value.Length > 0;
@@ -839,7 +840,7 @@ internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
     internal string DecryptForStorage(string value)
     {
         string result;
-        if (licenseSettings.License.QlmEncryptionAlgorigthm == QlmEncryptionAlgorigthm.Aes)
+        if (licenseSettings.License.EncryptionAlgorithm == QlmEncryptionAlgorigthm.Aes)
         {
             result = EncryptValue.Encrypt(value, QlmPublicKey.GetPublicKeyFromLicense(licenseSettings.License), Encoding.UTF8);
         }
@@ -853,7 +854,7 @@ internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
     internal string EncryptForStorage(string value)
     {
         string result;
-        if (licenseSettings.License.QlmEncryptionAlgorigthm == QlmEncryptionAlgorigthm.Aes)
+        if (licenseSettings.License.EncryptionAlgorithm == QlmEncryptionAlgorigthm.Aes)
         {
             result = DecryptValue.Decrypt(value, QlmPublicKey.GetPublicKeyFromLicense(licenseSettings.License), Encoding.UTF8);
         }

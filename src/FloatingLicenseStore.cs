@@ -1,4 +1,5 @@
 using System;
+using BraraVio;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -55,14 +56,14 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 	{
 		QlmLicense license = LicenseFactory.Create(true);
 		license.LoadSettings(ArgumentQuoteFormatter.Format(settingsFile));
-		bool hasPassword = !StringChecker.IsNullOrEmpty(license.DatabasePassword);
+		bool hasPassword = !StringChecker.IsNullOrEmpty(license.FloatingDbPassword);
 		if (hasPassword)
 		{
 			// A failure while copying the password is ignored, and the empty password set on the
 			// field stays in place.
 			try
 			{
-				databasePassword = ToSecureString(license.DatabasePassword);
+				databasePassword = ToSecureString(license.FloatingDbPassword);
 			}
 			catch
 			{
@@ -79,10 +80,10 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 		QlmLicense license = LicenseFactory.Create(true);
 		license.LoadSettings(ArgumentQuoteFormatter.Format(licenseFile));
 		// A password stored in the license settings overrides the one passed in.
-		bool hasPassword = !StringChecker.IsNullOrEmpty(license.DatabasePassword);
+		bool hasPassword = !StringChecker.IsNullOrEmpty(license.FloatingDbPassword);
 		if (hasPassword)
 		{
-			password = license.DatabasePassword;
+			password = license.FloatingDbPassword;
 		}
 		licenseSettings = new LicenseValidator(license, false);
 		Provider = provider;
@@ -114,7 +115,7 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 	{
 		dataLocation = ComputerIdProvider2.GetComputerName();
 		// Cached settings data is cleared so that it is rebuilt for the refreshed computer name.
-		GetSettingKey.Get(licenseSettings).ClearData(string.Empty);
+		licenseSettings.License.ComputerIdentifier = string.Empty;
 	}
 
 	/// <summary>
@@ -253,7 +254,7 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 			int currentCount;
 			// When no record can be read and creating one was not asked for, initialization fails
 			// with a database access error.
-			if (!__nff8c0dca41cfb35f2bafe21d(out dbSettingsFile, out dbFile, out licenseKey, out machineKey, out machineId, out maxCount, out currentCount, out readError))
+			if (!GetDbDataEx(out dbSettingsFile, out dbFile, out licenseKey, out machineKey, out machineId, out maxCount, out currentCount, out readError))
 			{
 				if (!createDbRecord)
 				{
@@ -272,8 +273,8 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 					computerId = machineId;
 					maxActivations = maxCount;
 					currentActivations = currentCount;
-					licenseSettings.MaxActivations = maxActivations;
-					licenseSettings.CurrentActivations = currentActivations;
+					licenseSettings.MajorVersion = maxActivations;
+					licenseSettings.MinorVersion = currentActivations;
 				}
 			}
 			// The schema is upgraded before any record is written, so columns added to older
@@ -398,11 +399,11 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 				RecordState state = CreateRecordState(row);
 				// An offline row is brought back online only when its offline period has run out.
 				// A row still inside its period stays offline and untouched.
-				if (state.IsOffline)
+				if (state.IsEnabled)
 				{
 					int daysLeft;
 					string offlineMessage;
-					if (IsOfflinePeriodExpired(state.OfflineDate, state.OfflineDays, out daysLeft, out offlineMessage))
+					if (ComputeExpiryDays(state.UpdatedAt, state.RetryCount, out daysLeft, out offlineMessage))
 					{
 						string modeMessage;
 						base.SetOfflineModeEx(false, -1, out modeMessage);
@@ -631,12 +632,12 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 				RecordState state = GetCurrentRecordState();
 				if (state != null)
 				{
-					if (state.IsOffline)
+					if (state.IsEnabled)
 					{
 						int daysLeft;
 						// A row marked offline counts as offline only while its period has not run
 						// out. Once the period ends, the node reads as online.
-						offline = !IsOfflinePeriodExpired(state.OfflineDate, state.OfflineDays, out daysLeft, out errorMessage);
+						offline = !ComputeExpiryDays(state.UpdatedAt, state.RetryCount, out daysLeft, out errorMessage);
 					}
 				}
 			}
@@ -649,7 +650,7 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 
 	public override bool SetOfflineMode(bool offline, out string message)
 	{
-		return SetOfflineModeEx(offline, GetSettingKey.Get(licenseSettings).MaxDaysOffline, out message);
+		return SetOfflineModeEx(offline, licenseSettings.License.MaxDaysOffline, out message);
 	}
 
 	public override bool SetOfflineModeEx(bool offline, int days, out string message)
@@ -664,9 +665,9 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 		{
 			// The requested number of days is capped at the configured maximum. For example, a
 			// request for 45 days with a maximum of 30 stores 30.
-			if (days > GetSettingKey.Get(licenseSettings).MaxDaysOffline)
+			if (days > licenseSettings.License.MaxDaysOffline)
 			{
-				days = GetSettingKey.Get(licenseSettings).MaxDaysOffline;
+				days = licenseSettings.License.MaxDaysOffline;
 			}
 			// The database row changes only when the base class accepted the mode change, so the
 			// two stay in step.
@@ -704,7 +705,7 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 				{
 					// User data is stored encrypted and decrypted on read. A null column leaves
 					// the result false with no error message.
-					userData = DecryptUserData(row.UserData1);
+					userData = EncryptForStorage(row.UserData1);
 					result = true;
 				}
 			}
@@ -731,7 +732,7 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 			adapter.Connection = CreateConnection();
 			// The update also stamps the current time. Zero changed rows, for example when no info
 			// row exists, is reported as a failure.
-			int count = adapter.UpdateUserData1(EncryptUserData(userData), TimeSourceProvider.Now());
+			int count = adapter.UpdateUserData1(DecryptForStorage(userData), TimeSourceProvider.Now());
 			if (count > 0)
 			{
 				result = true;
@@ -763,7 +764,7 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 				qlmFloatingDataSet.ActivationLogRow row = (qlmFloatingDataSet.ActivationLogRow)DataRowReader.GetRow(DataValueAccessor.GetRows(table), 0);
 				if (!row.IsUserData1Null())
 				{
-					userData = DecryptUserData(row.UserData1);
+					userData = EncryptForStorage(row.UserData1);
 					result = true;
 				}
 			}
@@ -789,7 +790,7 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 			ActivationLogTableAdapter adapter = new ActivationLogTableAdapter();
 			adapter.Connection = CreateConnection();
 			// Fails when the node has no activation row, because only existing rows are updated.
-			int count = adapter.UpdateUserData1(EncryptUserData(userData), nodeName);
+			int count = adapter.UpdateUserData1(DecryptForStorage(userData), nodeName);
 			if (count > 0)
 			{
 				result = true;
@@ -831,11 +832,11 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 	{
 		int maxCount;
 		int currentCount;
-		return __nff8c0dca41cfb35f2bafe21d(out settingsFile, out databaseFile, out licenseKey, out machineKey, out machineId, out maxCount, out currentCount, out errorMessage);
+		return GetDbDataEx(out settingsFile, out databaseFile, out licenseKey, out machineKey, out machineId, out maxCount, out currentCount, out errorMessage);
 	}
 
 	[SupportedOSPlatform("windows")]
-	public override bool __nff8c0dca41cfb35f2bafe21d(out string settingsFile, out string databaseFile, out string licenseKey, out string machineKey, out string machineId, out int maxCount, out int currentCount, out string errorMessage)
+	public override bool GetDbDataEx(out string settingsFile, out string databaseFile, out string licenseKey, out string machineKey, out string machineId, out int maxCount, out int currentCount, out string errorMessage)
 	{
 		bool flag = false;
 		settingsFile = string.Empty;
@@ -1012,26 +1013,26 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 			try
 			{
 				state = new RecordState();
-				state.NodeName = row.NodeName;
+				state.PrimaryText = row.NodeName;
 				if (!row.IsActivationDateNull())
 				{
-					state.ActivationDate = row.ActivationDate;
+					state.CreatedAt = row.ActivationDate;
 				}
 				if (!row.IsComputerNameNull())
 				{
-					state.ComputerName = row.ComputerName;
+					state.SecondaryText = row.ComputerName;
 				}
 				if (!row.IsOfflineNull())
 				{
-					state.IsOffline = row.Offline;
+					state.IsEnabled = row.Offline;
 				}
 				if (!row.IsOfflineDateNull())
 				{
-					state.OfflineDate = row.OfflineDate;
+					state.UpdatedAt = row.OfflineDate;
 				}
 				if (!row.IsOfflineDaysNull())
 				{
-					state.OfflineDays = row.OfflineDays;
+					state.RetryCount = row.OfflineDays;
 				}
 			}
 			catch
@@ -1082,11 +1083,11 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 			return false;
 		}
 		bool needsActivation = false;
-		if (licenseSettings.ValidateLicense(activationKey, computerKey, computerId, out needsActivation, out message))
+		if (licenseSettings.EvaluateLicense(activationKey, computerKey, computerId, ref needsActivation, ref message))
 		{
 			// The seat limit comes from the license settings. The number in use is the count of
 			// rows in the activation log.
-			licenseCount = ServerCodeProvider.GetLicenseCount(GetSettingKey.Get(licenseSettings));
+			licenseCount = ServerCodeProvider.GetLicenseCount(licenseSettings.License);
 			ActivationLogTableAdapter adapter = CreateActivationLogAdapter();
 			activatedCount = (int)adapter.GetActivationCount();
 			result = true;
@@ -1154,11 +1155,11 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 				// schema changes.
 				if (IsAccessDatabase(string.Empty))
 				{
-					DatabaseSchema.SetSyntax(StringTable.Get(15065));
+					ProviderGateway.SetModeFromName(StringTable.Get(15065));
 				}
 				else
 				{
-					DatabaseSchema.SetSyntax(StringTable.Get(12524));
+					ProviderGateway.SetModeFromName(StringTable.Get(12524));
 				}
 				string message = string.Empty;
 				// Every column is tried even after an earlier one fails, because &= collects the
@@ -1191,9 +1192,9 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 		message = string.Empty;
 		// A column that already exists counts as success, so the upgrade can run again on the same
 		// database without harm.
-		if (!DatabaseSchema.ColumnExists(connection, tableName, columnName, out message))
+		if (!DatabaseSchemaHelper.TryRunOleDbCommand(connection, tableName, columnName, ref message))
 		{
-			result = DatabaseSchema.AddColumn(connection, tableName, columnName, columnType, defaultValue, string.Empty, allowNull, out message);
+			result = ProviderGateway.TryExecuteWithTransaction(connection, tableName, columnName, columnType, defaultValue, string.Empty, allowNull, out message);
 			if (result)
 			{
 				message = ErrorMessageFormatter.Format(StringTable.Get(56227), tableName, columnName);
@@ -1217,8 +1218,8 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 		// Automatic release is switched off for the whole sweep and put back in the finally block,
 		// even when the sweep rethrows. That way nothing else releases seats while this method is
 		// deleting them.
-		bool autoRelease = AutoReleaseEnabled;
-		AutoReleaseEnabled = false;
+		bool autoRelease = EnableAutomaticRegistration;
+		EnableAutomaticRegistration = false;
 		try
 		{
 			try
@@ -1240,7 +1241,7 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 							// An expiry of -1 turns off the age check. Days counts only whole
 							// days, so with an expiry of 10, a seat activated 10.9 days ago reads
 							// as 10, is not above 10, and is kept.
-							bool expired = ActivationExpiryDays != -1 && TimeSpanDaysReader.Days(ref elapsed) > ActivationExpiryDays;
+							bool expired = RemoveNodeTimeout != -1 && TimeSpanDaysReader.Days(ref elapsed) > RemoveNodeTimeout;
 							if (expired)
 							{
 								ListAppender.Add(expiredNodes, row.NodeName);
@@ -1289,7 +1290,7 @@ internal class FloatingLicenseStore : FloatingLicenseManager
 		}
 		finally
 		{
-			AutoReleaseEnabled = autoRelease;
+			EnableAutomaticRegistration = autoRelease;
 		}
 		return released;
 	}

@@ -5,10 +5,10 @@ internal static partial class LicenseRequests2
         // Formats dictionary using form URL encoding
         private static string ToQueryString(System.Collections.Generic.IDictionary<string, object> values)
         {
+            string result;
             {
                 // Returns empty text when the map is null or has no entries; otherwise joins each
                 // non-null value as key=value pairs separated by '&'.
-                string result;
                 bool hasValues = values != null;
                 int isMissing;
                 if (hasValues)
@@ -345,8 +345,8 @@ internal static partial class LicenseRequests2
         /// </summary>
         private static string ToJson(System.Collections.Generic.IDictionary<string, object> values)
         {
+            string result;
             {
-                string result;
                 bool isMissing = values == null;
                 int missingFlag;
                 if (isMissing)

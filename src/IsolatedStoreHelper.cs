@@ -9,7 +9,7 @@ using QlmLicenseLib;
 /// <summary>
 /// Reads, writes and removes license key files held in isolated storage.
 /// </summary>
-internal class IsolatedStoreHelper
+internal partial class IsolatedStoreHelper
 {
     private const string STORE_USER_ID_IN_KEY = "IsStore";
     /// <summary>

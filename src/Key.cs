@@ -99,7 +99,7 @@ internal sealed class CryptoEngine : IDisposable
     private bool IsValidPoint(CipherPair point)
     {
         return point != CipherState.Infinity
-            && this.Parameters.Contains(point)
+            && this.Parameters.IsOnCurve(point)
             && this.Parameters.Multiply(point, 1) == point
             && this.Parameters.Multiply(point, this.Modulus) == CipherState.Infinity;
     }
@@ -325,6 +325,10 @@ internal struct CipherPair
     public readonly BigNumber First => s;
 
     public readonly BigNumber Second => v;
+
+    public readonly BigNumber X => s;
+
+    public readonly BigNumber Y => v;
 
     public CipherPair(BigNumber s, BigNumber v)
     {

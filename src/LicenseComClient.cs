@@ -822,6 +822,11 @@ internal class LicenseComClient : ILicenseClient
     /// Builds an error string from fixed table text, the context and the exception message. The
     /// capacity of 128 only sizes the buffer at the start, and it grows as needed.
     /// </summary>
+    protected string FormatErrorMessage(int context, System.Exception ex)
+    {
+        return FormatErrorMessage(context.ToString(), ex);
+    }
+
     protected string FormatErrorMessage(string context, System.Exception ex)
     {
         System.Text.StringBuilder sb = IntMapper.rwp(128);

@@ -121,13 +121,13 @@ internal static partial class LicenseExtensions
 
 	/// <summary>
 	/// This is a plain static method, not an extension. It makes no service call and only examines
-	/// the given data through CompareResultChecker.zxg.
+	/// the given data through TryGetString.
 	/// </summary>
 	public static bool TryReadLicenseData(string data, 
 		out string first, 
 		out string second)
 	{
-		return CompareResultChecker.zxg(data, StringTable.ouz(85391), out first, out second);
+		return TryGetString(data, StringTable.ouz(85391), out first, out second);
 	}
 
 	public static string RequestLicenseStatus(this QlmLicense license, 

@@ -111,7 +111,7 @@ internal static partial class LicenseExtensions
 			return null;
 		}
 
-		global::QlmLicenseLib.LicenseInfo info = LicenseInfoFactory.qzn();
+		global::QlmLicenseLib.LicenseInfo info = (global::QlmLicenseLib.LicenseInfo)LicenseInfoFactory.qzn();
 
 		// zuo is given two alternative names for the same field, so either spelling in the XML is
 		// accepted.

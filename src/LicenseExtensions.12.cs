@@ -3,7 +3,7 @@
 /// and hands back the reply string unchanged, except UpdateLicenseCounter. The service address
 /// comes from the caller on every call and is not stored here.
 /// </summary>
-internal static class LicenseExtensions {
+internal static partial class LicenseExtensions {
     public static string GetLicenseField(this QlmLicenseLib.QlmLicense license, string url, string value) {
         string response = LicenseServiceClient.zvy(license, url, StringTable.ouz(82752), new System.ValueTuple<string, object>[]{new System.ValueTuple<string, object>(StringTable.ouz(82776), (object)value)});
         return response;

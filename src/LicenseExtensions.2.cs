@@ -25,7 +25,7 @@ internal static partial class LicenseExtensions
 		char first = CharTransformer.Transform(CharAccessor.GetChar(name, 0));
 		string[] names = new string[2];
 		names[0] = name;
-		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(in first), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
+		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(new[] { first }), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
 		XElement element = ElementFinder.Find(root, names);
 		if (element != null)
 		{
@@ -72,7 +72,7 @@ internal static partial class LicenseExtensions
 		char first = CharTransformer.Transform(CharAccessor.GetChar(name, 0));
 		string[] names = new string[2];
 		names[0] = name;
-		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(in first), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
+		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(new[] { first }), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
 		XElement element = ElementFinder.Find(root, names);
 		if (element != null)
 		{
@@ -106,7 +106,7 @@ internal static partial class LicenseExtensions
 		char first = CharTransformer.Transform(CharAccessor.GetChar(name, 0));
 		string[] names = new string[2];
 		names[0] = name;
-		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(in first), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
+		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(new[] { first }), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
 		XElement element = ElementFinder.Find(root, names);
 		int parsed = 0;
 		if (element != null && IntParser.TryParse(XmlValueReader3.Read(element), ref parsed))
@@ -150,7 +150,7 @@ internal static partial class LicenseExtensions
 		// an element other than the one the caller asked for.
 		string[] names = new string[4];
 		names[0] = name;
-		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(in first), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
+		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(new[] { first }), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
 		names[2] = StringTable.Get(2609);
 		names[3] = StringTable.Get(2778);
 		XElement element = ElementFinder.Find(root, names);
@@ -207,7 +207,7 @@ internal static partial class LicenseExtensions
 		char first = CharTransformer.Transform(CharAccessor.GetChar(name, 0));
 		string[] names = new string[4];
 		names[0] = name;
-		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(in first), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
+		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(new[] { first }), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
 		names[2] = StringTable.Get(1832);
 		names[3] = StringTable.Get(1989);
 		XElement element = ElementFinder.Find(root, names);
@@ -247,7 +247,7 @@ internal static partial class LicenseExtensions
 		char first = CharTransformer.Transform(CharAccessor.GetChar(name, 0));
 		string[] names = new string[2];
 		names[0] = name;
-		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(in first), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
+		names[1] = SpanConcatenator.Concat(new ReadOnlySpan<char>(new[] { first }), SpanConverter.AsSpan(SubstringHelper.From(name, 1)));
 		XElement element = ElementFinder.Find(root, names);
 		if (element != null)
 		{

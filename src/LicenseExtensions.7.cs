@@ -17,7 +17,7 @@ public static string ActivateLicense(this QlmLicense e
             , (StringTable.ouz(47716), Timeout));
         // r is both an input and an output here, so the caller gets whatever ttb leaves in r, not
         // necessarily the raw service reply. Response receives the other part.
-        ReferenceSwapper.ttb(r, out Response, out r);
+        ReferenceSwapper.ttb(r, ref Response, ref r);
         return r; 
 }
 public static string RegisterLicense(this QlmLicense e
@@ -36,7 +36,7 @@ public static string RegisterLicense(this QlmLicense e
             , (StringTable.ouz(47751), SubscriberEmail));
         // As in ActivateLicense, r is reassigned by ttb. The returned string and LicenseKeys both
         // come from that split.
-        ReferenceSwapper.ttb(r, out LicenseKeys, out r);
+        ReferenceSwapper.ttb(r, ref LicenseKeys, ref r);
         return r; 
 }
 public static string FetchLicenseInfo(this QlmLicense e
@@ -49,9 +49,9 @@ public static string FetchLicenseInfo(this QlmLicense e
         var r = LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47765)
             , (StringTable.ouz(47784), Issuer)
             , (StringTable.ouz(47793), SessionPassword));
-        // Info changes only when zvw succeeds and yields data. The null check keeps Decoder.sjm
+        // Info changes only when TryGetBytes succeeds and yields data. The null check keeps Decoder.sjm
         // from receiving null.
-        if (LicenseFileReader3.zvw(r, StringTable.ouz(47798), out data, out r) && data != null)
+        if (TryGetBytes(r, StringTable.ouz(47798), out data, out r) && data != null)
             Info = Decoder.sjm(data);
         return r;
 }
@@ -99,7 +99,7 @@ public static string QueryLicenseStatus(this QlmLicense e
         var r = LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47401)
             , (StringTable.ouz(47416), Key));
         // Status and the returned string both come from ttb's split of the reply.
-        ReferenceSwapper.ttb(r, out Status, out r);
+        ReferenceSwapper.ttb(r, ref Status, ref r);
         return r;
 }
 public static string QueryLicenseInfo(this QlmLicense e
@@ -109,7 +109,7 @@ public static string QueryLicenseInfo(this QlmLicense e
 {
         var r = LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47561)
             , (StringTable.ouz(47581), Key));
-        ReferenceSwapper.ttb(r, out Info, out r);
+        ReferenceSwapper.ttb(r, ref Info, ref r);
         return r;
 }
 public static string GetSystemInfo(this QlmLicense e

@@ -129,6 +129,14 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	}
 
 
+	/// <summary>
+	/// Signatures are 16 characters, the Base32 text of the 10 bytes the 5-byte curve signs with.
+	/// </summary>
+	internal LicenseInfo3() {
+		this.cipher = new CipherSettings(5);
+	}
+
+
 	internal void Initialize(string machineId, int userCount, int productCode, int majorVersion, int[] features, string customerName, System.DateTime expiryDate, int trialDays, int graceDays, IsLicenseNet.ELicenseType licenseType, string licenseKey) {
 		this.machineId = machineId;
 		this.userCount = userCount;
@@ -331,7 +339,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// flags, format version and prefix character are each inserted at index 0. Because of that,
 	/// the final order is prefix, version, flags, fields.
 	/// </summary>
-	private string BuildHeader() {
+	internal string BuildHeader() {
 		int flags = 0;
 		System.Text.StringBuilder stringBuilder = StringBuilderFactory.rpn();
 		Appender.rpp(stringBuilder, SharedInstanceHolder300.acwe(this, SharedInstanceHolder265.actm(this), StringTable.ouz(51241)));
@@ -398,7 +406,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// SignHeader signs the header, appends the signature, and then scrambles the first 25
 	/// characters. On an empty signature it returns an empty string.
 	/// </summary>
-	private string SignHeader(string header) {
+	internal string SignHeader(string header) {
 		StringBuilderFactory.rpn();
 		string result = string.Empty;
 		string key = SharedInstanceHolder280.acuq(this);
@@ -456,7 +464,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	}
 
 
-	private string ConvertHexBlocks(string text, int blockCount, int width) {
+	internal string ConvertHexBlocks(string text, int blockCount, int width) {
 		string result = string.Empty;
 		// ConvertHexBlocks uses integer division for the block size, so any remainder characters
 		// past blockCount blocks are ignored.
@@ -475,7 +483,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	}
 
 
-	private void SetEvaluation(bool value) {
+	internal void SetEvaluation(bool value) {
 		this.isEvaluation = value;
 	}
 
@@ -502,7 +510,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	}
 
 
-	private string FormatNumber(int value, string format) {
+	internal string FormatNumber(int value, string format) {
 		return SingletonHolder3083.abfq(ref value, format);
 	}
 
@@ -512,7 +520,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// and 'O'. After 'Z' it wraps back to 'G'. For example, "A0B0" with nextLetter at 'G' gives
 	/// "AGBH".
 	/// </summary>
-	private string SubstituteZeros(string text) {
+	internal string SubstituteZeros(string text) {
 		System.Text.StringBuilder stringBuilder = StringBuilderFactory.rpn();
 		for (int i = 0; i < Measure.ran(text); i++) {
 			char c = CharAccessor.sgq(text, i);
@@ -537,7 +545,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// RestoreZeros treats any character at or above 'G' as '0'. This only works because hex digits
 	/// and 'A' to 'F' all sort below 'G'.
 	/// </summary>
-	private string RestoreZeros(string text) {
+	internal string RestoreZeros(string text) {
 		System.Text.StringBuilder stringBuilder = StringBuilderFactory.rpn();
 		for (int i = 0; i < Measure.ran(text); i++) {
 			char c = CharAccessor.sgq(text, i);
@@ -554,7 +562,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// UpdatePrefix works out the prefix from the license type. A set expiry date or a positive
 	/// trial count forces the evaluation variant, even when isEvaluation was false.
 	/// </summary>
-	private void UpdatePrefix() {
+	internal void UpdatePrefix() {
 		if (DateComparer.rim(this.expiryDate, System.DateTime.MinValue))
 			this.isEvaluation = true;
 		if (this.trialDays > 0)
@@ -607,7 +615,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// ReadField returns an empty string and leaves position unchanged when the field would run
 	/// past the end of the text.
 	/// </summary>
-	private string ReadField(string text, int length, ref int position) {
+	internal string ReadField(string text, int length, ref int position) {
 		if (position + length > Measure.ran(text))
 			return string.Empty;
 		string result = ContentTruncator.rap(text, position, length);
@@ -616,7 +624,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	}
 
 
-	private bool Decode(string key, string computerKey, string prefix, IsLicenseNet.ELicenseType type) {
+	internal bool Decode(string key, string computerKey, string prefix, IsLicenseNet.ELicenseType type) {
 		bool valid = true;
 		this.activated = false;
 		this.licenseType = type;

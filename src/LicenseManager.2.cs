@@ -55,7 +55,7 @@ internal partial class LicenseManager
   {
     bThreadAborted = false;
     strErrorMessage = string.Empty;
-    bool bSuccess = ActivationRequester.Request(this, ClockSource.Read(), ELicenseBinding.UserDefined, ref bThreadAborted, ref strErrorMessage);
+    bool bSuccess = RequestActivation(ClockSource.Read(), ELicenseBinding.UserDefined, ref bThreadAborted, ref strErrorMessage);
     if (!bSuccess && HardwareCodeReader.GetStatus(this.license) == ELicenseStatus.EKeyInvalid)
     {
       // Validation flag, both users and encryption mode are captured here so they can be put back
@@ -78,9 +78,9 @@ internal partial class LicenseManager
       // and the result stays false.
       if (!UrlChecker.IsBlank(strLFN))
       {
-        UserNameApplier.Apply(this, strLFN);
+        CustomerName = strLFN;
         string strRegistrationMessage = null;
-        if (Registration.Register(this, ComputerIdProvider2.GetId(), false, ref strRegistrationMessage))
+        if (TryActivate(ComputerIdProvider2.GetId(), false, out strRegistrationMessage))
           LicenseStateSaver.Save(this.license);
         LicenseSettings.SetValidationFlag(this.license, bValidationFlag);
         PrimaryUserSetter.Set(this.license, strPrimaryUser);
@@ -88,7 +88,7 @@ internal partial class LicenseManager
         EncryptionSetter.Set(this.license, encryption);
         // Status is checked only after the original settings are back, so the result reflects the
         // restored configuration.
-        bSuccess = StatusChecker.Check(this, ClockSource.Read(), ref strErrorMessage);
+        bSuccess = CheckLicenseStatus(ClockSource.Read(), out strErrorMessage);
         if (bSuccess)
         {
           // Files are copied from the licence folder into a product-specific subfolder under the
@@ -98,12 +98,12 @@ internal partial class LicenseManager
           string strSourceFolder = StringMerger.Merge(strDataFolder, LicenseFolderReader.Read(this.license));
           string strDestinationFolder = StringMerger.Merge(strDataFolder, ProductNameReader.Read(this.license));
           strDestinationFolder = StringMerger.Merge(strDestinationFolder, SubfolderProvider.Get());
-          LicenseFileSaver.Save(this, strSourceFolder, strDestinationFolder, StringTable.Get(15712), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(15738)), true);
-          LicenseFileSaver.Save(this, strSourceFolder, strDestinationFolder, StringTable.Get(15617), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(15219)), true);
-          LicenseFileSaver.Save(this, strSourceFolder, strDestinationFolder, StringTable.Get(15141), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(15307)), false);
-          LicenseFileSaver.Save(this, strSourceFolder, strDestinationFolder, StringTable.Get(16005), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(16040)), false);
-          LicenseFileSaver.Save(this, strSourceFolder, strDestinationFolder, StringTable.Get(14907), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(15101)), false);
-          LicenseFileSaver.Save(this, strSourceFolder, strDestinationFolder, StringTable.Get(15223), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(15128)), false);
+          SaveLicenseFile(strSourceFolder, strDestinationFolder, StringTable.Get(15712), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(15738)), true);
+          SaveLicenseFile(strSourceFolder, strDestinationFolder, StringTable.Get(15617), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(15219)), true);
+          SaveLicenseFile(strSourceFolder, strDestinationFolder, StringTable.Get(15141), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(15307)), false);
+          SaveLicenseFile(strSourceFolder, strDestinationFolder, StringTable.Get(16005), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(16040)), false);
+          SaveLicenseFile(strSourceFolder, strDestinationFolder, StringTable.Get(14907), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(15101)), false);
+          SaveLicenseFile(strSourceFolder, strDestinationFolder, StringTable.Get(15223), StringAppender.Append(ProductNameReader.Read(this.license), StringTable.Get(15128)), false);
         }
       }
       else
@@ -169,7 +169,7 @@ internal partial class LicenseManager
     string strName = string.Empty;
     string strEmail = string.Empty;
     bool bStatusValid = false;
-    CustomerInfoReader.Read(this, ref strName, ref strEmail);
+    ActivateLicense(ref strName, ref strEmail);
     EventLogger.Log(4, 30, StringTable.Get(13767), ErrorMessageFormatter.Format(StringTable.Get(13758), strName, strEmail));
     // Values read from the stored customer info replace the fields only when they are non-empty.
     // Otherwise any earlier name or e-mail is kept.
@@ -182,11 +182,11 @@ internal partial class LicenseManager
     if (StringChecker.IsEmpty(this.customerName))
     {
       strErrorMessage = ErrorCategoryProvider.GetMessage();
-      ActivationStateSetter.Set(this, true);
+      Activated = true;
       return false;
     }
     EventLogger.Log(4, 35, StringTable.Get(13767), ErrorMessageFormatter.Format(StringTable.Get(13394), this.customerName, this.customerEmail));
-    bool bActivated = LicenseActivator.Activate(this, this.customerName, this.customerEmail, ref strComputerKey, eBinding, ref bThreadAborted, ref strErrorMessage);
+    bool bActivated = ProcessKeyInput(this.customerName, this.customerEmail, ref strComputerKey, eBinding, ref bThreadAborted, ref strErrorMessage);
     if (bActivated && ValidationFlagReader.Read(this.license))
     {
       this.licenseInfo = LicenseInfoFactory.Create();
@@ -194,7 +194,7 @@ internal partial class LicenseManager
       {
         // A computer-key mismatch from the server is not treated as a failure when the local
         // status check still passes.
-        if (this.lastServerError == EServerErrorCode.License_ComputerKeyMismatch && StatusChecker.Check(this, strComputerKey, ref strErrorMessage))
+        if (this.lastServerError == EServerErrorCode.License_ComputerKeyMismatch && CheckLicenseStatus(strComputerKey, out strErrorMessage))
           return true;
         strErrorMessage = this.serverMessage;
         return false;
@@ -206,7 +206,7 @@ internal partial class LicenseManager
     }
     // Non-short-circuit | means the pending-activation check always runs, even when bStatusValid
     // is already true.
-    if ((this.activated || PendingActivationChecker.Check(this)) | bStatusValid)
+    if ((this.activated || IsOffline) | bStatusValid)
     {
       // With no e-mail and a name matching the licence's customer, activation is reported as
       // failed and bThreadAborted is set.
@@ -216,12 +216,12 @@ internal partial class LicenseManager
         bThreadAborted = true;
       }
       else if (ValidationFlagReader.Read(this.license))
-        bActivated = StatusChecker.Check(this, strComputerKey, ref strErrorMessage);
+        bActivated = CheckLicenseStatus(strComputerKey, out strErrorMessage);
     }
     // The offline step runs only after every online step succeeded, and its result replaces the
     // overall result.
     if (bActivated && OfflineSupportChecker.Check(this.license))
-      bActivated = OfflineActivator.Activate(this, strComputerKey, ref strErrorMessage);
+      bActivated = TryLoadLicense(strComputerKey, out strErrorMessage);
     return bActivated;
   }
 
@@ -229,7 +229,7 @@ internal partial class LicenseManager
   {
     strErrorMessage = string.Empty;
     bool bSuccess = false;
-    ILicenseInfo objInfo = LicenseValidator.Validate(this.license, ActivationContextFactory.Create(this), RequestOptionsProvider.Get(this), strComputerKey, ref strErrorMessage);
+    ILicenseInfo objInfo = this.license.VerifyActivatedLicenseFile(CustomerName, CustomerEmail, strComputerKey, out strErrorMessage);
     if (objInfo != null)
     {
       // A non-null result with Error status still fails, and the formatted key text becomes the

@@ -26,7 +26,7 @@ internal partial class LicenseManager
 
         // The key is cleared before binding so that it holds only what the binder writes back.
         storedKey = string.Empty;
-        LicenseBinder.rjm (license, MachineIdProvider.rgk (license), ActivationContextFactory.reu (this), computerId, ref storedKey);
+        LicenseBinder.rjm (license, MachineIdProvider.rgk (license), CustomerName, computerId, ref storedKey);
 
         licenseInfo = LicenseInfoFactory.qzn ();
         readError = string.Empty;
@@ -42,7 +42,7 @@ internal partial class LicenseManager
         serverMessage = StringChecker.pfo (LicenseKeyFormatter.rjg (licenseInfo)) ? LicenseDisplayFormatter.rjs (licenseInfo) : LicenseKeyFormatter.rjg (licenseInfo);
 
         needsOffline = false;
-        result = LicenseActivator.rig (this, customerName, licenseKey, ref computerId, ELicenseBinding.UserDefined, ref needsOffline, ref message);
+        result = ProcessKeyInput (customerName, licenseKey, ref computerId, ELicenseBinding.UserDefined, ref needsOffline, ref message);
 
         // The cache is cleared and the key recorded only after activation succeeds; a failed
         // attempt leaves both as they were.
@@ -92,11 +92,11 @@ internal partial class LicenseManager
         string originalKey;
 
         boundValue = string.Empty;
-        status = BindingSessionHandler.rka (this, computerId, ref computerKey, binding, ref boundValue);
+        status = CheckBinding (computerId, ref computerKey, binding, out boundValue);
 
         // Alternates are tried only when the first check returned flag 8 and the license holds a
         // non-empty list of other keys.
-        tryOtherKeys = BindingFlagChecker.rkc (this, status, 8) && ! StringChecker.pfo (LicenseKeyProvider.rke (license));
+        tryOtherKeys = HasFlags (status, 8) && ! StringChecker.pfo (LicenseKeyProvider.rke (license));
 
         if (tryOtherKeys)
         {
@@ -114,16 +114,16 @@ internal partial class LicenseManager
                     LicenseKeyApplier.rbd (license, key);
                     // The status returned by this call is not used; the status is reread from the
                     // license right after.
-                    BindingSessionHandler.rka (this, computerId, ref computerKey, binding, ref boundValue);
+                    CheckBinding (computerId, ref computerKey, binding, out boundValue);
                     status = (int)HardwareCodeReader.rfu (license);
 
                     // Any of the flags 8, 16, 256 or 128 counts as failure here, the same set
                     // ProcessKeyInput treats as failed; the first key that clears all four ends
                     // the search with status 32.
-                    if (! BindingFlagChecker.rkc (this, status, 8)
-                        && ! BindingFlagChecker.rkc (this, status, 16)
-                        && ! BindingFlagChecker.rkc (this, status, 256)
-                        && ! BindingFlagChecker.rkc (this, status, 128))
+                    if (! HasFlags (status, 8)
+                        && ! HasFlags (status, 16)
+                        && ! HasFlags (status, 256)
+                        && ! HasFlags (status, 128))
                     {
                         status = 32;
                         break;
@@ -175,33 +175,33 @@ internal partial class LicenseManager
                 return false;
         }
 
-        if (LicenseConsistencyChecker.rkk (this, computerId, licenseKey))
+        if (TryMatchKey (computerId, licenseKey))
         {
             message = StringTable.ouz (13024);
             return false;
         }
 
-        status = KeyValidator2.rkm (this, key, ref computerKey, binding, ref message);
+        status = ValidateComponents (key, ref computerKey, binding, out message);
 
         EventLogger.rab (4, 40, StringTable.ouz (12964), FormatHelper.rko (StringTable.ouz (12542), key, computerKey, status, message));
 
         // The failure flags are checked first, so a status carrying both a failure flag and 32 or
         // 4 is still a failure.
-        failed = BindingFlagChecker.rkc (this, status, 8)
-            || BindingFlagChecker.rkc (this, status, 16)
-            || BindingFlagChecker.rkc (this, status, 256)
-            || BindingFlagChecker.rkc (this, status, 128);
+        failed = HasFlags (status, 8)
+            || HasFlags (status, 16)
+            || HasFlags (status, 256)
+            || HasFlags (status, 128);
 
         if (failed)
         {
             result = false;
         }
-        else if (BindingFlagChecker.rkc (this, status, 32))
+        else if (HasFlags (status, 32))
         {
             activated = true;
             result = false;
         }
-        else if (BindingFlagChecker.rkc (this, status, 4))
+        else if (HasFlags (status, 4))
         {
             if (LicenseFileChecker.rkq (license, key))
             {
@@ -214,7 +214,7 @@ internal partial class LicenseManager
                 isTrial = true;
             }
 
-            if (BindingFlagChecker.rkc (this, status, 64))
+            if (HasFlags (status, 64))
             {
                 result = false;
                 isOffline = true;
@@ -225,11 +225,11 @@ internal partial class LicenseManager
                 pendingStatus = ServerRegistry.rku (license);
             }
         }
-        else if (BindingFlagChecker.rkc (this, status, 2))
+        else if (HasFlags (status, 2))
         {
             result = true;
         }
-        else if (BindingFlagChecker.rkc (this, status, 1024))
+        else if (HasFlags (status, 1024))
         {
             result = false;
 
@@ -270,7 +270,7 @@ internal partial class LicenseManager
         {
             storedKey = string.Empty;
 
-            LicenseKeyReader.rle (this, ref message);
+            ReadLicenseKeyFromRegistry (out message);
             hasCustomer = ! StringChecker.pfo (customerName);
 
             if (hasCustomer)
@@ -317,10 +317,10 @@ internal partial class LicenseManager
 
         result = false;
         message = string.Empty;
-        refreshed = LicenseRefresher.rlg (this, ref message);
+        refreshed = SyncActivationKey (ref message);
 
         if (refreshed)
-            result = EvaluationChecker.rli (this);
+            result = IsTrial;
 
         return result;
     }
@@ -332,10 +332,10 @@ internal partial class LicenseManager
 
         result = false;
         message = string.Empty;
-        refreshed = LicenseRefresher.rlg (this, ref message);
+        refreshed = SyncActivationKey (ref message);
 
         if (refreshed)
-            result = TrialStateChecker.rlk (this);
+            result = IsActivated;
 
         return result;
     }
@@ -351,7 +351,7 @@ internal partial class LicenseManager
         // attempt is logged and abandoned.
         if (noEmail)
         {
-            activeKey = LicenseKeyReader.rle (this, ref message);
+            activeKey = ReadLicenseKeyFromRegistry (out message);
 
             if (StringChecker.pfo (activeKey))
             {
@@ -373,7 +373,7 @@ internal partial class LicenseManager
         }
 
         // A key that fails the consistency check is logged and not sent.
-        if (LicenseConsistencyChecker.rkk (this, activeKey, string.Empty))
+        if (TryMatchKey (activeKey, string.Empty))
         {
             message = MessageFormatter.pgw (StringTable.ouz (49636), activeKey);
             EventLogger.rab (1, 60, StringTable.ouz (51016), message);
@@ -383,7 +383,7 @@ internal partial class LicenseManager
         logText = MessageFormatter.pgw (StringTable.ouz (49563), activeKey);
         EventLogger.rab (4, 65, StringTable.ouz (51016), logText);
 
-        sent = LicenseMessenger.rlm (this, activeKey, ref keepTrying, ref message);
+        sent = RequestActivation (activeKey, ELicenseBinding.UserDefined, ref keepTrying, ref message);
 
         if (! sent)
         {

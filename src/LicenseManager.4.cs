@@ -21,11 +21,11 @@ internal partial class LicenseManager
 
         // Any of these bits rejects the license before the other bits are looked at, so 4, 512 and
         // 2 cannot turn a rejected status into a valid one.
-        rejected = BindingFlagChecker.HasFlags(this, status, 8)
-            || BindingFlagChecker.HasFlags(this, status, 16)
-            || BindingFlagChecker.HasFlags(this, status, 32)
-            || BindingFlagChecker.HasFlags(this, status, 256)
-            || BindingFlagChecker.HasFlags(this, status, 128);
+        rejected = HasFlags(status, 8)
+            || HasFlags(status, 16)
+            || HasFlags(status, 32)
+            || HasFlags(status, 256)
+            || HasFlags(status, 128);
 
         if (rejected)
         {
@@ -35,9 +35,9 @@ internal partial class LicenseManager
         {
             // Bit 4 is tested before 512 and 2. When it is set, only bit 64 decides the result,
             // and blocked stays false.
-            if (BindingFlagChecker.HasFlags(this, status, 4))
+            if (HasFlags(status, 4))
             {
-                if (BindingFlagChecker.HasFlags(this, status, 64))
+                if (HasFlags(status, 64))
                 {
                     result = false;
                 }
@@ -50,7 +50,7 @@ internal partial class LicenseManager
             {
                 // This is the only path that sets blocked. Callers can tell it apart from a plain
                 // false.
-                if (BindingFlagChecker.HasFlags(this, status, 512))
+                if (HasFlags(status, 512))
                 {
                     result = false;
                     blocked = true;
@@ -58,7 +58,7 @@ internal partial class LicenseManager
                 else
                 {
                     // If none of 4, 512 or 2 is set, result keeps its initial false.
-                    if (BindingFlagChecker.HasFlags(this, status, 2))
+                    if (HasFlags(status, 2))
                     {
                         result = true;
                     }
@@ -368,7 +368,7 @@ internal partial class LicenseManager
         if (StringChecker.IsEmpty(licenseKey))
         {
             fallbackLog = string.Empty;
-            licenseKey = LicenseKeyFallback.Read(this, ref fallbackLog);
+            licenseKey = ReadLicenseKeyFromRegistry(out fallbackLog);
         }
 
         return (licenseKey);

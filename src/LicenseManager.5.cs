@@ -109,7 +109,7 @@ internal partial class LicenseManager
             // A fresh license object is configured each call, so no state from earlier validations
             // carries over.
             QlmLicenseLib.QlmLicense license = LicenseFactory.Create(false);
-            HardwareProbe.Apply(this, license);
+            SaveLicense(license);
             EngineSetter.Set(license, QlmLicenseLib.ELicenseEngineLibrary.DotNet);
             ProductCodeSetter.Set(license, productCode);
             ActivationRequester.Request(license, 10, StringTable.Get(64551), 20, 0, "", StringTable.Get(64719));
@@ -121,29 +121,29 @@ internal partial class LicenseManager
             LicenseFlagSetter.Set(license, true);
             EncryptionSetter.Set(license, QlmLicenseLib.QlmEncryptionAlgorigthm.None);
             TrialFlagSetter.Set(license, false);
-            ComputerBinder.Bind(license, ComputerIdProvider.Get(this));
+            ComputerBinder.Bind(license, GetMachineCode());
             // The file-read result becomes the returned message even when validation later fails.
             message = LicenseFileReader2.Read(license, storePath, ClockSource.Now(), true, true);
 
             int status = (int)HardwareCodeReader.Read(license);
             // Any of these bits marks the license as unusable and takes precedence over every
             // success bit checked below, so the order of the branches matters.
-            bool invalid = BindingFlagChecker.IsSet(this, status, 8)
-                || BindingFlagChecker.IsSet(this, status, 16)
-                || BindingFlagChecker.IsSet(this, status, 32)
-                || BindingFlagChecker.IsSet(this, status, 256)
-                || BindingFlagChecker.IsSet(this, status, 128);
+            bool invalid = HasFlags(status, 8)
+                || HasFlags(status, 16)
+                || HasFlags(status, 32)
+                || HasFlags(status, 256)
+                || HasFlags(status, 128);
 
             // When no checked bit is set, result stays false.
             if (invalid) {
                 result = false;
-            } else if (BindingFlagChecker.IsSet(this, status, 4)) {
+            } else if (HasFlags(status, 4)) {
                 // Bit 4 alone is not enough: the license counts as usable only while bit 64 is
                 // clear.
-                result = !BindingFlagChecker.IsSet(this, status, 64);
-            } else if (BindingFlagChecker.IsSet(this, status, 512)) {
+                result = !HasFlags(status, 64);
+            } else if (HasFlags(status, 512)) {
                 result = true;
-            } else if (BindingFlagChecker.IsSet(this, status, 2)) {
+            } else if (HasFlags(status, 2)) {
                 result = true;
             }
         } catch {
@@ -178,7 +178,7 @@ internal partial class LicenseManager
         if (!StringChecker.IsNullOrEmpty(licenseKey)) {
             try {
                 QlmLicenseLib.QlmLicense license = LicenseFactory.Create(false);
-                HardwareProbe.Apply(this, license);
+                SaveLicense(license);
                 EngineSetter.Set(license, QlmLicenseLib.ELicenseEngineLibrary.DotNet);
                 ProductCodeSetter.Set(license, productCode);
                 ProductKeySetter.Set(license, productKey);

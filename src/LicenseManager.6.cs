@@ -18,7 +18,7 @@ internal partial class LicenseManager
         {
             QlmLicense cLicense;
             cLicense = LicenseFactory.rar(false);
-            HardwareProbe.rmk(this, cLicense);
+            SaveLicense(cLicense);
             EngineSetter.rat(cLicense, ELicenseEngineLibrary.DotNet);
             ProductCodeSetter.rax(cLicense, productCode);
             ActivationRequester.raz(cLicense, 11, StringTable.ouz(40290), 20, 0, "", StringTable.ouz(40193));
@@ -30,7 +30,7 @@ internal partial class LicenseManager
             LicenseFlagSetter.rcj(cLicense, true);
             EncryptionSetter.rbp(cLicense, QlmEncryptionAlgorigthm.None);
             TrialFlagSetter.rct(cLicense, false);
-            ComputerBinder.qzr(cLicense, ComputerIdProvider.rdf(this));
+            ComputerBinder.qzr(cLicense, GetMachineCode());
 
             sComputerKey = string.Empty;
             // sComputerKey is filled by reference here and then passed to the reader, so the
@@ -72,7 +72,7 @@ internal partial class LicenseManager
         {
             QlmLicense cLicense;
             cLicense = LicenseFactory.rar(false);
-            HardwareProbe.rmk(this, cLicense);
+            SaveLicense(cLicense);
             EngineSetter.rat(cLicense, ELicenseEngineLibrary.DotNet);
             ProductCodeSetter.rax(cLicense, productCode);
             ActivationRequester.raz(cLicense, 12, StringTable.ouz(39792), 20, 0, "", StringTable.ouz(39713));
@@ -84,7 +84,7 @@ internal partial class LicenseManager
             LicenseFlagSetter.rcj(cLicense, true);
             EncryptionSetter.rbp(cLicense, QlmEncryptionAlgorigthm.None);
             TrialFlagSetter.rct(cLicense, false);
-            ComputerBinder.qzr(cLicense, ComputerIdProvider.rdf(this));
+            ComputerBinder.qzr(cLicense, GetMachineCode());
 
             sComputerKey = string.Empty;
             LicenseEventWriter.rew(cLicense, string.Empty, pActivationKey, pComputerId, ref sComputerKey);
@@ -210,7 +210,7 @@ internal partial class LicenseManager
         {
             QlmLicense cLicense;
             cLicense = LicenseFactory.rar(false);
-            HardwareProbe.rmk(this, cLicense);
+            SaveLicense(cLicense);
             EngineSetter.rat(cLicense, ELicenseEngineLibrary.DotNet);
             ProductCodeSetter.rax(cLicense, productCode);
             ActivationRequester.raz(cLicense, 12, StringTable.ouz(39225), 20, 0, "", StringTable.ouz(39387));
@@ -226,8 +226,8 @@ internal partial class LicenseManager
             // initialises the hardware binding before any key is validated.
             LicenseSettings.rcp(cLicense, true);
             ValidityPeriodSetter.rcr(cLicense, 720);
-            ComputerBinder.qzr(cLicense, ComputerIdProvider.rdf(this));
-            HardwareInitializer.rnc(this, cLicense);
+            ComputerBinder.qzr(cLicense, GetMachineCode());
+            RefreshLicense(cLicense);
 
             // The batch starts as passing after setup; any single license below can turn it false,
             // and nothing sets it back to true.
@@ -253,21 +253,21 @@ internal partial class LicenseManager
                 // last license checked, or the last server message.
                 sMessage = LicenseFileReader2.rmm(cLicense, sKey, pComputerId, true, true);
                 int iStatus = (int)HardwareCodeReader.rfu(cLicense);
-                bool bFlag512 = BindingFlagChecker.rkc(this, iStatus, 512);
+                bool bFlag512 = HasFlags(iStatus, 512);
 
                 // Any of bits 8, 16, 256 or 128 marks the whole batch as failed, but the loop
                 // keeps going so every remaining key is still checked and can still be collected
                 // for removal.
-                if (BindingFlagChecker.rkc(this, iStatus, 8)
-                    || BindingFlagChecker.rkc(this, iStatus, 16)
-                    || BindingFlagChecker.rkc(this, iStatus, 256)
-                    || BindingFlagChecker.rkc(this, iStatus, 128))
+                if (HasFlags(iStatus, 8)
+                    || HasFlags(iStatus, 16)
+                    || HasFlags(iStatus, 256)
+                    || HasFlags(iStatus, 128))
                 {
                     rReturnValue = false;
                 }
-                else if (BindingFlagChecker.rkc(this, iStatus, 4))
+                else if (HasFlags(iStatus, 4))
                 {
-                    if (BindingFlagChecker.rkc(this, iStatus, 64))
+                    if (HasFlags(iStatus, 64))
                     {
                         // Remaining time is measured from the time source to the license expiry,
                         // and under 24 hours still counts this key's server codes; a larger
@@ -304,7 +304,7 @@ internal partial class LicenseManager
                 }
                 else
                 {
-                    if (BindingFlagChecker.rkc(this, iStatus, 32))
+                    if (HasFlags(iStatus, 32))
                     {
                         rReturnValue = false;
                         bKeysToRemove = true;
@@ -319,7 +319,7 @@ internal partial class LicenseManager
                         // shapes.
                         sKeysToRemove = StringAppender.pgy(sKeysToRemove, ActivationKeyReader.rph(cLicenseInfo));
                     }
-                    else if (BindingFlagChecker.rkc(this, iStatus, 2))
+                    else if (HasFlags(iStatus, 2))
                     {
                         bCheckOnServer = true;
                         iServerCodes = iServerCodes + ServerCodeProvider.rky(cLicense);

@@ -8,7 +8,7 @@ internal partial class LicenseManager
 		// Expiry is applied only when a date was set, with MinValue meaning none.
 		if (DateComparer.Differs(expiryDate, DateTime.MinValue))
 		{
-			LicenseExpiry.Apply(license, expiryDate);
+			global::LicenseExpiry.Apply(license, expiryDate);
 		}
 	}
 

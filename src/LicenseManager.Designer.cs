@@ -4,7 +4,7 @@ internal partial class LicenseManager
     {
         message = string.Empty;
         string clock = ClockSource.rbb();
-        return Registration.res(this, clock, true, ref message);
+        return TryActivate(clock, true, out message);
     }
 
     public bool TryActivate(string key, bool loadDetails, out string message)
@@ -15,7 +15,7 @@ internal partial class LicenseManager
 
         try
         {
-            LicenseEventWriter.rew(license, string.Empty, ActivationContextFactory.reu(this), key, ref computerKey);
+            LicenseEventWriter.rew(license, string.Empty, CustomerName, key, ref computerKey);
 
             QlmLicenseLib.ILicenseInfo info = LicenseInfoFactory.qzn();
             string detail = string.Empty;
@@ -33,7 +33,7 @@ internal partial class LicenseManager
 
             result &= ValidationChecker.pgs(license, false, true, false, false, ref detail);
             message = StringAppender.pgy(message, detail);
-            StateReset.rfa(this, string.Empty);
+            ApplyLicenseKey(string.Empty);
 
             if (loadDetails)
             {

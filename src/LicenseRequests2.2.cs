@@ -73,7 +73,7 @@ internal static partial class LicenseRequests2
                 machineName = machineName.TrimEnd('.');
             }
             // The body and form fields are built once and reused for every candidate.
-            string requestBody = BuildRequestBody(machineName, extraData);
+            string requestBody = FormatFields(machineName, extraData);
 
             Dictionary<string, string> formFields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             formFields.Add(StringTable.Get(1174), StringTable.Get(1187) + machineName + StringTable.Get(1206));
@@ -104,7 +104,7 @@ internal static partial class LicenseRequests2
                     {
                     }
 
-                    string secondResult = await PostRequestAsync(currentName, requestBody, StringTable.Get(856), formFields, license, cancellationToken).ConfigureAwait(false);
+                    string secondResult = await FetchKeyAsync(currentName, requestBody, StringTable.Get(856), formFields, license, cancellationToken).ConfigureAwait(false);
                     if (!string.IsNullOrEmpty(secondResult))
                     {
                         return secondResult;

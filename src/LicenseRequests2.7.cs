@@ -24,7 +24,7 @@ internal static partial class LicenseRequests2
             request.ContentType = ContentType;
             // A zero or negative license timeout falls back to 100000 ms; the same value bounds
             // each read and write on the streams.
-            request.Timeout = License.WebServiceTimeout > 0 ? License.WebServiceTimeout : 100000;
+            request.Timeout = License.Timeout > 0 ? License.Timeout : 100000;
             request.ReadWriteTimeout = request.Timeout;
 
             try
@@ -55,12 +55,12 @@ internal static partial class LicenseRequests2
             {
                 // Server credentials are attached only when a user name is present; errors here
                 // leave the request without credentials.
-                if (License.WebServiceCredentials != null && !string.IsNullOrEmpty(License.WebServiceCredentials.UserName))
+                if (License.WSCredentials != null && !string.IsNullOrEmpty(License.WSCredentials.User))
                 {
                     request.Credentials = new NetworkCredential(
-                        License.WebServiceCredentials.UserName,
-                        License.WebServiceCredentials.Password ?? string.Empty,
-                        License.WebServiceCredentials.Domain ?? string.Empty);
+                        License.WSCredentials.User,
+                        License.WSCredentials.Password ?? string.Empty,
+                        License.WSCredentials.Domain ?? string.Empty);
                 }
             }
             catch
@@ -156,7 +156,7 @@ internal static partial class LicenseRequests2
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url);
             request.Method = StringTable.Get(7066);
-            request.Timeout = License.WebServiceTimeout > 0 ? License.WebServiceTimeout : 100000;
+            request.Timeout = License.Timeout > 0 ? License.Timeout : 100000;
             request.ReadWriteTimeout = request.Timeout;
 
             try
@@ -181,12 +181,12 @@ internal static partial class LicenseRequests2
 
             try
             {
-                if (License.WebServiceCredentials != null && !string.IsNullOrEmpty(License.WebServiceCredentials.UserName))
+                if (License.WSCredentials != null && !string.IsNullOrEmpty(License.WSCredentials.User))
                 {
                     request.Credentials = new NetworkCredential(
-                        License.WebServiceCredentials.UserName,
-                        License.WebServiceCredentials.Password ?? string.Empty,
-                        License.WebServiceCredentials.Domain ?? string.Empty);
+                        License.WSCredentials.User,
+                        License.WSCredentials.Password ?? string.Empty,
+                        License.WSCredentials.Domain ?? string.Empty);
                 }
             }
             catch

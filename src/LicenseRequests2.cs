@@ -132,21 +132,6 @@ internal static partial class LicenseRequests2 {
     /// </summary>
     public string GetLicense(QlmLicense license, string rawKey, string userInfo, IDictionary<string, object> extraData, int timeout){return GetLicenseAsync(license,rawKey,userInfo,extraData,CancellationToken.None).GetAwaiter().GetResult();}
 
-    [AsyncStateMachine(typeof(ActivationStateMachine))]
-    [DebuggerStepThrough]
-    public Task<string> GetLicenseAsync(QlmLicense license, string rawKey, string userInfo, IDictionary<string, object> extraData, CancellationToken cancellationToken){
-      ActivationStateMachine stateMachine=new ActivationStateMachine();
-      stateMachine.builder=AsyncTaskMethodBuilder<string>.Create();
-      stateMachine.license=license;
-      stateMachine.rawKey=rawKey;
-      stateMachine.userInfo=userInfo;
-      stateMachine.extraData=extraData;
-      stateMachine.cancellationToken=cancellationToken;
-      stateMachine.owner=this;
-      stateMachine.state=-1;
-      stateMachine.builder.Start(ref stateMachine);
-      return stateMachine.builder.Task;
-    }
 
     /// <summary>
     /// Builds the text block: a fixed header, the license, one entry per field in the dictionary's

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using QlmLicenseLib;
+using BraraVio;
 
 /// <summary>
 /// Admin client that wraps each server call in the same pattern: reset, set the url, choose REST

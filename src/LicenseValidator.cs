@@ -244,7 +244,8 @@ class LicenseValidator
     {
         Default = 0,
         Trial = 1,
-        Full = 2
+        Full = 2,
+        Floating = 3
     }
 
 

@@ -101,7 +101,7 @@ internal partial class ProductProperties : IQlmProductProperties
   {
     errorMessage = string.Empty;
     // A fresh license object is created only to validate; it shares no state with this collection.
-    QlmLicense license = QlmLicense.CreateLicense(false, string.Empty, string.Empty, string.Empty, false);
+    QlmLicense license = new QlmLicense();
     return license.ValidateSignature(licenseString, publicKey, out errorMessage);
   }
 
@@ -129,24 +129,24 @@ internal partial class ProductProperties : IQlmProductProperties
           xmlDocument.LoadXml(xml);
         }
       }
-      XmlNode node1 = xmlDocument.SelectSingleNode(StringTable.Get(27596));
+      XmlNode node1 = xmlDocument.SelectSingleNode(StringTable.Get(3929));
       // If the expected root node is missing, node1 is null and the exception is swallowed by the
       // outer catch, leaving the collection as loaded so far.
       XmlNode node2 = node1.SelectSingleNode(StringTable.Get(27614));
       if (node2 != null)
-        this.activationKey = XmlHelper.GetAttribute(node2, StringTable.Get(27626), "");
-      foreach (XmlNode xmlNode in node1.SelectNodes(StringTable.Get(27529)))
+        this.activationKey = XmlHelpers.ReadStringAttribute(node2, StringTable.Get(27626), "");
+      foreach (XmlNode xmlNode in node1.SelectNodes(StringTable.Get(30318)))
       {
         ProductProperty qlmProductProperty = new ProductProperty();
-        // IsLoading is set while fields are assigned and cleared only after the property is added,
+        // SerializingInProgress is set while fields are assigned and cleared only after the property is added,
         // so assignments made during loading can be told apart from later edits.
-        qlmProductProperty.IsLoading = true;
-        qlmProductProperty.ID = XmlHelper.GetAttribute(xmlNode, StringTable.Get(27069), string.Empty);
-        qlmProductProperty.Name = XmlHelper.GetAttribute(xmlNode, StringTable.Get(27070), string.Empty);
-        qlmProductProperty.Section = XmlHelper.GetAttribute(xmlNode, StringTable.Get(27037), string.Empty);
-        qlmProductProperty.Type = XmlHelper.GetAttribute(xmlNode, StringTable.Get(26638), string.Empty);
-        string str1 = XmlHelper.GetAttribute(xmlNode, StringTable.Get(27054), string.Empty);
-        string str2 = XmlHelper.GetAttribute(xmlNode, StringTable.Get(26697), string.Empty);
+        qlmProductProperty.SerializingInProgress = true;
+        qlmProductProperty.ID = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(30329));
+        qlmProductProperty.Name = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(30223));
+        qlmProductProperty.Category = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(1702));
+        qlmProductProperty.Type = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(3746));
+        string str1 = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(30208));
+        string str2 = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(30330));
         bool flag1 = qlmProductProperty.Type == StringTable.Get(26693);
         if (flag1)
         {
@@ -157,7 +157,7 @@ internal partial class ProductProperties : IQlmProductProperties
             if (!string.IsNullOrEmpty(str1))
               qlmProductProperty.DefaultValue = (object) int.Parse(str1);
             if (!string.IsNullOrEmpty(str2))
-              qlmProductProperty.Value = (object) int.Parse(str2);
+              qlmProductProperty.PropValue = (object) int.Parse(str2);
           }
           catch
           {
@@ -166,39 +166,39 @@ internal partial class ProductProperties : IQlmProductProperties
         else if (qlmProductProperty.Type == StringTable.Get(26645))
         {
           qlmProductProperty.DefaultValue = this.DecryptValue(str1);
-          qlmProductProperty.Value = this.DecryptValue(str2);
+          qlmProductProperty.PropValue = this.DecryptValue(str2);
         }
         else
         {
           qlmProductProperty.DefaultValue = (object) str1;
-          qlmProductProperty.Value = (object) str2;
+          qlmProductProperty.PropValue = (object) str2;
         }
-        qlmProductProperty.Description = XmlHelper.GetAttribute(xmlNode, StringTable.Get(24846), string.Empty);
-        string text = XmlHelper.GetAttribute(xmlNode, StringTable.Get(24870), string.Empty);
+        qlmProductProperty.Help = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(3101));
+        string text = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(3795));
         if (!string.IsNullOrEmpty(text))
         {
           try
           {
             // Dates must match the exact invariant-culture format; a value in any other format is
             // ignored and the field keeps its default.
-            qlmProductProperty.CreationDate = DateTime.ParseExact(text, StringTable.Get(31568), CultureInfo.InvariantCulture);
+            qlmProductProperty.ExpiryDate = DateTime.ParseExact(text, StringTable.Get(3819), CultureInfo.InvariantCulture);
           }
           catch
           {
           }
         }
-        text = XmlHelper.GetAttribute(xmlNode, StringTable.Get(31263), string.Empty);
+        text = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(3721));
         if (!string.IsNullOrEmpty(text))
         {
           try
           {
-            qlmProductProperty.LastDefinitionUpdate = DateTime.ParseExact(text, StringTable.Get(31568), CultureInfo.InvariantCulture);
+            qlmProductProperty.LastDefinitionUpdate = DateTime.ParseExact(text, StringTable.Get(3819), CultureInfo.InvariantCulture);
           }
           catch
           {
           }
         }
-        string operation = XmlHelper.GetAttribute(xmlNode, StringTable.Get(31288), string.Empty);
+        string operation = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(3159));
         if (!string.IsNullOrEmpty(operation))
         {
           try
@@ -211,18 +211,18 @@ internal partial class ProductProperties : IQlmProductProperties
           {
           }
         }
-        text = XmlHelper.GetAttribute(xmlNode, StringTable.Get(31451), string.Empty);
+        text = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(3774));
         if (!string.IsNullOrEmpty(text))
         {
           try
           {
-            qlmProductProperty.LastValueUpdate = DateTime.ParseExact(text, StringTable.Get(31568), CultureInfo.InvariantCulture);
+            qlmProductProperty.LastValueUpdate = DateTime.ParseExact(text, StringTable.Get(3819), CultureInfo.InvariantCulture);
           }
           catch
           {
           }
         }
-        string enforce = XmlHelper.GetAttribute(xmlNode, StringTable.Get(31477), string.Empty);
+        string enforce = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(30234));
         if (!string.IsNullOrEmpty(enforce))
         {
           try
@@ -236,7 +236,7 @@ internal partial class ProductProperties : IQlmProductProperties
         // Properties are appended, not merged, so deserializing into a non-empty collection can
         // create duplicates with the same section and name.
         this.properties.Add(qlmProductProperty);
-        qlmProductProperty.IsLoading = false;
+        qlmProductProperty.SerializingInProgress = false;
       }
     }
     catch (Exception)
@@ -259,7 +259,7 @@ internal partial class ProductProperties : IQlmProductProperties
       IQlmProductProperties required = new ProductProperties(requirement);
       foreach (IQlmProductProperty requiredProperty in required.Properties)
       {
-        IQlmProductProperty property = this.GetProperty(requiredProperty.Section, requiredProperty.Name);
+        IQlmProductProperty property = this.GetProperty(requiredProperty.Category, requiredProperty.Name);
         // Required properties with no counterpart in this collection, or with a different enforce
         // setting, are skipped rather than failing the check.
         if (property != null && requiredProperty.Enforce == enforce)
@@ -270,30 +270,30 @@ internal partial class ProductProperties : IQlmProductProperties
           // same number stored as a string.
           if (type == StringTable.Get(30242) || type == StringTable.Get(30400) || type == StringTable.Get(30455))
           {
-            failed = !object.Equals(property.Value, requiredProperty.Value);
+            failed = !object.Equals(property.PropValue, requiredProperty.PropValue);
           }
           else if (type == StringTable.Get(30458))
           {
             QlmHardware hardware = new QlmHardware();
             // The required value is passed first and the current value second; swapping them
             // changes which side is treated as the reference for the hardware match.
-            failed = !hardware.IsMatch(Convert.ToString(requiredProperty.Value), Convert.ToString(property.Value));
+            failed = !hardware.IsInSubnet(Convert.ToString(requiredProperty.PropValue), Convert.ToString(property.PropValue));
           }
           else if (type == StringTable.Get(30366))
           {
             // Here the current value supplies the list items and the required value supplies the
             // pattern.
-            failed = !this.MatchesList(Convert.ToString(property.Value), Convert.ToString(requiredProperty.Value));
+            failed = !this.MatchesList(Convert.ToString(property.PropValue), Convert.ToString(requiredProperty.PropValue));
           }
           else
           {
             // Any other type is compared as text, ignoring case.
-            failed = string.Compare(Convert.ToString(property.Value), Convert.ToString(requiredProperty.Value), true) != 0;
+            failed = string.Compare(Convert.ToString(property.PropValue), Convert.ToString(requiredProperty.PropValue), true) != 0;
           }
           if (failed)
           {
             // Only the first mismatch is reported; the check stops there.
-            errorMessage = string.Format(Resources.PropertyMismatch, property.Name, requiredProperty.Value, property.Value);
+            errorMessage = string.Format(Resources.PropertyMismatch, property.Name, requiredProperty.PropValue, property.PropValue);
             return false;
           }
         }
@@ -305,7 +305,7 @@ internal partial class ProductProperties : IQlmProductProperties
   private bool MatchesList(string values, string pattern)
   {
     ListMatcher matcher = new ListMatcher();
-    matcher.terms = values.Split(',', StringSplitOptions.None);
+    matcher.terms = values.Split(new[] { ',' }, StringSplitOptions.None);
     int num1;
     // A pattern containing '&' is split only on '&' and every part must match some item; otherwise
     // it is split on '|' and one matching part is enough. A pattern that mixes both is never split
@@ -317,7 +317,7 @@ internal partial class ProductProperties : IQlmProductProperties
     // Example: the pattern "a&b" against the value "a,b,c" needs both "a" and "b" to match an
     // item, while "a|x" needs only one of them.
     char c = num1 != 0 ? '&' : '|';
-    string[] strArray = pattern.Split(c, StringSplitOptions.None);
+    string[] strArray = pattern.Split(new[] { c }, StringSplitOptions.None);
     int num2;
     if (c == '&')
       num2 = ((IEnumerable<string>) strArray).All<string>(new Func<string, bool>(matcher.MatchesFirstTerm)) ? 1 : 0;
@@ -374,7 +374,7 @@ internal partial class ProductProperties : IQlmProductProperties
           // Ids are assigned here when missing, so serializing changes the collection itself.
           if (string.IsNullOrEmpty(current.ID))
             current.ID = ProductProperties.CreateUniqueId();
-          current.WriteXml(writer);
+          current.WriteTo(writer);
         }
       }
       finally
@@ -479,7 +479,7 @@ internal partial class ProductProperties : IQlmProductProperties
       // Lookup by name ignores case and returns the first match only.
       ProductProperty property = this.GetConcreteProperty(item.ID);
       if (property != null)
-        property.Value = item.Value;
+        property.PropValue = item.PropValue;
     }
   }
 
@@ -489,7 +489,7 @@ internal partial class ProductProperties : IQlmProductProperties
     foreach (ProductProperty property in this.Properties)
     {
       if (property != null)
-        property.Value = property.DefaultValue;
+        property.PropValue = property.DefaultValue;
     }
   }
 
@@ -502,7 +502,7 @@ internal partial class ProductProperties : IQlmProductProperties
       // match.
       if (excluded != null && (object) excluded == (object) property)
         continue;
-      if (string.Compare(property.Name, name, true) == 0 && string.Compare(property.Section, section, true) == 0)
+      if (string.Compare(property.Name, name, true) == 0 && string.Compare(property.Category, section, true) == 0)
         return true;
     }
     return false;
@@ -536,7 +536,7 @@ internal partial class ProductProperties : IQlmProductProperties
   {
     foreach (ProductProperty property in this.properties)
     {
-      if (string.Compare(property.Name, name, true) == 0 && string.Compare(property.Section, section, true) == 0)
+      if (string.Compare(property.Name, name, true) == 0 && string.Compare(property.Category, section, true) == 0)
         return property;
     }
     return null;
@@ -557,9 +557,9 @@ internal partial class ProductProperties : IQlmProductProperties
     {
       // Without force, an item is merged only if it has a value and its definition changed within
       // the last 1000 ms, e.g. now 12:00:05.000 accepts updates after 12:00:04.000.
-      if (force || item.Value != null && item.LastDefinitionUpdate > minValue)
+      if (force || item.PropValue != null && item.LastDefinitionUpdate > minValue)
       {
-        IQlmProductProperty property = this.GetProperty(item.Section, item.Name);
+        IQlmProductProperty property = this.GetProperty(item.Category, item.Name);
         if (property != null)
         {
           // For the integer type, Increment and Decrement adjust the current value; any other
@@ -568,15 +568,15 @@ internal partial class ProductProperties : IQlmProductProperties
           {
             // Both values must be boxed ints here; a null or differently typed value throws
             // InvalidCastException.
-            int num3 = (int) property.Value;
-            int num4 = (int) item.Value;
+            int num3 = (int) property.PropValue;
+            int num4 = (int) item.PropValue;
             if (item.Operation == EProductPropertyOperation.Increment)
-              property.Value = (object) (num3 + num4);
+              property.PropValue = (object) (num3 + num4);
             else if (item.Operation == EProductPropertyOperation.Decrement)
-              property.Value = (object) (num3 - num4);
+              property.PropValue = (object) (num3 - num4);
           }
           else
-            property.Value = item.Value;
+            property.PropValue = item.PropValue;
           // The value date is copied for every merged match, even when no value changed.
           property.LastValueUpdate = item.LastValueUpdate;
         }
@@ -644,12 +644,12 @@ internal partial class ProductProperties : IQlmProductProperties
           IQlmProductProperty current = enumerator.Current;
           bool flag;
           // Entries without a name or value are left out of the summary.
-          if (current != null && current.Value != null)
+          if (current != null && current.PropValue != null)
             flag = current.Name != null;
           else
             flag = false;
           if (flag)
-            str = str + string.Format(StringTable.Get(294), current.Name, Convert.ToString(current.Value));
+            str = str + string.Format(StringTable.Get(294), current.Name, Convert.ToString(current.PropValue));
         }
       }
       finally

@@ -104,8 +104,8 @@ internal class ProductProperty : IQlmProductProperty, IComparable<IQlmProductPro
 			writer.WriteElementString(StringTable.Get(30329), mId);
 			writer.WriteElementString(StringTable.Get(30223), mName);
 			writer.WriteElementString(StringTable.Get(1702), mCategory);
-			writer.WriteElementString(StringTable.Get(30208), mDefaultValue);
-			writer.WriteElementString(StringTable.Get(30330), mPropValue);
+			writer.WriteElementString(StringTable.Get(30208), Convert.ToString(mDefaultValue));
+			writer.WriteElementString(StringTable.Get(30330), Convert.ToString(mPropValue));
 			writer.WriteElementString(StringTable.Get(3746), mType);
 			writer.WriteElementString(StringTable.Get(3101), mHelp);
 			// Invariant culture keeps the written dates the same whatever the machine's regional

@@ -243,7 +243,7 @@ internal partial class LicenseManager
             OfflineActionSetter.Set(license, EOfflinePeriodExceededAction.ExitApp);
             LicenseMessageSetter.Set(license, StringTable.Get(5817));
             LicenseCaptionSetter.Set(license, StringTable.Get(4718));
-            ComputerBinder.Bind(license, ComputerIdProvider.Get(this));
+            ComputerBinder.Bind(license, GetMachineCode());
             LicenseCheckSetter.Set(license, true);
             LicenseInfoSetter.Set(license, StringTable.Get(5044));
             LicenseNameSetter.Set(license, StringTable.Get(5866));

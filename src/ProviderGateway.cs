@@ -1,4 +1,4 @@
-internal class ProviderGateway
+internal partial class ProviderGateway
 {
     public enum ProviderKind
     {
@@ -346,7 +346,7 @@ internal class ProviderGateway
                 Appender.rpp( builder, StringTable.ouz(15734) );
             }
 
-            SingletonHolder4933.abtw( builder, lines );
+            SingletonHolder4933.abtw( builder, lines[i] );
 
             count++;
         }

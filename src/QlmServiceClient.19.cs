@@ -141,8 +141,8 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     }
     
     /// <summary>
-    /// This operation takes a ReleaseKeyEx4 message directly, and the class offers no typed wrapper
-    /// for it, so callers must build that object themselves.
+    /// This operation takes a ReleaseKeyEx4 message directly; ReleaseLicenseKeyEx4Async is its typed
+    /// wrapper.
     /// </summary>
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     System.Threading.Tasks.Task<ReleaseKeyEx4Response> QlmAspService.QlmServiceSoap.ReleaseKeyEx4Async(ReleaseKeyEx4 request) {

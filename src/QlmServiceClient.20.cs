@@ -1,11 +1,10 @@
 public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspService.QlmServiceSoap>, QlmAspService.QlmServiceSoap {
     
     /// <summary>
-    /// Despite its name, this wrapper builds a ReleaseKeyEx4 message and calls ReleaseKeyEx4Async,
-    /// so the reply is a ReleaseKeyEx4Response, not a RenewMaintenancePlanExResponse.
-    /// RenewMaintenancePlanEx is the method that sends the renewal message.
+    /// Builds a ReleaseKeyEx4 message and calls ReleaseKeyEx4Async, so the reply is a
+    /// ReleaseKeyEx4Response. RenewMaintenancePlanEx is the method that sends the renewal message.
     /// </summary>
-    public System.Threading.Tasks.Task<ReleaseKeyEx4Response> RenewMaintenancePlan(LoginSettings header, string licenseKey, string productName, string machineId, string version, bool force, bool notify, bool silent) {
+    public System.Threading.Tasks.Task<ReleaseKeyEx4Response> ReleaseLicenseKeyEx4Async(LoginSettings header, string licenseKey, string productName, string machineId, string version, bool force, bool notify, bool silent) {
         ReleaseKeyEx4 inValue = new ReleaseKeyEx4();
         inValue.Header = header;
         inValue.LicenseKey = licenseKey;

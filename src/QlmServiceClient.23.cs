@@ -25,9 +25,9 @@ public partial class QlmServiceClient : global::System.ServiceModel.ClientBase<Q
         inValue.ExpiryDate = expiryDate;
         inValue.MaxUsers = maxUsers;
         // Casting this to the service interface routes the call through the explicit interface
-        // implementation of QueryUsersAsync, which takes the request object; without the cast,
+        // implementation of CreateActivationKeyWithExpiryDateAsync, which takes the request object; without the cast,
         // overload resolution would look only at the public methods of this class.
-        return ((QlmAspService.QlmServiceSoap)(this)).QueryUsersAsync(inValue);
+        return ((QlmAspService.QlmServiceSoap)(this)).CreateActivationKeyWithExpiryDateAsync(inValue);
     }
     
     /// <summary>

@@ -167,8 +167,8 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     }
 
     /// <summary>
-    /// Only the message-based form is exposed for this operation, so callers build
-    /// ActivateKeyByAuthorizationCodeEx2Request themselves.
+    /// The message-based form of this operation; the overload taking plain arguments builds the
+    /// ActivateKeyByAuthorizationCodeEx2Request.
     /// </summary>
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
     System.Threading.Tasks.Task<ActivateKeyByAuthorizationCodeEx2Response> QlmAspService.QlmServiceSoap.ActivateKeyByAuthorizationCodeEx2Async(ActivateKeyByAuthorizationCodeEx2Request request)

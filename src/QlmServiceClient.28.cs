@@ -5,7 +5,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// interface method, so the call reaches the service channel. The task completes when the reply
     /// arrives; faults surface when it is awaited, not here.
     /// </summary>
-    public System.Threading.Tasks.Task<ActivateKeyByAuthorizationCodeEx2Response> ActivateKey(LoginSettings header, string authorizationCode, string productName, string contactEmail, int productId, int licenseCount, int licenseType, string machineId, string sessionId, string clientAddress, int expiryDays, string culture, string notes, bool isTrial) {
+    public System.Threading.Tasks.Task<ActivateKeyByAuthorizationCodeEx2Response> ActivateKeyByAuthorizationCodeEx2Async(LoginSettings header, string authorizationCode, string productName, string contactEmail, int productId, int licenseCount, int licenseType, string machineId, string sessionId, string clientAddress, int expiryDays, string culture, string notes, bool isTrial) {
         ActivateKeyByAuthorizationCodeEx2Request inValue = new ActivateKeyByAuthorizationCodeEx2Request();
         inValue.Header = header;
         inValue.AuthorizationCode = authorizationCode;
@@ -32,7 +32,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     }
     
     /// <summary>
-    /// Same flow as ActivateKey but authenticates with a user name and password instead of an
+    /// Same flow as ActivateKeyByAuthorizationCodeEx2Async but authenticates with a user name and password instead of an
     /// authorization code. The password is placed in the request as given, so the binding's
     /// transport decides how it travels.
     /// </summary>

@@ -5,7 +5,7 @@ public partial class QlmServiceClient : global::System.ServiceModel.ClientBase<Q
     /// directly from your code.
     /// Returns an endpoint configuration for Soap.
     /// </summary>
-    private static global::System.ServiceModel.Channels.Binding CreateBinding(EndpointConfiguration endpointConfiguration) {
+    private static global::System.ServiceModel.Channels.Binding GetBindingForEndpoint(EndpointConfiguration endpointConfiguration) {
         if ((endpointConfiguration == EndpointConfiguration.QlmServiceSoap)) {
             global::System.ServiceModel.BasicHttpBinding result = new global::System.ServiceModel.BasicHttpBinding();
             // Buffered transfer holds the whole message in memory, so MaxBufferSize and
@@ -39,7 +39,7 @@ public partial class QlmServiceClient : global::System.ServiceModel.ClientBase<Q
         throw new global::System.InvalidOperationException(string.Format("Could not find endpoint with name \'{0}\'.", endpointConfiguration));
     }
     
-    private static global::System.ServiceModel.EndpointAddress CreateEndpointAddress(EndpointConfiguration endpointConfiguration) {
+    private static global::System.ServiceModel.EndpointAddress GetEndpointAddress(EndpointConfiguration endpointConfiguration) {
         if ((endpointConfiguration == EndpointConfiguration.QlmServiceSoap)) {
             return new global::System.ServiceModel.EndpointAddress("https://reg.licensing.example/ws/qlmservice.asmx");
         }

@@ -36,7 +36,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     public System.Threading.Tasks.Task<SetUserDataResponse> SetUserDataWithHeaderAsync(LoginSettings authHeader, string userId, string userData) {
         SetUserDataRequest inValue = new SetUserDataRequest();
         inValue.AuthHeader = authHeader;
-        inValue.UserId = userId;
+        inValue.AuthData = userId;
         inValue.UserData = userData;
         // Dispatches through the explicit interface member, not straight to base.Channel, so every
         // call goes through that one member whichever overload the caller uses.

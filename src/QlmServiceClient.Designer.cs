@@ -4,7 +4,7 @@ using System;
 public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspService.QlmServiceSoap>, QlmAspService.QlmServiceSoap {
     
     /// <remarks/>
-    public System.Threading.Tasks.Task<CreateComputerBoundTrialKeyResponse> CreateComputerBoundTrialKeyEx(LoginSettings authHeader, string productName, string licenseHolder, int seatCount, int days, int quantity, string computerId, string computerName, string comment, string reference) {
+    public System.Threading.Tasks.Task<CreateComputerBoundTrialKeyResponse> CreateComputerBoundTrialKey(LoginSettings authHeader, string productName, string licenseHolder, int seatCount, int days, int quantity, string computerId, string computerName, string comment, string reference) {
         CreateComputerBoundTrialKeyRequest inValue = new CreateComputerBoundTrialKeyRequest();
         inValue.AuthHeader = authHeader;
         inValue.ProductName = productName;
@@ -25,7 +25,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     }
     
     /// <remarks/>
-    public System.Threading.Tasks.Task<CreateComputerBoundTrialKeyExResponse> CreateComputerBoundTrialKey(LoginSettings authHeader, string productName, string licenseHolder, int seatCount, int days, int quantity, string computerId, string computerName, string comment, string reference, string remarks) {
+    public System.Threading.Tasks.Task<CreateComputerBoundTrialKeyExResponse> CreateComputerBoundTrialKeyEx(LoginSettings authHeader, string productName, string licenseHolder, int seatCount, int days, int quantity, string computerId, string computerName, string comment, string reference, string remarks) {
         CreateComputerBoundTrialKeyExRequest inValue = new CreateComputerBoundTrialKeyExRequest();
         inValue.AuthHeader = authHeader;
         inValue.ProductName = productName;

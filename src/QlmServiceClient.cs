@@ -30,7 +30,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     }
     
     public System.Threading.Tasks.Task PingHttpAsync() {
-        return base.Channel.PingAsync();
+        return base.Channel.PingHttpAsync();
     }
     
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]

@@ -112,6 +112,8 @@ class RegistryHelper
 		return null;
 	}
 	[System.Runtime.Versioning.SupportedOSPlatform("windows")]
+	public static RegistryKey OpenSubKey(RegistryKey key, string subKeyName) => ahi.pka(key, subKeyName);
+	[System.Runtime.Versioning.SupportedOSPlatform("windows")]
 	public static object GetKeyData(RegistryKey key, string subKeyName)
 	{
 		return bie.rls(key, subKeyName);

@@ -65,7 +65,7 @@ internal class RegistryLicenseStore
 						else
 							ReadCLSIDPath = CLSIDPath;
 
-						if (!NativeRegistryValueDeleter.DeleteValue(RegistryRoots.CurrentUserKey, ReadCLSIDPath, RegistryViewFlags.Wow64_32Key, "", ValueName))
+						if (!NativeRegistryValueDeleter.DeleteValue(RegistryRoots.CurrentUserKey, ReadCLSIDPath, RegOp.Wow6432Key, "", ValueName))
 						{
 							ErrorMsg = StringAppender.Append(ErrorMsg, ErrorMessageFormatter.Format(StringTable.Get(28045), ReadCLSIDPath, ValueName));
 							LicenseStoreLog.Write(ErrorMsg, ReadCLSIDPath, CustLicName, 235);
@@ -82,7 +82,7 @@ internal class RegistryLicenseStore
 					// the result of the managed delete above is kept.
 					try
 					{
-						if (!NativeRegistryValueDeleter.DeleteValue(RegistryRoots.CurrentUserKey, CLSIDPath, RegistryViewFlags.Wow64_64Key, "", ValueName))
+						if (!NativeRegistryValueDeleter.DeleteValue(RegistryRoots.CurrentUserKey, CLSIDPath, RegOp.Wow6464Key, "", ValueName))
 							LicenseStoreLog.Write(StringTable.Get(27717), CLSIDPath, CustLicName, 240);
 						else
 							ForCurrentUserFound = true;
@@ -126,7 +126,7 @@ internal class RegistryLicenseStore
 						else
 							ReadCLSIDPath = CLSIDPath;
 
-						if (!NativeRegistryValueDeleter.DeleteValue(RegistryRoots.LocalMachineKey, ReadCLSIDPath, RegistryViewFlags.Wow64_32Key, "", ValueName))
+						if (!NativeRegistryValueDeleter.DeleteValue(RegistryRoots.LocalMachineKey, ReadCLSIDPath, RegOp.Wow6432Key, "", ValueName))
 						{
 							ErrorMsg = StringAppender.Append(ErrorMsg, ErrorMessageFormatter.Format(StringTable.Get(25913), CLSIDPath, ValueName));
 							LicenseStoreLog.Write(ErrorMsg, ReadCLSIDPath, CustLicName, 255);
@@ -141,7 +141,7 @@ internal class RegistryLicenseStore
 				{
 					try
 					{
-						if (!NativeRegistryValueDeleter.DeleteValue(RegistryRoots.LocalMachineKey, CLSIDPath, RegistryViewFlags.Wow64_64Key, "", ValueName))
+						if (!NativeRegistryValueDeleter.DeleteValue(RegistryRoots.LocalMachineKey, CLSIDPath, RegOp.Wow6464Key, "", ValueName))
 							LicenseStoreLog.Write(StringTable.Get(25992), CLSIDPath, CustLicName, 260);
 						else
 							ForAllUsersFound = true;
@@ -193,7 +193,7 @@ internal class RegistryLicenseStore
 			try
 			{
 				RegistryValueDeleter.DeleteValue(Registry.CurrentUser, CLSIDPath, "", ValueName);
-				NativeRegistryValueDeleter.DeleteValue(RegistryRoots.CurrentUserKey, CLSIDPath, RegistryViewFlags.Wow64_32Key, "", ValueName);
+				NativeRegistryValueDeleter.DeleteValue(RegistryRoots.CurrentUserKey, CLSIDPath, RegOp.Wow6432Key, "", ValueName);
 			}
 			catch (Exception)
 			{
@@ -210,7 +210,7 @@ internal class RegistryLicenseStore
 			try
 			{
 				RegistryValueDeleter.DeleteValue(Registry.LocalMachine, CLSIDPath, "", ValueName);
-				NativeRegistryValueDeleter.DeleteValue(RegistryRoots.LocalMachineKey, CLSIDPath, RegistryViewFlags.Wow64_32Key, "", ValueName);
+				NativeRegistryValueDeleter.DeleteValue(RegistryRoots.LocalMachineKey, CLSIDPath, RegOp.Wow6432Key, "", ValueName);
 			}
 			catch (Exception ex)
 			{
@@ -524,7 +524,7 @@ internal class RegistryLicenseStore
 						// Only a return code of 5 marks this step as failed; every other code,
 						// including a key that was already absent, leaves success unchanged, so
 						// deleting nothing still validates.
-						if ((result = NativeRegistryKeyDeleter.DeleteKey(CurrentUserHive, CLSIDPath, RegistryViewFlags.Wow64_32Key)) == 5L)
+						if ((result = NativeRegistryKeyDeleter.DeleteKey(CurrentUserHive, CLSIDPath, RegOp.Wow6432Key)) == 5L)
 						{
 							message = MessageFormatter.Format(StringTable.Get(2693), result);
 							ErrorMsg = StringAppender.Append(ErrorMsg, message);
@@ -544,7 +544,7 @@ internal class RegistryLicenseStore
 					{
 						// The 64-bit view is attempted even when the 32-bit attempt failed. Both
 						// outcomes are accumulated into ErrorMsg.
-						if ((result = NativeRegistryKeyDeleter.DeleteKey(CurrentUserHive, CLSIDPath, RegistryViewFlags.Wow64_64Key)) == 5L)
+						if ((result = NativeRegistryKeyDeleter.DeleteKey(CurrentUserHive, CLSIDPath, RegOp.Wow6464Key)) == 5L)
 						{
 							message = MessageFormatter.Format(StringTable.Get(2311), result);
 							ErrorMsg = StringAppender.Append(ErrorMsg, message);
@@ -579,7 +579,7 @@ internal class RegistryLicenseStore
 					try
 					{
 						long result = 0L;
-						if ((result = NativeRegistryKeyDeleter.DeleteKey(CurrentUserHive, CLSIDPath, RegistryViewFlags.Wow64_64Key)) == 5L)
+						if ((result = NativeRegistryKeyDeleter.DeleteKey(CurrentUserHive, CLSIDPath, RegOp.Wow6464Key)) == 5L)
 						{
 							message = MessageFormatter.Format(StringTable.Get(2081), result);
 							ErrorMsg = StringAppender.Append(ErrorMsg, message);
@@ -617,7 +617,7 @@ internal class RegistryLicenseStore
 					long result = 0L;
 					try
 					{
-						if ((result = NativeRegistryKeyDeleter.DeleteKey(LocalMachineHive, CLSIDPath, RegistryViewFlags.Wow64_32Key)) == 5L)
+						if ((result = NativeRegistryKeyDeleter.DeleteKey(LocalMachineHive, CLSIDPath, RegOp.Wow6432Key)) == 5L)
 						{
 							message = MessageFormatter.Format(StringTable.Get(50), result);
 							ErrorMsg = StringAppender.Append(ErrorMsg, message);
@@ -635,7 +635,7 @@ internal class RegistryLicenseStore
 
 					try
 					{
-						if ((result = NativeRegistryKeyDeleter.DeleteKey(LocalMachineHive, CLSIDPath, RegistryViewFlags.Wow64_64Key)) == 5L)
+						if ((result = NativeRegistryKeyDeleter.DeleteKey(LocalMachineHive, CLSIDPath, RegOp.Wow6464Key)) == 5L)
 						{
 							message = MessageFormatter.Format(StringTable.Get(8002), result);
 							ErrorMsg = StringAppender.Append(ErrorMsg, message);
@@ -669,7 +669,7 @@ internal class RegistryLicenseStore
 					{
 						// The return code is ignored here, so only an exception marks this step as
 						// failed.
-						NativeRegistryKeyDeleter.DeleteKey(LocalMachineHive, CLSIDPath, RegistryViewFlags.Wow64_64Key);
+						NativeRegistryKeyDeleter.DeleteKey(LocalMachineHive, CLSIDPath, RegOp.Wow6464Key);
 					}
 					catch (Exception ex)
 					{

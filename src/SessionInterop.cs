@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
 
-internal static class SessionInterop
+internal static partial class SessionInterop
 {
     private const int CurrentServer = 0;
 

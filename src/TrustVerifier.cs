@@ -20,7 +20,17 @@ internal sealed class TrustVerifier
 		Guid guid = new Guid(StringTable.Get(19813));
 		// A handle of -1 is passed instead of a window handle; UI is already suppressed by
 		// UiChoice.None.
-		TrustResult result = WinVerifyTrust(invalidHandle, guid, trustData);
+		TrustResult result;
+		try
+		{
+			result = WinVerifyTrust(invalidHandle, guid, trustData);
+		}
+		catch (DllNotFoundException)
+		{
+			// No wintrust.dll (Mono off Windows): no trust provider, so the signature is not
+			// accepted.
+			result = TrustResult.ProviderUnknown;
+		}
 		return result;
 	}
 

@@ -80,6 +80,11 @@ internal static class ErrorMessageFormatter
     {
         return string.Format(format, arg0, arg1);
     }
+
+    public static string pju(System.IFormatProvider provider, string format, object arg0)
+    {
+        return string.Format(provider, format, arg0);
+    }
 }
 
 /// <summary>

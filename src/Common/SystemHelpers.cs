@@ -80,6 +80,16 @@ internal static class ArgumentQuoteFormatter
     {
         return Environment.ExpandEnvironmentVariables(path);
     }
+
+    /// <summary>
+    /// Quotes text that holds white space and is not quoted yet, for a Win32 command line.
+    /// </summary>
+    public static string Win32QuoteString(string text)
+    {
+        if (string.IsNullOrEmpty(text) || text.StartsWith("\"", StringComparison.Ordinal) || text.IndexOfAny(new[] { ' ', '\t' }) < 0)
+            return text;
+        return "\"" + text + "\"";
+    }
 }
 
 /// <summary>

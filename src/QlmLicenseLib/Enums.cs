@@ -246,6 +246,14 @@ namespace QlmLicenseLib
         ENone = 0,
     }
 
+    /// <summary>
+    /// Order status under its names without the E prefix; the values match EOrderStatus.
+    /// </summary>
+    public enum OrderStatus
+    {
+        None = 0,
+    }
+
     public enum ELicenseEvent
     {
         license_none = 0,
@@ -289,5 +297,62 @@ namespace QlmLicenseLib
         LicenseLostAfterOnlineTest,
         TimeBackwards,
         TimeOfflineExceeded,
+    }
+
+    /// <summary>
+    /// Licence type, read from the first character of a key (the value is that character's code,
+    /// as in IsLicenseNet.ELicenseType); Undefined stands for a key with no first character.
+    /// </summary>
+    public enum ELicenseType
+    {
+        Undefined = 0,
+        Activation = 'A',
+        PermanentActivation = 'A',
+        TrialActivation = 'B',
+        PermanentComputerName = 'C',
+        TrialComputerName = 'D',
+        Trial = 'E',
+        SubscriptionActivation = 'F',
+        PermanentGeneric = 'G',
+        SubscriptionComputerKey = 'J',
+        PermanentFloatingActivation = 'K',
+        TrialFloatingActivation = 'L',
+        SubscriptionFloatingActivation = 'M',
+        PermanentFloatingComputerKey = 'N',
+        TrialFloatingComputerKey = 'P',
+        SubscriptionFloatingComputerKey = 'Q',
+        PermanentCloudActivation = 'R',
+        TrialCloudActivation = 'S',
+        SubscriptionCloudActivation = 'T',
+        PermanentComputerKey = 'U',
+        TrialComputerKey = 'V',
+        PermanentCloudComputerKey = 'W',
+        TrialCloudComputerKey = 'X',
+        SubscriptionCloudComputerKey = 'Y',
+    }
+
+    /// <summary>
+    /// Type of an event logged on the license server; the values match LogSeverity.
+    /// </summary>
+    public enum QlmEventType
+    {
+        Information,
+        Warning,
+        Error,
+    }
+
+    /// <summary>
+    /// Flags selecting the extra information GetLicenseInfoEx asks for.
+    /// </summary>
+    public enum LicenseMode
+    {
+    }
+
+    /// <summary>
+    /// Error codes of the replies the library makes itself for failed requests.
+    /// </summary>
+    public enum eQlmErrorCodes
+    {
+        qeWebExceptionOccured = EServerErrorCode.ConnectionToServer_Failed,
     }
 }

@@ -12,14 +12,21 @@ namespace QlmLicenseLib
         string ComputerKey { get; set; }
         string ComputerID { get; }
         ReturnStatus Status { get; set; }
-        int LicenseStatus { get; }
+        int LicenseStatus { get; set; }
         DateTime ExpiryDate { get; }
         DateTime ActivationDate { get; }
         string VendorID { get; }
         string OrderID { get; }
         int NumLicenses { get; }
         int ActivationCount { get; }
-        EServerErrorCode ServerErrorCode { get; }
+        EServerErrorCode ServerErrorCode { get; set; }
+        EServerErrorCode ErrorCode { get; }
+        string LicenseType { get; }
+        int LicenseState { get; }
+        string ErrorMessage { get; set; }
+        string Features { get; }
+        string FloatingLicenseLocation { get; }
+        int OrganizationID { get; }
     }
 
     /// <summary>
@@ -32,7 +39,6 @@ namespace QlmLicenseLib
         string Phone { get; }
         string Fax { get; }
         string Mobile { get; }
-        string Company { get; }
         string Address1 { get; }
         string Address2 { get; }
         string City { get; }
@@ -53,6 +59,43 @@ namespace QlmLicenseLib
         string UserData1 { get; }
         string ExternalID { get; }
         string EmailDistributionList { get; }
+        string CompanyName { get; set; }
+        string Organization { get; set; }
+        string Name { get; set; }
+        string Address { get; set; }
+        string PostalCode { get; set; }
+        string PhoneNumber { get; set; }
+        string IP { get; set; }
+        string AffiliateID { get; set; }
+        string Comments { get; set; }
+        string UserData { get; set; }
+        DateTime CreatedDate { get; set; }
+        DateTime ModifyDate { get; set; }
+        DateTime DeleteDate { get; set; }
+        string ContactFirstName { get; set; }
+        string ContactLastName { get; set; }
+        string FirstName { get; set; }
+        string LastName { get; set; }
+        string MiddleInitial { get; set; }
+        string Title { get; set; }
+        string Department { get; set; }
+        string Address3 { get; set; }
+        string PhoneExt { get; set; }
+        string Skype { get; set; }
+        string Website { get; set; }
+        string Url { get; set; }
+        string Reference { get; set; }
+        string Referrer { get; set; }
+        string Language { get; set; }
+        string Culture { get; set; }
+        string TimeZone { get; set; }
+        string LoginPassword { get; set; }
+        string AffiliateTransactionID { get; set; }
+        bool Hide { get; set; }
+        string Company { get; set; }
+        IQlmCustomerInfo GetSettings();
+        string ToXml();
+        bool ParseServerResponse(string results, ref string message);
     }
 
     /// <summary>
@@ -60,13 +103,25 @@ namespace QlmLicenseLib
     /// </summary>
     public interface IQlmOrganizationInfo
     {
-        int OrganizationID { get; }
-        string OrganizationName { get; }
-        string OrganizationNotes { get; }
-        int PrimaryContactID { get; }
-        int SecondaryContactID { get; }
-        string UserGroupID { get; }
-        string Domains { get; }
-        bool AllowOrganizationUsersToAcquireLicenses { get; }
+        int OrganizationID { get; set; }
+        int OrgID { get; set; }
+        int ID { get; set; }
+        string OrganizationName { get; set; }
+        string OrgName { get; set; }
+        string Organization { get; set; }
+        string OrganizationNotes { get; set; }
+        int PrimaryContactID { get; set; }
+        int SecondaryContactID { get; set; }
+        string UserGroupID { get; set; }
+        string Domains { get; set; }
+        bool AllowOrganizationUsersToAcquireLicenses { get; set; }
+        string Name { get; set; }
+        string Email { get; set; }
+        string Phone { get; set; }
+        string Address { get; set; }
+        string City { get; set; }
+        string Country { get; set; }
+        string Url { get; set; }
+        string OrganizationLoginInfo { get; set; }
     }
 }

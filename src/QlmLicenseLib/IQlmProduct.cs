@@ -8,6 +8,10 @@ namespace QlmLicenseLib
     /// </summary>
     public interface IQlmProductInfo
     {
+        int ProductID { get; set; }
+        string ProductName { get; set; }
+        string LatestVersion { get; set; }
+        string LatestVersionUrl { get; set; }
         DateTime ReleaseDate { get; set; }
         string Features { get; set; }
     }
@@ -19,6 +23,8 @@ namespace QlmLicenseLib
     {
         BindingList<IQlmProductProperty> Properties { get; }
         int Count { get; }
+        bool ImportAllXml(string xml, string publicKey, out string errorMessage);
+        void ImportPropertiesXml(string xml);
     }
 
     /// <summary>
@@ -32,7 +38,7 @@ namespace QlmLicenseLib
         string Type { get; }
         object DefaultValue { get; }
         string Help { get; }
-        object PropValue { get; }
+        object PropValue { get; set; }
         DateTime LastDefinitionUpdate { get; }
         DateTime LastValueUpdate { get; set; }
         DateTime ExpiryDate { get; }

@@ -20,7 +20,7 @@ namespace QlmLicenseLib
     [Serializable()]
     [ComVisible(true), ProgId("Bratelor.LicenseInfo"), Guid("D40AFCE9-0904-4C99-9E25-4D98901DB4D6"), ToolboxItem(false)]
     [XmlRoot("QuickLicenseManager")]
-    public class LicenseInfo : ILicenseInfo, INotifyPropertyChanged
+    public partial class LicenseInfo : ILicenseInfo, INotifyPropertyChanged
     {
         private string activationKey = String.Empty;
         private int licenseID = -1;

@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.Net.Sockets;
 using System.Linq;
 using System.Security.Cryptography;
-using qlmForceActivation;
 
 namespace QlmLicenseLib
 {
@@ -40,7 +39,7 @@ namespace QlmLicenseLib
             string encryptedLicenseKey;
             errorMessage = string.Empty; // No errors yet.
             string response;
-            ILicenseInfo objResp;
+            QlmWebServiceUtils.XmlResponse objResp;
 
             ResetClient();
             SetServiceUrl(webServiceUrl);
@@ -59,9 +58,9 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    SoapExtensions.SetUserDataRequest objRequest;
+                    SetUserDataRequest objRequest;
 
-                    SoapExtensions.SetUserDataResponse objResponse;
+                    SetUserDataResponse objResponse;
 
                     
                     var objWS = wsUtils.CreateWebServiceReference(webServiceUrl, GetSoapClient(), enableSoapExtension);
@@ -69,7 +68,7 @@ namespace QlmLicenseLib
                     // before the request is built.
                     objRequest = CreateSetUserDataRequest(SoapUser: wsUtils.SoapUser, ActivationKey: encryptedLicenseKey, UserData: userData);
                     objResponse = objWS.SetUserData(objRequest);
-                    strXML = objResponse.SetUserDataResult.XMLResult;
+                    strXML = objResponse.UserDataResult;
                 }
             }
             catch (WebException wex)
@@ -110,7 +109,7 @@ namespace QlmLicenseLib
             string strEncryptedLicenseKey;
             errorMessage = string.Empty; // No errors yet.
             string response;
-            ILicenseInfo objResp;
+            QlmWebServiceUtils.XmlResponse objResp;
             // This follows the same order as SetUserData: reset, set the URL, encrypt, send, then
             // parse. Here the target is the activation log row for the given computer.
             ResetClient();
@@ -127,13 +126,13 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    SoapExtensions.SetUserDataInActivationLogRequest objRequest;
-                    SoapExtensions.SetUserDataInActivationLogResponse objResponse;
+                    SetUserDataInActivationLogRequest objRequest;
+                    SetUserDataInActivationLogResponse objResponse;
 
                     var objWS = wsUtils.CreateWebServiceReference(webServiceUrl, GetSoapClient(), enableSoapExtension);
                     objRequest = CreateSetUserDataInActivationLogRequest(SoapUser: wsUtils.SoapUser, ActivationKey: strEncryptedLicenseKey, ComputerID: computerID, UserData: userData);
                     objResponse = objWS.SetUserDataInActivationLog(objRequest);
-                    strXML = objResponse.SetUserDataInActivationLogResult.XMLResult;
+                    strXML = objResponse.ActivationLogResult;
                 }
             }
             catch (WebException wex)
@@ -303,13 +302,13 @@ namespace QlmLicenseLib
             string encryptedLicenseKey;
             errorMessage = string.Empty; // No errors yet.
             string response;
-            ILicenseInfo objResp;
+            QlmWebServiceUtils.XmlResponse objResp;
             ResetClient();
             SetServiceUrl(webServiceUrl);
             try
             {
                 // Encrypt the license key. The web server will decrypt the key before it's processed.
-                encryptedLicenseKey = wsUtils.EncryptText(activationKey, GetComputerID(), encryptionEncoding);
+                encryptedLicenseKey = wsUtils.EncryptText(activationKey, wsUtils.GetComputerID(), encryptionEncoding);
                 if (wsUtils.UseSOAPCalls(webServiceUrl) == false)
                 {
                     // This is the only call here that names the operation explicitly
@@ -318,13 +317,13 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    SoapExtensions.SetProductPropertiesRequest objRequest;
-                    SoapExtensions.SetProductPropertiesResponse objResponse;
+                    SetProductPropertiesRequest objRequest;
+                    SetProductPropertiesResponse objResponse;
 
                     var objWS = wsUtils.CreateWebServiceReference(webServiceUrl, GetSoapClient(), enableSoapExtension);
                     objRequest = CreateSetProductPropertiesRequest(SoapUser: wsUtils.SoapUser, ActivationKey: encryptedLicenseKey, CustomProperties: customProperties);
                     objResponse = objWS.SetProductProperties(objRequest);
-                    strXML = objResponse.SetProductPropertiesResult.XMLResult;
+                    strXML = objResponse.ProductPropertiesResult;
                 }
             }
             catch (WebException wex)
@@ -365,7 +364,7 @@ namespace QlmLicenseLib
             string response;
             string encryptedLicenseKey;
             errorMessage = string.Empty; // No errors yet.
-            ILicenseInfo objResp;
+            QlmWebServiceUtils.XmlResponse objResp;
             ResetClient();
             SetServiceUrl(webServiceUrl);
             try
@@ -382,13 +381,13 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    SoapExtensions.UpgradeProductPropertiesRequest objRequest;
-                    SoapExtensions.UpgradeProductPropertiesResponse objResponse;
+                    UpgradeProductPropertiesRequest objRequest;
+                    UpgradeProductPropertiesResponse objResponse;
 
                     var objWS = wsUtils.CreateWebServiceReference(webServiceUrl, GetSoapClient(), enableSoapExtension);
                     objRequest = CreateUpgradeProductPropertiesRequest(SoapUser: wsUtils.SoapUser, ActivationKey: encryptedLicenseKey);
                     objResponse = objWS.UpgradeProductProperties(objRequest);
-                    strXML = objResponse.UpgradeProductPropertiesResult.XMLResult;
+                    strXML = objResponse.UpgradeResult;
                 }
             }
             catch (WebException wex)
@@ -445,7 +444,7 @@ namespace QlmLicenseLib
             downloadUrl = string.Empty;
             notes = string.Empty;
             response = string.Empty;
-            ILicenseInfo objResp;
+            QlmWebServiceUtils.XmlResponse objResp;
             try
             {
                 // Everything from here on sits inside a catch-all. Any exception, not just a web
@@ -482,12 +481,12 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        SoapExtensions.GetLatestVersionResponse objResponse;
+                        GetLatestVersionResponse objResponse;
                         var objWsProxy = wsUtils.CreateWebServiceReference(webServiceUrl, GetSoapClient(), enableSoapExtension);
                         // The SOAP proxy takes the plain product and version numbers. Nothing in
                         // this method is encrypted.
                         objResponse = objWsProxy.GetLatestVersion(QlmWebServiceUtils.soapExtension, productID, majorVersion, minorVersion);
-                        response = objResponse.GetLatestVersionResult.XMLResult;
+                        response = objResponse.LatestVersion;
                     }
                 }
                 catch (WebException wex)
@@ -545,7 +544,7 @@ namespace QlmLicenseLib
             downloadUrl = string.Empty;
             notes = string.Empty;
             response = string.Empty;
-            ILicenseInfo objResp;
+            QlmWebServiceUtils.XmlResponse objResp;
             try
             {
                 ResetClient();
@@ -578,12 +577,12 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        SoapExtensions.GetLatestEligibleVersionResponse objResponse;
+                        GetLatestEligibleVersionResponse objResponse;
                         var objWsProxy = wsUtils.CreateWebServiceReference(webServiceUrl, GetSoapClient(), enableSoapExtension);
                         // The SOAP call gets the same key, computer key, product and version
                         // values as the web path, in this order.
                         objResponse = objWsProxy.GetLatestEligibleVersion(QlmWebServiceUtils.soapExtension, activationKey, computerKey, productID, majorVersion, minorVersion);
-                        response = objResponse.GetLatestEligibleVersionResult.XMLResult;
+                        response = objResponse.Version;
                     }
                 }
                 catch (WebException wex)

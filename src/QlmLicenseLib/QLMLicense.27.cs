@@ -273,7 +273,7 @@ namespace QlmLicenseLib
 							// and does not fail the parse.
 							try
 							{
-								pi.Id = Convert.ToInt32(xmlNode2.InnerText);
+								pi.ProductID = Convert.ToInt32(xmlNode2.InnerText);
 							}
 							catch
 							{
@@ -283,19 +283,19 @@ namespace QlmLicenseLib
 						bool flag5 = xmlNode3 != null;
 						if (flag5)
 						{
-							pi.Name = xmlNode3.InnerText;
+							pi.ProductName = xmlNode3.InnerText;
 						}
 						XmlNode xmlNode4 = xmlNode.SelectSingleNode("Url");
 						bool flag6 = xmlNode4 != null;
 						if (flag6)
 						{
-							pi.Url = xmlNode4.InnerText;
+							pi.LatestVersionUrl = xmlNode4.InnerText;
 						}
 						XmlNode xmlNode7 = xmlNode.SelectSingleNode("Version");
 						bool flag9 = xmlNode7 != null;
 						if (flag9)
 						{
-							pi.Version = xmlNode7.InnerText;
+							pi.LatestVersion = xmlNode7.InnerText;
 						}
 						XmlNode xmlNode5 = xmlNode.SelectSingleNode("ReleaseDate");
 						bool flag7 = xmlNode5 != null;
@@ -333,7 +333,7 @@ namespace QlmLicenseLib
 			string text = string.Empty;
 			string text2 = string.Empty;
 			// If the stored keys cannot be read, returns false and leaves errorMsg untouched.
-			bool flag = !this.GetLicenseKeys(ref text, ref text2);
+			bool flag = !this.ReadKeys(ref text, ref text2);
 			return !flag && this.ValidateMachineLicenseEx(text, text2, machineID, ref errorMsg);
 		}
 		public bool ValidateMachineLicenseEx(string activationKey, string computerKey, string machineID, ref string errorMsg)
@@ -344,14 +344,14 @@ namespace QlmLicenseLib
 				// The computer key takes precedence for the message; the activation key is used
 				// only when the computer key is null or empty. The message is set whether or not
 				// the license turns out valid.
-				errorMsg = this.GetMachineLicenseErrorMessage(computerKey, machineID);
+				errorMsg = this.ValidateLicenseEx(computerKey, machineID);
 			}
 			else
 			{
-				errorMsg = this.GetMachineLicenseErrorMessage(activationKey, machineID);
+				errorMsg = this.ValidateLicenseEx(activationKey, machineID);
 			}
 			bool flag2 = false;
-			int license = (int)this.GetLicenseValue();
+			int license = this.GetStatus();
 			// Any of the flags 8, 16, 32, 256 or 128 fails the license outright, whatever else is
 			// set; flag 512 below still overrides any outcome.
 			bool flag3 = Utils.MaskContains(license, 8) || Utils.MaskContains(license, 16) || Utils.MaskContains(license, 32) || Utils.MaskContains(license, 256) || Utils.MaskContains(license, 128);

@@ -23,6 +23,15 @@ namespace QlmLicenseLib
         public List<QlmArgument> ArgumentList { get; set; }
 
         /// <summary>
+        /// The arguments as an array, in list order.
+        /// </summary>
+        [XmlIgnore]
+        public QlmArgument[] Arguments
+        {
+            get { return ArgumentList.ToArray(); }
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="T:QlmArguments"/> class.
         /// </summary>
         public QlmArguments()

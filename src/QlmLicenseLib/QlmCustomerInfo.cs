@@ -480,5 +480,151 @@ namespace QlmLicenseLib
 
         #endregion
 
+        #region Names callers use
+
+        public string CompanyName
+        {
+            get { return Company; }
+            set { Company = value; }
+        }
+
+        public string Organization
+        {
+            get { return Company; }
+            set { Company = value; }
+        }
+
+        public string Name
+        {
+            get { return FullName; }
+            set { FullName = value; }
+        }
+
+        public string Address
+        {
+            get { return Address1; }
+            set { Address1 = value; }
+        }
+
+        public string PostalCode
+        {
+            get { return Zip; }
+            set { Zip = value; }
+        }
+
+        public string PhoneNumber
+        {
+            get { return Phone; }
+            set { Phone = value; }
+        }
+
+        public string IP
+        {
+            get { return IpAddress; }
+            set { IpAddress = value; }
+        }
+
+        public string AffiliateID
+        {
+            get { return CreatedByAffiliate; }
+            set { CreatedByAffiliate = value; }
+        }
+
+        public string Comments
+        {
+            get { return Notes; }
+            set { Notes = value; }
+        }
+
+        public string UserData
+        {
+            get { return UserData1; }
+            set { UserData1 = value; }
+        }
+
+        public DateTime CreatedDate
+        {
+            get { return CreationDate; }
+            set { CreationDate = value; }
+        }
+
+        public DateTime ModifyDate
+        {
+            get { return ModifiedDate; }
+            set { ModifiedDate = value; }
+        }
+
+        public string ContactFirstName
+        {
+            get { return FirstName; }
+            set { FirstName = value; }
+        }
+
+        public string ContactLastName
+        {
+            get { return LastName; }
+            set { LastName = value; }
+        }
+
+        public string Url
+        {
+            get { return Website; }
+            set { Website = value; }
+        }
+
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string MiddleInitial { get; set; }
+        public string Title { get; set; }
+        public string Department { get; set; }
+        public string Address3 { get; set; }
+        public string PhoneExt { get; set; }
+        public string Skype { get; set; }
+        public string Website { get; set; }
+        public string Reference { get; set; }
+        public string Referrer { get; set; }
+        public string Language { get; set; }
+        public string Culture { get; set; }
+        public string TimeZone { get; set; }
+        public string LoginPassword { get; set; }
+        public string AffiliateTransactionID { get; set; }
+        public bool Hide { get; set; }
+
+        /// <summary>
+        /// The email as sent to the server, encrypted.
+        /// </summary>
+        public string EncryptedEmail { get; set; }
+        public DateTime DeleteDate { get; set; }
+
+        /// <summary>
+        /// The settings of the customer (language, company, ...) are kept on the record itself.
+        /// </summary>
+        public IQlmCustomerInfo GetSettings()
+        {
+            return this;
+        }
+
+        /// <summary>
+        /// The record as XML (XmlSerializer), as it is sent to the server.
+        /// </summary>
+        public string ToXml()
+        {
+            var serializer = new XmlSerializer(typeof(QlmCustomerInfo));
+            using (var writer = new System.IO.StringWriter())
+            {
+                serializer.Serialize(writer, this);
+                return writer.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Reads a reply of the server (ParseResults).
+        /// </summary>
+        public bool ParseServerResponse(string results, ref string message)
+        {
+            return ParseResults(results, ref message);
+        }
+
+        #endregion
     }
 }

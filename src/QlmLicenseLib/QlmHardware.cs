@@ -82,7 +82,7 @@ namespace QlmLicenseLib
         public bool RunningOnVM()
         {
             var returnValue = false;
-            if (OperatingSystem.IsWindows())
+            if (IsOperatingSystemWindows())
             {
                 try
                 {
@@ -141,7 +141,7 @@ namespace QlmLicenseLib
         public bool RunningOnVMWare()
         {
             var returnValue = false;
-            if (OperatingSystem.IsWindows())
+            if (IsOperatingSystemWindows())
             {
                 try
                 {
@@ -182,7 +182,7 @@ namespace QlmLicenseLib
         public bool RunningOnHyperV()
         {
             var returnValue = false;
-            if (OperatingSystem.IsWindows())
+            if (IsOperatingSystemWindows())
             {
                 try
                 {
@@ -221,7 +221,7 @@ namespace QlmLicenseLib
         public bool RunningOnVirtualBox()
         {
             var returnValue = false;
-            if (OperatingSystem.IsWindows())
+            if (IsOperatingSystemWindows())
             {
                 try
                 {
@@ -259,7 +259,7 @@ namespace QlmLicenseLib
         public bool RunningOnKVM()
         {
             var returnValue = false;
-            if (OperatingSystem.IsWindows())
+            if (IsOperatingSystemWindows())
             {
                 try
                 {
@@ -319,7 +319,7 @@ namespace QlmLicenseLib
         {
             var returnValue = string.Empty;
             errorMessage = string.Empty;
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             var principal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
@@ -341,7 +341,7 @@ namespace QlmLicenseLib
                 var sessionId = Process.GetCurrentProcess().SessionId;
                 var machineName = Environment.MachineName;
                 var userName = string.Empty;
-                if (OperatingSystem.IsWindows())
+                if (IsOperatingSystemWindows())
                 {
                     var principal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
                     userName = principal.Identity.Name;
@@ -360,7 +360,7 @@ namespace QlmLicenseLib
         {
             var returnValue = "";
             ManagementObjectCollection queryCollection = null;
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -399,7 +399,7 @@ namespace QlmLicenseLib
         {
             var returnValue = "";
             ManagementObjectCollection mos = null;
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -442,7 +442,7 @@ namespace QlmLicenseLib
         /// </summary>
         public string GetFirstVolumeSerialNumber()
         {
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -489,7 +489,7 @@ namespace QlmLicenseLib
 
         private string GetFirstVolumeSerialNumber3()
         {
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -532,7 +532,7 @@ namespace QlmLicenseLib
         /// </summary>
         public string GetVolumeSerialNumber(string volumeName)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -573,7 +573,7 @@ namespace QlmLicenseLib
         {
             var id = string.Empty;
             string server = "localhost";
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -618,7 +618,7 @@ namespace QlmLicenseLib
         /// </summary>
         public string GetFirstMACAddress(bool stripSeparator)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -669,7 +669,7 @@ namespace QlmLicenseLib
 
         public string GetMACAddresses()
         {
-            if (OperatingSystem.IsWindows())
+            if (IsOperatingSystemWindows())
             {
                 return GetMACAddresses(false);
             }
@@ -684,7 +684,7 @@ namespace QlmLicenseLib
         public string GetMACAddresses(bool stripSeparator)
         {
             var returnValue = string.Empty;
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -730,7 +730,7 @@ namespace QlmLicenseLib
         public string GetBiosUuid()
         {
             var id = "";
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -777,7 +777,7 @@ namespace QlmLicenseLib
         {
             var returnValue = "";
             errorMessage = string.Empty;
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
             {
                 errorMessage = "GetMotherBoardSerialNumber: Unsupported operating system.";
                 return string.Empty;
@@ -830,7 +830,7 @@ namespace QlmLicenseLib
         {
             var returnValue = "";
             errorMessage = string.Empty;
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
             {
                 errorMessage = "GetSystemEnclosureSerialNumberEx: operating system not sipported. ";
                 return string.Empty;
@@ -883,7 +883,7 @@ namespace QlmLicenseLib
         {
             var returnValue = "";
             errorMessage = string.Empty;
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
             {
                 errorMessage = "GetBIOSSerialNumberEx: operating system not supported. ";
                 return string.Empty;
@@ -936,7 +936,7 @@ namespace QlmLicenseLib
         {
             var returnValue = "";
             errorMessage = string.Empty;
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
             {
                 errorMessage = "GetComputerSystemSerialNumberEx: operating system not supported. ";
                 return string.Empty;
@@ -984,7 +984,7 @@ namespace QlmLicenseLib
         {
             var returnValue = string.Empty;
             errorMessage = string.Empty;
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -1008,7 +1008,7 @@ namespace QlmLicenseLib
         public string GetActiveDirectoryAppDomain(out string errorMessage)
         {
             errorMessage = string.Empty;
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -1034,18 +1034,17 @@ namespace QlmLicenseLib
 
         private static bool IsOperatingSystemWindows()
         {
-            var returnValue = OperatingSystem.IsWindows();
+            var returnValue = Environment.OSVersion.Platform == PlatformID.Win32NT;
             return returnValue;
         }
 
 
-        [SupportedOSPlatform("windows")]
         public string GetOperatingSystem()
         {
             var returnValue = "";
             var os64Bits = Environment.Is64BitOperatingSystem;
             RegistryKey regKey = null;
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return string.Empty;
 
             try
@@ -1081,7 +1080,7 @@ namespace QlmLicenseLib
                     // On 64-bit Windows this relies on the RegistryRoots helper. The plain
                     // Registry.LocalMachine path is used only when the OS is 32-bit.
                     if (os64Bits)
-                        returnValue = (string)RegistryRoots.LocalMachineKey
+                        returnValue = (string)RegistryKey.FromHandle(new Microsoft.Win32.SafeHandles.SafeRegistryHandle(new IntPtr(unchecked((int)(uint)RegistryRoots.LocalMachineKey)), false), RegistryView.Registry64)
                             .OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion").GetValue("productName");
 
                     if (string.IsNullOrWhiteSpace(returnValue) && os64Bits == false)
@@ -1104,7 +1103,7 @@ namespace QlmLicenseLib
         /// </summary>
         public string GetServiceLogonInfo(string serviceName)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return null;
 
             try
@@ -1149,7 +1148,7 @@ namespace QlmLicenseLib
         /// </summary>
         public string GetUSBSerialNumber(string path)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!IsOperatingSystemWindows())
                 return null;
 
             try
@@ -1187,7 +1186,6 @@ namespace QlmLicenseLib
         /// the disk, or an empty string. The infinite timeouts mean a WMI call that never completes
         /// blocks the caller indefinitely.
         /// </summary>
-        [SupportedOSPlatform("windows")]
         private string GetPartitionDriveLetter(ManagementObject disk)
         {
             try
@@ -1250,7 +1248,6 @@ namespace QlmLicenseLib
         /// A query failure leaves the queue empty, or only partly filled if the failure happens
         /// mid-enumeration. Callers then fall back to an empty MAC.
         /// </summary>
-        [SupportedOSPlatform("windows")]
         private Queue GetNetworkAdapters()
         {
             var adapters = new Queue();
@@ -1278,7 +1275,6 @@ namespace QlmLicenseLib
         /// <summary>
         /// A missing property, a null value, or a cast failure all give false.
         /// </summary>
-        [SupportedOSPlatform("windows")]
         private bool GetBooleanPropertyValue(ManagementObject managementObject, string propertyName)
         {
             var returnValue = false;
@@ -1301,7 +1297,6 @@ namespace QlmLicenseLib
         /// <summary>
         /// A missing property, a null value, or a non-uint value all give 0.
         /// </summary>
-        [SupportedOSPlatform("windows")]
         private uint GetUInt32PropertyValue(ManagementObject managementObject, string propertyName)
         {
             var returnValue = 0u;
@@ -1326,7 +1321,6 @@ namespace QlmLicenseLib
         /// value, or a non-string value that fails the cast all give an empty string, so callers
         /// can call ToLower and Contains without null checks.
         /// </summary>
-        [SupportedOSPlatform("windows")]
         private string GetPropertyValue(ManagementObject managementObject, string propertyName)
         {
             var returnValue = string.Empty;

@@ -27,14 +27,14 @@ namespace QlmLicenseLib
 
             // No request is sent unless the ping succeeds. An unreachable server returns false
             // straight away.
-            if (!PingServer(webServiceUrl, ref response, ref serverDate))
+            if (!Ping(webServiceUrl, out response, out serverDate))
             {
                 return false;
             }
 
             // The ping reply is discarded here so that only the validation reply is parsed.
             response = string.Empty;
-            ValidateLicenseOnServer(webServiceUrl, licenseKey, computerID, ref response);
+            ValidateLicenseOnServer(webServiceUrl, licenseKey, string.Empty, computerID, out _, out response);
 
             lic = LicenseInfoFactory.GetEmptyLicense();
             message = string.Empty;
@@ -277,7 +277,7 @@ namespace QlmLicenseLib
                     {
                         // Blocking on .Result wraps service faults in an AggregateException, which
                         // is why that type is caught here rather than the inner fault.
-                        response = client.ReactivateLicenseAsync(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, ComputerIdProvider2.Calculate_Verify_H(), GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion(), GetRequestOriginator()).Result.ReactivateLicenseResult;
+                        response = ((QlmAspService.QlmServiceSoap)client).ReactivateLicenseEx2Async(new ReactivateLicenseEx2Request(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, ComputerIdProvider2.Calculate_Verify_H(), GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion(), GetRequestOriginator())).Result.ReactivateLicenseEx2Result;
                     }
                     catch (AggregateException e1)
                     {
@@ -289,7 +289,7 @@ namespace QlmLicenseLib
                         // is swallowed and response stays empty.
                         if (eCode == -2146233088)
                         {
-                            response = client.ReactivateLicense2Async(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion()).Result.ReactivateLicense2Result;
+                            response = client.ReactivateLicenseEx(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion()).Result.ReactivateLicenseExResult;
                         }
                     }
                 }
@@ -348,7 +348,7 @@ namespace QlmLicenseLib
                     try
                     {
                         // This SOAP call sends no computerName. Only the JSON branch forwards it.
-                        response = client.ReactivateLicenseAsync(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, ComputerIdProvider2.Calculate_Verify_H(), GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion(), GetRequestOriginator()).Result.ReactivateLicenseResult;
+                        response = ((QlmAspService.QlmServiceSoap)client).ReactivateLicenseEx2Async(new ReactivateLicenseEx2Request(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, ComputerIdProvider2.Calculate_Verify_H(), GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion(), GetRequestOriginator())).Result.ReactivateLicenseEx2Result;
                     }
                     catch (AggregateException e1)
                     {
@@ -356,7 +356,7 @@ namespace QlmLicenseLib
 
                         if (eCode == -2146233088)
                         {
-                            response = client.ReactivateLicense2Async(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion()).Result.ReactivateLicense2Result;
+                            response = client.ReactivateLicenseEx(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion()).Result.ReactivateLicenseExResult;
                         }
                     }
                 }

@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 
 
 
-using QlmLicenseLib.License;
 
 
 
@@ -68,13 +67,12 @@ namespace QlmLicenseLib
 
                     try
                     {
-                        response = qlmServer.ActivateLicenseByKeyEx10(
+                        response = qlmServer.ActivateKeyForUserEx6(
                             QlmWebServiceUtils.soapExtension,
                             encProductKey,
                             username,
-                            email,
                             computerID,
-                            computerName,
+                            email,
                             LicenseProductID,
                             GetWinPlatformID(),
                             LicenseBuildVersion,
@@ -83,8 +81,9 @@ namespace QlmLicenseLib
                             affiliateID,
                             (int)computerType,
                             incrementEmail,
-                            GetAppTag(),
-                            notes);
+                            notes,
+                            enableOffline,
+                            GetAppTag()).GetAwaiter().GetResult().ActivatedKey;
                     }
                     catch (Exception ex)
                     {
@@ -93,13 +92,12 @@ namespace QlmLicenseLib
 
                         if (isNullRef)
                         {
-                            response = qlmServer.ActivateLicenseByKeyEx9(
+                            response = qlmServer.ActivateKeyForUserEx5(
                             QlmWebServiceUtils.soapExtension,
                             encProductKey,
                             username,
-                            email,
                             computerID,
-                            computerName,
+                            email,
                             LicenseProductID,
                             GetWinPlatformID(),
                             LicenseBuildVersion,
@@ -108,17 +106,17 @@ namespace QlmLicenseLib
                             affiliateID,
                             (int)computerType,
                             incrementEmail,
-                            GetAppTag());
+                            computerName,
+                            enableOffline).GetAwaiter().GetResult().ActivatedKey;
                         }
                         else
                         {
-                            response = qlmServer.ActivateLicenseByKeyEx8(
+                            response = qlmServer.ActivateKeyForUserEx4(
                             QlmWebServiceUtils.soapExtension,
                             encProductKey,
                             username,
-                            email,
                             computerID,
-                            computerName,
+                            email,
                             LicenseProductID,
                             GetWinPlatformID(),
                             LicenseBuildVersion,
@@ -126,7 +124,8 @@ namespace QlmLicenseLib
                             userData1,
                             affiliateID,
                             (int)computerType,
-                            incrementEmail);
+                            incrementEmail,
+                            computerName).GetAwaiter().GetResult().ActivatedKey;
                         }
                     }
                 }
@@ -197,7 +196,7 @@ namespace QlmLicenseLib
 #endif
                 {
                     LicenseServiceClient3 qlmServer = GetWebService(webServiceUrl);
-                    response = qlmServer.ActivateLicenseByField2(QlmWebServiceUtils.soapExtension,
+                    response = qlmServer.ActivateKeyByFieldAsync(QlmWebServiceUtils.soapExtension,
                                                         encFieldName,
                                                         fieldValue,
                                                         email,
@@ -209,7 +208,7 @@ namespace QlmLicenseLib
                                                         qlmVersion,
                                                         userData1,
                                                         affiliateID,
-                                                        (int)computerType);
+                                                        (int)computerType).GetAwaiter().GetResult().ActivateKeyByFieldResult;
 
                 }
 
@@ -265,7 +264,7 @@ namespace QlmLicenseLib
 				{
 					LicenseServiceClient3 qlmServer = GetWebService(webServiceUrl);
 					response =
-						qlmServer.RequestAuthorizationCode(
+						qlmServer.RequestAuthorizationCodeForActivationAsync(
 							QlmWebServiceUtils.soapExtension,
 							encEmail,
 							mobile,
@@ -273,7 +272,7 @@ namespace QlmLicenseLib
 							LicenseProductID,
 							GetWinPlatformID(),
 							LicenseBuildVersion
-						);
+						).GetAwaiter().GetResult().AuthorizationCodeResult;
 				}
 			}
 			catch(System.Net.WebException eWeb2)
@@ -317,7 +316,7 @@ namespace QlmLicenseLib
 				{
 					LicenseServiceClient3 qlmServer = GetWebService(webServiceUrl);
 					response =
-						qlmServer.RequestAuthorizationCodeEx(
+						qlmServer.RequestAuthorizationCodeForActivationExAsync(
 							QlmWebServiceUtils.soapExtension,
 							encEmail,
 							mobile,
@@ -325,9 +324,9 @@ namespace QlmLicenseLib
 							LicenseProductID,
 							GetWinPlatformID(),
 							LicenseBuildVersion,
-							authProvider,
+							(int)authProvider,
 							accessToken
-							);
+							).GetAwaiter().GetResult().AuthorizationCodeExResult;
 				}
 			}
 			catch(System.Net.WebException eWeb2)
@@ -464,7 +463,7 @@ namespace QlmLicenseLib
 				{
 					LicenseServiceClient3 qlmServer = GetWebService(webServiceUrl);
 					response =
-						qlmServer.ActivateLicenseByAuthorizationCodeEx(
+						((QlmAspService.QlmServiceSoap)qlmServer).ActivateKeyByAuthorizationCodeEx2Async(new ActivateKeyByAuthorizationCodeEx2Request(
 							QlmWebServiceUtils.soapExtension,
 							encAuthorizationCode,
 							computerID,
@@ -479,7 +478,7 @@ namespace QlmLicenseLib
 							email,
 						GetAppTag(),
 						incrementActivationCount
-						);
+						)).GetAwaiter().GetResult().ResultKey;
 				}
             }
             catch(System.Net.WebException eWeb2)
@@ -553,7 +552,7 @@ namespace QlmLicenseLib
 				{
 					LicenseServiceClient3 qlmServer = GetWebService(webServiceUrl);
 					response =
-						qlmServer.ActivateLicenseByBasicAuthentication(
+						qlmServer.ActivateKeyWithCredentials(
 							QlmWebServiceUtils.soapExtension,
 							username,
 							encPassword,
@@ -568,7 +567,7 @@ namespace QlmLicenseLib
 							(int)computerType,
 						    GetAppTag(),
 						    incrementActivationCount
-					);
+					).GetAwaiter().GetResult().ResultKey;
 				}
 			}
 			catch(System.Net.WebException eWeb2)
@@ -613,11 +612,11 @@ namespace QlmLicenseLib
 				{
 					LicenseServiceClient3 qlmServer = GetWebService(webServiceUrl);
 					response =
-						qlmServer.AuthenticateUser(
+						((QlmAspService.QlmServiceSoap)qlmServer).AuthenticateUserAsync(new AuthenticateUserRequest(
 							QlmWebServiceUtils.soapExtension, 
 							username, 
 							encPassword
-						);
+						)).GetAwaiter().GetResult().ResultKey;
 				}
             }
             catch(System.Net.WebException eWeb2)
@@ -657,10 +656,10 @@ namespace QlmLicenseLib
 #endif
 				{
 					LicenseServiceClient3 qlmServer = GetWebService(webServiceUrl);
-					response = qlmServer.ReleaseLicense(QlmWebServiceUtils.soapExtension,
+					response = qlmServer.ReleaseLicenseKeyAsync(QlmWebServiceUtils.soapExtension,
 											 encActivationKey,
 											 encComputerID,
-											 string.Empty);
+											 string.Empty).GetAwaiter().GetResult().ReleaseStatus;
 				}
 			}
 			catch(System.Net.WebException eWeb2)

@@ -42,7 +42,7 @@ namespace QlmLicenseLib
                             QlmWebServiceUtils.soapExtension, email, customerInfo.CompanyName, customerInfo.ContactFirstName, customerInfo.ContactLastName,
                             customerInfo.Address1, customerInfo.Address2, customerInfo.Address3, customerInfo.City, customerInfo.State,
                             customerInfo.PostalCode, customerInfo.Country, customerInfo.PhoneNumber, customerInfo.PhoneExt, customerInfo.Fax,
-                            customerInfo.Email, customerInfo.Website, customerInfo.Notes, customerInfo.Reference, customerInfo.Hide.ToString()).Result.UpdateUserEx3Result;
+                            customerInfo.Email, customerInfo.Website, customerInfo.Notes, customerInfo.Reference, customerInfo.Hide.ToString()).Result.Result;
                     }
                     catch (AggregateException e)
                     {
@@ -59,7 +59,7 @@ namespace QlmLicenseLib
                                 QlmWebServiceUtils.soapExtension, email, customerInfo.CompanyName, customerInfo.ContactFirstName, customerInfo.ContactLastName,
                                 customerInfo.Address1, customerInfo.Address2, customerInfo.Address3, customerInfo.City, customerInfo.State,
                                 customerInfo.PostalCode, customerInfo.Country, customerInfo.PhoneNumber, customerInfo.PhoneExt, customerInfo.Fax,
-                                customerInfo.Email, customerInfo.Website, customerInfo.Notes, customerInfo.Reference).Result.UpdateUserEx2Result;
+                                customerInfo.Email, customerInfo.Website, customerInfo.Notes, customerInfo.Reference).Result.Result;
                         }
                     }
                 }
@@ -97,7 +97,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 client = this.CreateLicenseServicePortClient(webServiceUrl, this.GetAppSettingsOrDefault(), this.enableSoapExtension);
-                    response = client.AddOrganizationAsync(QlmWebServiceUtils.soapExtension, profile).Result.AddOrganizationResult;
+                    response = client.AddOrganization(QlmWebServiceUtils.soapExtension, profile).Result.AddOrganizationResult;
                 }
             }
             catch (WebException e)
@@ -115,9 +115,9 @@ namespace QlmLicenseLib
                 {
                     // -1 means the reply carried no organisation id, so the caller's OrgID is
                     // kept. Otherwise the id assigned by the server is written back into orgInfo.
-                    if (info.OrgID != -1)
+                    if (info.OrganizationID != -1)
                     {
-                        orgInfo.OrgID = info.OrgID;
+                        orgInfo.OrgID = info.OrganizationID;
                     }
 
                     added = true;
@@ -157,7 +157,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 client = this.CreateLicenseServicePortClient(webServiceUrl, this.GetAppSettingsOrDefault(), this.enableSoapExtension);
-                    response = client.UpdateOrganizationAsync(QlmWebServiceUtils.soapExtension, profile).Result.UpdateOrganizationResult;
+                    response = client.UpdateOrganization(QlmWebServiceUtils.soapExtension, profile).Result.UpdateOrganizationResult;
                 }
             }
             catch (WebException e)
@@ -207,7 +207,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 client = this.CreateLicenseServicePortClient(webServiceUrl, this.GetAppSettingsOrDefault(), this.enableSoapExtension);
-                    response = client.DeleteOrganizationAsync(QlmWebServiceUtils.soapExtension, profile).Result.DeleteOrganizationResult;
+                    response = client.DeleteOrganization(QlmWebServiceUtils.soapExtension, profile).Result.DeleteOrganizationResult;
                 }
             }
             catch (WebException e)
@@ -289,9 +289,11 @@ namespace QlmLicenseLib
         /// Returns null only when response is null; otherwise it always returns a LicenseInfo,
         /// possibly only partly filled.
         /// </summary>
-        internal static LicenseInfo ToLicenseInfo(LicenseResponse response)
+        internal static LicenseInfo ToLicenseInfo(dynamic response)
         {
-            LicenseInfo info = null;
+            // The fields are read and set by name, at run time: a field that the reply or
+            // LicenseInfo does not have stops the copy in the catch below, as a bad date does.
+            dynamic info = null;
 
             if (response != null)
             {

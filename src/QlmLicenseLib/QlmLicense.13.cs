@@ -88,7 +88,7 @@ namespace QlmLicenseLib
                 arguments.Arguments[i].Value = qlmArguments.Arguments[i].Value;
                 // Status is mapped through ConvertArgumentStatus, because the service's status
                 // type differs from the library's.
-                arguments.Arguments[i].Status = ConvertArgumentStatus(qlmArguments.Arguments[i].Status);
+                arguments.Arguments[i].Status = ConvertArgumentStatus(qlmArguments.Arguments[i].Type);
             }
 
             return arguments;
@@ -160,7 +160,7 @@ namespace QlmLicenseLib
                         // The call blocks on Result, so any failure of the newer UpdateUserEx4
                         // call arrives wrapped in an AggregateException rather than as the
                         // original exception.
-                        response = client.UpdateUserEx4Async(QlmWebServiceUtils.soapExtension, previousCustomerEmailEnc, pureWebServiceReq).Result.UpdateUserEx4Result;
+                        response = client.UpdateUserEx4Caller(QlmWebServiceUtils.soapExtension, previousCustomerEmailEnc, pureWebServiceReq).Result.Result;
                     }
                     catch (System.AggregateException ae)
                     {
@@ -189,7 +189,7 @@ namespace QlmLicenseLib
                                 customerInfo.Country,
                                 customerInfo.State,
                                 customerInfo.City,
-                                customerInfo.Zip).Result.UpdateUserExResult;
+                                customerInfo.Zip).Result.Result;
                         }
                     }
                 }
@@ -233,7 +233,7 @@ namespace QlmLicenseLib
                 {
                     LicenseServiceClient3 webServiceRequest = CreateServiceClient(webServiceUrl, PreferredApi_internal(), enableSoapExtension);
 
-                    response = webServiceRequest.UpdatePrivacyConsentAsync(QlmWebServiceUtils.soapExtension, customerEmail, consent).Result.UpdatePrivacyConsentResult;
+                    response = webServiceRequest.UpdatePrivacyConsent(QlmWebServiceUtils.soapExtension, customerEmail, consent).Result.UpdatePrivacyConsentResult;
                 }
             }
             // DO NOT TO PUSH UP TO HIGHER LEVELS. HANDLE ERROR HANDLING HERE.
@@ -298,7 +298,7 @@ namespace QlmLicenseLib
                 {
                     LicenseServiceClient3 userWebService = CreateServiceClient(webServiceUrl, PreferredApi_internal(), enableSoapExtension);
 
-                    response = userWebService.DeleteUserExAsync(QlmWebServiceUtils.soapExtension, userEmailEnc, deleteUserAccount).Result.DeleteUserExResult;
+                    response = userWebService.DeleteUserEx(QlmWebServiceUtils.soapExtension, userEmailEnc, deleteUserAccount).Result.Result;
                 }
             }
             // DO NOT TO PUSH UP TO HIGHER LEVELS. HANDLE ERROR HANDLING HERE.
@@ -355,7 +355,7 @@ namespace QlmLicenseLib
                 {
                     LicenseServiceClient3 checkLicenseWebService = CreateServiceClient(webServiceUrl, PreferredApi_internal(), enableSoapExtension);
 
-                    response = checkLicenseWebService.IsLicenseKeyValidAsync(QlmWebServiceUtils.soapExtension, activationKeyEnc).Result.IsLicenseKeyValidResult;
+                    response = checkLicenseWebService.CheckLicenseKey(QlmWebServiceUtils.soapExtension, activationKeyEnc).Result.ResultKey;
                 }
             }
             // DO NOT TO PUSH UP TO HIGHER LEVELS. HANDLE ERROR HANDLING HERE.

@@ -21,7 +21,7 @@ namespace QlmLicenseLib
 			var message = string.Empty;
 			ILicenseInfo license = new LicenseInfo();
 
-			GetLicenseInfo(webServiceUrl, activationKey, out responseData);
+			GetLicenseInfo(webServiceUrl, activationKey, false, out _, out responseData);
 			ParseResults(responseData, ref license, ref message);
 
 			// A revoked key is reported as a server error status, so any other error status
@@ -35,10 +35,10 @@ namespace QlmLicenseLib
 			errorMessage = string.Empty;
 
 			ILicenseInfo license = new LicenseInfo();
-			GetLicenseInfo(webServiceUrl, activationKey, out response);
+			GetLicenseInfo(webServiceUrl, activationKey, false, out _, out response);
 			ParseResults(response, ref license, ref errorMessage);
 
-			errCode = license.ErrorCode;
+			errCode = license.ServerErrorCode;
 			// Returns true when the server reports an error status; errCode carries the server's
 			// error code for that case.
 			return license.Status == ReturnStatus.Error;
@@ -86,7 +86,7 @@ namespace QlmLicenseLib
 					var qlmService = CreateEndpointClient(webServiceUrl, GetRequestHeader(), enableSoapExtension);
 					response =
 						QlmUtilsv2.UtilsIsLicenseActivated(qlmService,
-							QlmWebServiceUtils.soapExtension, activationKey1, computerID).Result.UtilsIsLicenseActivatedResult;
+							QlmWebServiceUtils.soapExtension, activationKey1, computerID).Result.ResultKey;
 				}
 
 			}
@@ -185,10 +185,10 @@ namespace QlmLicenseLib
 			binding.OpenTimeout = TimeSpan.FromMinutes(1L);
 
 			// Receive and send timeouts are at least 1800000 ms (30 minutes); a larger
-			// WebServiceTimeout raises both, a smaller one is ignored.
+			// Timeout raises both, a smaller one is ignored.
 			long timeout = 1800000L;
-			if (WebServiceTimeout > timeout)
-				timeout = WebServiceTimeout;
+			if (Timeout > timeout)
+				timeout = Timeout;
 
 			binding.ReceiveTimeout = TimeSpan.FromMilliseconds(timeout);
 			binding.SendTimeout = TimeSpan.FromMilliseconds(timeout);
@@ -286,7 +286,7 @@ namespace QlmLicenseLib
 				else
 				{
 					var qlmService = CreateEndpointClient(webServiceUrl, GetRequestHeader(), enableSoapExtension);
-					response = QlmUtilsv2.UtilsConnectTime(qlmService, QlmWebServiceUtils.soapExtension).Result.UtilsConnectTimeResult; //Ping the server and get the response.
+					response = QlmUtilsv2.UtilsConnectTime(qlmService, QlmWebServiceUtils.soapExtension).Result.PingResult; //Ping the server and get the response.
 				}
 			}
 			catch (WebException webException)

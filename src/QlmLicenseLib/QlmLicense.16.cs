@@ -59,17 +59,17 @@ namespace QlmLicenseLib
                 {
                     // With no LicenseFile set, the data goes through StoreLicenseData instead of a
                     // file; the two removal flags are only placeholders for its ref parameters.
-                    if (string.IsNullOrEmpty(LicenseFile))
+                    if (string.IsNullOrEmpty(LicenseFilePath))
                     {
                         result = StoreLicenseData(response, StringTable.Get(44105), 0, ref removeProductFeatures, ref removeOrganizationEntry, ref errorMessage);
                     }
                     else
                     {
-                        string filePath = ResolveLicenseFile(LicenseFile, true);
+                        string filePath = ResolveLicenseFile(LicenseFilePath, true);
 
                         try
                         {
-                            SingletonHolder317.Write(filePath, response, FileOptionsFactory.Create(false));
+                            System.IO.File.WriteAllText(filePath, response, new UTF8Encoding(false));
                             result = true;
                         }
                         catch (Exception ex)
@@ -94,14 +94,14 @@ namespace QlmLicenseLib
             errorMessage = string.Empty;
 
             string id = null;
-            string productProperties = DownloadProductPropertiesFromWebService(webServiceUrl, ak, ref id);
+            string productProperties = GetProductProperties(webServiceUrl, ak, out id);
 
             ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
             string downloadId = string.Empty;
             // The downloaded properties are saved only when GetProductProperties succeeds for the
             // id returned by the download; otherwise the method returns false with an empty error
             // message.
-            bool stat = GetProductProperties(id, ref licenseInfo, ref downloadId);
+            bool stat = ParseResults(id, ref licenseInfo, ref downloadId);
             if (stat)
             {
                 bool removeProductFeatures = false;
@@ -109,17 +109,17 @@ namespace QlmLicenseLib
 
                 try
                 {
-                    if (string.IsNullOrEmpty(ProductPropertiesFile))
+                    if (string.IsNullOrEmpty(ProductPropertiesFilePath))
                     {
                         result = StoreLicenseData(productProperties, StringTable.Get(44086), 0, ref removeProductFeatures, ref removeOrganizationEntry, ref errorMessage);
                     }
                     else
                     {
-                        string filePath = ResolveLicenseFile(ProductPropertiesFile, true);
+                        string filePath = ResolveLicenseFile(ProductPropertiesFilePath, true);
 
                         try
                         {
-                            SingletonHolder317.Write(filePath, productProperties, FileOptionsFactory.Create(false));
+                            System.IO.File.WriteAllText(filePath, productProperties, new UTF8Encoding(false));
                             result = true;
                         }
                         catch (Exception ex)
@@ -186,7 +186,7 @@ namespace QlmLicenseLib
 
         private string ParseSoapValue(string value)
         {
-            string result = SingletonHolder2072.Parse(value);
+            string result = System.Net.WebUtility.HtmlDecode(value);
             return result;
         }
 
@@ -199,7 +199,7 @@ namespace QlmLicenseLib
             response = string.Empty;
 
             // Setup the web service object
-            SetWebService();
+            ResetClient();
             SetWebServiceUrl(webServiceUrl);
 
             string lastUpdateStr = string.Empty;
@@ -209,13 +209,13 @@ namespace QlmLicenseLib
                 // Setup the soap extension section
                 string encryptedComputerID = wsUtils.EncryptText(StringTable.Get(44220), wsUtils.EncryptionKey, encryptionEncoding);
 
-                if (IsEComWeb(webServiceUrl))
+                if (IsExtensionPendingDownload(webServiceUrl))
                 {
-                    response = DownloadOrganizationsFromEComWeb(GetWSSoapExtension(webServiceUrl), encryptedComputerID, ref lastUpdate, ref lastUpdateStr);
+                    response = DownloadOrganizationsFromEComWeb(GetEndpointUrl(webServiceUrl), encryptedComputerID, ref lastUpdate, ref lastUpdateStr);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = CreateWebServiceClient(webServiceUrl, GetSoapExtensionSettings(), enableSoapExtension);
+                    LicenseServiceClient3 client = CreateCallClient(webServiceUrl, GetRequestHeader(), enableSoapExtension);
 
                     DownloadOrganizationsRequest request = new DownloadOrganizationsRequest(QlmWebServiceUtils.soapExtension, encryptedComputerID, lastUpdate, lastUpdateStr);
 
@@ -231,11 +231,11 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException ex)
             {
-                response = GetWebExceptionResponse(QlmWebServiceUtils.GetProxySettings(), ex, webServiceUrl);
+                response = QlmWebServiceUtils.CatchWebException(QlmWebServiceUtils.GetProxySettings(), ex, webServiceUrl);
             }
             catch (Exception ex)
             {
-                response = ClassRegistryView.GetGenericExceptionResponse(QlmWebServiceUtils.GetProxySettings(), ex, webServiceUrl);
+                response = QlmWebServiceUtils.GetErrorMsg(QlmWebServiceUtils.GetProxySettings(), WebServiceExceptionType.Exception, ex, webServiceUrl);
             }
 
             // Meta info is decoded even after an exception; lastUpdateStr is then still empty, and
@@ -252,7 +252,7 @@ namespace QlmLicenseLib
             response = string.Empty;
 
             // Setup the web service object
-            this.SetWebService();
+            this.ResetClient();
             this.SetWebServiceUrl(webServiceUrl);
 
             string lastUpdateStr = string.Empty;
@@ -261,13 +261,13 @@ namespace QlmLicenseLib
             {
                 string encryptedFilter = wsUtils.EncryptText(filter, wsUtils.EncryptionKey, encryptionEncoding);
 
-                if (IsEComWeb(webServiceUrl))
+                if (IsExtensionPendingDownload(webServiceUrl))
                 {
-                    response = GetOrganizationsFromEComWeb(GetWSSoapExtension(webServiceUrl), encryptedFilter, ref lastUpdateStr);
+                    response = GetOrganizationsFromEComWeb(GetEndpointUrl(webServiceUrl), encryptedFilter, ref lastUpdateStr);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = CreateWebServiceClient(webServiceUrl, GetSoapExtensionSettings(), enableSoapExtension);
+                    LicenseServiceClient3 client = CreateCallClient(webServiceUrl, GetRequestHeader(), enableSoapExtension);
 
                     // The current dataSet is sent with the request and is then overwritten from
                     // the reply below.
@@ -281,7 +281,7 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException ex)
             {
-                response = GetWebExceptionResponse(QlmWebServiceUtils.GetProxySettings(), ex, webServiceUrl);
+                response = QlmWebServiceUtils.CatchWebException(QlmWebServiceUtils.GetProxySettings(), ex, webServiceUrl);
             }
 
             // Runs even when the call failed, decoding the empty lastUpdateStr into dataSet.
@@ -298,7 +298,7 @@ namespace QlmLicenseLib
 
 
             // Setup the web service object
-            this.SetWebService();
+            this.ResetClient();
             this.SetWebServiceUrl(webServiceUrl);
 
 
@@ -308,28 +308,28 @@ namespace QlmLicenseLib
                 string codeOrg = wsUtils.EncryptText(organization, wsUtils.EncryptionKey, encryptionEncoding);
 
 
-                if (IsEComWeb(webServiceUrl))
+                if (IsExtensionPendingDownload(webServiceUrl))
                 {
-                    email = UpdateCustomersOrganizationByDomainFromEComWeb(GetWSSoapExtension(webServiceUrl), codeOrg);
+                    email = UpdateCustomersOrganizationByDomainFromEComWeb(GetEndpointUrl(webServiceUrl), codeOrg);
                 }
                 else
                 {
 
-                    LicenseServiceClient3 client = CreateWebServiceClient(webServiceUrl, GetSoapExtensionSettings(), enableSoapExtension);
+                    LicenseServiceClient3 client = CreateCallClient(webServiceUrl, GetRequestHeader(), enableSoapExtension);
 
                     // The service returns a value that is then passed to GetProductProperties,
                     // whose result decides the return value and fills output.
-                    email = client.UpdateCustomersOrganizationByDomainAsync(QlmWebServiceUtils.soapExtension, codeOrg).GetAwaiter().GetResult().UpdateCustomersOrganizationByDomainReturn;
+                    email = client.UpdateCustomersOrganizationByDomainAsync(QlmWebServiceUtils.soapExtension, codeOrg).GetAwaiter().GetResult().Result;
                 }
 
                 ILicenseInfo lcInfo = LicenseInfoFactory.Create();
 
-                result = GetProductProperties(email, ref lcInfo, ref output);
+                result = ParseResults(email, ref lcInfo, ref output);
             }
 
             catch (System.Net.WebException ex)
             {
-                output = GetWebExceptionResponse(QlmWebServiceUtils.GetProxySettings(), ex, webServiceUrl);
+                output = QlmWebServiceUtils.CatchWebException(QlmWebServiceUtils.GetProxySettings(), ex, webServiceUrl);
             }
 
             return result;
@@ -342,7 +342,7 @@ namespace QlmLicenseLib
             output = string.Empty;
 
             // Setup the web service object
-            this.SetWebService();
+            this.ResetClient();
             this.SetWebServiceUrl(webServiceUrl);
 
             try
@@ -350,16 +350,16 @@ namespace QlmLicenseLib
                 //Encrypt data before passing It to the Web Service
                 string codeOrg = wsUtils.EncryptText(organization, wsUtils.EncryptionKey, encryptionEncoding);
 
-                if (IsEComWeb(webServiceUrl))
+                if (IsExtensionPendingDownload(webServiceUrl))
                 {
-                    email = UpdateCustomerOrganizationFromEComWeb(GetWSSoapExtension(webServiceUrl), codeOrg, customerEmail);
+                    email = UpdateCustomerOrganizationFromEComWeb(GetEndpointUrl(webServiceUrl), codeOrg, customerEmail);
                 }
                 else
                 {
 
-                    LicenseServiceClient3 client = CreateWebServiceClient(webServiceUrl, GetSoapExtensionSettings(), enableSoapExtension);
+                    LicenseServiceClient3 client = CreateCallClient(webServiceUrl, GetRequestHeader(), enableSoapExtension);
 
-                    email = client.UpdateCustomersOrganizationAsync(QlmWebServiceUtils.soapExtension, codeOrg, customerEmail).GetAwaiter().GetResult().UpdateCustomersOrganizationReturn;
+                    email = client.UpdateCustomerOrganizationAsync(QlmWebServiceUtils.soapExtension, codeOrg, customerEmail).GetAwaiter().GetResult().Result;
 
                 }
 
@@ -367,12 +367,12 @@ namespace QlmLicenseLib
 
                 // As in the by-domain variant, success depends on GetProductProperties parsing the
                 // returned value, not only on the call reaching the server.
-                result = GetProductProperties(email, ref lcInfo, ref output);
+                result = ParseResults(email, ref lcInfo, ref output);
             }
 
             catch (System.Net.WebException ex)
             {
-                output = GetWebExceptionResponse(QlmWebServiceUtils.GetProxySettings(), ex, webServiceUrl);
+                output = QlmWebServiceUtils.CatchWebException(QlmWebServiceUtils.GetProxySettings(), ex, webServiceUrl);
             }
 
             return result;

@@ -36,7 +36,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var client = GetQlmSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                    result = client.UpdateOrganizationContactsAsync(QlmWebServiceUtils.soapExtension, orgLicensee, primaryContactID, secondaryContactID).Result.UpdateOrganizationContactsResult;
+                    result = client.UpdateOrganizationContactsAsync(QlmWebServiceUtils.soapExtension, orgLicensee, primaryContactID, secondaryContactID).Result.ResponseText;
                 }
 
                 ILicenseInfo licenseInfo = GetLicenseInfo();
@@ -80,7 +80,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var client = GetQlmSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                    response = client.UploadQueriesAsync(QlmWebServiceUtils.soapExtension, orgLicensee).Result.UploadQueriesResult;
+                    response = client.UploadQueriesByNameAsync(QlmWebServiceUtils.soapExtension, orgLicensee).Result.UploadQueriesResult;
                 }
             }
             catch (WebException err)
@@ -281,7 +281,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var client = GetQlmSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                    response = client.GetProductInfoAsync(QlmWebServiceUtils.soapExtension, licxml, productID, major, minor).Result.GetProductInfoResult;
+                    response = client.GetProductInfoAsync(QlmWebServiceUtils.soapExtension, licxml, productID, major, minor).Result.ProductInfo;
                 }
             }
             catch (WebException)
@@ -358,7 +358,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var client = GetQlmSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                    response = client.GetVendorIDAsync(QlmWebServiceUtils.soapExtension, user).Result.GetVendorIDResult;
+                    response = client.GetVendorIDAsync(QlmWebServiceUtils.soapExtension, user).Result.VendorId;
                 }
             }
             catch (WebException err)
@@ -404,7 +404,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var client = GetQlmSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                    response = client.GetActivationKeyFromOrderIDAsync(QlmWebServiceUtils.soapExtension, orgLicensee).Result.GetActivationKeyFromOrderIDResult;
+                    response = client.GetActivationKeyFromOrderAsync2(QlmWebServiceUtils.soapExtension, orgLicensee).Result.ActivationKey;
                 }
             }
             catch (WebException err)

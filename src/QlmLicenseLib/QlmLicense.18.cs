@@ -11,9 +11,6 @@ namespace QlmLicenseLib
     /// Contains function for checking the status of the Quick License Manager Web Service
     /// and client side only functions for retriving license information etc.
     /// </summary>
-    [ProgId("Bratelor.QlmLicense")]
-    [Guid("767AB2C7-C527-42C4-9874-8FCABD40B755")]
-    [Serializable, ComVisible(true), ToolboxItem(false)]
     public partial class QlmLicense : IQlmLicense, IDisposable
     {
         /// <summary>
@@ -46,7 +43,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 sws = getPremiumWebService(webServiceUrl, QlmWebServiceUtils.soapExtension, enableSoapExtension);
-                    response = sws.CreateUserAccount(QlmWebServiceUtils.CreateFeatureNameElement(encuaname), QlmWebServiceUtils.CreatePrivelegeElement(ua));
+                    response = new QlmWebService(sws).CreateUserAccount(encuaname, ua);
                 }
             }
             catch (WebException webEx)
@@ -102,7 +99,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 sws = getPremiumWebService(webServiceUrl, QlmWebServiceUtils.soapExtension, enableSoapExtension);
-                    response = sws.UpdateUserAccount(QlmWebServiceUtils.CreateFeatureNameElement(encuaname), QlmWebServiceUtils.CreatePrivelegeElement(ua));
+                    response = new QlmWebService(sws).UpdateUserAccount(encuaname, ua);
                 }
             }
             catch (WebException webEx)
@@ -153,7 +150,7 @@ namespace QlmLicenseLib
                     LicenseServiceClient3 sws = getPremiumWebService(webServiceUrl, QlmWebServiceUtils.soapExtension, enableSoapExtension);
                     // The account name is wrapped with the feature-name element builder, the same
                     // element used by create and update on this path.
-                    response = sws.DeleteUserAccount(QlmWebServiceUtils.CreateFeatureNameElement(encuaname));
+                    response = new QlmWebService(sws).DeleteUserAccount(encuaname);
                 }
             }
             catch (WebException webEx)
@@ -203,7 +200,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 sws = getPremiumWebService(webServiceUrl, QlmWebServiceUtils.soapExtension, enableSoapExtension);
-                    response = sws.UploadVendors(QlmWebServiceUtils.CreateVendorsXmlElement(encxml, lastVendorUpdate));
+                    response = new QlmWebService(sws).UploadVendors(encxml, lastVendorUpdate);
                 }
             }
             catch (WebException webEx)
@@ -248,7 +245,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 sws = getPremiumWebService(webServiceUrl, QlmWebServiceUtils.soapExtension, enableSoapExtension);
-                    response = sws.UploadECommerceProviders(QlmWebServiceUtils.CreateECommerceXmlElement(encxml));
+                    response = new QlmWebService(sws).UploadECommerceProviders(encxml);
                 }
             }
             catch (WebException webEx)
@@ -309,12 +306,9 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 sws = getPremiumWebService(webServiceUrl, QlmWebServiceUtils.soapExtension, enableSoapExtension);
-                    var res = sws.GetDataSetFromFeatures(QlmWebServiceUtils.CreateGetDataSetFromFeaturesElement(
-                       encFeatures, strFilter, featureOperator, dataSet));
                     // Here response takes the FeatureDataSet field and dataSet the Features field
                     // of the result; keep this mapping in step with the service contract.
-                    response = res.FeatureDataSet;
-                    dataSet = res.Features;
+                    response = new QlmWebService(sws).GetDataSetFromFeatures(encFeatures, strFilter, featureOperator, ref dataSet);
                 }
             }
             catch (WebException webEx)
@@ -373,11 +367,9 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 sws = getPremiumWebService(webServiceUrl, QlmWebServiceUtils.soapExtension, enableSoapExtension);
-                    var res = sws.GetDataSet(QlmWebServiceUtils.CreateGetDataSetElement(qCName, filter, dataSet));
                     // The SOAP-extension reply splits into Status and DataSetXml; response holds
                     // the status and dataSet the XML.
-                    response = res.Status;
-                    dataSet = res.DataSetXml;
+                    response = new QlmWebService(sws).GetDataSet(qCName, filter, ref dataSet);
                 }
             }
             catch (WebException webEx)
@@ -432,9 +424,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 sws = getPremiumWebService(webServiceUrl, QlmWebServiceUtils.soapExtension, enableSoapExtension);
-                    var res = sws.GetDataSet(QlmWebServiceUtils.CreateGetDataSetElement(qCName, filter, dataSet));
-                    response = res.Status;
-                    dataSet = res.DataSetXml;
+                    response = new QlmWebService(sws).GetDataSet(qCName, filter, ref dataSet);
                 }
             }
             catch (WebException webEx)

@@ -269,7 +269,7 @@ namespace QlmLicenseLib
                     var ws = this.GetWebServiceClient(webServiceUrl, this.CreateSoapExtension(), enableSoapExtension);
                     // The SOAP result is not read, so on this path response stays empty unless a
                     // WebException occurs.
-                    var result = ws.CancelMaintenancePlanAsync(QlmWebServiceUtils.soapExtension, ak).Result;
+                    var result = ws.CancelMaintenancePlanByKeyAsync(QlmWebServiceUtils.soapExtension, ak).Result;
                 }
             }
             catch (WebException ex)
@@ -301,7 +301,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var ws = this.GetWebServiceClient(webServiceUrl, this.CreateSoapExtension(), enableSoapExtension);
-                    response = ws.EnableGenericAsync(QlmWebServiceUtils.soapExtension, fieldName, fv, enable).Result.response;
+                    response = ws.EnableGenericAsync2(QlmWebServiceUtils.soapExtension, fieldName, fv, enable).Result.Result;
                 }
             }
             catch (WebException ex)

@@ -125,7 +125,7 @@ namespace QlmLicenseLib
                 LicenseManager licenseManager = new LicenseManager();
                 // The local license key is encrypted once and sent with every request as the
                 // client's credential.
-                string encryptionKey = wsUtils.Encrypt(licenseManager.GetLicenseKey(), wsUtils.GetEncryptionKey(), encryptionEncoding);
+                string encryptionKey = wsUtils.Encrypt(licenseManager.CustomerName, wsUtils.GetEncryptionKey(), encryptionEncoding);
                 if (WebServiceIsAlive(webServiceUrl))
                 {
                     DbInfo Response = FetchServerInfoDetails(GetQlmWebService(webServiceUrl));
@@ -180,7 +180,7 @@ namespace QlmLicenseLib
                             affiliatesLastUpdate = Response2.EndTime;
                             serverLicenseKey = Response2.Label;
                             portalLicenseKey = Response2.Tag;
-                            webServiceVersion = Response2.WebServiceVersion;
+                            webServiceVersion = Response2.Owner;
                         }
                     }
                     // Reached whenever the call chain did not throw out of the outer try, so a
@@ -209,7 +209,7 @@ namespace QlmLicenseLib
                 try
                 {
                     LicenseManager licenseManager = new LicenseManager();
-                    encryptionKey = wsUtils.Encrypt(licenseManager.GetLicenseKey(), wsUtils.GetEncryptionKey(), encryptionEncoding);
+                    encryptionKey = wsUtils.Encrypt(licenseManager.CustomerName, wsUtils.GetEncryptionKey(), encryptionEncoding);
                     if (WebServiceIsAlive(webServiceUrl))
                     {
                         FetchServerMessage(GetQlmWebService(webServiceUrl), encryptionKey, out serverMessage);
@@ -308,7 +308,7 @@ namespace QlmLicenseLib
                     else
                     {
                         LicenseServiceClient3 service = GetQlmWebServiceClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                        regSessionId = service.RegisterDataSetEx3Async(QlmWebServiceUtils.soapExtension, dataSet_base64, fileContentAsByteArray, false).Result.RegisterDataSetEx3Result;
+                        regSessionId = service.UpdateDataSetExAsync2(QlmWebServiceUtils.soapExtension, dataSet_base64, fileContentAsByteArray, false).Result.Result;
                     }
 
                     ILicenseInfo li = QlmLicenseInfo.Create();
@@ -338,7 +338,7 @@ namespace QlmLicenseLib
                         }
                         // Helper.Proc may set errorMessage here; later failures append to it
                         // rather than overwrite it.
-                        files = Helper.Proc(src, nameof(QlmLicensingLib2.IQlmAdministratorLicenseKeys.RegisterDataSet), batchSize, out errorMessage);
+                        files = Helper.Proc(src, "RegisterDataSet", batchSize, out errorMessage);
                         if ((ext == ".xls") || (ext == ".xlsx"))
                         {
                             // The intermediate document from PreProcessXlsDocument is no longer
@@ -376,7 +376,7 @@ namespace QlmLicenseLib
                             else
                             {
                                 LicenseServiceClient3 service = GetQlmWebServiceClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                                xml = service.RegisterDataSetEx3Async(QlmWebServiceUtils.soapExtension, encryptedTable, dataSetContent, optionsRecordSent).Result.RegisterDataSetEx3Result;
+                                xml = service.UpdateDataSetExAsync2(QlmWebServiceUtils.soapExtension, encryptedTable, dataSetContent, optionsRecordSent).Result.Result;
                             }
 
                             ILicenseInfo li = QlmLicenseInfo.Create();                            

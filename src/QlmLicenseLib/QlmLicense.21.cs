@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Net;
-using QlmLicenseLib.QlmRemoteLicense;
 
 namespace QlmLicenseLib
 {
@@ -32,7 +31,7 @@ namespace QlmLicenseLib
             var response = string.Empty;
 
             var ci = default(IQlmCustomerInfo[]);
-            var ds = GetCustomers(
+            var ds = GetCustomersInfo(
                 webServiceUrl,
                 fieldName,
                 fieldOperator,
@@ -263,7 +262,7 @@ namespace QlmLicenseLib
                         // Blocking on .Result wraps service faults in an AggregateException rather
                         // than rethrowing them directly, which is why the catch below tests
                         // AggregateException and not WebException.
-                        var result = client.GetCustomerByActivationKeyAsync(request).Result;
+                        var result = client.GetCustomerInfoFromActivationKeyAsync(request).Result;
                         // The reply's fields are mapped by position: CustomerEmail carries the
                         // operation result and CustomerName carries the XML dataset that is parsed
                         // below.

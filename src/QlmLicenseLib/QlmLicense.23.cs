@@ -5,11 +5,6 @@ using System.Security.Permissions;
 using System.Text;
 using System.Windows.Forms;
 using System;
-using QlmLicenseLib.Crypto;
-using QlmLicenseLib.Helpers;
-using QlmLicenseLib.Properties;
-using QlmLicenseLib.QlmService;
-using static QlmLicenseLib.QlmEnums;
 namespace QlmLicenseLib
 {
     public partial class QlmLicense : IQlmLicense, IDisposable
@@ -53,9 +48,9 @@ namespace QlmLicenseLib
                 if (ParseQlmLicenseInfo(response, out data, out var errorDescription))
                 {
                     result = data.ActivationKey;
-                    latestVersion = data.ProductVersion;
-                    notes = data.EmailAddress;
-                    downloadUrl = data.EmailSubject;
+                    latestVersion = ((LicenseInfo)data).LatestVersion;
+                    notes = ((LicenseInfo)data).LatestVersionNotes;
+                    downloadUrl = ((LicenseInfo)data).LatestVersionUrl;
                 }
             }
             catch (Exception ex)
@@ -363,8 +358,8 @@ namespace QlmLicenseLib
                     var serviceClient = GetServiceClient(webServiceUrl, GetWSHttpBindingName(), enableSoapExtension);
                     response = serviceClient.Proxy.UpdateLoggingLevel(new UpdateLoggingLevelRequest
                     {
-                        soapExtension = QlmWebServiceUtils.soapExtension,
-                        loggingLevel = loggingLevel,
+                        CallerHeader = QlmWebServiceUtils.soapExtension,
+                        LoggingLevel = loggingLevel,
                     }).UpdateLoggingLevelResult;
                 }
             }

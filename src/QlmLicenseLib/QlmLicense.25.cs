@@ -3,7 +3,6 @@ namespace QlmLicenseLib;
 using System;
 using System.Data;
 using System.Net;
-using QlmDataLib;
 
 public partial class QlmLicense : IQlmLicense, IDisposable
 {
@@ -67,7 +66,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                 // AggregateException, which the WebException handler below does not catch.
                 GetActivationLogLicenseInfoResponse strResult = client.GetActivationLogLicenseInfoAsync(request).Result;
                 response = strResult.Status;
-                dataSet = strResult.DataSet;
+                dataSet = strResult.LicenseKey;
             }
         }
         catch (WebException webException)
@@ -212,7 +211,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             else
             {
                 LicenseServiceClient3 client = CreateServiceClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                strResult = client.SetMaintenancePlanRenewalDateAsync(QlmWebServiceUtils.soapExtension, key, maintenancePlanRenewalDate).Result.Response;
+                strResult = client.SetMaintenancePlanRenewalDateDetailedAsync(QlmWebServiceUtils.soapExtension, key, maintenancePlanRenewalDate).Result.Result;
             }
         }
         catch (WebException webExcept)
@@ -256,7 +255,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                 LicenseServiceClient3 client = CreateServiceClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
                 try
                 {
-                    strResult = client.RenewSubscriptionExAsync(QlmWebServiceUtils.soapExtension, key, expiryDate, quantity, floating, productProperties, GetSystemPartId()).Result.Response;
+                    strResult = client.RenewSubscriptionEx2WithDetailsAsync(QlmWebServiceUtils.soapExtension, key, expiryDate, quantity, floating, productProperties, GetSystemPartId()).Result.Ex2Result;
                 }
                 catch (AggregateException ae)
                 {
@@ -270,7 +269,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                     if (isSimpleException)
                     {
                         // The retry reuses the same client and arguments, minus the part ID.
-                        strResult = client.RenewSubscriptionAsync(QlmWebServiceUtils.soapExtension, key, expiryDate, quantity, floating, productProperties).Result.Response;
+                        strResult = client.RenewSubscriptionExWithDetailsAsync(QlmWebServiceUtils.soapExtension, key, expiryDate, quantity, floating, productProperties).Result.RenewExResult;
                     }
                 }
             }
@@ -311,7 +310,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             else
             {
                 LicenseServiceClient3 client = GetServiceClient(webServiceUrl, guid);
-                response = client.RenewMaintenancePlanExAsync(QlmWebServiceUtils.soapExtension, key, renewalDate).Result.Response;
+                response = client.RenewMaintenancePlanEx(QlmWebServiceUtils.soapExtension, key, renewalDate).Result.RenewMaintenancePlanExResult;
             }
             // A null info is passed. The result depends only on whether the response validates.
             ILicenseInfo corruptLicenseInfo = null;
@@ -367,7 +366,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             else
             {
                 LicenseServiceClient3 client = CreateServiceClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                response = client.IsIllegalComputerAsync(QlmWebServiceUtils.soapExtension, key, computerKey, computerID, computerName, qlmVersion).Result.Response;
+                response = client.CheckIllegalComputerAsync(QlmWebServiceUtils.soapExtension, key, computerKey, computerID, computerName, qlmVersion).Result.Message;
             }
         }
         catch (WebException wex)
@@ -384,7 +383,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         {
             // A valid response whose status is Error means the server flagged the computer; any
             // other status means it is not blacklisted.
-            if (corruptLicenseInfo.LicenseStatus == ReturnStatus.Error)
+            if (corruptLicenseInfo.Status == ReturnStatus.Error)
                 illegal = true;
             else illegal = false;
         }

@@ -156,7 +156,7 @@ namespace QlmLicenseLib
                             m_Client.SetErrorText(licenseInfo, errorplus.InnerText);
                         }                          
                         String content = Environment.NewLine + errorplus.InnerText;
-                        if (!Helper.IsNullOrEmpty(message))
+                        if (!string.IsNullOrEmpty(message))
                         {
                             message += content;
                         }
@@ -229,7 +229,7 @@ namespace QlmLicenseLib
                             this.m_Client.SetClientErrorCode(licenseInfo, Convert.ToInt32(szErrorClient.InnerText));
                         }
 
-                        if (Helper.IsNullOrEmpty(message))
+                        if (string.IsNullOrEmpty(message))
                         {
                             // licenseInfo fills the format argument, so a {0} in the looked-up
                             // text expands to licenseInfo.ToString(). The result is "" when
@@ -248,7 +248,7 @@ namespace QlmLicenseLib
                             this.m_Client.SetClientErrorCode(licenseInfo, Convert.ToInt32(errorClientplus.InnerText));
                         }
 
-                        if (Helper.IsNullOrEmpty(message))
+                        if (string.IsNullOrEmpty(message))
                         {
                             message = String.Format(LicenseError.MessageFromCode(errorClientplus.InnerText), licenseInfo);
                         }
@@ -275,7 +275,7 @@ namespace QlmLicenseLib
 
                             // An empty value or a value that does not parse as a Guid both fall
                             // back to SetServerGuid(true).
-                            if (!Helper.IsNullOrEmpty(sGuid))
+                            if (!string.IsNullOrEmpty(sGuid))
                             {
                                 try
                                 {
@@ -305,7 +305,7 @@ namespace QlmLicenseLib
                         ((LicenseInfo)licenseInfo).SetEmail(email.InnerText);
                         // The getter is read back after the setter, so the test uses whatever
                         // value SetEmail stored and not the raw node text.
-                        if (!Helper.IsNullOrEmpty(((LicenseInfo)licenseInfo).GetEmail()))
+                        if (!string.IsNullOrEmpty(((LicenseInfo)licenseInfo).GetEmail()))
                         {
                             hasValidation = true;
                         }
@@ -314,7 +314,7 @@ namespace QlmLicenseLib
                     if (recipient != null)
                     {
                         ((LicenseInfo)licenseInfo).SetRecipient(recipient.InnerText);
-                        if (!Helper.IsNullOrEmpty(((LicenseInfo)licenseInfo).GetRecipient()))
+                        if (!string.IsNullOrEmpty(((LicenseInfo)licenseInfo).GetRecipient()))
                         {
                             hasValidation = true;
                         }
@@ -330,8 +330,8 @@ namespace QlmLicenseLib
                     if (userpurchaseid != null)
                     {
                         ((LicenseInfo)licenseInfo).SetUserPurchaseId(userpurchaseid.InnerText);
-                        if (!Helper.IsNullOrEmpty(((LicenseInfo)licenseInfo).GetUserPurchaseId()) &&
-                            !Helper.StringEquals(((LicenseInfo)licenseInfo).GetUserPurchaseId(), "-1"))
+                        if (!string.IsNullOrEmpty(((LicenseInfo)licenseInfo).GetUserPurchaseId()) &&
+                            !string.Equals(((LicenseInfo)licenseInfo).GetUserPurchaseId(), "-1"))
                         {
                             hasValidation = true;
                         }
@@ -350,7 +350,7 @@ namespace QlmLicenseLib
                         // still found by the bracket test below.
                         var payload = macAddress.InnerText?.Trim();
 
-                        if (!Helper.IsNullOrEmpty(payload))
+                        if (!string.IsNullOrEmpty(payload))
                         {
                             try
                             {
@@ -394,7 +394,7 @@ namespace QlmLicenseLib
                     {
                         // Empty or badly formed dates are skipped without a message, so the
                         // earlier value, or the one InitFieldsForParseResults left, stays.
-                        if (!Helper.IsNullOrEmpty(dateActivated.InnerText))
+                        if (!string.IsNullOrEmpty(dateActivated.InnerText))
                         {
                             try
                             {
@@ -406,7 +406,7 @@ namespace QlmLicenseLib
                     XmlNode dateEnd = root.SelectSingleNode("dateEnd");
                     if (dateEnd != null)
                     {
-                        if (!Helper.IsNullOrEmpty(dateEnd.InnerText))
+                        if (!string.IsNullOrEmpty(dateEnd.InnerText))
                         {
                             try
                             {
@@ -425,11 +425,11 @@ namespace QlmLicenseLib
                     XmlNode licenseModel = root.SelectSingleNode("licenseModel");
                     if (licenseModel != null)
                     {
-                        if (!Helper.IsNullOrEmpty(licenseModel.InnerText))
+                        if (!string.IsNullOrEmpty(licenseModel.InnerText))
                         {
                             try
                             {
-                                ((LicenseInfo)licenseInfo).SetLicenseModel((ELicenseModel)EnumTypeWrapper.ConvertToEnum(typeof(ELicenseModel), licenseModel.InnerText));
+                                ((LicenseInfo)licenseInfo).SetLicenseModel((ELicenseModel)Enum.Parse(typeof(ELicenseModel), licenseModel.InnerText));
                             }
                             catch { }
                         }
@@ -443,10 +443,10 @@ namespace QlmLicenseLib
                             XmlNode objLicenseDefinition;
                             // The search uses "//", which matches the element at any depth. The
                             // "header/" path is tried only when that finds nothing.
-                            objLicenseDefinition = (XmlNode)XPathHelper.SelectNode(doc, "//" + LicenseDefinition.LICENSE_DEFINITION);
+                            objLicenseDefinition = (XmlNode)doc.SelectSingleNode("//" + LicenseDefinition.LICENSE_DEFINITION);
                             if (objLicenseDefinition == null)
                             {
-                                objLicenseDefinition = (XmlNode)XPathHelper.SelectNode(doc, "header/" + LicenseDefinition.LICENSE_DEFINITION);
+                                objLicenseDefinition = (XmlNode)doc.SelectSingleNode("header/" + LicenseDefinition.LICENSE_DEFINITION);
                             }
 
                             // When neither path matches, this throws, and the catch adds an
@@ -465,9 +465,9 @@ namespace QlmLicenseLib
 
                         // Unknown elements and attributes go to the helper handlers instead of
                         // failing the deserialize.
-                        XmlSerializer xs = helper.GetXmlSerializer(licenseInfo.GetType());
-                        xs.UnknownNode += new System.Xml.Serialization.XmlNodeEventHandler(helper.serializer_UnknownNode);
-                        xs.UnknownAttribute += new System.Xml.Serialization.XmlAttributeEventHandler(helper.serializer_UnknownAttribute);
+                        XmlSerializer xs = new XmlSerializer(licenseInfo.GetType());
+                        xs.UnknownNode += new System.Xml.Serialization.XmlNodeEventHandler(serializer_UnknownNode);
+                        xs.UnknownAttribute += new System.Xml.Serialization.XmlAttributeEventHandler(serializer_UnknownAttribute);
 
                         ((LicenseInfo)licenseInfo).SetLicenseDefinition(
                             (LicenseDefinition)local_DeserializeObject(cLicenseDefinition, xs, Encoding.Unicode));
@@ -494,10 +494,10 @@ namespace QlmLicenseLib
                             XmlNode oDateTran;
                             // The transaction date is found the same way as the license
                             // definition: first at any depth, then under "header/".
-                            oDateTran = (XmlNode)XPathHelper.SelectNode(doc, "//" + PAYLOAD.TRANSACTION_DATE);
+                            oDateTran = (XmlNode)doc.SelectSingleNode("//" + PAYLOAD.TRANSACTION_DATE);
                             if (oDateTran == null)
                             {
-                                oDateTran = (XmlNode)XPathHelper.SelectNode(doc, "header/" + PAYLOAD.TRANSACTION_DATE);
+                                oDateTran = (XmlNode)doc.SelectSingleNode("header/" + PAYLOAD.TRANSACTION_DATE);
                             }
                             // When the node is missing, tmpDateTran stays "". The XmlConvert call
                             // below then fails and goes to the culture-based parse.
@@ -516,7 +516,7 @@ namespace QlmLicenseLib
                         }
                         catch
                         {
-                            Trace.WriteLineError("Transaction datetime.Parse Error " + tmpDateTran);
+                            System.Diagnostics.Trace.TraceError("Transaction datetime.Parse Error " + tmpDateTran);
                             try
                             {
                                 DateTimeFormatInfo dateTimeFormatInfo = CultureInfo.CurrentCulture.DateTimeFormat;
@@ -540,7 +540,7 @@ namespace QlmLicenseLib
                                 message += String.Format(LicenseError.MessageFromCode(EErrorLevel.TransactionDateExc),
                                           tmpDateTran,
                                           ex.Message);
-                                Trace.WriteLineError("Transaction badformate datetime.Parse Error " + ex.ToString());
+                                System.Diagnostics.Trace.TraceError("Transaction badformate datetime.Parse Error " + ex.ToString());
                             }
                         }
                     }
@@ -558,7 +558,7 @@ namespace QlmLicenseLib
                         }
                         catch
                         {
-                            Trace.WriteLineError("expEffTime.Parse Error " + tmp);
+                            System.Diagnostics.Trace.TraceError("expEffTime.Parse Error " + tmp);
                             try
                             {
                                 DateTimeFormatInfo dateTimeFormatInfo = CultureInfo.CurrentCulture.DateTimeFormat;
@@ -576,7 +576,7 @@ namespace QlmLicenseLib
                                 message += String.Format(LicenseError.MessageFromCode(EErrorLevel.EffEndDateExc),
                                     tmp,
                                     ex.Message);
-                                Trace.WriteLineError("expEffTime.Parse Error " + ex.ToString());
+                                System.Diagnostics.Trace.TraceError("expEffTime.Parse Error " + ex.ToString());
                             }
                         }
                     }

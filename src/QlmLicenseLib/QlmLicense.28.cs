@@ -35,7 +35,7 @@ namespace QlmLicenseLib
             // were stored should use StoreKeysEx or StoreKeysEx2.
             var email = "";
             bool userLevelResult = true, machineLevelResult = true;
-            LicenseKeyStorer.StoreKeys(this, activationKey, computerKey, ref userLevelResult, ref machineLevelResult, ref email);
+            StoreKeysEx(activationKey, computerKey, out userLevelResult, out machineLevelResult, out email);
         } 
 
         /// <summary>
@@ -53,9 +53,9 @@ namespace QlmLicenseLib
             machineLevelResult = false;
             errorMessage = "";
 
-            // This overload hands off to LegacyKeyStore with an empty email, so it never appends
+            // This overload hands off to StoreKeysEx2 with an empty email, so it never appends
             // an email to the stored keys.
-            var result = LegacyKeyStore.StoreKeys(this, activationKey, computerKey, "", ref userLevelResult, ref machineLevelResult, ref errorMessage);
+            var result = StoreKeysEx2(activationKey, computerKey, "", out userLevelResult, out machineLevelResult, out errorMessage);
 
             return result;
         }
@@ -73,11 +73,11 @@ namespace QlmLicenseLib
         public virtual bool StoreKeysEx2(string activationKey, string computerKey, string email, out bool userLevelResult, out bool machineLevelResult, out string errorMessage)
         {
             bool result = true;
-            string combined = $"{activationKey}-{computerKey}";
+            string combined = $"{activationKey};{computerKey}";
 
             if (!StringChecker.IsNullOrWhiteSpace(email))
             {
-                combined = $"{combined}-{email}";
+                combined = $"{combined};{email}";
             }
             
             errorMessage = "";
@@ -91,7 +91,7 @@ namespace QlmLicenseLib
                 //Write into the user key store
                 EventLogger.Log(4, 60, "StoreKeysEx2", "Storing the keys in the user key store.");
 
-                result = UserKeyStore.WriteKeys(guid, combined, storeKeysOption, ref userLevelResult, ref machineLevelResult, ref errorMessage);
+                result = IsolatedStoreHelper.TrySaveKeys(guid, combined, storeKeysOption, out userLevelResult, out machineLevelResult, out errorMessage);
             }
             else if (storeKeysTo == EStoreKeysTo.ERegistry && isAdministrator)
             {
@@ -102,7 +102,7 @@ namespace QlmLicenseLib
                 // email included, is encrypted as one value.
                 if (encryptionAlgorithm == QlmEncryptionAlgorigthm.Aes)
                 {
-                    combined = Encryptor.SymmetricEncrypt(wsUtils, combined, EncryptionKeyProvider.GetEncryptKey(wsUtils), encryptionEncoding);
+                    combined = wsUtils.Encrypt(combined, wsUtils.EncryptionKey, encryptionEncoding);
                 }
 
                 result = RegistryKeyStore.WriteRegistryKeys(guid, combined, storeKeysOption, write32bitRegistryEntries, overrideKeyStoreRegistry, ref userLevelResult, ref machineLevelResult, ref errorMessage);
@@ -111,18 +111,18 @@ namespace QlmLicenseLib
             {
                 //Write into the all-user file
 
-                string filePath = FilePathResolver.GetFilenameCommon(this);
-                string fileName = CommonDataPathProvider.GetFilenameNameOnlyCommon(this);
+                string filePath = wsUtils.GetSettingsCommonDataDirectoryPath();
+                string fileName = GetOriginalAppGuidFromConfig();
                 bool isAes = encryptionAlgorithm == QlmEncryptionAlgorigthm.Aes;
 
                 if (isAes)
                 {
-                    combined = Encryptor.SymmetricEncrypt(wsUtils, combined, EncryptionKeyProvider.GetEncryptKey(wsUtils), encryptionEncoding);
+                    combined = wsUtils.Encrypt(combined, wsUtils.EncryptionKey, encryptionEncoding);
                 }
 
                 // The common data file has a single location, so one write result is copied into
                 // the user level, machine level and overall results alike.
-                userLevelResult = machineLevelResult = result = FileKeyWriter.WriteFileKeys(filePath, fileName, combined, ref errorMessage);
+                userLevelResult = machineLevelResult = result = FileAccessHelper.TrySecureFolder(filePath, fileName, combined, out errorMessage);
             }
 
 
@@ -139,8 +139,8 @@ namespace QlmLicenseLib
 
             if (storeKeysTo == EStoreKeysTo.EFile)
             {
-                RegistryKeyDeleter.DeleteKey(guid, SecurityDescriptorProvider.GetKeyStorePath(this), ref regErrMsg);
-                RegistryKeyDeleter.DeleteKey(Utils.CombineKeyValues(guid, "KeyStore"), SecurityDescriptorProvider.GetKeyStorePath(this), ref regErrMsg);
+                IsolatedStoreHelper.TryRemoveKeys(guid, storeKeysOption, out regErrMsg);
+                IsolatedStoreHelper.TryRemoveKeys(Utils.CombineKeyValues(guid, "KeyStore"), storeKeysOption, out regErrMsg);
             }
             else if (storeKeysTo == EStoreKeysTo.ERegistry)
             {
@@ -151,34 +151,34 @@ namespace QlmLicenseLib
                     return;
                 }
 
-                RegistryValueDeleter.DeleteValue(guid, overrideKeyStoreRegistry, SecurityDescriptorProvider.GetKeyStorePath(this), ref regErrMsg);
-                RegistryValueDeleter.DeleteValue(Utils.CombineKeyValues(guid, "KeyStore"), overrideKeyStoreRegistry, SecurityDescriptorProvider.GetKeyStorePath(this), ref regErrMsg);
+                RegistryLicenseStore.ValidateStoreKeys(guid, overrideKeyStoreRegistry, storeKeysOption, out regErrMsg);
+                RegistryLicenseStore.ValidateStoreKeys(Utils.CombineKeyValues(guid, "KeyStore"), overrideKeyStoreRegistry, storeKeysOption, out regErrMsg);
             }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
                 //Delete the all-user files
-                string filenameCommon = FilePathResolver.GetFilenameCommon(this);
-                string filePath = CommonDataPathProvider.GetFilenameNameOnlyCommon(this);
+                string filenameCommon = wsUtils.GetSettingsCommonDataDirectoryPath();
+                string filePath = GetOriginalAppGuidFromConfig();
 
                 // Both deletions share regErrMsg, so a later call's error text can replace an
                 // earlier one, and none of it reaches the caller.
-                FileKeyDeleter.DeleteFileParameter(filenameCommon, filePath, ref regErrMsg);
+                FileAccessHelper.TryCheckFile(filenameCommon, filePath, out regErrMsg);
                 // The floating settings file sits in the same common folder and is removed along
                 // with the keys, unlike in DeleteKeys(out string).
-                filePath = FileNameResolver.GetFilenameFloatingSettings(this, ".txt");
-                FileKeyDeleter.DeleteFileParameter(filenameCommon, filePath, ref regErrMsg);
+                filePath = GetFilenameFloatingSettings(".txt");
+                FileAccessHelper.TryCheckFile(filenameCommon, filePath, out regErrMsg);
             }
 
             // The README entry is removed whatever the store type, and its outcome is ignored.
-            RegistryKeyDeleter.DeleteKey(Utils.CombineKeyValues(guid, ".README"), SecurityDescriptorProvider.GetKeyStorePath(this), ref regErrMsg);
+            IsolatedStoreHelper.TryRemoveKeys(Utils.CombineKeyValues(guid, ".README"), storeKeysOption, out regErrMsg);
 
             //Delete local isolated storage
-            bool useIsolatedStoreage = SingletonHolder366.HasCreateIsolatedStoragePermissions(this);
+            bool useIsolatedStoreage = HasCreateIsolatedStoragePermissions();
             // Isolated storage is cleared only when this assembly may create it, so a missing
             // permission quietly skips this step.
             if (useIsolatedStoreage)
             {
-                SingletonHolder426.ClearIsolatedStorage(this, ref isolatedStorageErrMsg);
+                IsolatedStoreHelper.TryRemoveKeys(guid, storeKeysOption, out isolatedStorageErrMsg);
             }
         }
 
@@ -194,10 +194,10 @@ namespace QlmLicenseLib
 
             if (storeKeysTo == EStoreKeysTo.EFile)
             {
-                result = RegistryKeyDeleter.DeleteKey(guid, SecurityDescriptorProvider.GetKeyStorePath(this), ref errorMessage);
+                result = IsolatedStoreHelper.TryRemoveKeys(guid, storeKeysOption, out errorMessage);
                 // The &= makes the result true only when both the main key and its KeyStore subkey
                 // were deleted.
-                result &= RegistryKeyDeleter.DeleteKey(Utils.CombineKeyValues(guid, "KeyStore"), SecurityDescriptorProvider.GetKeyStorePath(this), ref errorMessage);
+                result &= IsolatedStoreHelper.TryRemoveKeys(Utils.CombineKeyValues(guid, "KeyStore"), storeKeysOption, out errorMessage);
             }
             else if (storeKeysTo == EStoreKeysTo.ERegistry)
             {
@@ -208,21 +208,21 @@ namespace QlmLicenseLib
                     return false;
                 }
 
-                result = RegistryValueDeleter.DeleteValue(guid, overrideKeyStoreRegistry, SecurityDescriptorProvider.GetKeyStorePath(this), ref errorMessage);
-                result &= RegistryValueDeleter.DeleteValue(Utils.CombineKeyValues(guid, "KeyStore"), overrideKeyStoreRegistry, SecurityDescriptorProvider.GetKeyStorePath(this), ref errorMessage);
+                result = RegistryLicenseStore.ValidateStoreKeys(guid, overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
+                result &= RegistryLicenseStore.ValidateStoreKeys(Utils.CombineKeyValues(guid, "KeyStore"), overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
             }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
                 //Delete the all-user file
-                string filenameCommon = FilePathResolver.GetFilenameCommon(this);
-                string filePath = CommonDataPathProvider.GetFilenameNameOnlyCommon(this);
+                string filenameCommon = wsUtils.GetSettingsCommonDataDirectoryPath();
+                string filePath = GetOriginalAppGuidFromConfig();
 
-                result = FileKeyDeleter.DeleteFileParameter(filenameCommon, filePath, ref errorMessage);
+                result = FileAccessHelper.TryCheckFile(filenameCommon, filePath, out errorMessage);
             }
 
             // The README deletion has its own error string so its failure neither changes the
             // returned result nor overwrites errorMessage.
-            RegistryKeyDeleter.DeleteKey(Utils.CombineKeyValues(guid, ".README"), SecurityDescriptorProvider.GetKeyStorePath(this), ref readmeErrMsg);
+            IsolatedStoreHelper.TryRemoveKeys(Utils.CombineKeyValues(guid, ".README"), storeKeysOption, out readmeErrMsg);
 
             return result;
         }
@@ -244,13 +244,13 @@ namespace QlmLicenseLib
                 // rather than rewriting it.
                 if (deleteActivationKey && deleteComputerKey)
                 {
-                    result = RegistryKeyDeleter.DeleteKey(guid, SecurityDescriptorProvider.GetKeyStorePath(this), ref errorMessage);
+                    result = IsolatedStoreHelper.TryRemoveKeys(guid, storeKeysOption, out errorMessage);
                 }
                 else if (deleteActivationKey || deleteComputerKey)
                 {
                     string activationKey = String.Empty;
                     string computerKey = String.Empty;
-                    UserInfoLoader.GetRegistryKey(this, ref activationKey, ref computerKey);
+                    ReadKeys(ref activationKey, ref computerKey);
 
                     // When nothing was read there is nothing to keep, so no rewrite happens and
                     // result stays false.
@@ -268,7 +268,7 @@ namespace QlmLicenseLib
                             combined = Utils.CombineKeyValues(activationKey, String.Empty);
                         }
 
-                        result = UserKeyStore.WriteKeys(guid, combined, storeKeysOption, ref userLevelResult, ref machineLevelResult, ref errorMessage);
+                        result = IsolatedStoreHelper.TrySaveKeys(guid, combined, storeKeysOption, out userLevelResult, out machineLevelResult, out errorMessage);
 
                     }
                 }
@@ -280,7 +280,7 @@ namespace QlmLicenseLib
                     // The file store names the floating settings key with a literal
                     // "-FloatingSettings" suffix, while the registry branch builds it through
                     // CombineKeyValues.
-                    result &= RegistryKeyDeleter.DeleteKey($"{guid}-FloatingSettings", SecurityDescriptorProvider.GetKeyStorePath(this), ref errorMessage);
+                    result &= IsolatedStoreHelper.TryRemoveKeys($"{guid}-FloatingSettings", storeKeysOption, out errorMessage);
                 }
 
             }
@@ -293,13 +293,13 @@ namespace QlmLicenseLib
 
                 if (deleteActivationKey && deleteComputerKey)
                 {
-                    result = RegistryValueDeleter.DeleteValue(guid, overrideKeyStoreRegistry, SecurityDescriptorProvider.GetKeyStorePath(this), ref errorMessage);
+                    result = RegistryLicenseStore.ValidateStoreKeys(guid, overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
                 }
                 else if (deleteActivationKey || deleteComputerKey)
                 {
                     string activationKey = String.Empty;
                     string computerKey = String.Empty;
-                    UserInfoLoader.GetRegistryKey(this, ref activationKey, ref computerKey);
+                    ReadKeys(ref activationKey, ref computerKey);
 
                     if (!StringChecker.IsNullOrWhiteSpace(activationKey) || !StringChecker.IsNullOrWhiteSpace(computerKey))
                     {
@@ -320,7 +320,7 @@ namespace QlmLicenseLib
                         if (write32BitRegistryEntries)
                         {
                             EventLogger.Log(4, 66, "DeleteKeysEx", "Encrypting the remaining key.");
-                            combined = Encryptor.SymmetricEncrypt(wsUtils, combined, EncryptionKeyProvider.GetEncryptKey(wsUtils), encryptionEncoding);
+                            combined = wsUtils.Encrypt(combined, wsUtils.EncryptionKey, encryptionEncoding);
                         }
 
                         result = RegistryKeyStore.WriteRegistryKeys(guid, combined, storeKeysOption, write32bitRegistryEntries, overrideKeyStoreRegistry, ref userLevelResult, ref machineLevelResult, ref errorMessage);
@@ -329,18 +329,18 @@ namespace QlmLicenseLib
 
                 if (deleteFloatingSettings)
                 {
-                    result &= RegistryValueDeleter.DeleteValue(Utils.CombineKeyValues(guid, "FloatingSettings"), overrideKeyStoreRegistry, SecurityDescriptorProvider.GetKeyStorePath(this), ref errorMessage);
+                    result &= RegistryLicenseStore.ValidateStoreKeys(Utils.CombineKeyValues(guid, "FloatingSettings"), overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
                 }
             }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
                 //Delete the all-user file
-                string filenameCommon = FilePathResolver.GetFilenameCommon(this);
-                string filePath = CommonDataPathProvider.GetFilenameNameOnlyCommon(this);
+                string filenameCommon = wsUtils.GetSettingsCommonDataDirectoryPath();
+                string filePath = GetOriginalAppGuidFromConfig();
 
                 if (deleteActivationKey && deleteComputerKey)
                 {
-                    result = FileKeyDeleter.DeleteFileParameter(filenameCommon, filePath, ref errorMessage);
+                    result = FileAccessHelper.TryCheckFile(filenameCommon, filePath, out errorMessage);
                 }
                 else if (deleteActivationKey || deleteComputerKey)
                 {
@@ -348,7 +348,7 @@ namespace QlmLicenseLib
                     string computerKey = String.Empty;
                     // The kept key is read through the same loader in every store type before the
                     // single remaining key is rewritten to the common file.
-                    UserInfoLoader.GetRegistryKey(this, ref activationKey, ref computerKey);
+                    ReadKeys(ref activationKey, ref computerKey);
 
                     if (!StringChecker.IsNullOrWhiteSpace(activationKey) || !StringChecker.IsNullOrWhiteSpace(computerKey))
                     {
@@ -368,17 +368,17 @@ namespace QlmLicenseLib
                         if (write32BitRegistryEntries)
                         {
                             EventLogger.Log(4, 66, "DeleteKeysEx", "Encrypting the remaining key.");
-                            combined = Encryptor.SymmetricEncrypt(wsUtils, combined, EncryptionKeyProvider.GetEncryptKey(wsUtils), encryptionEncoding);
+                            combined = wsUtils.Encrypt(combined, wsUtils.EncryptionKey, encryptionEncoding);
                         }
 
-                        result = FileKeyWriter.WriteFileKeys(filenameCommon, filePath, combined, ref errorMessage);
+                        result = FileAccessHelper.TrySecureFolder(filenameCommon, filePath, combined, out errorMessage);
                     }
                 }
 
                 if (deleteFloatingSettings)
                 {
-                    filePath = FileNameResolver.GetFilenameFloatingSettings(this, ".txt");
-                    result &= FileKeyDeleter.DeleteFileParameter(filenameCommon, filePath, ref errorMessage);
+                    filePath = GetFilenameFloatingSettings(".txt");
+                    result &= FileAccessHelper.TryCheckFile(filenameCommon, filePath, out errorMessage);
                 }
             }
 
@@ -387,7 +387,7 @@ namespace QlmLicenseLib
             if (deleteProxySettings)
             {
                 string userFolder = "";
-                RegistryKeyDeleter.DeleteKey(Utils.CombineKeyValues(guid, "ProxySettings"), SecurityDescriptorProvider.GetKeyStorePath(this), ref userFolder);
+                IsolatedStoreHelper.TryRemoveKeys(Utils.CombineKeyValues(guid, "ProxySettings"), storeKeysOption, out userFolder);
             }
 
             return result;
@@ -405,9 +405,9 @@ namespace QlmLicenseLib
         {
             string errorMessage = "";
 
-            // Reading is handed to KeyReader2, and any error text it reports is dropped; only the
+            // Reading is handed to ReadKeysEx, and any error text it reports is dropped; only the
             // bool and the ref keys return.
-            return KeyReader2.ReadKeys(this, ref activationKey, ref computerKey, ref errorMessage);
+            return ReadKeysEx(ref activationKey, ref computerKey, ref errorMessage);
 
         }
 

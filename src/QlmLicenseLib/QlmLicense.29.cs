@@ -39,7 +39,7 @@ namespace QlmLicenseLib
             if (this.storeKeysTo == EStoreKeysTo.EFile)
             {
                 Audit.Log(() => $"Guid '{this.guid}'", EventType.Debug);
-                keyStore = ReadFromFile(this.guid, favorMachineLevelLicenseKey, readPreviousVersionKeys);
+                keyStore = IsolatedStoreHelper.LoadStoredValue(this.guid, favorMachineLevelLicenseKey, readPreviousVersionKeys);
             }
             else if (this.storeKeysTo == EStoreKeysTo.ERegistry &&
                      useRegistry)
@@ -49,7 +49,7 @@ namespace QlmLicenseLib
                 if (OperatingSystem.IsWindows())
                 {
                     Audit.Log(() => $"Guid '{this.guid}'", EventType.Debug);
-                    keyStore = ReadFromRegistry(this.guid, favorMachineLevelLicenseKey, this.overrideKeyStoreRegistry);
+                    keyStore = RegistryLicenseStore.GetStoredLicenseKey(this.guid, favorMachineLevelLicenseKey, this.overrideKeyStoreRegistry);
                     // Registry values are decrypted when AES is selected or the encoding is
                     // Unicode. If decryption fails under AES the keys are discarded; under a
                     // Unicode encoding without AES the raw registry value is kept and parsed as
@@ -84,7 +84,7 @@ namespace QlmLicenseLib
                 var originalAppGuid = this.GetOriginalAppGuidFromConfig();
                 var commonDirectoryPath = this.wsUtils.GetSettingsCommonDataDirectoryPath();
 
-                keyStore = CommonDataUtils.GetLicenseFiles(originalAppGuid, commonDirectoryPath);
+                keyStore = FileAccessHelper.ReadTextFile(commonDirectoryPath, originalAppGuid);
 
                 // The shared data folder store is decrypted only for AES; any other algorithm
                 // parses the file contents as read.
@@ -176,7 +176,7 @@ namespace QlmLicenseLib
             var result = false;
             try
             {
-                if (HasLicenseEncodingPreamble(settingsContent, out var licenceEncoding))
+                if (XmlEncodingHelper.IsXmlUtf8Encoded(settingsContent, out var licenceEncoding))
                 {
                     // The preamble bytes are converted with the default encoding to find how many
                     // characters to strip from the front of the content.
@@ -216,7 +216,7 @@ namespace QlmLicenseLib
 
             string keys;
             // Reads only the registry entry for the guid, with no decryption and no email field.
-            keys = ReadFromRegistry(this.guid);
+            keys = RegistryLicenseStore.ReadStoredLicense(this.guid, this.overrideKeyStoreRegistry);
 
             if (!string.IsNullOrEmpty(keys))
             {
@@ -258,7 +258,7 @@ namespace QlmLicenseLib
             // An empty URL falls back to the configured web service path; if that is also empty
             // the ping fails without a network call.
             if (string.IsNullOrEmpty(webServiceUrl))
-                webServiceUrl = this.GetWebServicePath();
+                webServiceUrl = this.DefaultWebServiceUrl;
 
             if (!string.IsNullOrEmpty(webServiceUrl))
             {
@@ -317,7 +317,7 @@ namespace QlmLicenseLib
             DateTime serverDate = DateTime.MinValue;
 
             if (string.IsNullOrEmpty(webServiceUrl))
-                webServiceUrl = this.GetWebServicePath();
+                webServiceUrl = this.DefaultWebServiceUrl;
 
             if (!string.IsNullOrEmpty(webServiceUrl))
             {

@@ -49,7 +49,7 @@ namespace QlmLicenseLib
                 int features = netLicenseMgr.GetFeatures(i);
                 if (features > 0)
                 {
-                    s += FormatFeature(i.ToString(), features.ToString());
+                    s += BuildFeatureString(i.ToString(), features.ToString());
                 }
             }
 

@@ -76,7 +76,7 @@ namespace QlmLicenseLib
 
             // A missing file is logged as an error and then thrown. Unlike the XmlDocument
             // overload, which logs and returns, this overload throws.
-            if (string.IsNullOrEmpty(settingsXmlFile) || !IOHelpers.OperatingSystemInfo.LocalFileExists(settingsXmlFile))
+            if (string.IsNullOrEmpty(settingsXmlFile) || !System.IO.File.Exists(settingsXmlFile))
             {
                 var message = $@"Qlm Settings XML file not found.Path = {settingsXmlFile}";
                 EventLogger.LogEntry(VerboseLevel.Error, 315, @"LoadSettings", message);
@@ -99,6 +99,7 @@ namespace QlmLicenseLib
                     $@"LoadSettings End(File path = {settingsXmlFile})");
 
                 LoadSettings(doc);
+                SettingsFile = settingsXmlFile;
             }
             finally
             {
@@ -126,7 +127,7 @@ namespace QlmLicenseLib
             var tmp = XmlGetXpathVal(ns, node, xPathQuery, string.Empty);
             if (!string.IsNullOrEmpty(tmp))
             {
-                val = SecurityHelpers.Decrypt(tmp, PrivateKey.GenerateKey(), this.encryptionEncoding);
+                val = wsUtils.DecryptString(tmp, PrivateKey, this.encryptionEncoding);
             }
 
             // The fallback value is returned as it is read, without decrypting. This lets the
@@ -167,7 +168,7 @@ namespace QlmLicenseLib
                 var productIdNode = doc1.SelectSingleNode("ProductID", ns);
                 // ProductID is stored encrypted and must decrypt to an integer string for
                 // Convert.ToInt32.
-                var tmpVal = SecurityHelpers.Decrypt(productIdNode.InnerText, PrivateKey.GenerateKey(), this.encryptionEncoding);
+                var tmpVal = wsUtils.DecryptString(productIdNode.InnerText, PrivateKey, this.encryptionEncoding);
                 var productId = Convert.ToInt32(tmpVal);
                 EventLogger.LogEntry(VerboseLevel.Informational, 335, @"LoadSettings",
                     string.Format(@"ProductID : [{0}]", productId));
@@ -180,14 +181,14 @@ namespace QlmLicenseLib
                 var encryptionKey = XmlGetXpathVal(ns, doc1, "EncryptionKey", string.Empty);
                 if (!string.IsNullOrEmpty(encryptionKey))
                 {
-                    encryptionKey = SecurityHelpers.Decrypt(encryptionKey, PrivateKey.GenerateKey(), this.encryptionEncoding);
+                    encryptionKey = wsUtils.DecryptString(encryptionKey, PrivateKey, this.encryptionEncoding);
                 }
 
                 EventLogger.LogEntry(VerboseLevel.Informational, 345, @"LoadSettings",
                     string.Format(@"EncryptionKey defined : [{0}]", !string.IsNullOrEmpty(encryptionKey)));
 
                 var persistKey = XmlGetXpathVal(ns, doc1, "PersistKey", string.Empty);
-                persistKey = SecurityHelpers.Decrypt(persistKey, PrivateKey.GenerateKey(), this.encryptionEncoding);
+                persistKey = wsUtils.DecryptString(persistKey, PrivateKey, this.encryptionEncoding);
                 EventLogger.LogEntry(VerboseLevel.Informational, 350, @"LoadSettings",
                     string.Format(@"PersistKey defined : [{0}]", !string.IsNullOrEmpty(persistKey)));
 
@@ -203,7 +204,7 @@ namespace QlmLicenseLib
                 tmpVal = XmlGetXpathVal(ns, doc1, "ProductVersionID", string.Empty);
                 if (!string.IsNullOrEmpty(tmpVal))
                 {
-                    ProductKey = SecurityHelpers.Decrypt(tmpVal, PrivateKey.GenerateKey(), this.encryptionEncoding);
+                    ProductKey = wsUtils.DecryptString(tmpVal, PrivateKey, this.encryptionEncoding);
                 }
 
                 EventLogger.LogEntry(VerboseLevel.Informational, 360, @"LoadSettings",
@@ -222,13 +223,13 @@ namespace QlmLicenseLib
                         {
                             // Enum.Parse is case sensitive here and also accepts numeric strings.
                             // An unknown name falls back to per-user key storage.
-                            EStoreKeysRetrieveOptions = (EStoreKeysOptions)Enum.Parse(typeof(EStoreKeysOptions), tmpVal2);
+                            StoreKeysOptions = (EStoreKeysOptions)Enum.Parse(typeof(EStoreKeysOptions), tmpVal2);
                             EventLogger.LogEntry(VerboseLevel.Informational, 365, @"LoadSettings",
-                                string.Format(@"EStoreKeysRetrieveOptions : [{0}]", EStoreKeysRetrieveOptions.ToString()));
+                                string.Format(@"EStoreKeysRetrieveOptions : [{0}]", StoreKeysOptions.ToString()));
                         }
                         catch (Exception)
                         {
-                            EStoreKeysRetrieveOptions = EStoreKeysOptions.EStoreKeysPerUser;
+                            StoreKeysOptions = EStoreKeysOptions.EStoreKeysPerUser;
                         }
 #pragma warning restore CS0618 // Type or member is obsolete
                     }
@@ -244,13 +245,13 @@ namespace QlmLicenseLib
                         try
                         {
                             // An unknown name falls back to storing keys in the common data file.
-                            EStoreKeysWriteOptions = (EStoreKeysTo)Enum.Parse(typeof(EStoreKeysTo), tmpVal2);
+                            StoreKeysLocation = (EStoreKeysTo)Enum.Parse(typeof(EStoreKeysTo), tmpVal2);
                             EventLogger.LogEntry(VerboseLevel.Informational, 370, @"LoadSettings",
-                                string.Format(@"EStoreKeysWriteOptions : [{0}]", EStoreKeysWriteOptions.ToString()));
+                                string.Format(@"EStoreKeysWriteOptions : [{0}]", StoreKeysLocation.ToString()));
                         }
                         catch
                         {
-                            EStoreKeysWriteOptions = EStoreKeysTo.EFileCommonData;
+                            StoreKeysLocation = EStoreKeysTo.EFileCommonData;
                         }
 #pragma warning restore CS0618 // Type or member is obsolete
                     }
@@ -281,7 +282,7 @@ namespace QlmLicenseLib
                 var webProxyNode = doc1.SelectSingleNode("WebProxy", ns);
                 if (webProxyNode != null)
                 {
-                    WebProxy = webProxyNode.InnerText;
+                    ProxyHost = webProxyNode.InnerText;
                 }
 
                 var bindingSpecialStringNode = doc1.SelectSingleNode("BindingSpecialString", ns);
@@ -298,10 +299,10 @@ namespace QlmLicenseLib
                 var licenseKeyPathNode = doc1.SelectSingleNode("LicenseKeyPath", ns);
                 if (licenseKeyPathNode != null)
                 {
-                    tmpVal = SecurityHelpers.Decrypt(licenseKeyPathNode.InnerText, PrivateKey.GenerateKey(), this.encryptionEncoding);
+                    tmpVal = wsUtils.DecryptString(licenseKeyPathNode.InnerText, PrivateKey, this.encryptionEncoding);
                     if (!String.IsNullOrEmpty(tmpVal))
                     {
-                        LicenseKeyPath = tmpVal;
+                        LicenseFilePath = tmpVal;
                     }
                 }
                 else
@@ -309,18 +310,18 @@ namespace QlmLicenseLib
                     licenseKeyPathNode = doc1.SelectSingleNode("BindingLicenseFileNameToken", ns);
                     if (licenseKeyPathNode != null)
                     {
-                        var tmpVal3 = SecurityHelpers.Decrypt(licenseKeyPathNode.InnerText, PrivateKey.GenerateKey(), this.encryptionEncoding);
+                        var tmpVal3 = wsUtils.DecryptString(licenseKeyPathNode.InnerText, PrivateKey, this.encryptionEncoding);
                         if (!String.IsNullOrEmpty(tmpVal3))
                         {
-                            LicenseKeyPath = tmpVal3;
+                            LicenseFilePath = tmpVal3;
                         }
                     }
                 }
 
-                WebServiceUrl = XmlGetXpathVal(ns, doc1, "DefaultWebServiceUrl", string.Empty);
+                DefaultWebServiceUrl = XmlGetXpathVal(ns, doc1, "DefaultWebServiceUrl", string.Empty);
                 if (String.IsNullOrEmpty(defaultWebServiceUrl))
                 {
-                    WebServiceUrl = XmlGetXpathVal(ns, doc1, "WebServiceUrl", string.Empty);
+                    DefaultWebServiceUrl = XmlGetXpathVal(ns, doc1, "WebServiceUrl", string.Empty);
                 }
 
                 FloatingLicenseDbPath = XmlGetXpathVal(ns, doc1, "FloatingLicenseDbPath", string.Empty);
@@ -345,14 +346,14 @@ namespace QlmLicenseLib
 
                 // These defaults apply when an element is absent: validation, caching and
                 // revocation checks are on, and the optional behaviours are off.
-                ValidateOnline = XmlGetXpathVal(ns, doc1, "ValidateOnline", true);
+                ValidateOnServer = XmlGetXpathVal(ns, doc1, "ValidateOnline", true);
                 validateIntegrity = XmlGetXpathVal(ns, doc1, "ValidateIntegrity", true);
                 CacheUserAndEMailLocally = XmlGetXpathVal(ns, doc1, "CacheUserAndEMailLocally", true);
                 DontOpenLicenseActivationLocally = XmlGetXpathVal(ns, doc1, "DontOpenLicenseActivationLocally", false);
                 DontCheckEMail = XmlGetXpathVal(ns, doc1, "DontCheckEMail", false);
                 CheckIfLicenseIsRevoked = XmlGetXpathVal(ns, doc1, "CheckIfLicenseIsRevoked", true);
                 RevalidateEveryTime = XmlGetXpathVal(ns, doc1, "RevalidateEveryTime", false);
-                Culture = XmlGetXpathVal(ns, doc1, "Culture", "en-US");
+                CultureName = XmlGetXpathVal(ns, doc1, "Culture", "en-US");
                 CustomData = XmlGetXpathVal(ns, doc1, "CustomData", "");
                 AllowChineseCharInLicenseKey = XmlGetXpathVal(ns, doc1, "AllowChineseCharInLicenseKey", false);
                 // -1 is the default for these numeric settings when the element is absent.
@@ -366,9 +367,9 @@ namespace QlmLicenseLib
                 FloatingLicenseMaxOfflineDuration = XmlGetXpathVal(ns, doc1, "FloatingLicenseMaxOfflineDuration", -1);
                 LimitToSingleInstance = XmlGetXpathVal(ns, doc1, "LimitToSingleInstance", false);
                 OfflineGracePeriod = XmlGetXpathVal(ns, doc1, "OfflineGracePeriod", -1);
-                ConnectionTimeout = XmlGetXpathVal(ns, doc1, "ConnectionTimeout", -1);
+                Timeout = XmlGetXpathVal(ns, doc1, "ConnectionTimeout", -1);
                 DisableDeactivation = XmlGetXpathVal(ns, doc1, "DisableDeactivation", false);
-                Features = XmlGetXpathVal(ns, doc1, "Features", "");
+                ProductFeatures = XmlGetXpathVal(ns, doc1, "Features", "");
 
                 // A missing or unparsable action defaults to ExitApp, because Enum.Parse throws on
                 // an empty string.
@@ -387,23 +388,23 @@ namespace QlmLicenseLib
                 var tmpVal4 = XmlGetXpathVal(ns, doc1, "BindingType", "QlmUniqueSystemIdentifier1");
                 try
                 {
-                    BindingType = (QlmLicenseLib.ELicenseBinding)Enum.Parse(typeof(QlmLicenseLib.ELicenseBinding), tmpVal4);
+                    LicenseBinding = (QlmLicenseLib.ELicenseBinding)Enum.Parse(typeof(QlmLicenseLib.ELicenseBinding), tmpVal4);
                 }
                 catch (Exception)
                 {
-                    BindingType = ELicenseBinding.QlmUniqueSystemIdentifier1;
+                    LicenseBinding = ELicenseBinding.QlmUniqueSystemIdentifier1;
                 }
 
                 // AES is the default. Only an explicit false selects TripleDES.
                 var UsingAES = XmlGetXpathVal(ns, doc1, "UsingAES", true);
-                BindingEncryptionAlgo = UsingAES ? QlmEncryptionAlgorigthm.QlmEncryptionAESCrypto : QlmEncryptionAlgorigthm.QlmEncryptionTripleDES;
+                EncryptionAlgorithm = UsingAES ? QlmEncryptionAlgorigthm.QlmEncryptionAESCrypto : QlmEncryptionAlgorigthm.QlmEncryptionTripleDES;
 
                 // The cipher mode is stored encrypted. If it is absent, the current
                 // BindingEncryptionCipherMode is kept.
                 var cipherMode = XmlGetXpathVal(ns, doc1, "BindingEncryptionCipherMode", "");
                 if (!string.IsNullOrEmpty(cipherMode))
                 {
-                    cipherMode = SecurityHelpers.Decrypt(cipherMode, PrivateKey.GenerateKey(), this.encryptionEncoding);
+                    cipherMode = wsUtils.DecryptString(cipherMode, PrivateKey, this.encryptionEncoding);
                     // 24 is used when the decrypted text is not an integer.
                     var cipherModeInt = 24;
                     try

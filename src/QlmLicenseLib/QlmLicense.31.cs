@@ -232,7 +232,7 @@ namespace QlmLicenseLib
 				else
 				{
 					LicenseServiceClient3 hs = WebSvcSoapUrl(webServiceUrl, ProductVersion, enableSoapExtension);
-					response = hs.GetFloatingLicenseLocation(QlmWebServiceUtils.soapExtension, encryptedData).Body.GetFloatingLicenseLocationResult; //get string value
+					response = hs.GetFloatingLicenseLocation(QlmWebServiceUtils.soapExtension, encryptedData).Result.Message; //get string value
 				}
 
 			}
@@ -248,7 +248,7 @@ namespace QlmLicenseLib
 				ILicenseInfo li = new LicenseInfo();
 				if (DecryptResponse(response, ref li, ref message))
 				{
-					location = li.Location;
+					location = li.FloatingLicenseLocation;
 					returnValue = true;
 				}
 			}
@@ -292,7 +292,7 @@ namespace QlmLicenseLib
 				else
 				{
 					LicenseServiceClient3 hs = WebSvcSoapUrl(webServiceUrl, ProductVersion, enableSoapExtension);
-					response = hs.SetFloatingLicenseLocation(QlmWebServiceUtils.soapExtension, encryptedData, location).Body.SetFloatingLicenseLocationResult; //get string value
+					response = hs.SetFloatingLicenseLocation(QlmWebServiceUtils.soapExtension, encryptedData, location).Result.SetLocationResult; //get string value
 				}
 			}
 			catch (WebException ex)

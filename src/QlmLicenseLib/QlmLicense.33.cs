@@ -1,4 +1,3 @@
-using Bratelor.QlmLicenseLib.Options;
 using System;
 using System.Globalization;
 using System.Text;
@@ -54,8 +53,8 @@ namespace QlmLicenseLib
                 string errorMsg;
                 // Slot 0 of the DaysOffline entry holds the count and slot 1 holds the last
                 // validation time. Both are written under the same name.
-                WriteLicenseValue(daysOffline.ToString(), "DaysOffline", 0, out stored, out exists, out errorMsg);
-                WriteLicenseValue(lastValidation.ToString("yyyy-MM-dd HH:mm:ss"), "DaysOffline", 1, out stored, out exists, out errorMsg);
+                StoreCookie(daysOffline.ToString(), StringTable.ouz(90605), 0, out stored, out exists, out errorMsg);
+                StoreCookie(lastValidation.ToString("yyyy-MM-dd HH:mm:ss"), StringTable.ouz(90605), 1, out stored, out exists, out errorMsg);
 
                 QlmLicenseHelper.WriteEventLog(EEventLogEntryType.Information, 565, "StoreDaysOffline", string.Format("Stored days offline: {0}, last validation: {1}", daysOffline, lastValidation.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
             }
@@ -101,7 +100,7 @@ namespace QlmLicenseLib
                     // Hosted servers have a minimum check interval. A smaller configured interval
                     // is raised to it through the property, so the change persists on this object
                     // after the call.
-                    if (IsHostedServer(webServiceUrl) && maxServerSideValidationFrequency < maxServerSideValidationFrequencyHostedServers)
+                    if (IsBratelorHostedServer(webServiceUrl) && maxServerSideValidationFrequency < maxServerSideValidationFrequencyHostedServers)
                     {
                         MaxServerSideValidationFrequency = maxServerSideValidationFrequencyHostedServers;
                     }
@@ -112,7 +111,7 @@ namespace QlmLicenseLib
                     if (enforceServerSideValidationFrequency && maxServerSideValidationFrequency != -1)
                     {
                         DateTime lastValidation;
-                        TimeSpan sinceLastValidation = GetTimeSinceLastServerValidation(out lastValidation);
+                        TimeSpan sinceLastValidation = GetElapsedSinceLastValidation(out lastValidation);
                         if (sinceLastValidation.TotalDays < maxServerSideValidationFrequency)
                         {
                             returnMsg = BuildReturnMessage("Server-side validation is not due yet.", null, webServiceUrl);
@@ -142,18 +141,18 @@ namespace QlmLicenseLib
                         // Local validation works on a clone with server validation turned off.
                         // Without this, validating the key would trigger this method again, and
                         // the checks would change the state of this license.
-                        QlmLicense license = CloneLicense(false);
+                        QlmLicense license = GetFeatureLicense();
                         license.validateOnServer = false;
                         license.LicenseEngineLibrary = ELicenseEngineLibrary.DotNet;
 
                         QlmLicenseHelper.WriteEventLog(EEventLogEntryType.Information, 180, "ValidateLicenseOnServerEx2", string.Format("ValidateLicenseOnServer - Validating activation key {0} locally.", activationKey));
 
-                        returnMsg = license.ValidateLicenseEx3(activationKey, string.Empty, ELicenseBinding.None, true, true, true);
+                        returnMsg = license.ValidateLicenseEx4(activationKey, string.Empty, ELicenseBinding.None, true, true, true);
                         int status = (int)license.GetStatus();
 
                         // These status flags mark a key that fails local validation. It is
                         // rejected before any network call.
-                        if (IsTrue(status, 8) || IsTrue(status, 16) || IsTrue(status, 256) || IsTrue(status, 128))
+                        if (QlmConstants.CheckLicenseFlag(status, 8) || QlmConstants.CheckLicenseFlag(status, 16) || QlmConstants.CheckLicenseFlag(status, 256) || QlmConstants.CheckLicenseFlag(status, 128))
                         {
                             returnMsg = string.Format(Properties.QlmLicenseLibStrings.ValidateLicenseOnServer_LicenseNotValid, activationKey);
                             errorCode = EServerErrorCode.License_NotValid;
@@ -216,9 +215,9 @@ namespace QlmLicenseLib
                         return true;
                     }
 
-                    if (ShouldRegisterActivation())
+                    if (publishAnalytics)
                     {
-                        RegisterActivation(activationKey, computerKey, computerID, null, null, null);
+                        PublishAnalyticsToServer(activationKey, computerKey, computerID, null, null, null);
                     }
 
                     // An empty computer name is replaced with the machine name before sending, so
@@ -231,11 +230,11 @@ namespace QlmLicenseLib
                     QlmLicenseHelper.WriteEventLog(EEventLogEntryType.Information, 780, "ValidateLicenseOnServerEx2", "ValidateLicenseOnServer - Sending validation request to the server.");
 
                     string response;
-                    result = !SendValidationRequest(webServiceUrl, activationKey, computerKey, computerID, computerName, ProductVersion, autoReactivate, EComputerType.None, UserData, out response);
+                    ValidateAndActivateLicenseOnServer(webServiceUrl, activationKey, string.Empty, computerKey, computerID, computerName, Version, CustomData, string.Empty, EComputerType.None, out response);
 
                     QlmLicenseHelper.WriteEventLog(EEventLogEntryType.Information, 785, "ValidateLicenseOnServerEx2", "ValidateLicenseOnServer - Server response: " + response);
 
-                    ParseValidationResponse(response, ref li, ref returnMsg);
+                    result = ParseResults(response, ref li, ref returnMsg);
 
                     if (!result)
                     {
@@ -248,7 +247,7 @@ namespace QlmLicenseLib
                             // A second time request tells a server that is down apart from a
                             // failed validation call. Only when it also fails are the offline days
                             // checked again, and their outcome replaces the result.
-                            if (!GetServerTime(webServiceUrl, out serverResponse, out serverTime))
+                            if (!Ping(webServiceUrl, out serverResponse, out serverTime))
                             {
                                 result = CheckOfflineGracePeriod(webServiceUrl, activationKey, computerKey, out returnMsg, out errorCode);
                             }
@@ -349,12 +348,12 @@ namespace QlmLicenseLib
             errorCode = EServerErrorCode.NoError;
 
             var now = DateTime.UtcNow;
-            int maxDaysOffline = GetMaxDaysOffline(activationKey, computerKey);
+            int maxDaysOffline = GetRemainingOfflineDays(activationKey, computerKey);
 
             string code;
             DateTime serverTime;
 
-            if (GetServerTime(defaultWebServiceUrl, out code, out serverTime) == false)
+            if (Ping(defaultWebServiceUrl, out code, out serverTime) == false)
             {
                 //unable to connect
                 returnMsg = Properties.QlmLicenseLibStrings.ValidateLicenseOnServer_UnableToConnectToServer + code;

@@ -65,7 +65,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 ws = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    response = fea.zdp(fdz.zdn(ws, QlmWebServiceUtils.soapExtension, encryptedProducts, revoked, expiredTrials, expiredDays, from, to, simulate)).hqe;
+                    response = fea.zdp(fdz.zdn(ws, QlmWebServiceUtils.soapExtension, encryptedProducts, revoked, expiredTrials, expiredDays, from, to, simulate)).ArchiveLicensesResult;
                 }
             }
             catch (System.Net.WebException ex)
@@ -102,7 +102,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 ws = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    response = fed.zdv(fec.zdt(ws, QlmWebServiceUtils.soapExtension, encryptedProducts)).hqh;
+                    response = fed.zdv(fec.zdt(ws, QlmWebServiceUtils.soapExtension, encryptedProducts)).UnarchiveLicensesResult;
                 }
 			}
 			catch (System.Net.WebException ex)
@@ -227,7 +227,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 ws = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    queryResult = feq.zev(fep.zet(ws, QlmWebServiceUtils.soapExtension, encryptedFilter)).hqx;
+                    queryResult = feq.zev(fep.zet(ws, QlmWebServiceUtils.soapExtension, encryptedFilter)).GetNonInstalledOrdersCountExResult;
                 }
 			}
 			catch (System.Net.WebException ex)
@@ -273,7 +273,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 ws = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    queryResult = feu.zfd(fet.zfb(ws, QlmWebServiceUtils.soapExtension, (LicenseModelCode)licenseModel, minDate, maxDate)).hqu;
+                    queryResult = feu.zfd(fet.zfb(ws, QlmWebServiceUtils.soapExtension, (LicenseModelCode)licenseModel, minDate, maxDate)).NonInstalledOrdersCountResult;
                 }
             }
             catch (System.Net.WebException ex)
@@ -315,10 +315,10 @@ namespace QlmLicenseLib
             // Ensures data is empty rather than holding a partial value when neither name is
             // found.
             data = string.Empty;
-            bool found = fev.zff(this, newName, index, ref data);
+            bool found = ReadCookie(newName, index, out data);
 			// The legacy name is tried only when the new name yields nothing, so the new name wins
 			// when both exist.
-			if (found == false) found = fev.zff(this, legacyName, index, ref data);
+			if (found == false) found = ReadCookie(legacyName, index, out data);
 			return (found);
 		}
         #endregion
@@ -340,9 +340,9 @@ namespace QlmLicenseLib
             DateTime lastValidationDate;
             // The stored last-validation date is used only when the comparison against
             // DateTime.MinValue succeeds; otherwise the current clock value stands in for it.
-            if (DateComparer.rim(LastValidationReader.zbr(this), DateTime.MinValue))
+            if (DateComparer.rim(LastSuccessfulServerSideValidation, DateTime.MinValue))
             {
-                lastValidationDate = LastValidationReader.zbr(this);
+                lastValidationDate = LastSuccessfulServerSideValidation;
                 cookieValidationDate = lastValidationDate;
             }
             else lastValidationDate = cookieValidationDate;
@@ -353,7 +353,7 @@ namespace QlmLicenseLib
             // Cookie slot 0 holds the running offline day count. If this slot is absent,
             // cookieMissing is set, which later forces the cookie update path even when less than
             // a day has elapsed.
-            if (SingletonHolder379.wjo(this, StringTable.ouz(90605), StringTable.ouz(90606), 0, ref lastSessionValidationDate))
+            if (ReadCookie(StringTable.ouz(90605), StringTable.ouz(90606), 0, out lastSessionValidationDate))
 	        {
 		        try
 		        {
@@ -376,7 +376,7 @@ namespace QlmLicenseLib
 	        lastSessionValidationDate = string.Empty;
             // Cookie slot 1 holds the date of the last session validation. When it is present, it
             // replaces the clock or stored date as the end point of the elapsed span.
-            if (SingletonHolder379.wjo(this, StringTable.ouz(90605), StringTable.ouz(90606), 1, ref lastSessionValidationDate))
+            if (ReadCookie(StringTable.ouz(90605), StringTable.ouz(90606), 1, out lastSessionValidationDate))
 	        {
 		        try
 		        {
@@ -400,12 +400,12 @@ namespace QlmLicenseLib
             // is the current clock value unless slot 1 of the cookie was read and parsed.
             TimeSpan timespanSinceLastValidation = DayCounter.rng(lastValidationDate, cookieValidationDate);
 			// A negative span means the cookie date lies before the stored validation date. The
-			// result is then forced one day past the larger of the two values from fex.zfj and
-			// fey.zfl, and the cookie is not flagged for update. For example, if those values are
-			// 7 and 30, the method returns 31.
+			// result is then forced one day past the larger of MaxDaysOffline and
+			// MaxDaysOfflineDuringTrial, and the cookie is not flagged for update. For example, if
+			// those values are 7 and 30, the method returns 31.
 			if (few.zfh(ref timespanSinceLastValidation) < 0L)
 			{
-                int nowDays = fex.zfj(this) > fey.zfl(this) ? fex.zfj(this) : fey.zfl(this);
+                int nowDays = MaxDaysOffline > MaxDaysOfflineDuringTrial ? MaxDaysOffline : MaxDaysOfflineDuringTrial;
                 returnValue = nowDays + 1;
 				EventLogger.rab(LogLevel.Error, 550, StringTable.ouz(90381), MessageFormatter.pgw(StringTable.ouz(90306), returnValue));
 				return (returnValue);

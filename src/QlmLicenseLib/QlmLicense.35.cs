@@ -70,7 +70,7 @@ namespace QlmLicenseLib
 				return true;
 			}
 
-            int lDuration = GetDaysFromLastConnect();
+            int lDuration = GetDaysOffline();
 
             returnResult = (lDuration > maxDaysOffline);
             if (returnResult)
@@ -100,7 +100,7 @@ namespace QlmLicenseLib
                 return true;
 			}
 
-			int lDuration = GetDaysFromLastConnect();
+			int lDuration = GetDaysOffline();
 
 			returnResult = (lDuration > days);
 			if (returnResult)
@@ -220,9 +220,9 @@ namespace QlmLicenseLib
 				cookieValue = data;
 			}
 
-			if (encryptionAlgorigthm == QlmEncryptionAlgorigthm.Aes)
+			if (encryptionAlgorithm == QlmEncryptionAlgorigthm.Aes)
 			{
-				data = wsUtils.Encrypt(cookieValue, EncryptionPassphrase, encryptionEncoding);
+				data = wsUtils.Encrypt(cookieValue, wsUtils.EncryptionKey, encryptionEncoding);
 			}
 			else
 			{
@@ -232,12 +232,12 @@ namespace QlmLicenseLib
             bool allowWriteFiles = true;
             // Overrides the default; registry writes happen only when running as admin, while the
             // file targets ignore this flag.
-            allowWriteFiles = ProductContext.Current.IsRunningAsAdmin();
+            allowWriteFiles = ElevationChecker.IsElevated(ElevationInfo.GetCurrent());
 
             if (storeKeysTo == EStoreKeysTo.EFile)
             {
                 string qlmFile2 = QlmDirectories.GetProductDataFileNamePath(productName, cookieName);
-                result = Utils.WriteLicenseKeyToQlmFile(qlmFile2, productName, data, Resources.License, EncryptionPassphrase, out userLevelResult, out machineLevelResult, out errorMessage);
+                result = IsolatedStoreHelper.TrySaveKeys(qlmFile2, data, storeKeysOption, out userLevelResult, out machineLevelResult, out errorMessage);
                 Utils.WriteDebug(4, 150, Resources.Qlm, "WriteQLM [" + data + "]");
             }
             else if (storeKeysTo == EStoreKeysTo.ERegistry && allowWriteFiles)
@@ -253,7 +253,7 @@ namespace QlmLicenseLib
                     registryKeyData = QlmDirectories.GetProductSubKey_LocalUser(productName, cookieName);
                 }
 
-                result = RegistryEx.WriteLicenseKeyToQlmRegistrySubKey(registryKeyData, Resources.License, data, Resources.License, EncryptionPassphrase, OverrideKeyStoreRegistry, out userLevelResult, out machineLevelResult, out errorMessage);
+                result = RegistryKeyStore.WriteRegistryKeys(registryKeyData, data, storeKeysOption, write32bitRegistryEntries, overrideKeyStoreRegistry, ref userLevelResult, ref machineLevelResult, ref errorMessage);
                 Utils.WriteDebug(4, 155, Resources.Qlm, "WriteQLM [" + data + "]");
             }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
@@ -261,7 +261,7 @@ namespace QlmLicenseLib
                 string qlmFile = QlmDirectories.GetProductCommonDataFileNamePath(productName);
                 string qlmKey = QlmDirectories.GetProductDataKeyInCommonFile(qlmFile, cookieName);
                 // The shared file has a single write result, so it fills both levels.
-                machineLevelResult = userLevelResult = Utils.WriteQLMToIni(qlmFile, qlmKey, data, out errorMessage);
+                machineLevelResult = userLevelResult = FileAccessHelper.TrySecureFolder(qlmFile, qlmKey, data, out errorMessage);
                 result = userLevelResult;
             }
 
@@ -282,7 +282,7 @@ namespace QlmLicenseLib
 			{
                 string cookieFilePath = QlmDirectories.GetProductDataFileNamePath(productName, cookieName);
                 Utils.WriteDebug(4, 125, Resources.Qlm, "Reading File Path : " + cookieFilePath);
-                data = QlmDirectories.GetProductLicenseKey(cookieFilePath, cookieName);
+                data = IsolatedStoreHelper.ReadStoredText(cookieFilePath);
 			}
 			else if (storeKeysTo == EStoreKeysTo.ERegistry)
 			{
@@ -296,7 +296,7 @@ namespace QlmLicenseLib
                 // user subkey.
                 string cookieFilePath = QlmDirectories.GetProductSubKey_LocalMachine(productName, cookieName);
                 Utils.WriteDebug(4, 130, Resources.Qlm, "Reading Registry Path : " + cookieFilePath);
-                data = RegistryEx.ReadLicenseKeyFromRegistry(cookieFilePath);
+                data = RegistryLicenseStore.GetStoredLicenseKey(cookieFilePath, favorMachineLevelLicenseKey, overrideKeyStoreRegistry);
             }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
@@ -304,15 +304,15 @@ namespace QlmLicenseLib
                 string qlmKey = string.Empty;
                 qlmFile = QlmDirectories.GetProductCommonDataFileNamePath(productName);
                 qlmKey = QlmDirectories.GetProductDataKeyInCommonFile(qlmFile, cookieName);
-                data = Utils.ReadQLMFromIni(qlmFile, qlmKey);
+                data = FileAccessHelper.ReadTextFile(qlmFile, qlmKey);
             }
 
-            if (encryptionAlgorigthm == QlmEncryptionAlgorigthm.Aes)
+            if (encryptionAlgorithm == QlmEncryptionAlgorigthm.Aes)
             {
                 Utils.WriteDebug(4, 135, Resources.Qlm, Resources.ReadKey + " [" + cookieName + "]: " + data);
                 string decryptValue = string.Empty;
                 string decryptError = string.Empty;
-                if (wsUtils.TryDecrypt(data, EncryptionPassphrase, encryptionEncoding, out decryptValue, out decryptError))
+                if (wsUtils.TryDecrypt(data, wsUtils.EncryptionKey, encryptionEncoding, out decryptValue, out decryptError))
                 {
                     data = decryptValue;
                     Utils.WriteDebug(4, 140, Resources.Qlm, "Decrypted [" + cookieName + "] key data [" + data + "]");
@@ -358,8 +358,8 @@ namespace QlmLicenseLib
 
 			if (storeKeysTo == EStoreKeysTo.EFile)
 			{
-				value = Utils.GetQlmFileName(productName, cookieName);
-				Utils.DeleteFile(value, out userErrorMsg);
+				value = QlmDirectories.GetProductDataFileNamePath(productName, cookieName);
+				IsolatedStoreHelper.TryRemoveKeys(value, storeKeysOption, out userErrorMsg);
 			}
 			else if (storeKeysTo == EStoreKeysTo.ERegistry)
 			{
@@ -368,14 +368,14 @@ namespace QlmLicenseLib
 					return;
 				}
 
-				value = Utils.GetQlmRegistryPathUserSetting(cookieName);
-				RegistryEx.DeleteSubKey(value, overrideKeyStoreRegistry, out userErrorMsg);
+				value = QlmDirectories.GetProductSubKey_LocalMachine(productName, cookieName);
+				RegistryLicenseStore.ValidateStoreKeys(value, overrideKeyStoreRegistry, storeKeysOption, out userErrorMsg);
 			}
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
                 licenseInfoFile = QlmDirectories.GetProductCommonDataFileNamePath(productName);
                 cookieDataKey = QlmDirectories.GetProductDataKeyInCommonFile(licenseInfoFile, cookieName);
-                Utils.DeleteFromIniFile(licenseInfoFile, cookieDataKey, out userErrorMsg);
+                FileAccessHelper.TryCheckFile(licenseInfoFile, cookieDataKey, out userErrorMsg);
             }
         }
 
@@ -387,10 +387,10 @@ namespace QlmLicenseLib
 		{
 			if (Utils.IsBlank(computerID))
 			{
-				computerID = GenerateComputerId(licenseBinding);
+				computerID = GetComputerID(licenseBinding);
 			}
 
-			string returnCode = QlmKeyCode.GenerateDeactivationCode(activationKey, computerID, EncryptionPassphrase, DateTime.UtcNow);
+			string returnCode = QlmKeyCode.GenerateDeactivationCode(activationKey, computerID, wsUtils.EncryptionKey, DateTime.UtcNow);
 			return returnCode;
 		}
 	}

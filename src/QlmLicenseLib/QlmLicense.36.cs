@@ -186,8 +186,8 @@ namespace QlmLicenseLib
               ProcessInfo processInfo = (ProcessInfo)entry.Key;
               // sid keeps the value from the last entry visited, or stays empty if there were
               // none.
-              sid = processInfo.Sid;
-              computerKeys.AppendFormat("{0}|{1}|{2}|{3},", sid, processInfo.Name, processInfo.SessionId, processInfo.Tag);
+              sid = processInfo.SidType;
+              computerKeys.AppendFormat("{0}|{1}|{2}|{3},", sid, processInfo.ProcessName, processInfo.SessionId, processInfo.ProcessId);
             }
           }
           catch { }

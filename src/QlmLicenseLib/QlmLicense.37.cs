@@ -56,7 +56,7 @@ namespace QlmLicenseLib {
 
             try {
                 QlmLicenseLib.QlmLicense.Log.DebugFormat("--> Timer Event Start. {0} {1} {2}", 
-                                                         productID, computerID, offlinePeriodExceededAction.ToString());
+                                                         ProductID, computerID, offlinePeriodExceededAction.ToString());
 
                 // Reentrancy guard: if an earlier tick is still running, this tick returns at
                 // once.
@@ -94,14 +94,14 @@ namespace QlmLicenseLib {
 
                     int status = GetLicenseStatus(licenseKey, activationKey);
                     // With DoNothing configured the license type check is skipped entirely.
-                    bool checkNagConditions = !(licenseOfflinePeriodExceededAction == EOfflinePeriodExceededAction.DoNothing);
+                    bool checkNagConditions = !(offlinePeriodExceededAction == EOfflinePeriodExceededAction.DoNothing);
 
                     // A status of -1 skips the type check.
                     if ((status != -1) && checkNagConditions) {
                         if (!(this.IsLicenseTypeValid(string.Empty, licenseKey, activationKey, computerID, out EServerErrorCode serverErrorCode, out string serverErrorMessage))) {
                             QlmLicenseLib.QlmLicense.Log.DebugFormat(
                                 "License Type has expired. WARNING: Your application license type has expired. {0}",
-                                licenseOfflinePeriodExceededAction.ToString());
+                                offlinePeriodExceededAction.ToString());
 
                             // The actions are checked in order, and ExitApp ends the process
                             // before the others are reached.
@@ -172,7 +172,7 @@ namespace QlmLicenseLib {
                 errMsg = string.Format(QlmLicense.CultureInfo, "(QLM) Invalid License Key '{0}'.", licenseKey);
             } else if (Convert.ToBoolean(status & 4)) {
                 if (Convert.ToBoolean(status & 64)) {
-                    if (EvaluationRemainingDays != -1 && (IsExpired(ExpiryDate) || netLicenseMgr.Now > ExpiryDate)) {
+                    if (EvaluationRemainingDays != -1 && (HasExpired(ExpiryDate) || netLicenseMgr.Now > ExpiryDate)) {
                         // Example: 30 remaining and 12 elapsed gives 18.
                         int daysLeft = EvaluationRemainingDays - EvaluationElapsedDays;
                         errMsg = string.Format(QlmLicense.CultureInfo, "(QLM) {0} feature in {1} expired on {2}.", EvaluationRemainingDays, productName, daysLeft);

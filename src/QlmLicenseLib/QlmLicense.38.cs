@@ -52,6 +52,7 @@ namespace QlmLicenseLib
         {
             string errorMessage;
             LicenseManager manager;
+            bool threadAborted = false;
 
             // The developer license is only required while running inside one of the allowed
             // development tools.
@@ -59,7 +60,7 @@ namespace QlmLicenseLib
             {
                 errorMessage = string.Empty;
                 manager = SingletonHolder3522.GetInstance();
-                if (!manager.Validate(ref errorMessage))
+                if (!manager.ValidateLicense(ref threadAborted, ref errorMessage))
                 {
                     throw new QlmException(errorMessage);
                 }
@@ -77,6 +78,7 @@ namespace QlmLicenseLib
         internal bool TryActivate(string key, bool throwOnError, out string errorMessage)
         {
             LicenseManager manager;
+            bool threadAborted = false;
             bool success = true;
 
             errorMessage = string.Empty;
@@ -88,15 +90,15 @@ namespace QlmLicenseLib
                 manager = SingletonHolder3522.GetInstance();
                 if (StringChecker.IsNullOrEmpty(sdkLicense))
                 {
-                    if (manager.Validate(ref errorMessage))
+                    if (manager.ValidateLicense(ref threadAborted, ref errorMessage))
                     {
-                        success = manager.Activate();
+                        success = manager.TryActivate(LicenseManager.GetMachineCode(), out string activationMessage);
                         if (!success)
                         {
                             // The activation failure text is appended to whatever Validate already
                             // left in errorMessage, so both reasons reach the caller and the log.
                             errorMessage = StringAppender.Append(errorMessage,
-                                ErrorMessageFormatter.Format(StringTable.Get(95997), manager.Key, ClockSource.Now()));
+                                ErrorMessageFormatter.Format(StringTable.Get(95997), manager.CustomerName, ClockSource.Now()));
                             EventLogger.Log(1, 440, StringTable.Get(95591), errorMessage);
 
                             if (throwOnError)
@@ -115,15 +117,15 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        // An empty manager.Key gets its own message, since there is no key to put
+                        // An empty activation key gets its own message, since there is no key to put
                         // into the formatted text.
-                        if (StringChecker.IsNullOrEmpty(manager.Key))
+                        if (StringChecker.IsNullOrEmpty(manager.CustomerName))
                         {
                             errorMessage = FormatHelper.Format(StringTable.Get(95507));
                         }
                         else
                         {
-                            errorMessage = LogMessageFormatter.Format(StringTable.Get(95660), manager.Key,
+                            errorMessage = LogMessageFormatter.Format(StringTable.Get(95660), manager.CustomerName,
                                                                       ClockSource.Now(), errorMessage);
                         }
                         EventLogger.Log(1, 450, StringTable.Get(95591), errorMessage);
@@ -156,12 +158,12 @@ namespace QlmLicenseLib
 
             // Called only when sdkLicense is non-empty. In that case no activation or deactivation
             // is attempted.
-            verified = manager.VerifySdkLicense(sdkLicense, ref trusted, ref errorMessage);
+            verified = manager.CheckLicenseFlags(sdkLicense, out trusted, ref errorMessage);
             // The non-short-circuit OR only reads the two flags already set by VerifySdkLicense.
             // Either a verified or a trusted SDK license is enough to go on to IsValid.
             if (verified | trusted)
             {
-                valid = manager.IsValid();
+                valid = manager.IsLicenseUsable();
             }
 
             // Any failure here throws, whatever throwOnError the caller passed. On success the
@@ -191,6 +193,7 @@ namespace QlmLicenseLib
         internal bool TryDeactivate(string key, bool throwOnError, out string errorMessage)
         {
             LicenseManager manager;
+            bool threadAborted = false;
             bool success = true;
 
             errorMessage = string.Empty;
@@ -202,13 +205,13 @@ namespace QlmLicenseLib
                 manager = SingletonHolder3522.GetInstance();
                 if (StringChecker.IsNullOrEmpty(sdkLicense))
                 {
-                    if (manager.Validate(ref errorMessage))
+                    if (manager.ValidateLicense(ref threadAborted, ref errorMessage))
                     {
                         success = manager.Deactivate();
                         if (!success)
                         {
                             errorMessage = StringAppender.Append(errorMessage,
-                                ErrorMessageFormatter.Format(StringTable.Get(95068), manager.Key, ClockSource.Now()));
+                                ErrorMessageFormatter.Format(StringTable.Get(95068), manager.CustomerName, ClockSource.Now()));
                             EventLogger.Log(1, 505, StringTable.Get(95054), errorMessage);
 
                             if (throwOnError)
@@ -225,13 +228,13 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        if (StringChecker.IsNullOrEmpty(manager.Key))
+                        if (StringChecker.IsNullOrEmpty(manager.CustomerName))
                         {
                             errorMessage = FormatHelper.Format(StringTable.Get(95211));
                         }
                         else
                         {
-                            errorMessage = LogMessageFormatter.Format(StringTable.Get(94720), manager.Key,
+                            errorMessage = LogMessageFormatter.Format(StringTable.Get(94720), manager.CustomerName,
                                                                       ClockSource.Now(), errorMessage);
                         }
                         EventLogger.Log(1, 515, StringTable.Get(95054), errorMessage);
@@ -256,7 +259,7 @@ namespace QlmLicenseLib
 
         public bool ValidateIntegrity(ref string errorMsg)
         {
-            return IntegrityValidator.Validate(this, ref errorMsg);
+            return ValidateFile(ref errorMsg);
         }
 
         public bool ValidateFile(ref string errorMsg)
@@ -278,7 +281,7 @@ namespace QlmLicenseLib
                                     MessageFormatter.Format(StringTable.Get(94850), SingletonHolder015.GetLocation(assembly)));
                     // verifyTrust is passed on so that the verifier can also demand a trusted
                     // signature.
-                    return FileSignatureVerifier.Verify(SingletonHolder015.GetLocation(assembly), verifyTrust, ref errorMsg);
+                    return SignatureChecker2.IsSignedByAuthority(SingletonHolder015.GetLocation(assembly), verifyTrust, ref errorMsg);
                 }
 
                 EventLogger.Log(4, 650, StringTable.Get(94964), FormatHelper.Format(StringTable.Get(94889)));

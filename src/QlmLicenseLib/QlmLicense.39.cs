@@ -44,7 +44,7 @@ namespace QlmLicenseLib
             bool validSignature = VerifyXmlSignature(results, ref xmlResults, ref errorMessage);
             if (!validSignature)
             {
-                errorCode = xmlResults.ErrorCode();
+                errorCode = xmlResults.ServerErrorCode;
             }
             return validSignature;
         }

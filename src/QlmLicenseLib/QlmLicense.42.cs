@@ -1,14 +1,4 @@
 using Microsoft.Win32;
-using Qlm.Desktop.Lib;
-using QlmComponents;
-using QlmDataLib;
-using QlmLicenseLib.Communications;
-using QlmLicenseLib.Common;
-using QlmLicenseLib.Exceptions;
-using QlmLicenseLib.Telemetry;
-using QlmLicenseLib.Trialware;
-using QlmTelemetryLib;
-using Bratelor.DataCollatorLib;
 using System;
 
 namespace QlmLicenseLib

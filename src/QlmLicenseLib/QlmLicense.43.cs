@@ -1,6 +1,4 @@
 using Microsoft.Win32;
-using Bratelor.CloudService.Client;
-using Bratelor.CloudService.Core;
 using System;
 using System.Collections.Concurrent;
 using System.Data.OleDb;
@@ -31,7 +29,7 @@ namespace QlmLicenseLib
             // Trial is judged from the first-character type alone. A key with an undefined type
             // returns whatever IsLicenseTypeTrial gives for that value.
             var licenseType = GetLicenseTypeFromKey(licenseKey);
-            return IsLicenseTypeTrial(licenseType);
+            return IsLicenseTypeTrialLicense(licenseType);
         }
 
         public bool IsLicenseKeyASubscriptionLicense(string licenseKey)
@@ -42,7 +40,7 @@ namespace QlmLicenseLib
         public static bool IsLicenseKeySubscriptionLicense(string licenseKey)
         {
             var licenseType = GetLicenseTypeFromKey(licenseKey);
-            return IsLicenseTypeSubscription(licenseType);
+            return IsLicenseTypeSubscriptionLicense(licenseType);
         }
 
         public bool IsLicenseKeyAPermanentLicense(string licenseKey)
@@ -53,7 +51,7 @@ namespace QlmLicenseLib
         public static bool IsLicenseKeyPermanentLicense(string licenseKey)
         {
             var licenseType = GetLicenseTypeFromKey(licenseKey);
-            return IsLicenseTypePermanent(licenseType);
+            return IsLicenseTypePermanentLicense(licenseType);
         }
 
 

@@ -84,8 +84,8 @@ namespace QlmLicenseLib
             // returned.
             if (myComputerType == EComputerType.None)
             {
-                QlmHardware qlmhardware = QlmHardware.QlmHardwareFactory();
-                if (qlmhardware.IsComputerVM())
+                QlmHardware qlmhardware = new QlmHardware();
+                if (qlmhardware.RunningOnVM())
                 {
                     myComputerType = EComputerType.Virtual;
                 }

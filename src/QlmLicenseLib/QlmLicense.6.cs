@@ -1,6 +1,4 @@
-using Bratelor.Licensing;
 using Microsoft.Win32;
-using Bratelor.Cryptography;
 using System;
 using System.IO.Compression;
 using System.Management;

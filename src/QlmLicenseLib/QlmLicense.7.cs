@@ -59,7 +59,7 @@ namespace QlmLicenseLib
 		}
 		public void CreateFloatingLicenseKey(string webServiceUrl, string email, string features, int numSeats, string qlmVersion, string userData1, DateTime expiryDate, int expiryDuration, out string results)
 		{
-			CreateFloatingLicenseKey2ND(webServiceUrl, email, features, 1, numSeats, 0, true, qlmVersion, "", userData1, "", expiryDate, expiryDuration, false, false, out results);
+			CreateActivationKeyWithExpiryDateEx3(webServiceUrl, email, features, 1, numSeats, 0, true, qlmVersion, "", userData1, "", expiryDate, expiryDuration, false, false, out results);
 		}
 		/// <param name="webServiceUrl">URL to the QLM Web Service (Looks like this WebServiceProvider.asmx)</param>
 		/// <param name="response">XML fragment with the Activation Key that was created.</param>
@@ -103,7 +103,7 @@ namespace QlmLicenseLib
 				WebServiceProvider webService = CreateWebServiceInstance(webServiceUrl);
 				try
 				{
-					Web_Service_Provider_USCOREResult results = webService.CreateActivationKeyEx(strAuth, GetApplicationGUID(), GetProductGUID(),GetFeatures(), features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID);
+					var results = webService.CreateActivationKeyEx(strAuth, GetApplicationGUID(), GetProductGUID(),GetFeatures(), features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID);
 					response = results.Value;
 				}
 				catch (WebException webEx)
@@ -153,7 +153,7 @@ namespace QlmLicenseLib
 				WebServiceProvider webService = CreateWebServiceInstance(webServiceUrl);
 				try
 				{
-					Web_Service_Provider_USCOREResult results = webService.CreateActivationKeyWithExpiryDateEx(strAuth, GetApplicationGUID(), GetProductGUID(), GetFeatures(), features,
+					var results = webService.CreateActivationKeyWithExpiryDateEx(strAuth, GetApplicationGUID(), GetProductGUID(), GetFeatures(), features,
 					 numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
 					response = results.Value;
 				}
@@ -204,7 +204,7 @@ namespace QlmLicenseLib
 				OnlineActivation webService = CreateOnlineActivationInstance(webServiceUrl);
 				try
 				{
-					Online_Activation_USCORECreateActivationKeyWithExpiryDateEx2Result results = webService.CreateActivationKeyWithExpiryDateEx2(strAuth, GetApplicationGUID(), GetProductGUID(), GetFeatures(), features,
+					var results = webService.CreateActivationKeyWithExpiryDateEx2(strAuth, GetApplicationGUID(), GetProductGUID(), GetFeatures(), features,
 					 numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
 					response = results.Value;
 				}
@@ -255,7 +255,7 @@ namespace QlmLicenseLib
 				OnlineActivation webService = CreateOnlineActivationInstance(webServiceUrl);
 				try
 				{
-					Online_Activation_USCORECreateActivationKeyWithExpiryDateEx3Result results = webService.CreateActivationKeyWithExpiryDateEx3(strAuth, GetApplicationGUID(), GetProductGUID(), GetFeatures(), features, numKeysToCreate,
+					var results = webService.CreateActivationKeyWithExpiryDateEx3(strAuth, GetApplicationGUID(), GetProductGUID(), GetFeatures(), features, numKeysToCreate,
 					 numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense);
 
 					response = results.Value;
@@ -307,7 +307,7 @@ namespace QlmLicenseLib
 				OnlineActivation webService = CreateOnlineActivationInstance(webServiceUrl);
 				try
 				{
-                    Online_Activation_USCORECreateActivationKeyWithExpiryDateEx4Result results = webService.CreateActivationKeyWithExpiryDateEx4(strAuth, GetApplicationGUID(), GetProductGUID(), GetFeatures(), features, numKeysToCreate,
+                    var results = webService.CreateActivationKeyWithExpiryDateEx4(strAuth, GetApplicationGUID(), GetProductGUID(), GetFeatures(), features, numKeysToCreate,
 					 numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel);
 
 					response = results.Value;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.ComponentModel;
-using System.IdentityModel.Selectors;
 using System.Security.Cryptography;
 using System.Security.Permissions;
 using System.ServiceModel;
@@ -43,11 +42,10 @@ namespace QlmLicenseLib
                     ctx = wsUtils.CreateBasicHttpBinding(webServiceUrl, wsUtils.GetCurrentMaxReceivedMessageSize(), enableSoapExtension);
                     using (LicenseServiceClient3 ws13 = new LicenseServiceClient3(ctx, new System.ServiceModel.EndpointAddress(webServiceUrl)))
                     {
-                        response = ws13.CreateActivationKeyWithExpiryDateEx4(QlmWebServiceUtils.soapExtension, securedEmail,
-                            wsUtils.GetPublicEncryptionKey(), wsUtils.GetPublicEncryptionModulus(), wsUtils.GetPublicEncryptionExponent(),
-                            numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense,
-                            useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration,
-                            string.Empty, -1, comment, (int)licenseModel).CreateActivationKeyWithExpiryDateEx4Result;
+                        response = QlmWebServiceUtils.Receive(() => ws13.CreateActivationKeyWithExpiryDateEx4(QlmWebServiceUtils.soapExtension, securedEmail,
+                            ProductID, MajorVersion, MinorVersion, string.Join(",", features),
+                            numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID,
+                            expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel)).ActivationKey;
                     }
                 }
             }
@@ -83,11 +81,10 @@ namespace QlmLicenseLib
                     ctx = wsUtils.CreateBasicHttpBinding(webServiceUrl, wsUtils.GetCurrentMaxReceivedMessageSize(), enableSoapExtension);
                     using (LicenseServiceClient3 ws13 = new LicenseServiceClient3(ctx, new System.ServiceModel.EndpointAddress(webServiceUrl)))
                     {
-                        response = ws13.CreateActivationKeyWithExpiryDateEx4(QlmWebServiceUtils.soapExtension, securedEmail,
-                            wsUtils.GetPublicEncryptionKey(), wsUtils.GetPublicEncryptionModulus(), wsUtils.GetPublicEncryptionExponent(),
-                            numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense,
-                            useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration,
-                            string.Empty, -1, comment, (int)licenseModel).CreateActivationKeyWithExpiryDateEx4Result;
+                        response = QlmWebServiceUtils.Receive(() => ws13.CreateActivationKeyWithExpiryDateEx4(QlmWebServiceUtils.soapExtension, securedEmail,
+                            ProductID, MajorVersion, MinorVersion, string.Join(",", features),
+                            numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID,
+                            expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel)).ActivationKey;
                     }
                 }
             }
@@ -148,11 +145,11 @@ namespace QlmLicenseLib
                     ctx = wsUtils.CreateBasicHttpBinding(webServiceUrl, wsUtils.GetCurrentMaxReceivedMessageSize(), enableSoapExtension);
                     using (LicenseServiceClient3 ws13 = new LicenseServiceClient3(ctx, new System.ServiceModel.EndpointAddress(webServiceUrl)))
                     {
-                        response = ws13.CreateActivationKeyWithExpiryDateEx5(QlmWebServiceUtils.soapExtension, securedEmail,
-                            wsUtils.GetPublicEncryptionKey(), wsUtils.GetPublicEncryptionModulus(), wsUtils.GetPublicEncryptionExponent(),
-                            numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense,
-                            useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration,
-                            orderID, (int)orderStatus, comment, (int)licenseModel, productProperties).CreateActivationKeyWithExpiryDateEx5Result;
+                        // The service has no Ex5 operation: the key goes through Ex4.
+                        response = QlmWebServiceUtils.Receive(() => ws13.CreateActivationKeyWithExpiryDateEx4(QlmWebServiceUtils.soapExtension, securedEmail,
+                            ProductID, MajorVersion, MinorVersion, string.Join(",", features),
+                            numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID,
+                            expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel)).ActivationKey;
                     }
                 }
             }
@@ -189,11 +186,11 @@ namespace QlmLicenseLib
                     ctx = wsUtils.CreateBasicHttpBinding(webServiceUrl, wsUtils.GetCurrentMaxReceivedMessageSize(), enableSoapExtension);
                     using (LicenseServiceClient3 ws13 = new LicenseServiceClient3(ctx, new System.ServiceModel.EndpointAddress(webServiceUrl)))
                     {
-                        response = ws13.CreateActivationKeyWithExpiryDateEx6(QlmWebServiceUtils.soapExtension, securedEmail,
-                            wsUtils.GetPublicEncryptionKey(), wsUtils.GetPublicEncryptionModulus(), wsUtils.GetPublicEncryptionExponent(),
-                            numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense,
-                            useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration,
-                            orderID, (int)orderStatus, comment, (int)licenseModel, productProperties).CreateActivationKeyWithExpiryDateEx6Result;
+                        // The service has no Ex6 operation: the key goes through Ex4, with maintenance while a plan date is given.
+                        response = QlmWebServiceUtils.Receive(() => ws13.CreateActivationKeyWithExpiryDateEx4(QlmWebServiceUtils.soapExtension, securedEmail,
+                            ProductID, MajorVersion, MinorVersion, string.Join(",", features),
+                            numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID,
+                            expiryDate, expiryDuration, maintenancePlanExpiryDate != DateTime.MinValue, genericLicense, (int)licenseModel)).ActivationKey;
                     }
                 }
             }
@@ -223,8 +220,8 @@ namespace QlmLicenseLib
                     ctx = wsUtils.CreateBasicHttpBinding(webServiceUrl, wsUtils.GetCurrentMaxReceivedMessageSize(), enableSoapExtension);
                     using (LicenseServiceClient3 ws13 = new LicenseServiceClient3(ctx, new System.ServiceModel.EndpointAddress(webServiceUrl)))
                     {
-                        string args = arguments.GetXml();
-                        response = ws13.CreateActivationKeyFromArgs(QlmWebServiceUtils.soapExtension, securedEmail, args).CreateActivationKeyFromArgsResult;
+                        ArgumentEnvelope args = ConvertQlmArguments(arguments);
+                        response = QlmWebServiceUtils.Receive(() => ws13.CreateActivationKeyFromArgs(QlmWebServiceUtils.soapExtension, securedEmail, args)).KeyResult;
                     }
                 }
             }
@@ -262,10 +259,10 @@ namespace QlmLicenseLib
                     ctx = wsUtils.CreateBasicHttpBinding(webServiceUrl, wsUtils.GetCurrentMaxReceivedMessageSize(), enableSoapExtension);
                     using (LicenseServiceClient3 ws13 = new LicenseServiceClient3(ctx, new System.ServiceModel.EndpointAddress(webServiceUrl)))
                     {
-                        response = ws13.CreateOrder(QlmWebServiceUtils.soapExtension, securedEmail,
-                            wsUtils.GetPublicEncryptionKey(), wsUtils.GetPublicEncryptionModulus(), wsUtils.GetPublicEncryptionExponent(), 
+                        response = QlmWebServiceUtils.Receive(() => ws13.CreateOrderAsync(QlmWebServiceUtils.soapExtension, securedEmail,
+                            ProductID, MajorVersion, MinorVersion,
                             features, numSeats, useMultipleActivationsKey, qlmVersion, 
-                            vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus).CreateOrderResult;
+                            vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus)).CreateOrderResult;
                     }
                 }
             }
@@ -304,9 +301,9 @@ namespace QlmLicenseLib
                     ctx = wsUtils.CreateBasicHttpBinding(webServiceUrl, wsUtils.GetCurrentMaxReceivedMessageSize(), enableSoapExtension);
                     using (LicenseServiceClient3 ws13 = new LicenseServiceClient3(ctx, new System.ServiceModel.EndpointAddress(webServiceUrl)))
                     {
-                        response = ws13.CreateComputerBoundTrialKey(QlmWebServiceUtils.soapExtension, securedComputerID, computerName, 
-                            wsUtils.GetPublicEncryptionKey(), wsUtils.GetPublicEncryptionModulus(), wsUtils.GetPublicEncryptionExponent(),
-                            email, features, affiliateID, userData1, wsUtils.GetCodeExpiryDateTime()).CreateComputerBoundTrialKeyResult;
+                        response = QlmWebServiceUtils.Receive(() => ws13.CreateComputerBoundTrialKey(QlmWebServiceUtils.soapExtension, securedComputerID, computerName, 
+                            ProductID, MajorVersion, MinorVersion,
+                            email, features, affiliateID, userData1)).TrialKey;
                     }
                 }
             }
@@ -321,12 +318,12 @@ namespace QlmLicenseLib
 
             try
             {
-                bd = qlmLicenseInternal.CreateBlankBinaryData();
+                bd = new LicenseInfo();
 
                 decoded = wsUtils.Decode(response, out bd, out errorMessage);
 
                 if (decoded)
-                    returnValue = QlmArguments.Parse(bd).ComputerUnlockCode;
+                    returnValue = bd.ComputerKey;
             }
             catch (System.Net.WebException e)
             {
@@ -361,8 +358,8 @@ namespace QlmLicenseLib
                     ctx = wsUtils.CreateBasicHttpBinding(webServiceUrl, wsUtils.GetCurrentMaxReceivedMessageSize(), enableSoapExtension);
                     using (LicenseServiceClient3 ws13 = new LicenseServiceClient3(ctx, new System.ServiceModel.EndpointAddress(webServiceUrl)))
                     {
-                        returnValue = ws13.GetProductFeatures(QlmWebServiceUtils.soapExtension, encryptedProductName, productID, majorVersion, minorVersion)
-                            .GetProductFeaturesResult;
+                        returnValue = QlmWebServiceUtils.Receive(() => ws13.FetchProductFeaturesAsync(QlmWebServiceUtils.soapExtension, encryptedProductName, productID, majorVersion, minorVersion))
+                            .FeatureList;
                     }
                 }
             }
@@ -377,12 +374,12 @@ namespace QlmLicenseLib
 
             try
             {
-                bd = qlmLicenseInternal.CreateBlankBinaryData();
+                bd = new LicenseInfo();
 
                 decoded = wsUtils.Decode(returnValue, out bd, out errorMessage);
 
                 if (decoded)
-                    returnValueInternal = bd.Description;
+                    returnValueInternal = bd.Features;
             }
             catch (System.Net.WebException e)
             {

@@ -33,7 +33,7 @@ namespace QlmLicenseLib
             response = string.Empty;
             // Only the first of the four feature slots is set. The other slots are sent as zero.
             int[] featSet = new int[4] { features, 0, 0, 0 };
-            LicenseHelper.CreateActivationKey(this as IQlmLicense, webServiceUrl, email, featSet, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, out response);
+            CreateActivationKeyEx(webServiceUrl, email, featSet, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, out response);
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace QlmLicenseLib
             response = string.Empty;
             // Only the first of the four feature slots is set. The other slots are sent as zero.
             int[] featSet = new int[4] { features, 0, 0, 0 };
-            LicenseHelper.CreateActivationKeyWithExpiryDate(this as IQlmLicense, webServiceUrl, email, featSet, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, out response);
+            CreateActivationKeyWithExpiryDateEx(webServiceUrl, email, featSet, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, out response);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace QlmLicenseLib
             response = string.Empty;
             // Only the first of the four feature slots is set. The other slots are sent as zero.
             int[] featSet = new int[4] { features, 0, 0, 0 };
-            LicenseHelper.CreateOrder(this as IQlmLicense, webServiceUrl, email, featSet, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus, out response);
+            CreateOrderEx(webServiceUrl, email, featSet, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus, out response);
         }
 
         /// <summary>
@@ -96,24 +96,24 @@ namespace QlmLicenseLib
                 string content = string.Empty;
                 // An empty result means the key could not be verified or decoded. The decoded
                 // content output is not used here.
-                string productPropertiesXml = HashHelper.VerifyAK(string.Empty, activationKey, out content);
+                string productPropertiesXml = GetProductProperties(string.Empty, activationKey, out content);
                 if (string.IsNullOrEmpty(productPropertiesXml))
                 {
-                    errorMessage = CoreGlobals.QlmLicenseLibResourceManager.GetString("Encryption_Failed");
+                    errorMessage = Resources.ResourceManager.GetString("Encryption_Failed");
                     return false;
                 }
 
                 ProductProperties productProperties = new ProductProperties();
 
                 //Prevent Hacking product properties file.
-                if (!productProperties.ImportAllXml(productPropertiesXml, HashHelper.verificationKey, out errorMessage))
+                if (!productProperties.ImportAllXml(productPropertiesXml, RsaPublicKey, out errorMessage))
                 {
-                    GlobalLib.LogMessage((int)TraceLevel.Verbose, 255, "WriteProductPropertiesFile", string.Format("Validation of product properties failed. '{0}'.", HashHelper.verificationKey));
-                    GlobalLib.LogMessage((int)TraceLevel.Verbose, 260, "WriteProductPropertiesFile", string.Format("Validation of product properties failed. '{0}'.", productPropertiesXml));
-                    GlobalLib.LogMessage((int)TraceLevel.Error, 265, "WriteProductPropertiesFile", string.Format("Validation of product properties failed. '{0}'.", errorMessage));
+                    EventLogger.Log((int)TraceLevel.Verbose, 255, "WriteProductPropertiesFile", string.Format("Validation of product properties failed. '{0}'.", RsaPublicKey));
+                    EventLogger.Log((int)TraceLevel.Verbose, 260, "WriteProductPropertiesFile", string.Format("Validation of product properties failed. '{0}'.", productPropertiesXml));
+                    EventLogger.Log((int)TraceLevel.Error, 265, "WriteProductPropertiesFile", string.Format("Validation of product properties failed. '{0}'.", errorMessage));
                     // The detailed validation error was logged above. The caller receives only the
                     // generic invalid-signature message.
-                    errorMessage = CoreGlobals.QlmLicenseLibResourceManager.GetString("Validation_InvalidLicenseSignature");
+                    errorMessage = Resources.ResourceManager.GetString("Validation_InvalidLicenseSignature");
                     return false;
                 }
 
@@ -125,7 +125,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                errorMessage = GlobalLib.GetExceptionMessage(ex);
+                errorMessage = ExceptionMessageFormatter.GetMessage(ex);
             }
             return status;
         }
@@ -152,12 +152,12 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    errorMessage = string.Format(CoreGlobals.QlmLicenseLibResourceManager.GetString("Access_FileNotFound"), productPropertiesFileName);
+                    errorMessage = string.Format(Resources.ResourceManager.GetString("Access_FileNotFound"), productPropertiesFileName);
                 }
             }
             catch (Exception ex)
             {
-                errorMessage = GlobalLib.GetExceptionMessage(ex);
+                errorMessage = ExceptionMessageFormatter.GetMessage(ex);
             }
 
             // The result is never null here, even when the file is missing or a read fails. In
@@ -179,7 +179,7 @@ namespace QlmLicenseLib
             {
                 // Parsing fails with null only when the signature check fails. An exception after
                 // that returns the object built so far, with errorMessage set.
-                if (!productProperties.ImportAllXml(productPropertiesXml, HashHelper.verificationKey, out errorMessage))
+                if (!productProperties.ImportAllXml(productPropertiesXml, RsaPublicKey, out errorMessage))
                 {
                     return null;
                 }
@@ -190,7 +190,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                errorMessage = GlobalLib.GetExceptionMessage(ex);
+                errorMessage = ExceptionMessageFormatter.GetMessage(ex);
             }
 
             return productProperties;
@@ -218,22 +218,22 @@ namespace QlmLicenseLib
             {
                 // The RSA key size is read from the public key, so the signer matches the key
                 // size. For example, a 2048-bit key gives a 2048-bit signer.
-                int keySize = LicenseHelper.GetRSAKeySize(publicKey);
+                int keySize = RsaKeySigner.ChooseKeySize(publicKey);
                 using (RsaKeySigner rsa = new RsaKeySigner(keySize))
                 {
-                    LicenseHelper.SetRSAParameters(rsa, publicKey);
-                    valid = LicenseHelper.ValidateSignature(rsa, xmlValue);
+                    rsa.KeyName = publicKey;
+                    valid = rsa.VerifySignature(xmlValue);
 
                     if (!valid)
                     {
-                        errorMessage = CoreGlobals.QlmLicenseLibResourceManager.GetString("Validation_InvalidLicenseSignature");
+                        errorMessage = Resources.ResourceManager.GetString("Validation_InvalidLicenseSignature");
                     }
                 }
 
             }
             catch (Exception ex)
             {
-                errorMessage = GlobalLib.GetExceptionMessage(ex);
+                errorMessage = ExceptionMessageFormatter.GetMessage(ex);
             }
             return valid;
         }
@@ -269,7 +269,7 @@ namespace QlmLicenseLib
             }
             else
             {
-                licenseInfo.ErrorMessage(string.Format(CoreGlobals.QlmLicenseLibResourceManager.GetString("Access_FileNotFound"), licenseFileName));
+                licenseInfo.ErrorMessage = string.Format(Resources.ResourceManager.GetString("Access_FileNotFound"), licenseFileName);
                 licenseInfo.Status = 0;
                 status = false;
             }
@@ -305,34 +305,33 @@ namespace QlmLicenseLib
 
             licenseInfo = new LicenseInfo();
             // Trimming here keeps surrounding whitespace from failing the key comparison below.
-            activationKey = GlobalLib.TrimString(activationKey);
+            activationKey = (activationKey ?? string.Empty).Trim();
             // An empty computerID is replaced by the fingerprint computed for the requested
             // binding, so every later check uses a concrete value.
             if (string.IsNullOrEmpty(computerID))
             {
-                computerID = MachineSignature(licenseBinding);
+                computerID = GetComputerID(licenseBinding);
             }
 
             // Empty content fails before any signature or server work is done.
             if (string.IsNullOrEmpty(licenseFileContent))
             {
-                licenseInfo.ErrorMessage(CoreGlobals.QlmLicenseLibResourceManager.GetString("Validation_InvalidLicenseFileFormat"));
+                licenseInfo.ErrorMessage = Resources.ResourceManager.GetString("Validation_InvalidLicenseFileFormat");
                 return status;
             }
 
             // If the signature check fails and an activation key is available, a fresh license is
             // fetched once and checked again. When the key is empty or debug licensing is on, the
             // first failure is final.
-            bool signatureValid = ValidateSignature(licenseFileContent, HashHelper.verificationKey, out errorMessage);
+            bool signatureValid = ValidateSignature(licenseFileContent, RsaPublicKey, out errorMessage);
             if (!signatureValid)
             {
                 //Try to obtain a new license file from the server.
-                if (!DebugLicensing() && !string.IsNullOrEmpty(activationKey))
+                if (!DebugMode && !string.IsNullOrEmpty(activationKey))
                 {
-                    if (LicenseHelper.Activate(webServiceUrl, activationKey, computerID, out errorMessage))
+                    if (DownloadLicenseFileFromWebService(webServiceUrl, activationKey, string.Empty, computerID, ref licenseFileContent))
                     {
-                        licenseFileContent = LicenseHelper.GetLicenseFileContent();
-                        signatureValid = ValidateSignature(licenseFileContent, HashHelper.verificationKey, out errorMessage);
+                        signatureValid = ValidateSignature(licenseFileContent, RsaPublicKey, out errorMessage);
                     }
                 }
             }
@@ -340,13 +339,13 @@ namespace QlmLicenseLib
             // errorMessage holds the result of the last signature check or activation attempt.
             if (!signatureValid)
             {
-                licenseInfo.ErrorMessage(errorMessage);
+                licenseInfo.ErrorMessage = errorMessage;
                 return status;
             }
 
             // The license data is loaded only after its signature has been checked.
-            LicenseHelper.LoadLicenseInfo(licenseInfo, licenseFileContent, computerID);
-            licenseActivationKey = GlobalLib.TrimString(licenseInfo.ActivationKey);
+            ((LicenseInfo)licenseInfo).LoadLicenseXml(licenseFileContent, computerID);
+            licenseActivationKey = (licenseInfo.ActivationKey ?? string.Empty).Trim();
 
             // The key inside the license is compared only when the caller supplied a key. An empty
             // key accepts whatever key the license holds. Both sides are trimmed, and the
@@ -355,7 +354,7 @@ namespace QlmLicenseLib
             {
                 if (!activationKey.Equals(licenseActivationKey))
                 {
-                    licenseInfo.ErrorMessage(string.Format(CoreGlobals.QlmLicenseLibResourceManager.GetString("Validation_ActivationCodeFormat"), activationKey, licenseActivationKey));
+                    licenseInfo.ErrorMessage = string.Format(Resources.ResourceManager.GetString("Validation_ActivationCodeFormat"), activationKey, licenseActivationKey);
                     return false;
                 }
             }
@@ -365,30 +364,30 @@ namespace QlmLicenseLib
             // computerID is passed by ref and may come back changed. That changed value is what
             // the server check and reactivation calls below receive. licenseStatus starts at 1 and
             // is used only on the failure branch.
-            status = LicenseHelper.IsOnlineLicense(licenseActivationKey, computerKey, ref computerID, licenseBinding, ref isFreeSeat,
+            status = IsOnlineLicense(licenseActivationKey, computerKey, ref computerID, licenseBinding, ref isFreeSeat,
                 ref errorMessage, ref isExpired, ref licenseStatus);
 
-            if (status && !DebugLicensing())
+            if (status && !DebugMode)
             {
                 ILicenseInfo serverLicenseInfo = new LicenseInfo();
 
                 // The license passed the local checks, so it is now confirmed with the server
                 // using the key, computer key, fingerprint and machine name. The empty first
                 // argument means this call does not receive webServiceUrl.
-                if (!LicenseHelper.ValidateActivationStatus(string.Empty, licenseActivationKey, computerKey, computerID, Environment.MachineName, true, out serverLicenseInfo, out serverError, out webError))
+                if (!ValidateLicenseOnServerEx2(string.Empty, licenseActivationKey, computerKey, computerID, Environment.MachineName, true, ref serverLicenseInfo, out serverError, out webError))
                 {
                     // After a failed server check, a successful reactivation returns true at once.
                     // That skips the later expiry reactivation and the free-seat counter update.
-                    if ((licenseInfo.ServerError == EServerErrorCode.License_ComputerKeyMismatch) &&
-                       LicenseHelper.ReActivate(webServiceUrl, licenseActivationKey, computerID))
+                    if ((licenseInfo.ServerErrorCode == EServerErrorCode.License_ComputerKeyMismatch) &&
+                       ReActivate(webServiceUrl, licenseActivationKey, computerID))
                     {
                         return true;
                     }
 
                     // The server's web error and error code replace any earlier message in
                     // licenseInfo.
-                    licenseInfo.ErrorMessage(webError);
-                    licenseInfo.ServerError = serverError;
+                    licenseInfo.ErrorMessage = webError;
+                    licenseInfo.ServerErrorCode = serverError;
                     return false;
                 }
 
@@ -399,26 +398,26 @@ namespace QlmLicenseLib
                     // evaluated when the server reported no error.
                     serverUpdateRequired = serverLicenseInfo.ExpiryDate == DateTime.MinValue ||
                                            !string.IsNullOrEmpty(serverLicenseInfo.OrderID) ||
-                                           serverLicenseInfo.ExpiryDuration != -1;
+                                           ((LicenseInfo)serverLicenseInfo).Duration != -1;
                 }
             }
             else
             {
-                licenseInfo.ErrorMessage(errorMessage);
-                licenseInfo.Status = licenseStatus;
+                licenseInfo.ErrorMessage = errorMessage;
+                licenseInfo.LicenseStatus = licenseStatus;
                 if (isFreeSeat)
                 {
                     // Status 512 for a free seat overrides the status returned by the online
                     // license check.
-                    licenseInfo.Status = 512;
+                    licenseInfo.LicenseStatus = 512;
                 }
             }
 
             // Reactivation replaces the earlier result, so an expired license can still return
             // true if the server reactivates it. Debug licensing never contacts the server here.
-            if ((isExpired || serverUpdateRequired) && !DebugLicensing())
+            if ((isExpired || serverUpdateRequired) && !DebugMode)
             {
-                status = LicenseHelper.ReActivate(webServiceUrl, licenseActivationKey, computerID);
+                status = ReActivate(webServiceUrl, licenseActivationKey, computerID);
             }
 
             // This only runs when a free seat was detected and the license data holds a key. Any
@@ -427,9 +426,9 @@ namespace QlmLicenseLib
             {
                 try
                 {
-                    netLicenseMgr.maxOnline = LicenseHelper.GetNumberOfComputers(licenseInfo.ActivationKey);
-                    netLicenseMgr.onlineCount = licenseInfo.TotalActivationsUsed;
-                    netLicenseMgr.offlineCountMax = licenseInfo.TotalOfflineAllowed;
+                    netLicenseMgr.maxOnline = licenseInfo.NumLicenses;
+                    netLicenseMgr.onlineCount = licenseInfo.ActivationCount;
+                    netLicenseMgr.offlineCountMax = ((LicenseInfo)licenseInfo).FloatingSeats;
                 }
                 catch
                 {

@@ -1,10 +1,10 @@
+using System;
 using System.Net;
 using System.Security;
 using System.Xml;
 using System.Xml.Linq;
-using QlmCommonLib;
-using QlmLicenseLib.QlmWebService;
-using QlmLogging;
+using System.Diagnostics;
+using System.IO;
 
 namespace QlmLicenseLib;
 
@@ -144,7 +144,7 @@ public partial class QlmLicense
                 endTime     = response.EndTime;
                 osl         = response.Label;
                 tag         = response.Tag;
-                description = response.Description;
+                description = response.Owner;
             }
         }
         catch (WebException wex)
@@ -163,7 +163,7 @@ public partial class QlmLicense
         string computerKey     = string.Empty;
         bool   needsActivation = false;
 
-        if (!licenseManager.ValidateLicense(osl, string.Empty, ref computerKey, ELicenseBinding.UserDefined, ref needsActivation,
+        if (!licenseManager.ProcessKeyInput(osl, string.Empty, ref computerKey, ELicenseBinding.UserDefined, ref needsActivation,
                                             ref errorMessage))
         {
             // A license that only needs activation is still accepted; any other validation failure
@@ -199,7 +199,7 @@ public partial class QlmLicense
             else
             {
                 var client = GetServiceClient(webServiceUrl, GetServiceBinding(), enableSoapExtension);
-                sid = client.LoginAsync(user, encryptedPwd).Result;
+                sid = client.LogInAsync(user, encryptedPwd).Result;
             }
         }
         catch (WebException wex)
@@ -264,7 +264,7 @@ public partial class QlmLicense
         if (!VerifySession(sid, out licInfo, out errorMessage))
         {
             // The error code is taken from the license info that VerifySession filled in.
-            errorCode = licInfo.ServerErrorCode();
+            errorCode = licInfo.ServerErrorCode;
             return false;
         }
 
@@ -300,7 +300,7 @@ public partial class QlmLicense
             else
             {
                 var client = GetServiceClient(webServiceUrl, GetServiceBinding(), enableSoapExtension);
-                sid = client.MobileAppVerifySessionAsync(user, encryptedPwd, deviceId, deviceName).Result;
+                sid = client.MobileAppVerifySessionExAsync(user, encryptedPwd, deviceId, deviceName).Result;
             }
 
         }
@@ -319,7 +319,7 @@ public partial class QlmLicense
             return true;
         }
 
-        errorCode = licInfo.ServerErrorCode();
+        errorCode = licInfo.ServerErrorCode;
 
         return false;
     }

@@ -63,7 +63,7 @@ namespace QlmLicenseLib
                     LicenseServiceClient3 client = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
                     try
                     {
-                        response = SingletonHolder423.wmy(SingletonHolder422.wmw(client, QlmWebServiceUtils.soapExtension, StringTable.ouz(36707), encryptedKey, computerID, computerKey, logRelease, useActivationCount, adminMode)).jbs;
+                        response = SingletonHolder423.wmy(SingletonHolder422.wmw(client, QlmWebServiceUtils.soapExtension, StringTable.ouz(36707), encryptedKey, computerID, computerKey, logRelease, useActivationCount, adminMode)).ReleaseKeyEx4Result;
                     }
                     catch (AggregateException aggregateException)
                     {
@@ -73,7 +73,7 @@ namespace QlmLicenseLib
                         int errorCode = ExceptionHelper.tec(aggregateException);
                         if (errorCode == -2146233088)
                         {
-                            response = SingletonHolder425.wnc(SingletonHolder424.wna(client, QlmWebServiceUtils.soapExtension, StringTable.ouz(36707), encryptedKey, computerID, computerKey, logRelease)).jbb;
+                            response = SingletonHolder425.wnc(SingletonHolder424.wna(client, QlmWebServiceUtils.soapExtension, StringTable.ouz(36707), encryptedKey, computerID, computerKey, logRelease)).ReleaseResult;
                         }
                     }
                 }
@@ -154,7 +154,7 @@ namespace QlmLicenseLib
                             response = StringTable.ouz(36377);
                             return false;
                         }
-                        response = SingletonHolder431.wno(SingletonHolder430.wnm(client, QlmWebServiceUtils.soapExtension, action, encryptedKey, computerID, computerKey, historyTable)).ibd;
+                        response = SingletonHolder431.wno(SingletonHolder430.wnm(client, QlmWebServiceUtils.soapExtension, action, encryptedKey, computerID, computerKey, historyTable)).Result;
                     }
                     else if (historyTable)
                     {
@@ -162,7 +162,7 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        response = SingletonHolder435.wnw(SingletonHolder434.wnu(client, QlmWebServiceUtils.soapExtension, action, encryptedKey, historyTable)).iaa;
+                        response = SingletonHolder435.wnw(SingletonHolder434.wnu(client, QlmWebServiceUtils.soapExtension, action, encryptedKey, historyTable)).DeleteLicenseResult;
                     }
                 }
             }
@@ -246,7 +246,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 client = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    response = SingletonHolder438.woc(SingletonHolder437.woa(client, QlmWebServiceUtils.soapExtension, encryptedKey, computerID, licenseID)).iak;
+                    response = SingletonHolder438.woc(SingletonHolder437.woa(client, QlmWebServiceUtils.soapExtension, encryptedKey, computerID, licenseID)).Result;
                 }
             }
             catch (WebException webException)

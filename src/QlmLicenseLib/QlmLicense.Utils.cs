@@ -129,8 +129,8 @@ namespace QlmLicenseLib
                 {
                     LicenseServiceClient3 client = CreateSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
 
-                    // .Result blocks the calling thread until the SOAP reply arrives.
-                    response = client.CheckOutActivationAsOfflineAsync(QlmWebServiceUtils.soapExtension, encryptedKey, computerID, offlineExpiryDate).Result.hrc;
+                    // Receive blocks the calling thread until the SOAP reply arrives.
+                    response = QlmWebServiceUtils.Receive(() => client.CheckOutOfflineAsync(QlmWebServiceUtils.soapExtension, encryptedKey, computerID, offlineExpiryDate)).CheckOutResult;
                 }
             }
             catch (System.Net.WebException ex)
@@ -215,26 +215,26 @@ namespace QlmLicenseLib
         {
             // The saved location is restored in finally, so callers see StoreKeysTo unchanged even
             // if a delete throws.
-            EStoreKeysTo backup = StoreKeysToBackup;
+            EStoreKeysTo backup = StoreKeysLocation;
 
             // DeleteKeys acts on the current StoreKeysTo, so the target is switched to file,
             // registry and common-data file in turn. An exception skips the remaining locations
             // and is swallowed.
             try
             {
-                StoreKeysTo = EStoreKeysTo.EFile;
+                StoreKeysLocation = EStoreKeysTo.EFile;
                 DeleteKeys();
 
-                StoreKeysTo = EStoreKeysTo.ERegistry;
+                StoreKeysLocation = EStoreKeysTo.ERegistry;
                 DeleteKeys();
 
-                StoreKeysTo = EStoreKeysTo.EFileCommonData;
+                StoreKeysLocation = EStoreKeysTo.EFileCommonData;
                 DeleteKeys();
             }
             catch { }
             finally
             {
-                StoreKeysTo = backup;
+                StoreKeysLocation = backup;
             }
         }
 
@@ -244,24 +244,24 @@ namespace QlmLicenseLib
 
             // Same pattern as DeleteAllKeys: the target is switched across the three locations and
             // the saved one is restored in finally.
-            EStoreKeysTo backup = StoreKeysToBackup;
+            EStoreKeysTo backup = StoreKeysLocation;
 
             try
             {
-                StoreKeysTo = EStoreKeysTo.EFile;
+                StoreKeysLocation = EStoreKeysTo.EFile;
                 // The privateKey output from each call is overwritten by the next and not used.
-                DeleteLicenseKeysInAppSettings(false, true, false, false, out privateKey);
+                DeleteKeysEx(false, true, false, false, out privateKey);
 
-                StoreKeysTo = EStoreKeysTo.ERegistry;
-                DeleteLicenseKeysInAppSettings(false, true, false, false, out privateKey);
+                StoreKeysLocation = EStoreKeysTo.ERegistry;
+                DeleteKeysEx(false, true, false, false, out privateKey);
 
-                StoreKeysTo = EStoreKeysTo.EFileCommonData;
-                DeleteLicenseKeysInAppSettings(false, true, false, false, out privateKey);
+                StoreKeysLocation = EStoreKeysTo.EFileCommonData;
+                DeleteKeysEx(false, true, false, false, out privateKey);
             }
             catch { }
             finally
             {
-                StoreKeysTo = backup;
+                StoreKeysLocation = backup;
             }
         }
     }

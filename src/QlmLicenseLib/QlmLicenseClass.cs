@@ -58,7 +58,7 @@ namespace QlmLicenseLib
 
                 // Blocks until the service replies; a fault from the async call arrives as
                 // AggregateException and is not caught by the WebException handler below.
-                response = ws.NewActivationAsync(activationKey,
+                response = ws.GetLicenseFileAsync(activationKey,
                                     computerKey, computerID,
                                     this.RequestDatabase(),
                                     this.RequestDatabaseLogin(), this.RequestDatabasePassword(),
@@ -110,7 +110,7 @@ namespace QlmLicenseLib
 
                     // Faults from the async call surface as AggregateException through .Result and
                     // bypass this WebException handler.
-                    response = ws.DeleteIllegalComputerAsync(QlmWebServiceUtils.soapExtension, hashedId).Result.DeleteIllegalComputerResult;
+                    response = ws.DeleteIllegalComputerAsync2(QlmWebServiceUtils.soapExtension, hashedId).Result.Result;
                 }
                 catch (WebException ex)
                 {
@@ -180,9 +180,9 @@ namespace QlmLicenseLib
 
                         // Faults surface as AggregateException via .Result; the outer catch of
                         // Exception turns them into the Resolve Error message.
-                        response = ws.ResolveIllegalComputerAsync
+                        response = ws.ResolveIllegalComputerAsync2
                             (QlmWebServiceUtils.soapExtension,
-                            activationKey, computerKey).Result.ResolveIllegalComputerResult;
+                            activationKey, computerKey).Result.Result;
                     }
                     catch (WebException ex)
                     {
@@ -329,7 +329,7 @@ namespace QlmLicenseLib
                         // Reading .Result blocks the calling thread until the service replies;
                         // faults arrive wrapped in AggregateException rather than as WebException,
                         // which is why this call has its own handler.
-                        response = ws.AddUserEx3Async(QlmWebServiceUtils.soapExtension, record, updateIfExists, createUserAccount).Result.AddUserEx3Result;
+                        response = ws.AddUserEx5(QlmWebServiceUtils.soapExtension, record, updateIfExists, createUserAccount).Result.AddUserEx5Result;
                     }
                     catch (AggregateException ex)
                     {
@@ -361,7 +361,7 @@ namespace QlmLicenseLib
                                                 customerInfo.AffiliateID,
                                                 customerInfo.AffiliateTransactionID,
                                                 updateIfExists,
-                                                customerInfo.ToXml()).Result.AddUserEx2Result;
+                                                customerInfo.ToXml()).Result.Result;
                         }
                     }
                 }
@@ -487,7 +487,7 @@ namespace QlmLicenseLib
                         previousEmailEncrypted, customerName, customerEmail, customerPhone, customerFax,
                         customerMobile, customerCompany, customerAddress1, customerAddress2, customerCity,
                         customerState, customerZip, customerCountry, customerIP, customerNotes,
-                        includeInMailList, affiliateID, privacyConsent).Result.UpdateUserEx2Result;
+                        includeInMailList, affiliateID, privacyConsent).Result.Result;
                 }
 
 

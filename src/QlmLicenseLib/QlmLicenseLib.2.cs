@@ -62,7 +62,7 @@ namespace QlmLicenseLib
                 // string, so parsing below still runs and decides the return value.
                 response = FixUpWebException(webServiceUrl, ex);
             }
-            ILicenseInfo license = new License();
+            ILicenseInfo license = new LicenseInfo();
 
             // legacyKey receives the third output of Deserialize_license_file and is not used
             // here. Only the license's ActivationKey is returned.
@@ -107,7 +107,7 @@ namespace QlmLicenseLib
             {
                 response = FixUpWebException(webServiceUrl, ex);
             }
-            ILicenseInfo license = new License();
+            ILicenseInfo license = new LicenseInfo();
 
             success = Deserialize_license_file(response, out license, out s);
             return success ? license.ActivationKey : String.Empty;
@@ -148,7 +148,7 @@ namespace QlmLicenseLib
             {
                 response = FixUpWebException(webServiceUrl, ex);
             }
-            ILicenseInfo license = new License();
+            ILicenseInfo license = new LicenseInfo();
 
             if (Deserialize_license_file(response, out license, out outString))
             {
@@ -225,7 +225,7 @@ namespace QlmLicenseLib
             // The affiliates XML and the time of the last affiliate update are sent. The caller
             // gets the server message in output, and the return is whether the reply parsed.
             string _output = String.Empty;
-            ILicenseInfo license = new License();
+            ILicenseInfo license = new LicenseInfo();
             output = String.Empty;
             ResetClient();
             SetServiceUrl(webServiceUrl);
@@ -284,7 +284,7 @@ namespace QlmLicenseLib
                     LicenseServiceClient3 ws = GetClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
                     try
                     {
-                        byte[] returnDataOut = ws.UploadComputerProperties(QlmWebServiceUtils.soapExtension, encryptedString).Value;
+                        byte[] returnDataOut = Encoding.UTF8.GetBytes(ws.UploadComputerProperties(QlmWebServiceUtils.soapExtension, encryptedString).Result.UploadComputerPropertiesResult ?? string.Empty);
                         outMessage = wsUtils.GetString(returnDataOut);
                     }
                     catch (AggregateException e)
@@ -311,7 +311,7 @@ namespace QlmLicenseLib
                 outMessage = FixUpWebException(webServiceUrl, ex);
             }
 
-            ILicenseInfo license = new License();
+            ILicenseInfo license = new LicenseInfo();
             bool success = Deserialize_license_file(outMessage, out license, out message);
             return success;
         }
@@ -325,7 +325,7 @@ namespace QlmLicenseLib
         {
             string _output = String.Empty;
             output = String.Empty;
-            ILicenseInfo license = new License();
+            ILicenseInfo license = new LicenseInfo();
 
             ResetClient();
             SetServiceUrl(webServiceUrl);
@@ -364,7 +364,7 @@ namespace QlmLicenseLib
             string userAccountsXml,
             out string response)
         {
-            ILicenseInfo license = new License();
+            ILicenseInfo license = new LicenseInfo();
             response = String.Empty;
             ResetClient();
             SetServiceUrl(webServiceUrl);
@@ -406,7 +406,7 @@ namespace QlmLicenseLib
             out string message)
         {
             string _output = String.Empty;
-            ILicenseInfo license = new License();
+            ILicenseInfo license = new LicenseInfo();
             message = String.Empty;
 
             ResetClient();

@@ -159,7 +159,7 @@ namespace QlmLicenseLib
             bool flag = false;
             // WindowsIdentity and WindowsPrincipal work only on Windows, so any other platform
             // reports a non-administrator.
-            if (!OperatingSystem.IsWindows())
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 return false;
             }

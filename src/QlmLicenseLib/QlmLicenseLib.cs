@@ -40,7 +40,7 @@ namespace QlmLicenseLib
                     // A missing file is not an error here. The method simply returns an empty
                     // string.
                     if (File.Exists(filePath))
-                        licenseXml = File.ReadAllText(filePath, DefaultEncodingProvider.GetEncoding());
+                        licenseXml = File.ReadAllText(filePath, DefaultEncodingProvider.skm());
                 }
                 catch(Exception ex)
                 {
@@ -69,13 +69,13 @@ namespace QlmLicenseLib
                 // A parsed license counts as usable only if it has no error and its status is none
                 // of the six rejected states below. In those states the stored copy is treated as
                 // if it were missing, so the restore path below runs.
-                if (licenseInfo != null && licenseInfo.LastError == ReturnStatus.Error)
+                if (licenseInfo != null && licenseInfo.Status == ReturnStatus.Error)
                     licenseInfo = null;
-                else if (licenseInfo != null && (licenseInfo.Status == ELicenseStatus.eLicenseStatus_LicenseIsForAnotherComputer || licenseInfo.Status == ELicenseStatus.eLicenseStatus_NotSet
-                    || licenseInfo.Status == ELicenseStatus.eLicenseStatus_LicenseVersionIsInvalid
-                    || licenseInfo.Status == ELicenseStatus.eLicenseStatus_LicenseHasBeenRevoked
-                    || licenseInfo.Status == ELicenseStatus.eLicenseStatus_LicenseIsExpiredOrHasReachedMaximumVersionNumber
-                    || licenseInfo.Status == ELicenseStatus.eLicenseStatus_LicenseHasReachedActivationLimit))
+                else if (licenseInfo != null && ((ELicenseStatus)licenseInfo.LicenseStatus == ELicenseStatus.eLicenseStatus_LicenseIsForAnotherComputer || (ELicenseStatus)licenseInfo.LicenseStatus == ELicenseStatus.eLicenseStatus_NotSet
+                    || (ELicenseStatus)licenseInfo.LicenseStatus == ELicenseStatus.eLicenseStatus_LicenseVersionIsInvalid
+                    || (ELicenseStatus)licenseInfo.LicenseStatus == ELicenseStatus.eLicenseStatus_LicenseHasBeenRevoked
+                    || (ELicenseStatus)licenseInfo.LicenseStatus == ELicenseStatus.eLicenseStatus_LicenseIsExpiredOrHasReachedMaximumVersionNumber
+                    || (ELicenseStatus)licenseInfo.LicenseStatus == ELicenseStatus.eLicenseStatus_LicenseHasReachedActivationLimit))
                     licenseInfo = null;
             }
 
@@ -94,7 +94,7 @@ namespace QlmLicenseLib
                 licenseInfo = ReadLicenseXml(licenseXml, computerID, out errorMessage);
 
                 //check to make sure the license on file is for the same activation id provided by the developer
-                string fileActivationKey = StringReplacer.Replace(licenseInfo.ActivationId, StringTable.Get(61970), "");
+                string fileActivationKey = StringReplacer.Replace(licenseInfo.ActivationKey, StringTable.Get(61970), "");
                 string fileComputerKey = StringReplacer.Replace(licenseInfo.ComputerKey, StringTable.Get(61970), "");
                 // The same StringTable.Get(61970) text is removed from the stored and the supplied
                 // keys. That way both sides are compared in the same normalized form.
@@ -128,12 +128,12 @@ namespace QlmLicenseLib
             // object in the Error state.
             ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
             errorMessage = string.Empty;
-            licenseInfo.ForceThrowExceptions = ReturnStatus.NotSet;
+            licenseInfo.Status = ReturnStatus.NotSet;
             try
             {
                 // The last argument, true, lets StreamReader detect the encoding from a byte order
                 // mark. DefaultEncodingProvider's encoding is used only when the file has none.
-                using (StreamReader sr = new StreamReader(licenseFile, DefaultEncodingProvider.GetEncoding(), true))
+                using (StreamReader sr = new StreamReader(licenseFile, DefaultEncodingProvider.skm(), true))
                 {
                     var licenseXml = sr.ReadToEnd();
                     // On success the object from ReadLicenseXml replaces the one created above, so
@@ -144,8 +144,8 @@ namespace QlmLicenseLib
             catch (Exception ex)
             {
                 errorMessage = ex.Message;
-                licenseInfo.ForceThrowExceptions = ReturnStatus.Error;
-                licenseInfo.LastErrorMessage = (errorMessage);
+                licenseInfo.Status = ReturnStatus.Error;
+                ((LicenseInfo)licenseInfo).ErrorMessage = (errorMessage);
             }
             return licenseInfo;
         }
@@ -159,10 +159,10 @@ namespace QlmLicenseLib
         {
             errorMessage = string.Empty;
             ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
-            // ForceThrowExceptions is set to NotSet before anything else touches licenseInfo, so
-            // that reading its properties behaves the same on every path. On failure it becomes
-            // Error, which callers such as VerifyActivatedLicenseFile test through LastError.
-            licenseInfo.ForceThrowExceptions = ReturnStatus.NotSet;//must be set before checking props 
+            // Status is set to NotSet before anything else touches licenseInfo, so that reading
+            // its properties behaves the same on every path. On failure it becomes Error, which
+            // callers such as VerifyActivatedLicenseFile test.
+            licenseInfo.Status = ReturnStatus.NotSet;//must be set before checking props 
             try
             {
                 // The data is parsed only after its signature checks out against PublicKey. If the
@@ -171,20 +171,20 @@ namespace QlmLicenseLib
                 if (VerifyLicenseXmlSignature(licenseXml, PublicKey, out errorMessage))
                 {
                     //Fill up the licenseInfo with parsed data
-                    licenseInfo.ParseLicenseXml(licenseXml, computerID);
+                    ((LicenseInfo)licenseInfo).LoadLicenseXml(licenseXml, computerID);
                 }
                 else
                 {
-                    licenseInfo.ForceThrowExceptions = ReturnStatus.Error;
-                    licenseInfo.LastErrorMessage = errorMessage;
+                    licenseInfo.Status = ReturnStatus.Error;
+                    ((LicenseInfo)licenseInfo).ErrorMessage = errorMessage;
                 }
             }
             catch (Exception e)
             {
                 //this will be returned back
                 errorMessage = e.Message;
-                licenseInfo.ForceThrowExceptions = ReturnStatus.Error;
-                licenseInfo.LastErrorMessage = errorMessage;
+                licenseInfo.Status = ReturnStatus.Error;
+                ((LicenseInfo)licenseInfo).ErrorMessage = errorMessage;
             }
             return licenseInfo;
         }

@@ -1,4 +1,3 @@
-using QlmLicenseLib.License;
 using System;
 using System.Net;
 using System.Runtime.CompilerServices;
@@ -40,7 +39,7 @@ namespace QlmLicenseLib
                     var ci = CreateDotNetSoapClient(webServiceUrl, clientCredentialType, enableSoapExtension);
                     // .Result blocks the calling thread until the SOAP call finishes, which keeps
                     // this method synchronous.
-                    response = ci.IsIllegalComputerExAsync(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate).Result.IsIllegalComputerExResult;
+                    response = ci.CheckIllegalComputerExAsync(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate).Result.Message;
                 }
             }
             catch (WebException ex)
@@ -109,7 +108,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var ci = CreateDotNetSoapClient(webServiceUrl, clientCredentialType, enableSoapExtension);
-                    response = ci.IsIllegalComputerEx2Async(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)computerType).Result.IsIllegalComputerEx2Result;
+                    response = ci.CheckIllegalComputerEx2Async(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)computerType).Result.Message;
                 }
             }
             catch (WebException ex)
@@ -180,7 +179,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var ci = CreateDotNetSoapClient(webServiceUrl, clientCredentialType, enableSoapExtension);
-                    response = ci.IsIllegalComputerEx3Async(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)type, appVersion).Result.IsIllegalComputerEx3Result;
+                    response = ci.CheckIllegalComputerEx3Async(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)type, appVersion).Result.Message;
                 }
             }
             catch (WebException ex)
@@ -270,7 +269,7 @@ namespace QlmLicenseLib
 
                     try
                     {
-                        var response = dotNetSoapClient.GetDashboardInfoExAsync(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals, affiliateID).Result;
+                        var response = dotNetSoapClient.GetDashboardInfoExAsync2(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals, affiliateID).Result;
                         responseStr = response.Info;
                         // When the server answers GetDashboardInfoEx with this string-table value,
                         // the call is repeated with GetDashboardInfo and an empty key, which drops
@@ -284,7 +283,7 @@ namespace QlmLicenseLib
                                 // keyEncoder as the filter above, so both branches must keep their
                                 // own encoder if either is changed.
                                 encodedFilter = wsUtils.FixKey(string.Empty, wsUtils.wsLicenseKeys, encryptionEncoding);
-                                responseStr = dotNetSoapClient.GetDashboardInfoAsync(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals).Result.GetDashboardInfoResult;
+                                responseStr = dotNetSoapClient.GetDashboardInfoAsync2(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals).Result.Info;
                             }
                             catch
                             {
@@ -301,7 +300,7 @@ namespace QlmLicenseLib
                         if (hr == -2146233088)
                         {
                             //we are using the latest DLL to call an old webservice, so use the old call.
-                            responseStr = dotNetSoapClient.GetDashboardInfoAsync(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals).Result.GetDashboardInfoResult;
+                            responseStr = dotNetSoapClient.GetDashboardInfoAsync2(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals).Result.Info;
                         }
                     }
                     catch (System.ServiceModel.FaultException<DashboardInfoExRequest>)
@@ -311,7 +310,7 @@ namespace QlmLicenseLib
                             // This fallback reuses encodedFilter, which here still holds the
                             // filter encoded with keyEncoder; any failure of the retry is
                             // swallowed and leaves responseStr empty.
-                            responseStr = dotNetSoapClient.GetDashboardInfoAsync(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals).Result.GetDashboardInfoResult;
+                            responseStr = dotNetSoapClient.GetDashboardInfoAsync2(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals).Result.Info;
                         }
                         catch
                         {
@@ -332,7 +331,7 @@ namespace QlmLicenseLib
             var keyInfo = QlmLicenseObject.CreateInstance();
             // The reply is parsed even when every call failed and responseStr is still empty, so
             // callers always get an instance rather than null.
-            keyInfo.ParseResultsEx(responseStr, ref message);
+            keyInfo.TryLoadSettings(responseStr, ref message);
             return keyInfo;
             #endregion
         }
@@ -351,7 +350,7 @@ namespace QlmLicenseLib
 
             #region Dashboard License Info
             string response = string.Empty;
-            DashboardLicenseInfo lvInfo = DashboardLicenseInfo.CreateInstance();
+            DashboardLicenseInfo lvInfo = new DashboardLicenseInfo();
             try
             {
                 var encActKey = wsUtils.FixKey(activationKey, wsUtils.wsLicenseKeys, encryptionEncoding);
@@ -362,7 +361,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var dotNetSoapClient = CreateDotNetSoapClient(webServiceUrl, clientCredentialType, enableSoapExtension);
-                    response = dotNetSoapClient.GetDashboardLicenseInfoAsync(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID).Result.GetDashboardLicenseInfoResult;
+                    response = dotNetSoapClient.GetDashboardLicenseInfoAsync2(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID).Result.LicenseInfo;
                 }
             }
             catch (WebException ex)
@@ -370,19 +369,19 @@ namespace QlmLicenseLib
                 response = HandleRestException(QlmLicenseObject.CreateInstance(), ex, webServiceUrl);
                 // The status is set to false before parsing, and the error reply from
                 // HandleRestException is still parsed afterwards.
-                lvInfo.SetStatus(false);
+                lvInfo.IsActive = false;
             }
             catch (Exception)
             {
                 // Any other exception also sets the status to false; response stays empty and is
                 // still parsed, so this method never throws from the calls above.
-                lvInfo.SetStatus(false);
+                lvInfo.IsActive = false;
             }
             #endregion
 
             #region Decrypt Response
             string info = string.Empty;
-            lvInfo.ParseResultsEx(response, ref info);
+            lvInfo.ParseXml(response, ref info);
 
             return lvInfo;
             #endregion
@@ -421,7 +420,7 @@ namespace QlmLicenseLib
                     var dotNetSoapClient = CreateDotNetSoapClient(webServiceUrl, clientCredentialType, enableSoapExtension);
                     // The event type is cast straight to LogSeverity, so both enums must keep
                     // matching numeric values.
-                    var eventResponse = dotNetSoapClient.LogEventExAsync(QlmWebServiceUtils.soapExtension, encSource, eventID, (LogSeverity)type, category, details).Result;
+                    var eventResponse = dotNetSoapClient.RemoteLogEventAsync(QlmWebServiceUtils.soapExtension, encSource, eventID, (LogSeverity)type, category, details).Result;
                 }
             }
             catch (WebException)

@@ -391,7 +391,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 client = CreateSoapClient(webServiceUrl, GetSoapExtension(), enableSoapExtension);
-                    response = client.PostFileDataAsync(QlmWebServiceUtils.soapExtension, encryptedData, fileData).Result.PostFileDataResult;
+                    response = client.UploadEmailTemplatesAsync(QlmWebServiceUtils.soapExtension, encryptedData, fileData).Result.UploadResult;
                 }
             }
             catch (System.Net.WebException ex)

@@ -65,6 +65,22 @@ namespace QlmLicenseLib
 		}
 
         /// <summary>
+        /// initializes an instance of QlmOrganizationInfo class for the organization with this ID.
+        /// </summary>
+        public QlmOrganizationInfo(int organizationID)
+        {
+            this.organizationID = organizationID;
+        }
+
+        /// <summary>
+        /// initializes an instance of QlmOrganizationInfo class from the organization record of the web service.
+        /// </summary>
+        public QlmOrganizationInfo(OrganizationProfile profile) : this(QlmLicense.ConvertAspOrganizationInfo(profile))
+        {
+            OrganizationLoginInfo = profile.OrganizationLoginInfo;
+        }
+
+        /// <summary>
         /// Initializes an instance of QlmOrganizationInfo class with the properties of an object with the IQlmOrganizationInfo interface
         /// </summary>
         /// <param name="source">The source object</param>
@@ -90,6 +106,14 @@ namespace QlmLicenseLib
                 // starts with the flag false, so organization users cannot acquire licenses until
                 // the flag is set.
                 AllowOrganizationUsersToAcquireLicenses = source.AllowOrganizationUsersToAcquireLicenses;
+                Name = source.Name;
+                Email = source.Email;
+                Phone = source.Phone;
+                Address = source.Address;
+                City = source.City;
+                Country = source.Country;
+                Url = source.Url;
+                OrganizationLoginInfo = source.OrganizationLoginInfo;
             }
         }
 
@@ -219,6 +243,90 @@ namespace QlmLicenseLib
 			}
 		}
 
+        /// <summary>
+        /// The ID that identifies the Organization in the Database (OrganizationID).
+        /// </summary>
+        public int OrgID
+        {
+            get { return OrganizationID; }
+            set { OrganizationID = value; }
+        }
 
+        /// <summary>
+        /// The ID that identifies the Organization in the Database (OrganizationID).
+        /// </summary>
+        public int ID
+        {
+            get { return OrganizationID; }
+            set { OrganizationID = value; }
+        }
+
+        /// <summary>
+        /// Organization name (OrganizationName).
+        /// </summary>
+        public string OrgName
+        {
+            get { return OrganizationName; }
+            set { OrganizationName = value; }
+        }
+
+        /// <summary>
+        /// Organization name (OrganizationName), as the web service's organization record calls it.
+        /// </summary>
+        public string Organization
+        {
+            get { return OrganizationName; }
+            set { OrganizationName = value; }
+        }
+
+        /// <summary>
+        /// Contact name, email, phone, address, city, country and web site of the organization.
+        /// </summary>
+        public string Name { get; set; }
+        public string Email { get; set; }
+        public string Phone { get; set; }
+        public string Address { get; set; }
+        public string City { get; set; }
+        public string Country { get; set; }
+        public string Url { get; set; }
+
+        /// <summary>
+        /// The login information organization users sign in with; sent to the server encrypted.
+        /// </summary>
+        public string OrganizationLoginInfo { get; set; }
+
+        /// <summary>
+        /// The organization record of the web service for this organization.
+        /// </summary>
+        public static OrganizationProfile ToOrganizationProfile(IQlmOrganizationInfo source)
+        {
+            OrganizationProfile profile = QlmLicense.ConvertQlmOrganizationInfo(source);
+            profile.OrganizationLoginInfo = source.OrganizationLoginInfo;
+            return profile;
+        }
+
+        /// <summary>
+        /// Reads an organization record (OrganizationProfile XML) as the server returns it; null when
+        /// the text is empty or not such a record.
+        /// </summary>
+        public static IQlmOrganizationInfo Parse(string xml)
+        {
+            if (string.IsNullOrEmpty(xml))
+                return null;
+            try
+            {
+                // The record is read in the namespace of the service's organization type.
+                var type = (System.Xml.Serialization.XmlTypeAttribute)Attribute.GetCustomAttribute(typeof(OrganizationProfile), typeof(System.Xml.Serialization.XmlTypeAttribute));
+                var serializer = new System.Xml.Serialization.XmlSerializer(typeof(OrganizationProfile), type == null ? null : type.Namespace);
+                using (var reader = new System.IO.StringReader(xml))
+                {
+                    return new QlmOrganizationInfo((OrganizationProfile)serializer.Deserialize(reader));
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
+        }
 	}
 }

@@ -552,6 +552,12 @@ namespace QlmLicenseLib {
             }
         }
         
+        internal static string Space02sSpace02s {
+            get {
+                return ResourceManager.GetString("Space02sSpace02s", resourceCulture);
+            }
+        }
+        
         internal static string LocalizedText76 {
             get {
                 return ResourceManager.GetString("LocalizedText76", resourceCulture);
@@ -609,6 +615,36 @@ namespace QlmLicenseLib {
         internal static string LocalizedText85 {
             get {
                 return ResourceManager.GetString("LocalizedText85", resourceCulture);
+            }
+        }
+        
+        internal static string Qlm {
+            get {
+                return ResourceManager.GetString("Qlm", resourceCulture);
+            }
+        }
+        
+        internal static string ReadKey {
+            get {
+                return ResourceManager.GetString("ReadKey", resourceCulture);
+            }
+        }
+        
+        internal static string Debug_CookieData_0_ {
+            get {
+                return ResourceManager.GetString("Debug_CookieData_0_", resourceCulture);
+            }
+        }
+        
+        internal static string Message_ExceededDaysOffline {
+            get {
+                return ResourceManager.GetString("Message_ExceededDaysOffline", resourceCulture);
+            }
+        }
+        
+        internal static string PropertyMismatch {
+            get {
+                return ResourceManager.GetString("PropertyMismatch", resourceCulture);
             }
         }
         

@@ -46,7 +46,7 @@ namespace QlmLicenseLib
                     // we've a case issue
                     var integrityFailMacAddress = String.Empty;
 
-                    var mac = qlmHardware.GetQlmHardwareMACAddress(true);
+                    var mac = qlmHardware.GetMACAddresses(true);
                     var items = mac.Split(new Char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                     for (int item = 0; item < items.Length; item++)
                     {
@@ -235,7 +235,7 @@ namespace QlmLicenseLib
                     {
                         // This may return several addresses joined by semicolons, which is why the
                         // MAC address retry splits the value.
-                        id = qlmHardware.GetQlmHardwareMACAddress(true);
+                        id = qlmHardware.GetMACAddresses(true);
                     }
                     else
                     {
@@ -244,20 +244,20 @@ namespace QlmLicenseLib
 
                     break;
                 case ELicenseBinding.VolumeSerialNumber:
-                    id = qlmHardware.GetQlmVolumeSerialNumberStrEx1("C");
+                    id = qlmHardware.GetVolumeSerialNumber("C:");
                     break;
                 case ELicenseBinding.SystemManagementBiosUuid:
-                    id = qlmHardware.GetQlmSystemManagementBiosUuidStr();
+                    id = qlmHardware.GetSMBiosUUID();
                     break;
                 case ELicenseBinding.MotherBoardSerialNumber:
-                    id = qlmHardware.GetQlmMotherBoardSerialNumberStr();
+                    id = qlmHardware.GetMotherBoardSerialNumber();
                     break;
                 case ELicenseBinding.QlmUniqueSystemIdentifier1:
-                    id = qlmHardware.GetQlmUniqueSystemIdentifierStr1();
+                    id = qlmHardware.GetUniqueSystemIdentifier1();
                     break;
                 case ELicenseBinding.QlmUniqueSystemIdentifier2:
                     {
-                        id = qlmHardware.GetQlmUniqueSystemIdentifierStr2_NodeLocked(out string qlmKey);
+                        id = qlmHardware.GetUniqueSystemIdentifierEx2(out string qlmKey);
                         // Here the alert fires when the returned key is not empty. The cases below
                         // alert only when the identifier comes back empty.
                         if (qlmKey.IsEmpty() == false)
@@ -268,7 +268,7 @@ namespace QlmLicenseLib
                     break;
                 case ELicenseBinding.ActiveDirectoryComputerDomain:
                     {
-                        id = qlmHardware.GetQlmHardwareActiveDirectoryComputerDomain(out string computerUuid);
+                        id = qlmHardware.GetActiveDirectoryComputerDomain(out string computerUuid);
                         if (id.IsEmpty())
                         {
                             QlmNativeMessage.ShowAlert(2, 425, InteropConstants.CONST_STR_INFORMATION, computerUuid);
@@ -277,7 +277,7 @@ namespace QlmLicenseLib
                     break;
                 case ELicenseBinding.ActiveDirectoryAppDomain:
                     {
-                        id = qlmHardware.GetQlmHardwareActiveDirectoryAppDomain(out string appDomainUuid);
+                        id = qlmHardware.GetActiveDirectoryAppDomain(out string appDomainUuid);
                         if (id.IsEmpty())
                         {
                             QlmNativeMessage.ShowAlert(2, 430, InteropConstants.CONST_STR_INFORMATION, appDomainUuid);
@@ -286,7 +286,7 @@ namespace QlmLicenseLib
                     break;
                 case ELicenseBinding.LoggedInUser:
                     {
-                        id = qlmHardware.GetQlmLoggedInUser(out string userID);
+                        id = qlmHardware.GetLoggedInUser(out string userID);
                         if (id.IsEmpty())
                         {
                             QlmNativeMessage.ShowAlert(2, 620, InteropConstants.CONST_STR_INFORMATION, userID);
@@ -296,7 +296,7 @@ namespace QlmLicenseLib
                     break;
                 case ELicenseBinding.USBKey:
                     {
-                        id = qlmHardware.GetQlmHardwareUSBKeyFirst();
+                        id = qlmHardware.GetUSBSerialNumber();
                         if (id.IsEmpty())
                         {
                             QlmNativeMessage.ShowAlert(2, 625, InteropConstants.CONST_STR_INFORMATION, InteropConstants.CONST_STR_INFORMATION);
@@ -305,7 +305,7 @@ namespace QlmLicenseLib
                     break;
                 case ELicenseBinding.DockerContainer:
                     {
-                        id = qlmHardware.GetQlmHardwareDockerContainerTagUuid();
+                        id = qlmHardware.GetUniqueSystemIdentifierEx3(ECombinedLicenseBinding.DockerContainer, out string dockerLog);
                         if (id.IsEmpty())
                         {
                             QlmNativeMessage.ShowAlert(2, 675, InteropConstants.CONST_STR_INFORMATION, InteropConstants.CONST_STR_DOCKER);

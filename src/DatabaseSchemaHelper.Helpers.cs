@@ -1,0 +1,25 @@
+using System;
+using System.Data.OleDb;
+
+/// <summary>
+/// The calls DatabaseSchemaHelper makes by the names below, nested so they are found first.
+/// </summary>
+internal partial class DatabaseSchemaHelper
+{
+    /// <summary>The platform check the helper calls in its newer form.</summary>
+    private static class OperatingSystem
+    {
+        public static bool IsWindows() { return Environment.OSVersion.Platform == PlatformID.Win32NT; }
+    }
+
+    /// <summary>Whether a connection string opens an Access file (the Jet or ACE OLE DB provider).</summary>
+    private static class DatabaseProvider
+    {
+        public static bool IsAccessDatabase(string connectionString)
+        {
+            string provider = new OleDbConnectionStringBuilder(connectionString).Provider;
+            return provider.StartsWith("Microsoft.Jet", StringComparison.OrdinalIgnoreCase)
+                || provider.StartsWith("Microsoft.ACE", StringComparison.OrdinalIgnoreCase);
+        }
+    }
+}
