@@ -6,12 +6,6 @@ using System.Data.OleDb;
 /// </summary>
 internal partial class DatabaseSchemaHelper
 {
-    /// <summary>The platform check the helper calls in its newer form.</summary>
-    private static class OperatingSystem
-    {
-        public static bool IsWindows() { return Environment.OSVersion.Platform == PlatformID.Win32NT; }
-    }
-
     /// <summary>Whether a connection string opens an Access file (the Jet or ACE OLE DB provider).</summary>
     private static class DatabaseProvider
     {

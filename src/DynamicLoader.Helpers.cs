@@ -90,11 +90,6 @@ internal partial class DynamicLoader
         }
     }
 
-    private static class CustomerQueryBuilder
-    {
-        public static string pgk(string first, string second, string third) { return string.Concat(first, second, third); }
-    }
-
     private static class fky
     {
         public static void zrm(string name, string value) { Environment.SetEnvironmentVariable(name, value); }
@@ -113,15 +108,5 @@ internal partial class DynamicLoader
     private static class fkz
     {
         public static Stream zro(string path) { return File.Create(path); }
-    }
-
-    private static class StreamReader2
-    {
-        public static int sjq(Stream stream, byte[] buffer, int offset, int count) { return stream.Read(buffer, offset, count); }
-    }
-
-    private static class StreamWriter2
-    {
-        public static void siy(Stream stream, byte[] buffer, int offset, int count) { stream.Write(buffer, offset, count); }
     }
 }

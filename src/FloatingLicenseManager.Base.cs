@@ -141,11 +141,6 @@ internal partial class FloatingLicenseManager
     // The managers call these small helpers by the names below. They are nested here, so the
     // managers find them before any class of the same name elsewhere in the program.
 
-    protected static class PlatformChecker
-    {
-        public static bool IsWindows() { return Environment.OSVersion.Platform == PlatformID.Win32NT; }
-    }
-
     protected static class ArgumentErrorFactory2
     {
         public static Exception Create(string message) { return new ArgumentException(message); }
@@ -169,11 +164,6 @@ internal partial class FloatingLicenseManager
     {
         public static QlmLicense Create(bool initialize) { return new QlmLicense(); }
         public static QlmLicense Create(bool initialize, bool readSettings) { return new QlmLicense(); }
-    }
-
-    protected static class LicenseInfoFactory
-    {
-        public static ILicenseInfo Create() { return new LicenseInfo(); }
     }
 
     /// <summary>The licence server's answer to a location request, read into a licence record.</summary>
@@ -240,23 +230,12 @@ internal partial class FloatingLicenseManager
 
         public static string Invoke(string value, string phrase, Encoding encoding)
         {
-            using (Aes aes = CreateCipher(phrase, encoding))
+            using (Aes aes = PasswordCipher.Create(phrase, encoding))
             using (ICryptoTransform transform = aes.CreateEncryptor())
             {
                 byte[] data = encoding.GetBytes(value);
                 return Convert.ToBase64String(transform.TransformFinalBlock(data, 0, data.Length));
             }
-        }
-
-        internal static Aes CreateCipher(string phrase, Encoding encoding)
-        {
-            byte[] secret = encoding.GetBytes(phrase ?? string.Empty);
-            Aes aes = Aes.Create();
-            using (SHA256 sha = SHA256.Create())
-                aes.Key = sha.ComputeHash(secret);
-            using (MD5 md5 = MD5.Create())
-                aes.IV = md5.ComputeHash(secret);
-            return aes;
         }
     }
 
@@ -266,7 +245,7 @@ internal partial class FloatingLicenseManager
 
         public static string Invoke(string value, string phrase, Encoding encoding)
         {
-            using (Aes aes = EncryptValue.CreateCipher(phrase, encoding))
+            using (Aes aes = PasswordCipher.Create(phrase, encoding))
             using (ICryptoTransform transform = aes.CreateDecryptor())
             {
                 byte[] data = Convert.FromBase64String(value);
@@ -279,11 +258,6 @@ internal partial class FloatingLicenseManager
     {
         public static SecureString Allocate() { return new SecureString(); }
         public static SecureString Create() { return new SecureString(); }
-    }
-
-    protected static class SecureStringWriter
-    {
-        public static void AppendChar(SecureString target, char c) { target.AppendChar(c); }
     }
 
     protected static class SecureStringBytes
@@ -302,24 +276,9 @@ internal partial class FloatingLicenseManager
         }
     }
 
-    protected static class FileExistenceChecker
-    {
-        public static bool Exists(string path) { return File.Exists(path); }
-    }
-
     protected static class FileAttributeReader
     {
         public static FileAttributes GetAttributes(string path) { return File.GetAttributes(path); }
-    }
-
-    protected static class FileCopier
-    {
-        public static void Copy(string source, string target) { File.Copy(source, target, true); }
-    }
-
-    protected static class FileDeleter
-    {
-        public static void Delete(string path) { File.Delete(path); }
     }
 
     protected static class PathBuilder
@@ -334,16 +293,6 @@ internal partial class FloatingLicenseManager
         public static string ToLower(string value) { return value.ToLower(); }
     }
 
-    protected static class StringMerger
-    {
-        public static string Merge(string folder, string name) { return Path.Combine(folder, name); }
-    }
-
-    protected static class Matcher
-    {
-        public static int Compare(string first, string second, bool ignoreCase) { return string.Compare(first, second, ignoreCase); }
-    }
-
     protected static class StringComparer2
     {
         public static bool AreEqual(string first, string second) { return string.Equals(first, second); }
@@ -352,16 +301,6 @@ internal partial class FloatingLicenseManager
     protected static class EmptyStringChecker
     {
         public static bool AreEqual(string first, string second) { return string.Equals(first, second); }
-    }
-
-    protected static class FilterMatcher
-    {
-        public static bool IsMatch(string value, string filter) { return string.Equals(value, filter); }
-    }
-
-    protected static class KeyNormalizer
-    {
-        public static string Normalize(string value) { return (value ?? string.Empty).Trim(); }
     }
 
     protected static class StringSplitter
@@ -458,11 +397,6 @@ internal partial class FloatingLicenseManager
         public static IEnumerator GetEnumerator(DataRowCollection rows) { return rows.GetEnumerator(); }
     }
 
-    protected static class EnumeratorMoveNext
-    {
-        public static bool MoveNext(IEnumerator enumerator) { return enumerator.MoveNext(); }
-    }
-
     protected static class EnumeratorCurrent2
     {
         public static object Current(IEnumerator enumerator) { return enumerator.Current; }
@@ -496,11 +430,6 @@ internal partial class FloatingLicenseManager
     protected static class ListEnumeratorFactory
     {
         public static List<string>.Enumerator GetEnumerator(List<string> list) { return list.GetEnumerator(); }
-    }
-
-    protected static class ResourceDisposer
-    {
-        public static void Dispose(IDisposable resource) { resource.Dispose(); }
     }
 
     protected static class ExceptionHelper

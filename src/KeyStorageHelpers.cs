@@ -269,7 +269,7 @@ internal static class DataTransformerB
 
     public static byte[] Transform(byte[] data, string password)
     {
-        using (Aes aes = PasswordCipher.Create(password))
+        using (Aes aes = PasswordCipher.Create(password, Encoding.UTF8))
         using (ICryptoTransform encryptor = aes.CreateEncryptor())
         {
             return encryptor.TransformFinalBlock(data, 0, data.Length);
@@ -286,7 +286,7 @@ internal static class DataTransformer
 
     public static byte[] Transform(byte[] data, string password)
     {
-        using (Aes aes = PasswordCipher.Create(password))
+        using (Aes aes = PasswordCipher.Create(password, Encoding.UTF8))
         using (ICryptoTransform decryptor = aes.CreateDecryptor())
         {
             return decryptor.TransformFinalBlock(data, 0, data.Length);
@@ -294,11 +294,14 @@ internal static class DataTransformer
     }
 }
 
+/// <summary>
+/// AES under a pass phrase: the key is the SHA-256 of the phrase, the IV the MD5 of it.
+/// </summary>
 internal static class PasswordCipher
 {
-    public static Aes Create(string password)
+    public static Aes Create(string password, Encoding encoding)
     {
-        byte[] secret = Encoding.UTF8.GetBytes(password ?? string.Empty);
+        byte[] secret = encoding.GetBytes(password ?? string.Empty);
         Aes aes = Aes.Create();
         using (SHA256 sha = SHA256.Create())
             aes.Key = sha.ComputeHash(secret);

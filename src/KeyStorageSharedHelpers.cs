@@ -155,7 +155,7 @@ internal static partial class ExceptionLogger
 
 internal static partial class PlatformChecker
 {
-    public static bool IsWindows() => Environment.OSVersion.Platform == PlatformID.Win32NT;
+    public static bool IsWindows() => OperatingSystem.IsWindows();
 }
 
 /// <summary>

@@ -121,11 +121,6 @@ internal static partial class LicenseRequests2
         internal static string rgk(QlmLicense license) { return license?.DefaultWebServiceUrl; }
     }
 
-    internal static class KeyNormalizer
-    {
-        internal static string Normalize(string value) { return (value ?? string.Empty).Trim(); }
-    }
-
     internal static class SingletonHolder2683
     {
         internal static string abco(string value) { return value.Trim(); }
@@ -422,11 +417,6 @@ internal static partial class LicenseRequests2
             internal static object sfi(IEnumerator enumerator) { return enumerator.Current; }
         }
 
-        internal static class ResourceDisposer
-        {
-            internal static void pkc(IDisposable disposable) { disposable.Dispose(); }
-        }
-
         internal static class ListFactory
         {
             internal static List<string> sfw() { return new List<string>(); }
@@ -477,11 +467,6 @@ internal static partial class LicenseRequests2
             internal static string teo(ref int value) { return value.ToString(CultureInfo.InvariantCulture); }
         }
 
-        internal static class CustomerQueryBuilder
-        {
-            internal static string pgk(string first, string second, string third) { return string.Concat(first, second, third); }
-        }
-
         internal static class cnz
         {
             internal static bool txn(string first, string second, StringComparison comparison) { return string.Equals(first, second, comparison); }
@@ -495,11 +480,6 @@ internal static partial class LicenseRequests2
         internal static class CultureProvider
         {
             internal static CultureInfo tnw() { return CultureInfo.InvariantCulture; }
-        }
-
-        internal static class DateFormatter
-        {
-            internal static string tny(ref DateTime value, string format, IFormatProvider provider) { return value.ToString(format, provider); }
         }
 
         internal static class SingletonHolder3003
@@ -520,16 +500,6 @@ internal static partial class LicenseRequests2
         internal static class Decoder
         {
             internal static string sjm(byte[] bytes) { return Convert.ToBase64String(bytes); }
-        }
-
-        internal static class TypeGetter
-        {
-            internal static Type srm(object value) { return value.GetType(); }
-        }
-
-        internal static class TypeHandleProvider
-        {
-            internal static Type pdu(RuntimeTypeHandle handle) { return Type.GetTypeFromHandle(handle); }
         }
 
         internal static class PrimitiveTypeChecker

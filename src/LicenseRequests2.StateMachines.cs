@@ -13,33 +13,32 @@ using QlmLicenseLib;
 internal static partial class LicenseRequests2
 {
     /// <summary>
-    /// Posts ActivationCode to ProductId (FetchKeyAsync): ProductVersion is the content type and
-    /// Options the request headers.
+    /// The single-await machine most entry points share: Run starts the one call awaited, and
+    /// MoveNext parks on it or ends with its result or exception.
     /// </summary>
-    internal sealed class ActivateStateMachine : IAsyncStateMachine
+    internal abstract class SingleAwaitStateMachine<TResult> : IAsyncStateMachine
     {
         public int State;
-        public AsyncTaskMethodBuilder<string> Builder;
-        public string ProductId;
-        public string ProductVersion;
-        public string ActivationCode;
-        public IDictionary<string, string> Options;
-        public QlmLicense License;
-        public CancellationToken Cancellation;
-        private ConfiguredTaskAwaitable<string>.ConfiguredTaskAwaiter awaiter;
+        public AsyncTaskMethodBuilder<TResult> Builder;
+        private ConfiguredTaskAwaitable<TResult>.ConfiguredTaskAwaiter awaiter;
+
+        /// <summary>
+        /// Starts the call the machine awaits; an exception thrown here faults the task.
+        /// </summary>
+        protected abstract Task<TResult> Run();
 
         void IAsyncStateMachine.MoveNext()
         {
-            string value;
+            TResult value;
             try
             {
                 if (State != 0)
                 {
-                    awaiter = FetchKeyAsync(ProductId, ActivationCode, ProductVersion, Options, License, Cancellation).ConfigureAwait(false).GetAwaiter();
+                    awaiter = Run().ConfigureAwait(false).GetAwaiter();
                     if (!awaiter.IsCompleted)
                     {
                         State = 0;
-                        ActivateStateMachine machine = this;
+                        SingleAwaitStateMachine<TResult> machine = this;
                         Builder.AwaitUnsafeOnCompleted(ref awaiter, ref machine);
                         return;
                     }
@@ -62,49 +61,32 @@ internal static partial class LicenseRequests2
     }
 
     /// <summary>
+    /// Posts ActivationCode to ProductId (FetchKeyAsync): ProductVersion is the content type and
+    /// Options the request headers.
+    /// </summary>
+    internal sealed class ActivateStateMachine : SingleAwaitStateMachine<string>
+    {
+        public string ProductId;
+        public string ProductVersion;
+        public string ActivationCode;
+        public IDictionary<string, string> Options;
+        public QlmLicense License;
+        public CancellationToken Cancellation;
+
+        protected override Task<string> Run() => FetchKeyAsync(ProductId, ActivationCode, ProductVersion, Options, License, Cancellation);
+    }
+
+    /// <summary>
     /// Sends a request with no body to the address held in Key (FetchAsync).
     /// </summary>
-    internal sealed class AsyncHeaderRequest : IAsyncStateMachine
+    internal sealed class AsyncHeaderRequest : SingleAwaitStateMachine<string>
     {
-        public int State;
-        public AsyncTaskMethodBuilder<string> Builder;
         public string Key;
         public IDictionary<string, string> Headers;
         public QlmLicense License;
         public CancellationToken CancelToken;
-        private ConfiguredTaskAwaitable<string>.ConfiguredTaskAwaiter awaiter;
 
-        void IAsyncStateMachine.MoveNext()
-        {
-            string value;
-            try
-            {
-                if (State != 0)
-                {
-                    awaiter = FetchAsync(Key, Headers, License, CancelToken).ConfigureAwait(false).GetAwaiter();
-                    if (!awaiter.IsCompleted)
-                    {
-                        State = 0;
-                        AsyncHeaderRequest machine = this;
-                        Builder.AwaitUnsafeOnCompleted(ref awaiter, ref machine);
-                        return;
-                    }
-                }
-                State = -1;
-                value = awaiter.GetResult();
-            }
-            catch (Exception ex)
-            {
-                State = -2;
-                Builder.SetException(ex);
-                return;
-            }
-            State = -2;
-            Builder.SetResult(value);
-        }
-
-        [System.Diagnostics.DebuggerHidden]
-        void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine) {}
+        protected override Task<string> Run() => FetchAsync(Key, Headers, License, CancelToken);
     }
 
     /// <summary>
@@ -176,92 +158,26 @@ internal static partial class LicenseRequests2
     /// One operation, named Product, at the server address held in Key, sent by the same rule as
     /// UpdateLicenseAsync with one name for both transports.
     /// </summary>
-    internal sealed class AsyncKeyedRequest : IAsyncStateMachine
+    internal sealed class AsyncKeyedRequest : SingleAwaitStateMachine<string>
     {
-        public int State;
-        public AsyncTaskMethodBuilder<string> Builder;
         public QlmLicense License;
         public string Key;
         public string Product;
         public IDictionary<string, object> Parameters;
         public CancellationToken CancelToken;
-        private ConfiguredTaskAwaitable<string>.ConfiguredTaskAwaiter awaiter;
 
-        void IAsyncStateMachine.MoveNext()
-        {
-            string value;
-            try
-            {
-                if (State != 0)
-                {
-                    awaiter = UpdateLicenseAsync(License, Key, Product, Product, Parameters, CancelToken).ConfigureAwait(false).GetAwaiter();
-                    if (!awaiter.IsCompleted)
-                    {
-                        State = 0;
-                        AsyncKeyedRequest machine = this;
-                        Builder.AwaitUnsafeOnCompleted(ref awaiter, ref machine);
-                        return;
-                    }
-                }
-                State = -1;
-                value = awaiter.GetResult();
-            }
-            catch (Exception ex)
-            {
-                State = -2;
-                Builder.SetException(ex);
-                return;
-            }
-            State = -2;
-            Builder.SetResult(value);
-        }
-
-        [System.Diagnostics.DebuggerHidden]
-        void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine) {}
+        protected override Task<string> Run() => UpdateLicenseAsync(License, Key, Product, Product, Parameters, CancelToken);
     }
 
     /// <summary>
     /// Checks the server at Address (CheckServerAsync).
     /// </summary>
-    internal sealed class ServerCheckStateMachine : IAsyncStateMachine
+    internal sealed class ServerCheckStateMachine : SingleAwaitStateMachine<bool>
     {
-        public int State;
-        public AsyncTaskMethodBuilder<bool> Builder;
         public string Address;
         public QlmLicense License;
-        private ConfiguredTaskAwaitable<bool>.ConfiguredTaskAwaiter awaiter;
 
-        void IAsyncStateMachine.MoveNext()
-        {
-            bool value;
-            try
-            {
-                if (State != 0)
-                {
-                    awaiter = CheckServerAsync(Address, License).ConfigureAwait(false).GetAwaiter();
-                    if (!awaiter.IsCompleted)
-                    {
-                        State = 0;
-                        ServerCheckStateMachine machine = this;
-                        Builder.AwaitUnsafeOnCompleted(ref awaiter, ref machine);
-                        return;
-                    }
-                }
-                State = -1;
-                value = awaiter.GetResult();
-            }
-            catch (Exception ex)
-            {
-                State = -2;
-                Builder.SetException(ex);
-                return;
-            }
-            State = -2;
-            Builder.SetResult(value);
-        }
-
-        [System.Diagnostics.DebuggerHidden]
-        void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine) {}
+        protected override Task<bool> Run() => CheckServerAsync(Address, License);
     }
 
     internal sealed partial class LicenseClient : ConversionBase
@@ -284,52 +200,22 @@ internal static partial class LicenseRequests2
         /// Runs GetLicenseAsync with the license given to the constructor; a client built with the
         /// parameterless constructor faults the task, as GetLicense throws.
         /// </summary>
-        internal sealed class InvokeAsyncStateMachine : IAsyncStateMachine
+        internal sealed class InvokeAsyncStateMachine : SingleAwaitStateMachine<string>
         {
-            public int State;
-            public AsyncTaskMethodBuilder<string> Builder;
             public string ServiceNamespace;
             public string OperationName;
             public IDictionary<string, object> Arguments;
             public CancellationToken CancellationToken;
             public LicenseClient Owner;
-            private ConfiguredTaskAwaitable<string>.ConfiguredTaskAwaiter awaiter;
 
-            void IAsyncStateMachine.MoveNext()
+            protected override Task<string> Run()
             {
-                string value;
-                try
+                if (Owner.license is null)
                 {
-                    if (State != 0)
-                    {
-                        if (Owner.license is null)
-                        {
-                            throw ExceptionFactory.qzl(StringTable.ouz(3183));
-                        }
-                        awaiter = Owner.GetLicenseAsync(Owner.license, ServiceNamespace, OperationName, Arguments, CancellationToken).ConfigureAwait(false).GetAwaiter();
-                        if (!awaiter.IsCompleted)
-                        {
-                            State = 0;
-                            InvokeAsyncStateMachine machine = this;
-                            Builder.AwaitUnsafeOnCompleted(ref awaiter, ref machine);
-                            return;
-                        }
-                    }
-                    State = -1;
-                    value = awaiter.GetResult();
+                    throw ExceptionFactory.qzl(StringTable.ouz(3183));
                 }
-                catch (Exception ex)
-                {
-                    State = -2;
-                    Builder.SetException(ex);
-                    return;
-                }
-                State = -2;
-                Builder.SetResult(value);
+                return Owner.GetLicenseAsync(Owner.license, ServiceNamespace, OperationName, Arguments, CancellationToken);
             }
-
-            [System.Diagnostics.DebuggerHidden]
-            void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine) {}
         }
     }
 

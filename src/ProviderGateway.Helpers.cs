@@ -13,11 +13,6 @@ using System.Text.RegularExpressions;
 /// </summary>
 internal partial class ProviderGateway
 {
-    private static class PlatformChecker
-    {
-        public static bool rlq() { return System.Environment.OSVersion.Platform == System.PlatformID.Win32NT; }
-    }
-
     private static class PathNormalizer
     {
         public static string sgk(string text) { return text.ToLower(); }
@@ -26,11 +21,6 @@ internal partial class ProviderGateway
     private static class SingletonHolder4683
     {
         public static int abry(string text, string value) { return text.IndexOf(value); }
-    }
-
-    private static class StringReplacer
-    {
-        public static string rlw(string text, string oldValue, string newValue) { return text.Replace(oldValue, newValue); }
     }
 
     private static class fbr
@@ -61,11 +51,6 @@ internal partial class ProviderGateway
     private static class SingletonHolder4933
     {
         public static StringBuilder abtw(StringBuilder builder, string line) { return builder.Append(line); }
-    }
-
-    private static class StringConverter
-    {
-        public static string pjs(StringBuilder builder) { return builder.ToString(); }
     }
 
     /// <summary>The connection string of a SQL Server connection in the builder's normal form.</summary>

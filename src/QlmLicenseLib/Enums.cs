@@ -1,3 +1,7 @@
+// The licence type the library reads from a key's first character is the engine's own
+// IsLicenseNet.ELicenseType, so the name is joined to it for every file.
+global using ELicenseType = IsLicenseNet.ELicenseType;
+
 namespace QlmLicenseLib
 {
     /// <summary>
@@ -297,38 +301,6 @@ namespace QlmLicenseLib
         LicenseLostAfterOnlineTest,
         TimeBackwards,
         TimeOfflineExceeded,
-    }
-
-    /// <summary>
-    /// Licence type, read from the first character of a key (the value is that character's code,
-    /// as in IsLicenseNet.ELicenseType); Undefined stands for a key with no first character.
-    /// </summary>
-    public enum ELicenseType
-    {
-        Undefined = 0,
-        Activation = 'A',
-        PermanentActivation = 'A',
-        TrialActivation = 'B',
-        PermanentComputerName = 'C',
-        TrialComputerName = 'D',
-        Trial = 'E',
-        SubscriptionActivation = 'F',
-        PermanentGeneric = 'G',
-        SubscriptionComputerKey = 'J',
-        PermanentFloatingActivation = 'K',
-        TrialFloatingActivation = 'L',
-        SubscriptionFloatingActivation = 'M',
-        PermanentFloatingComputerKey = 'N',
-        TrialFloatingComputerKey = 'P',
-        SubscriptionFloatingComputerKey = 'Q',
-        PermanentCloudActivation = 'R',
-        TrialCloudActivation = 'S',
-        SubscriptionCloudActivation = 'T',
-        PermanentComputerKey = 'U',
-        TrialComputerKey = 'V',
-        PermanentCloudComputerKey = 'W',
-        TrialCloudComputerKey = 'X',
-        SubscriptionCloudComputerKey = 'Y',
     }
 
     /// <summary>

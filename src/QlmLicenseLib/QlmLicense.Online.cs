@@ -423,11 +423,10 @@ namespace QlmLicenseLib
         #region Activation
 
         /// <summary>
-        /// Activates a key for this computer with the client's activation call (ActivateKey) and
-        /// returns the server's reply, or an error reply when the server cannot be reached or
-        /// refuses.
+        /// Runs one activation call (activate, given the client and the encrypted key) and returns
+        /// the server's reply, or an error reply when the server cannot be reached or refuses.
         /// </summary>
-        private void ExecuteQlmActivate(string webServiceUrl, string activationKey, string computerID, string computerName, string qlmVersion, string userData1, string affiliateID, out string response)
+        private void ExecuteActivation(string webServiceUrl, string activationKey, Func<LicenseServiceClient3, string, string> activate, out string response)
         {
             response = string.Empty;
             try
@@ -436,8 +435,7 @@ namespace QlmLicenseLib
                 LicenseServiceClient3 qlmServer = GetWebService(webServiceUrl);
                 try
                 {
-                    response = QlmWebServiceUtils.Receive(() => qlmServer.ActivateKeyAsync2(QlmWebServiceUtils.soapExtension, encActivationKey, computerName, computerID,
-                        LicenseProductID, GetWinPlatformID(), LicenseBuildVersion, affiliateID, qlmVersion, userData1)).ActivationResult;
+                    response = activate(qlmServer, encActivationKey);
                 }
                 finally
                 {
@@ -455,33 +453,25 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
+        /// Activates a key for this computer with the client's activation call (ActivateKey) and
+        /// returns the server's reply, or an error reply when the server cannot be reached or
+        /// refuses.
+        /// </summary>
+        private void ExecuteQlmActivate(string webServiceUrl, string activationKey, string computerID, string computerName, string qlmVersion, string userData1, string affiliateID, out string response)
+        {
+            ExecuteActivation(webServiceUrl, activationKey, (qlmServer, encActivationKey) =>
+                QlmWebServiceUtils.Receive(() => qlmServer.ActivateKeyAsync2(QlmWebServiceUtils.soapExtension, encActivationKey, computerName, computerID,
+                    LicenseProductID, GetWinPlatformID(), LicenseBuildVersion, affiliateID, qlmVersion, userData1)).ActivationResult, out response);
+        }
+
+        /// <summary>
         /// Activates a key for a user (email), which lets the server count the user's activations.
         /// </summary>
         private void ExecuteQlmActivateForUser(string webServiceUrl, string activationKey, string email, string computerID, string computerName, string qlmVersion, string userData1, string affiliateID, out string response)
         {
-            response = string.Empty;
-            try
-            {
-                string encActivationKey = QlmLicenseEncryption.EncryptPassword(activationKey, wsUtils.GetEncryptionIV(), encryptionEncoding);
-                LicenseServiceClient3 qlmServer = GetWebService(webServiceUrl);
-                try
-                {
-                    response = QlmWebServiceUtils.Receive(() => qlmServer.ActivateKeyForUserAsync2(QlmWebServiceUtils.soapExtension, encActivationKey, computerName, computerID, email,
-                        LicenseProductID, GetWinPlatformID(), LicenseBuildVersion, qlmVersion, userData1, affiliateID)).ActivationResult;
-                }
-                finally
-                {
-                    qlmServer.Abort();
-                }
-            }
-            catch (WebException eWeb2)
-            {
-                response = GenerateNoConnectionResponse(NoConnectionResponse(), eWeb2, webServiceUrl);
-            }
-            catch (Exception ex)
-            {
-                response = GenerateResponse(QLM_WEBSERVICENOCONNECTION, null, ex.Message);
-            }
+            ExecuteActivation(webServiceUrl, activationKey, (qlmServer, encActivationKey) =>
+                QlmWebServiceUtils.Receive(() => qlmServer.ActivateKeyForUserAsync2(QlmWebServiceUtils.soapExtension, encActivationKey, computerName, computerID, email,
+                    LicenseProductID, GetWinPlatformID(), LicenseBuildVersion, qlmVersion, userData1, affiliateID)).ActivationResult, out response);
         }
 
         /// <summary>
@@ -490,29 +480,9 @@ namespace QlmLicenseLib
         /// </summary>
         private void ExecuteQlmActivateForUser(string webServiceUrl, string activationKey, string email, string computerID, string computerName, string qlmVersion, string userData1, string affiliateID, EComputerType computerType, bool privacyConsent, out string response)
         {
-            response = string.Empty;
-            try
-            {
-                string encActivationKey = QlmLicenseEncryption.EncryptPassword(activationKey, wsUtils.GetEncryptionIV(), encryptionEncoding);
-                LicenseServiceClient3 qlmServer = GetWebService(webServiceUrl);
-                try
-                {
-                    response = QlmWebServiceUtils.Receive(() => qlmServer.ActivateKeyForUserExAsync2(QlmWebServiceUtils.soapExtension, encActivationKey, computerName, computerID, email,
-                        LicenseProductID, GetWinPlatformID(), LicenseBuildVersion, qlmVersion, userData1, affiliateID, (int)computerType)).ActivationResult;
-                }
-                finally
-                {
-                    qlmServer.Abort();
-                }
-            }
-            catch (WebException eWeb2)
-            {
-                response = GenerateNoConnectionResponse(NoConnectionResponse(), eWeb2, webServiceUrl);
-            }
-            catch (Exception ex)
-            {
-                response = GenerateResponse(QLM_WEBSERVICENOCONNECTION, null, ex.Message);
-            }
+            ExecuteActivation(webServiceUrl, activationKey, (qlmServer, encActivationKey) =>
+                QlmWebServiceUtils.Receive(() => qlmServer.ActivateKeyForUserExAsync2(QlmWebServiceUtils.soapExtension, encActivationKey, computerName, computerID, email,
+                    LicenseProductID, GetWinPlatformID(), LicenseBuildVersion, qlmVersion, userData1, affiliateID, (int)computerType)).ActivationResult, out response);
         }
 
         private void ExecuteQlmActivateForUserEx(string webServiceUrl, string activationKey, string email, string computerID, string computerName, string qlmVersion, string userData1, string affiliateID, EComputerType computerType, bool privacyConsent, bool incrementActivationCount, out string response)
@@ -526,30 +496,10 @@ namespace QlmLicenseLib
         /// </summary>
         private void ExecuteQlmActivateForUserEx(string webServiceUrl, string activationKey, string email, string computerID, string computerName, string qlmVersion, string userData1, string affiliateID, EComputerType computerType, bool privacyConsent, bool incrementActivationCount, string enforceProductProperties, out string response)
         {
-            response = string.Empty;
-            try
-            {
-                string encActivationKey = QlmLicenseEncryption.EncryptPassword(activationKey, wsUtils.GetEncryptionIV(), encryptionEncoding);
-                LicenseServiceClient3 qlmServer = GetWebService(webServiceUrl);
-                try
-                {
-                    response = QlmWebServiceUtils.Receive(() => qlmServer.ActivateKeyForUserEx6(QlmWebServiceUtils.soapExtension, encActivationKey, computerName, computerID, email,
-                        LicenseProductID, GetWinPlatformID(), LicenseBuildVersion, qlmVersion, userData1, affiliateID, (int)computerType,
-                        incrementActivationCount, enforceProductProperties, privacyConsent, GetAppTag())).ActivatedKey;
-                }
-                finally
-                {
-                    qlmServer.Abort();
-                }
-            }
-            catch (WebException eWeb2)
-            {
-                response = GenerateNoConnectionResponse(NoConnectionResponse(), eWeb2, webServiceUrl);
-            }
-            catch (Exception ex)
-            {
-                response = GenerateResponse(QLM_WEBSERVICENOCONNECTION, null, ex.Message);
-            }
+            ExecuteActivation(webServiceUrl, activationKey, (qlmServer, encActivationKey) =>
+                QlmWebServiceUtils.Receive(() => qlmServer.ActivateKeyForUserEx6(QlmWebServiceUtils.soapExtension, encActivationKey, computerName, computerID, email,
+                    LicenseProductID, GetWinPlatformID(), LicenseBuildVersion, qlmVersion, userData1, affiliateID, (int)computerType,
+                    incrementActivationCount, enforceProductProperties, privacyConsent, GetAppTag())).ActivatedKey, out response);
         }
 
         public EComputerType ComputerType

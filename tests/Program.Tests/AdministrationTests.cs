@@ -20,20 +20,6 @@ namespace Program.Tests
         }
 
         /// <summary>
-        /// An error reply of the library, read the way its callers read it, carries the refusal.
-        /// </summary>
-        private static void AssertRefusalReply(QlmLicense license, string response)
-        {
-            ILicenseInfo info = new LicenseInfo();
-            string message = string.Empty;
-
-            Assert.False(license.ParseResults(response, ref info, ref message));
-            Assert.Equal(ReturnStatus.Error, info.Status);
-            Assert.Equal(EServerErrorCode.ConnectionToServer_Failed, info.ServerErrorCode);
-            Assert.Contains("Refused", message);
-        }
-
-        /// <summary>
         /// A call that blocks on the SOAP task and handles WebException only lets the service's
         /// fault through: as it is, or wrapped in the AggregateException of Result.
         /// </summary>
@@ -53,10 +39,10 @@ namespace Program.Tests
             string key = license.CreateComputerBoundTrialKey(server.ServiceUrl, "computer-id", "computer", "user@example.test", "0:1", string.Empty, string.Empty, out string response);
 
             Assert.Equal(string.Empty, key);
-            AssertRefusalReply(license, response);
+            LicenseServerStubFixture.AssertRefusal(license, response);
 
             Assert.False(license.UpdateOrderStatus(server.ServiceUrl, "order-1", 1, out string orderResponse));
-            AssertRefusalReply(license, orderResponse);
+            LicenseServerStubFixture.AssertRefusal(license, orderResponse);
         }
 
         [Fact]
@@ -132,11 +118,11 @@ namespace Program.Tests
 
             license.DownloadProducts(server.ServiceUrl, ref serverDate, ref dataSet, out string response);
 
-            AssertRefusalReply(license, response);
+            LicenseServerStubFixture.AssertRefusal(license, response);
             Assert.Equal(DateTime.MinValue, serverDate);
 
             Assert.False(license.UploadVendors(server.ServiceUrl, "<vendors/>", DateTime.UtcNow, out string uploadResponse));
-            AssertRefusalReply(license, uploadResponse);
+            LicenseServerStubFixture.AssertRefusal(license, uploadResponse);
         }
 
         [Fact]

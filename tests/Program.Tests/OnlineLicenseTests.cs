@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using QlmLicenseLib;
 using Xunit;
 
@@ -20,29 +18,6 @@ namespace Program.Tests
             this.server = server;
         }
 
-        private static string ClosedPortUrl()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return "http://127.0.0.1:" + port + "/ws/qlmservice.asmx";
-        }
-
-        /// <summary>
-        /// Reads an error reply the way the callers do and checks that it carries the refusal.
-        /// </summary>
-        private static void AssertRefusal(QlmLicense license, string response)
-        {
-            ILicenseInfo info = new LicenseInfo();
-            string message = string.Empty;
-
-            Assert.False(license.ParseResults(response, ref info, ref message));
-            Assert.Equal(ReturnStatus.Error, info.Status);
-            Assert.Equal(EServerErrorCode.ConnectionToServer_Failed, info.ServerErrorCode);
-            Assert.Contains("Refused", message);
-        }
-
         [Fact]
         public void ActivateLicense_StandInRefuses_ErrorReplyCarriesTheRefusal()
         {
@@ -50,7 +25,7 @@ namespace Program.Tests
 
             license.ActivateLicense(server.ServiceUrl, "ABCD-EFGH", "computer-id", "computer", "6.0.00", string.Empty, out string response);
 
-            AssertRefusal(license, response);
+            LicenseServerStubFixture.AssertRefusal(license, response);
         }
 
         [Fact]
@@ -76,7 +51,7 @@ namespace Program.Tests
                 "6.0.00", string.Empty, string.Empty, EComputerType.Desktop, out string response);
 
             Assert.False(answered);
-            AssertRefusal(license, response);
+            LicenseServerStubFixture.AssertRefusal(license, response);
         }
 
         [Fact]
@@ -86,7 +61,7 @@ namespace Program.Tests
 
             license.ReleaseLicense(server.ServiceUrl, "ABCD-EFGH", "computer-id", "computer-key", out string response);
 
-            AssertRefusal(license, response);
+            LicenseServerStubFixture.AssertRefusal(license, response);
         }
 
         [Fact]
@@ -95,7 +70,7 @@ namespace Program.Tests
             QlmLicense license = new QlmLicense();
 
             Assert.False(license.DeleteLicense(server.ServiceUrl, "ABCD-EFGH", "computer-id", "computer-key", false, false, out string deleteResponse));
-            AssertRefusal(license, deleteResponse);
+            LicenseServerStubFixture.AssertRefusal(license, deleteResponse);
 
             Assert.False(license.RevokeLicense(server.ServiceUrl, "ABCD-EFGH", true, out string revokeResponse));
             Assert.Contains("Refused", revokeResponse);
@@ -123,7 +98,7 @@ namespace Program.Tests
 
             DateTime expiry = license.GetSubscriptionExpiryDate(server.ServiceUrl, "ABCD-EFGH", "computer-key", out string expiryResponse);
             Assert.Equal(DateTime.MinValue, expiry);
-            AssertRefusal(license, expiryResponse);
+            LicenseServerStubFixture.AssertRefusal(license, expiryResponse);
         }
 
         [Fact]
@@ -139,7 +114,7 @@ namespace Program.Tests
         public void Ping_ClosedPort_ReturnsFalseNamingTheAddress()
         {
             QlmLicense license = new QlmLicense();
-            string url = ClosedPortUrl();
+            string url = LicenseServerStubFixture.ClosedPortUrl();
 
             Assert.False(license.Ping(url, out string response, out DateTime serverDate));
             Assert.Contains(url, response);

@@ -1,7 +1,6 @@
 using IsLicenseNet;
 using QlmLicenseLib;
 using Xunit;
-using ELicenseType = QlmLicenseLib.ELicenseType;
 
 namespace Program.Tests
 {

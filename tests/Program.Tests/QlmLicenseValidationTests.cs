@@ -1,4 +1,5 @@
 using System;
+using IsLicenseNet;
 using QlmLicenseLib;
 using Xunit;
 

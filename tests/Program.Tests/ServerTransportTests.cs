@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using QlmLicenseLib;
 using Xunit;
@@ -18,15 +16,6 @@ namespace Program.Tests
         public ServerTransportTests(LicenseServerStubFixture server)
         {
             this.server = server;
-        }
-
-        private static string ClosedPortUrl()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return "http://127.0.0.1:" + port + "/ws/qlmservice.asmx";
         }
 
         [Fact]
@@ -65,7 +54,7 @@ namespace Program.Tests
         public async Task CheckServerAsync_StandInAndClosedPort_NoRestServer()
         {
             Assert.False(await LicenseRequests2.CheckServerAsync("http://127.0.0.1:" + server.Port + "/", null));
-            Assert.False(await LicenseRequests2.CheckServerAsync(ClosedPortUrl(), null));
+            Assert.False(await LicenseRequests2.CheckServerAsync(LicenseServerStubFixture.ClosedPortUrl(), null));
         }
 
         [Fact]
