@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 [Guid("452CDB4A-B8AF-4C78-AA5C-B637BA76F637")]
 [ComVisible(true)]
 [ToolboxItem(false)]
-internal class AnalyticsLicense : ILicenseRecord
+public class AnalyticsLicense : ILicenseRecord
 {
 	/// <summary>
 	/// The fields declared without an initializer (the strings through referenceCode) start null,

@@ -3,7 +3,7 @@ using BraraVio;
 using System.Collections.Generic;
 using System.Xml;
 
-internal partial class AttributeReader : FloatingLicenseManager
+public partial class AttributeReader : FloatingLicenseManager
 {
  public override bool RegisterLicense(string licenseKey, string computerKey, string computerId) {
   bool result = true;

@@ -2,7 +2,7 @@ using System;
 using BraraVio;
 using System.Collections.Generic;
 
-internal partial class AttributeReader : FloatingLicenseManager
+public partial class AttributeReader : FloatingLicenseManager
 {
     /// <summary>
     /// Returns true only when a stored record has the offline flag set and its lease check fails,

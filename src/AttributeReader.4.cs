@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 
-internal partial class AttributeReader : FloatingLicenseManager
+public partial class AttributeReader : FloatingLicenseManager
 {
     // Load the settings document, retrying before falling back to a locked read or a new document.
     private XmlDocument LoadCachedDocument()

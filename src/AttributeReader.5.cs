@@ -5,7 +5,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.XPath;
 
-internal partial class AttributeReader : FloatingLicenseManager
+public partial class AttributeReader : FloatingLicenseManager
 {
     /// <summary>
     /// Returns the attribute named lsName on xmlNode, creating and appending it when absent. If

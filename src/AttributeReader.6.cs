@@ -5,7 +5,7 @@ using System.Globalization;
 using System.Xml;
 using System.Xml.XPath;
 
-internal partial class AttributeReader : FloatingLicenseManager
+public partial class AttributeReader : FloatingLicenseManager
 {
     /// <summary>
     /// Deletes the records whose name matches an entry, ignoring case, and removes each matched

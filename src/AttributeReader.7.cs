@@ -3,7 +3,7 @@ using System.Xml;
 using System.Xml.XPath;
 using QlmLicenseLib;
 
-internal partial class AttributeReader : FloatingLicenseManager
+public partial class AttributeReader : FloatingLicenseManager
 {
     /// <summary>
     /// Returns an empty string when the attribute is missing or the lookup throws, so callers

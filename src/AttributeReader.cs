@@ -10,7 +10,7 @@ using QlmLicenseLib;
 [Guid("2864E28D-FDCA-4B34-AB15-2126E29610C2")]
 [ComVisible(true)]
 [ToolboxItem(false)]
-internal partial class AttributeReader : FloatingLicenseManager
+public partial class AttributeReader : FloatingLicenseManager
 {
     private const string ProgIdName = "QlmFloatingLicenseMgr";
 

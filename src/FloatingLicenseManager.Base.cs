@@ -18,7 +18,7 @@ using QlmLicenseLib;
 /// periodic seat check, the database provider, the seat counts and the retry policy for a
 /// licence file that another node holds open.
 /// </summary>
-internal partial class FloatingLicenseManager
+public partial class FloatingLicenseManager
 {
     private static readonly Random _retryDelay = new Random();
     private int _validationRunning = 0;

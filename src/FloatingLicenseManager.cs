@@ -13,7 +13,7 @@ using Resources = BraraVio.Properties.Resources;
  System.ComponentModel.ToolboxItem(false),
  ProgId("Bratelor.QlmFloatingBase"),
     Guid("4BE11A35-F988-46FF-A3CE-D77B28AC463D")]
-internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
+public partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
 {
     public event LicenseNotifyHandler LicenseStatusChanged;
 
@@ -85,7 +85,7 @@ internal partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
     protected string settingsPath = string.Empty;
     protected string dataLocation = string.Empty;
     protected string floatingNodeName = string.Empty;
-    protected LicenseValidator licenseSettings = null;
+    private protected LicenseValidator licenseSettings = null;
 
     internal FloatingLicenseManager()
     {

@@ -16,7 +16,7 @@ using QlmLicenseLib;
 [Guid("41EF0AA7-C05A-4CCB-9C38-FBC2430755B5")]
 [ComVisible(true)]
 [ToolboxItem(false)]
-internal class FloatingLicenseStore : FloatingLicenseManager
+public class FloatingLicenseStore : FloatingLicenseManager
 {
 	private const string ComponentName = "QlmFloatingLicenseMgrDb";
 

@@ -8,7 +8,7 @@ using QlmLicenseLib;
 [Guid("BF1CF9E9-1E58-4F52-A903-CD09966F73A0")]
 [ComVisible(true)]
 [ToolboxItem(false)]
-internal class LicenseComClient : ILicenseClient
+public class LicenseComClient : ILicenseClient
 {
     private const string ServerLogDateTimeFormat = "yyyy-MM-dd HH:mm";
     private QlmLicense _lic = null;

@@ -7,7 +7,7 @@ using QlmLicenseLib;
 [GuidAttribute("54AD5651-9810-4B4E-8A4E-07B4ADEB2311")]
 [DesignTimeVisible(false)]
 [ToolboxItem(false)]
-class QlmFloatingLicenseViolationEventArgs : EventArgs, IQlmFloatingLicenseViolationEventArgs
+public class QlmFloatingLicenseViolationEventArgs : EventArgs, IQlmFloatingLicenseViolationEventArgs
 {
     private LicenseResultCode status = LicenseResultCode.None;
     private string errorMessage = string.Empty;

@@ -12,7 +12,7 @@ namespace QlmLicenseLib
     [ProgId("Bratelor.QlmCloudFloatingLicenseHelper")]
     [DesignTimeVisible(false)]
     [ToolboxItem(false)]
-    internal class QlmCloudFloatingLicenseHelper : IQlmCloudFloatingLicenseHelper
+    public class QlmCloudFloatingLicenseHelper : IQlmCloudFloatingLicenseHelper
     {
         private QlmLicense license;
         private string activationKey;

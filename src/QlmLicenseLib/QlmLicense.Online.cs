@@ -120,9 +120,12 @@ namespace QlmLicenseLib
             return wsUtils.SoapUser ?? string.Empty;
         }
 
+        /// <summary>
+        /// The address a call goes to; an empty address means DefaultWebServiceUrl.
+        /// </summary>
         internal string GetEndpointUrl(string webServiceUrl)
         {
-            return wsUtils.CorrectWebServiceUrl(webServiceUrl);
+            return wsUtils.CorrectWebServiceUrl(string.IsNullOrEmpty(webServiceUrl) ? DefaultWebServiceUrl : webServiceUrl);
         }
 
         internal LicenseServiceClient3 GetWebService(string webServiceUrl)

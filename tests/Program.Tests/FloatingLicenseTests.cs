@@ -8,8 +8,10 @@ using Xunit;
 namespace Program.Tests
 {
     /// <summary>
-    /// The XML floating licence manager on licence files in a temporary folder. The licence file
-    /// carries no valid licence key, so no node is ever given a seat.
+    /// The XML floating licence manager (AttributeReader), created as a caller creates it, on
+    /// licence files in a temporary folder. The licence file carries no valid licence key, so no
+    /// node is ever given a seat. The files' element and attribute names are hidden texts, written
+    /// here as the stand-in string table names them ("S" and the id, README).
     /// </summary>
     public class FloatingLicenseTests : IDisposable
     {
@@ -25,10 +27,16 @@ namespace Program.Tests
             Directory.Delete(folder, true);
         }
 
-        private static IQlmFloatingLicenseMgr OpenManager(string nodeName, string licenceFile)
+        private static string Hidden(int id)
+        {
+            return "S" + id;
+        }
+
+        private static AttributeReader OpenManager(string nodeName, string licenceFile)
         {
             QlmLicense license = new QlmLicense();
             license.EncryptionAlgorithm = QlmEncryptionAlgorigthm.None;
+            license.DefineProduct(1, "Demo", 1, 0, "demo", "{24EAA3C1-3DD7-40E0-AEA3-D20AA17A6005}");
             AttributeReader manager = new AttributeReader(nodeName, licenceFile, string.Empty, license);
             manager.ValidationTimerEnabled = false;
             return manager;
@@ -41,13 +49,13 @@ namespace Program.Tests
             XmlDocument document = new XmlDocument();
             XmlElement root = document.CreateElement("QlmLicenseFile");
             document.AppendChild(root);
-            root.SetAttribute(StringTable.GetString(49816), registeredFor);
-            root.SetAttribute(StringTable.GetString(49807), "floating.lic");
-            root.SetAttribute(StringTable.GetString(49825), "NOT-A-VALID-KEY");
-            root.SetAttribute(StringTable.GetString(49850), "NOT-A-VALID-COMPUTER-KEY");
-            root.SetAttribute(StringTable.GetString(49493), "PC1");
-            root.SetAttribute(StringTable.GetString(49839), seats.ToString());
-            root.SetAttribute(StringTable.GetString(49478), "0");
+            root.SetAttribute(Hidden(49816), registeredFor);
+            root.SetAttribute(Hidden(49807), "floating.lic");
+            root.SetAttribute(Hidden(49825), "NOT-A-VALID-KEY");
+            root.SetAttribute(Hidden(49850), "NOT-A-VALID-COMPUTER-KEY");
+            root.SetAttribute(Hidden(49493), "PC1");
+            root.SetAttribute(Hidden(49839), seats.ToString());
+            root.SetAttribute(Hidden(49478), "0");
             document.Save(path);
             return path;
         }
@@ -57,37 +65,37 @@ namespace Program.Tests
         {
             string path = Path.Combine(folder, "nodes.lic");
             XmlDocument document = new XmlDocument();
-            XmlElement node = document.CreateElement(StringTable.Get(59340));
+            XmlElement node = document.CreateElement(Hidden(59340));
             document.AppendChild(node);
-            node.SetAttribute(StringTable.Get(59373), nodeName);
-            node.SetAttribute(StringTable.Get(59386), "True");
-            node.SetAttribute(StringTable.Get(59306), DateTime.Now.AddDays(-daysAgo).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
-            node.SetAttribute(StringTable.Get(59266), maxDays.ToString());
-            node.SetAttribute(StringTable.Get(59376), "data of " + nodeName);
+            node.SetAttribute(Hidden(59373), nodeName);
+            node.SetAttribute(Hidden(59386), "True");
+            node.SetAttribute(Hidden(59306), DateTime.Now.AddDays(-daysAgo).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
+            node.SetAttribute(Hidden(59266), maxDays.ToString());
+            node.SetAttribute(Hidden(59376), "data of " + nodeName);
             document.Save(path);
             return path;
         }
 
         [Fact]
-        public void SecondNodeOfAOneSeatLicenceIsRefused()
+        public void LicenceFileJobs_EndInTheLicenceChecksRefusal()
         {
-            string licenceFile = Path.Combine(folder, "floating.lic");
-            WriteLicenceFile(licenceFile, 1);
-            IQlmFloatingLicenseMgr first = OpenManager("node1", licenceFile);
-            IQlmFloatingLicenseMgr second = OpenManager("node2", licenceFile);
+            AttributeReader manager = OpenManager("node1", WriteLicenceFile(Path.Combine(folder, "floating.lic"), 1));
             string message;
 
-            first.ActivateFloatingLicense("node1", out message);
-            LicenseResultCode result = second.ActivateFloatingLicense("node2", out message);
-
-            Assert.Equal(LicenseResultCode.ConfigurationError, result);
-            Assert.Equal(LicenseResultCode.NotActivated, second.IsFloatingLicenseActivated("node2", out message));
+            Assert.Equal(LicenseResultCode.ConfigurationError, manager.ActivateFloatingLicense("node1", out message));
+            Assert.Equal("The license key is invalid.", message);
+            Assert.Equal(string.Empty, manager.GetActivatedLicenses(out message));
+            Assert.Equal(string.Empty, message);
+            Assert.False(manager.ReleaseFloatingLicense("node1", out message));
+            Assert.StartsWith("The floating licence seat of node1 could not be released.", message);
+            Assert.False(manager.SetOfflineModeEx(true, 3, out message));
+            Assert.Equal("The license key is invalid.", message);
         }
 
         [Fact]
         public void OfflineNodeWithinItsDayLimitStaysOffline()
         {
-            IQlmFloatingLicenseMgr manager = OpenManager("node1", WriteOfflineNode("node1", 1.2, 3));
+            AttributeReader manager = OpenManager("node1", WriteOfflineNode("node1", 1.2, 3));
             bool offline;
             string message;
 
@@ -98,29 +106,29 @@ namespace Program.Tests
         [Fact]
         public void OfflineNodePastItsDayLimitIsNoLongerOffline()
         {
-            IQlmFloatingLicenseMgr manager = OpenManager("node1", WriteOfflineNode("node1", 5.2, 3));
+            AttributeReader manager = OpenManager("node1", WriteOfflineNode("node1", 5.2, 3));
             bool offline;
             string message;
 
             Assert.False(manager.IsOffline(out offline, out message));
-            Assert.Equal(string.Format(BraraVio.Properties.Resources.OfflineModeExpired, 2), message);
+            Assert.Equal("The offline period expired 2 day(s) ago.", message);
         }
 
         [Fact]
         public void OfflinePeriodRoundingToZeroDaysCountsAsExpired()
         {
-            IQlmFloatingLicenseMgr manager = OpenManager("node1", WriteOfflineNode("node1", 2.6, 3));
+            AttributeReader manager = OpenManager("node1", WriteOfflineNode("node1", 2.6, 3));
             bool offline;
             string message;
 
             Assert.False(manager.IsOffline(out offline, out message));
-            Assert.Equal(string.Format(BraraVio.Properties.Resources.OfflineModeExpired, 0), message);
+            Assert.Equal("The offline period expired 0 day(s) ago.", message);
         }
 
         [Fact]
         public void OtherNodesOfflineRecordDoesNotMakeThisNodeOffline()
         {
-            IQlmFloatingLicenseMgr manager = OpenManager("node2", WriteOfflineNode("node1", 1.2, 3));
+            AttributeReader manager = OpenManager("node2", WriteOfflineNode("node1", 1.2, 3));
             bool offline;
             string message;
 
@@ -131,7 +139,7 @@ namespace Program.Tests
         [Fact]
         public void UserDataIsReadFromTheNamedNodesRecordOnly()
         {
-            IQlmFloatingLicenseMgr manager = OpenManager("node2", WriteOfflineNode("node1", 1.2, 3));
+            AttributeReader manager = OpenManager("node2", WriteOfflineNode("node1", 1.2, 3));
             string data;
             string error;
 
@@ -146,7 +154,7 @@ namespace Program.Tests
         {
             string elsewhere = Path.Combine(folder, "elsewhere", "floating.lic");
             string licenceFile = WriteLicenceFile(elsewhere, 1);
-            IQlmFloatingLicenseMgr manager = OpenManager("node1", licenceFile);
+            AttributeReader manager = OpenManager("node1", licenceFile);
             string message;
 
             LicenseResultCode result = manager.ActivateFloatingLicense("node1", out message);
@@ -158,10 +166,60 @@ namespace Program.Tests
         [Fact]
         public void MissingLicenceFileIsReportedAsMissingSettings()
         {
-            IQlmFloatingLicenseMgr manager = OpenManager("node1", Path.Combine(folder, "absent.lic"));
+            AttributeReader manager = OpenManager("node1", Path.Combine(folder, "absent.lic"));
             string message;
 
             Assert.Equal(LicenseResultCode.SettingsMissing, manager.ActivateFloatingLicense("node1", out message));
+        }
+    }
+
+    /// <summary>
+    /// The cloud floating licence helper and the database store, created as a caller creates them.
+    /// </summary>
+    public class CloudAndDatabaseFloatingLicenseTests : IClassFixture<LicenseServerStubFixture>
+    {
+        private readonly LicenseServerStubFixture server;
+
+        public CloudAndDatabaseFloatingLicenseTests(LicenseServerStubFixture server)
+        {
+            this.server = server;
+        }
+
+        [Fact]
+        public void CloudCheckoutAndCheckin_ReportTheStandInsRefusal()
+        {
+            QlmLicense license = new QlmLicense();
+            license.DefineProduct(1, "Demo", 1, 0, "demo", "{24EAA3C1-3DD7-40E0-AEA3-D20AA17A6005}");
+            license.DefaultWebServiceUrl = server.ServiceUrl;
+            QlmCloudFloatingLicenseHelper helper = new QlmCloudFloatingLicenseHelper(license, "ACTIVATION-KEY", "computer-1", "COMPUTER-KEY");
+            try
+            {
+                string message;
+
+                ILicenseInfo info = helper.CheckoutLicense(out message);
+                Assert.Equal(ReturnStatus.Error, info.Status);
+                Assert.Contains("Refused", message);
+
+                Assert.False(helper.CheckinLicense(out message));
+                Assert.Contains("Refused", message);
+            }
+            finally
+            {
+                helper.StopTimer();
+            }
+        }
+
+        // Off Windows the database store opens no database (OleDb), as README says.
+        [Fact]
+        public void DatabaseStoreOffWindows_ReturnsErrorWithoutOpeningTheDatabase()
+        {
+            FloatingLicenseStore store = new FloatingLicenseStore(new QlmLicense(), "node1");
+            store.ValidationTimerEnabled = false;
+            string message;
+
+            Assert.Equal(LicenseResultCode.Error, store.ActivateFloatingLicense("KEY", out message));
+            Assert.Equal(LicenseResultCode.Error, store.IsFloatingLicenseActivated("KEY", out message));
+            Assert.Equal(string.Empty, message);
         }
     }
 }

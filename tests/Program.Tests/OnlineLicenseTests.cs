@@ -120,4 +120,44 @@ namespace Program.Tests
             Assert.Contains(url, response);
         }
     }
+
+    /// <summary>
+    /// Analytics publishing (QlmLicense.PublishAnalyticsToServer) against the licence server's
+    /// stand-in; the method reports a failure only to ServerErrors.
+    /// </summary>
+    public class PublishAnalyticsTests : IClassFixture<LicenseServerStubFixture>
+    {
+        private readonly LicenseServerStubFixture server;
+
+        public PublishAnalyticsTests(LicenseServerStubFixture server)
+        {
+            this.server = server;
+        }
+
+        [Fact]
+        public void PublishAnalytics_AgainstTheStandIn_IsReportedAsRefusedAndKeepsNoKey()
+        {
+            QlmLicense license = new QlmLicense();
+            license.DefaultWebServiceUrl = server.ServiceUrl;
+            license.PublishAnalytics = true;
+
+            license.PublishAnalyticsToServer(string.Empty, string.Empty, "computer-1", "a", "b", "c");
+
+            Assert.StartsWith("Refused", ServerErrors.LastConnectionFailure);
+            Assert.Null(license.AnalyticsPublishedKey);
+        }
+
+        [Fact]
+        public void PublishAnalytics_WhenOff_MakesNoCall()
+        {
+            QlmLicense license = new QlmLicense();
+            license.PublishAnalytics = false;
+            license.DefaultWebServiceUrl = "http://127.0.0.1:1/ws/qlmservice.asmx";
+            string before = ServerErrors.LastConnectionFailure;
+
+            license.PublishAnalyticsToServer(string.Empty, string.Empty, "computer-1", "a", "b", "c");
+
+            Assert.Equal(before, ServerErrors.LastConnectionFailure);
+        }
+    }
 }

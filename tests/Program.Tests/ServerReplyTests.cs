@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using QlmLicenseLib;
 using Xunit;
 
@@ -46,6 +48,48 @@ namespace Program.Tests
 
             Assert.False(new QlmLicense().ParseResults(string.Empty, ref info, ref message));
             Assert.Equal(string.Empty, message);
+        }
+    }
+
+    /// <summary>
+    /// A reply parser of LicenseExtensions, on a reply file in the form it reads.
+    /// </summary>
+    public class LicenseExtensionsReplyTests
+    {
+        [Fact]
+        public void TryReadLicenseDate_ReadsTheDateKeyAndMessage()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(path, "<Reply><Expiry>2027-03-01T00:00:00Z</Expiry><S24614>KEY-1</S24614><S24794>note</S24794></Reply>");
+                DateTime date = DateTime.MinValue;
+                string key = null;
+                string message;
+
+                bool read = LicenseExtensions.TryReadLicenseDate(path, "expiry", ref date, ref key, out message);
+
+                Assert.True(read);
+                Assert.Equal(new DateTime(2027, 3, 1, 0, 0, 0, DateTimeKind.Utc), date);
+                Assert.Equal("KEY-1", key);
+                Assert.Equal("<S24794>note</S24794>", message);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void TryReadLicenseDate_MissingReply_IsFalseAndLeavesTheDate()
+        {
+            DateTime date = new DateTime(2020, 1, 1);
+            string key = "old";
+            string message;
+
+            Assert.False(LicenseExtensions.TryReadLicenseDate(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml"), "expiry", ref date, ref key, out message));
+            Assert.Equal(new DateTime(2020, 1, 1), date);
+            Assert.Equal("old", key);
         }
     }
 }
