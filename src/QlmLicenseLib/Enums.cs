@@ -273,6 +273,7 @@ namespace QlmLicenseLib
     /// </summary>
     public enum ECustomerEvent
     {
+        customer_none = 0,
     }
 
     /// <summary>

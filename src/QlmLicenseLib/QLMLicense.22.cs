@@ -54,7 +54,7 @@ namespace QlmLicenseLib
                 // way.
                 if (!wsUtils.UseSOAPCalls(webServiceUrl))
                 {
-                    strXML = wsUtils.GetLicenseAdminUri(webServiceUrl, ActivationKey: encryptedLicenseKey, UserData: userData);
+                    strXML = wsUtils.SendAndReceive(wsUtils.GetLicenseAdminUri(webServiceUrl, ActivationKey: encryptedLicenseKey, UserData: userData));
                 }
                 else
                 {
@@ -122,7 +122,7 @@ namespace QlmLicenseLib
                 {
                     // The computer ID goes in as ComputerIDForActivationLog, which sends this
                     // request to the activation log and not the LicenseKeys table.
-                    strXML = wsUtils.GetLicenseAdminUri(webServiceUrl, ActivationKey: strEncryptedLicenseKey, UserData: userData, ComputerIDForActivationLog: computerID);
+                    strXML = wsUtils.SendAndReceive(wsUtils.GetLicenseAdminUri(webServiceUrl, ActivationKey: strEncryptedLicenseKey, UserData: userData, ComputerIDForActivationLog: computerID));
                 }
                 else
                 {
@@ -313,7 +313,7 @@ namespace QlmLicenseLib
                 {
                     // This is the only call here that names the operation explicitly
                     // ("SetProductProperties") when building the admin URI.
-                    strXML = wsUtils.GetLicenseAdminUri(webServiceUrl, "SetProductProperties", ActivationKey: encryptedLicenseKey, CustomProperties: customProperties);
+                    strXML = wsUtils.SendAndReceive(wsUtils.GetLicenseAdminUri(webServiceUrl, "SetProductProperties", ActivationKey: encryptedLicenseKey, CustomProperties: customProperties));
                 }
                 else
                 {

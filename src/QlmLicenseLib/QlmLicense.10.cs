@@ -277,7 +277,7 @@ namespace QlmLicenseLib
                     {
                         // Blocking on .Result wraps service faults in an AggregateException, which
                         // is why that type is caught here rather than the inner fault.
-                        response = ((QlmAspService.QlmServiceSoap)client).ReactivateLicenseEx2Async(new ReactivateLicenseEx2Request(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, ComputerIdProvider2.Calculate_Verify_H(), GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion(), GetRequestOriginator())).Result.ReactivateLicenseEx2Result;
+                        response = QlmWebServiceUtils.Send(() => ((QlmAspService.QlmServiceSoap)client).ReactivateLicenseEx2Async(new ReactivateLicenseEx2Request(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, ComputerIdProvider2.Calculate_Verify_H(), GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion(), GetRequestOriginator()))).Result.ReactivateLicenseEx2Result;
                     }
                     catch (AggregateException e1)
                     {
@@ -289,7 +289,7 @@ namespace QlmLicenseLib
                         // is swallowed and response stays empty.
                         if (eCode == -2146233088)
                         {
-                            response = client.ReactivateLicenseEx(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion()).Result.ReactivateLicenseExResult;
+                            response = QlmWebServiceUtils.Receive(() => client.ReactivateLicenseEx(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion())).ReactivateLicenseExResult;
                         }
                     }
                 }
@@ -348,7 +348,7 @@ namespace QlmLicenseLib
                     try
                     {
                         // This SOAP call sends no computerName. Only the JSON branch forwards it.
-                        response = ((QlmAspService.QlmServiceSoap)client).ReactivateLicenseEx2Async(new ReactivateLicenseEx2Request(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, ComputerIdProvider2.Calculate_Verify_H(), GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion(), GetRequestOriginator())).Result.ReactivateLicenseEx2Result;
+                        response = QlmWebServiceUtils.Send(() => ((QlmAspService.QlmServiceSoap)client).ReactivateLicenseEx2Async(new ReactivateLicenseEx2Request(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, ComputerIdProvider2.Calculate_Verify_H(), GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion(), GetRequestOriginator()))).Result.ReactivateLicenseEx2Result;
                     }
                     catch (AggregateException e1)
                     {
@@ -356,7 +356,7 @@ namespace QlmLicenseLib
 
                         if (eCode == -2146233088)
                         {
-                            response = client.ReactivateLicenseEx(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion()).Result.ReactivateLicenseExResult;
+                            response = QlmWebServiceUtils.Receive(() => client.ReactivateLicenseEx(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, GetProductId(), GetMajorVersion(), GetMinorVersion(), GetServicePackVersion())).ReactivateLicenseExResult;
                         }
                     }
                 }

@@ -38,11 +38,11 @@ namespace QlmLicenseLib
                         // Blocking on .Result wraps SOAP faults in AggregateException, which the
                         // catch below relies on. A WebException raised here would not reach the
                         // outer handler unwrapped.
-                        response = client.UpdateUserEx3Async(
+                        response = QlmWebServiceUtils.Send(() => client.UpdateUserEx3Async(
                             QlmWebServiceUtils.soapExtension, email, customerInfo.CompanyName, customerInfo.ContactFirstName, customerInfo.ContactLastName,
                             customerInfo.Address1, customerInfo.Address2, customerInfo.Address3, customerInfo.City, customerInfo.State,
                             customerInfo.PostalCode, customerInfo.Country, customerInfo.PhoneNumber, customerInfo.PhoneExt, customerInfo.Fax,
-                            customerInfo.Email, customerInfo.Website, customerInfo.Notes, customerInfo.Reference, customerInfo.Hide.ToString()).Result.Result;
+                            customerInfo.Email, customerInfo.Website, customerInfo.Notes, customerInfo.Reference, customerInfo.Hide.ToString())).Result.Result;
                     }
                     catch (AggregateException e)
                     {
@@ -55,11 +55,11 @@ namespace QlmLicenseLib
                         {
                             // This runs on the same client and with the same encrypted previous
                             // email, so it is a straight retry against the older operation.
-                            response = client.UpdateUserEx2Async(
+                            response = QlmWebServiceUtils.Receive(() => client.UpdateUserEx2Async(
                                 QlmWebServiceUtils.soapExtension, email, customerInfo.CompanyName, customerInfo.ContactFirstName, customerInfo.ContactLastName,
                                 customerInfo.Address1, customerInfo.Address2, customerInfo.Address3, customerInfo.City, customerInfo.State,
                                 customerInfo.PostalCode, customerInfo.Country, customerInfo.PhoneNumber, customerInfo.PhoneExt, customerInfo.Fax,
-                                customerInfo.Email, customerInfo.Website, customerInfo.Notes, customerInfo.Reference).Result.Result;
+                                customerInfo.Email, customerInfo.Website, customerInfo.Notes, customerInfo.Reference)).Result;
                         }
                     }
                 }
@@ -97,7 +97,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 client = this.CreateLicenseServicePortClient(webServiceUrl, this.GetAppSettingsOrDefault(), this.enableSoapExtension);
-                    response = client.AddOrganization(QlmWebServiceUtils.soapExtension, profile).Result.AddOrganizationResult;
+                    response = QlmWebServiceUtils.Receive(() => client.AddOrganization(QlmWebServiceUtils.soapExtension, profile)).AddOrganizationResult;
                 }
             }
             catch (WebException e)
@@ -157,7 +157,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 client = this.CreateLicenseServicePortClient(webServiceUrl, this.GetAppSettingsOrDefault(), this.enableSoapExtension);
-                    response = client.UpdateOrganization(QlmWebServiceUtils.soapExtension, profile).Result.UpdateOrganizationResult;
+                    response = QlmWebServiceUtils.Receive(() => client.UpdateOrganization(QlmWebServiceUtils.soapExtension, profile)).UpdateOrganizationResult;
                 }
             }
             catch (WebException e)
@@ -207,7 +207,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 client = this.CreateLicenseServicePortClient(webServiceUrl, this.GetAppSettingsOrDefault(), this.enableSoapExtension);
-                    response = client.DeleteOrganization(QlmWebServiceUtils.soapExtension, profile).Result.DeleteOrganizationResult;
+                    response = QlmWebServiceUtils.Receive(() => client.DeleteOrganization(QlmWebServiceUtils.soapExtension, profile)).DeleteOrganizationResult;
                 }
             }
             catch (WebException e)
@@ -253,7 +253,7 @@ namespace QlmLicenseLib
                 if (!useRest) {
                     LicenseServiceClient3 client = this.CreateLicenseServicePortClient(webServiceUrl, this.GetAppSettingsOrDefault(), this.enableSoapExtension);
                     GetOrganizationRequest request = new GetOrganizationRequest(QlmWebServiceUtils.soapExtension, orgID, encryptedLoginInfo);
-                    GetOrganizationResponse response = client.GetOrganizationAsync(request).Result;
+                    GetOrganizationResponse response = QlmWebServiceUtils.Receive(() => client.GetOrganizationAsync(request));
                     profile = response.Organization;
                     // StatusMessage is kept but never returned. A failed or empty lookup shows up
                     // only as a null result.

@@ -160,7 +160,7 @@ namespace QlmLicenseLib
                         // The call blocks on Result, so any failure of the newer UpdateUserEx4
                         // call arrives wrapped in an AggregateException rather than as the
                         // original exception.
-                        response = client.UpdateUserEx4Caller(QlmWebServiceUtils.soapExtension, previousCustomerEmailEnc, pureWebServiceReq).Result.Result;
+                        response = QlmWebServiceUtils.Send(() => client.UpdateUserEx4Caller(QlmWebServiceUtils.soapExtension, previousCustomerEmailEnc, pureWebServiceReq)).Result.Result;
                     }
                     catch (System.AggregateException ae)
                     {
@@ -170,7 +170,7 @@ namespace QlmLicenseLib
                             // The older call sends only the fields listed here. Mobile, Skype,
                             // Department, UserData, Comments, Referrer, Language, TimeZone,
                             // Culture and OrganizationName are not sent on this path.
-                            response = client.UpdateUserExAsync(
+                            response = QlmWebServiceUtils.Receive(() => client.UpdateUserExAsync(
                                 QlmWebServiceUtils.soapExtension,
                                 previousCustomerEmailEnc,
                                 customerInfo.Name,
@@ -189,7 +189,7 @@ namespace QlmLicenseLib
                                 customerInfo.Country,
                                 customerInfo.State,
                                 customerInfo.City,
-                                customerInfo.Zip).Result.Result;
+                                customerInfo.Zip)).Result;
                         }
                     }
                 }
@@ -233,7 +233,7 @@ namespace QlmLicenseLib
                 {
                     LicenseServiceClient3 webServiceRequest = CreateServiceClient(webServiceUrl, PreferredApi_internal(), enableSoapExtension);
 
-                    response = webServiceRequest.UpdatePrivacyConsent(QlmWebServiceUtils.soapExtension, customerEmail, consent).Result.UpdatePrivacyConsentResult;
+                    response = QlmWebServiceUtils.Receive(() => webServiceRequest.UpdatePrivacyConsent(QlmWebServiceUtils.soapExtension, customerEmail, consent)).UpdatePrivacyConsentResult;
                 }
             }
             // DO NOT TO PUSH UP TO HIGHER LEVELS. HANDLE ERROR HANDLING HERE.
@@ -298,7 +298,7 @@ namespace QlmLicenseLib
                 {
                     LicenseServiceClient3 userWebService = CreateServiceClient(webServiceUrl, PreferredApi_internal(), enableSoapExtension);
 
-                    response = userWebService.DeleteUserEx(QlmWebServiceUtils.soapExtension, userEmailEnc, deleteUserAccount).Result.Result;
+                    response = QlmWebServiceUtils.Receive(() => userWebService.DeleteUserEx(QlmWebServiceUtils.soapExtension, userEmailEnc, deleteUserAccount)).Result;
                 }
             }
             // DO NOT TO PUSH UP TO HIGHER LEVELS. HANDLE ERROR HANDLING HERE.
@@ -355,7 +355,7 @@ namespace QlmLicenseLib
                 {
                     LicenseServiceClient3 checkLicenseWebService = CreateServiceClient(webServiceUrl, PreferredApi_internal(), enableSoapExtension);
 
-                    response = checkLicenseWebService.CheckLicenseKey(QlmWebServiceUtils.soapExtension, activationKeyEnc).Result.ResultKey;
+                    response = QlmWebServiceUtils.Receive(() => checkLicenseWebService.CheckLicenseKey(QlmWebServiceUtils.soapExtension, activationKeyEnc)).ResultKey;
                 }
             }
             // DO NOT TO PUSH UP TO HIGHER LEVELS. HANDLE ERROR HANDLING HERE.

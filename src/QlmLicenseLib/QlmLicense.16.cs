@@ -82,6 +82,10 @@ namespace QlmLicenseLib
                 {
                 }
             }
+            else
+            {
+                errorMessage = response;
+            }
 
             return result;
 
@@ -96,12 +100,10 @@ namespace QlmLicenseLib
             string id = null;
             string productProperties = GetProductProperties(webServiceUrl, ak, out id);
 
-            ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
-            string downloadId = string.Empty;
-            // The downloaded properties are saved only when GetProductProperties succeeds for the
-            // id returned by the download; otherwise the method returns false with an empty error
-            // message.
-            bool stat = ParseResults(id, ref licenseInfo, ref downloadId);
+            // The downloaded properties are saved only when the server's reply reports success, as
+            // SetProductProperties checks it; otherwise the method returns false with the reply's
+            // error in errorMessage.
+            bool stat = wsUtils.ParseResponseCode(wsUtils.ParseXMLResponse(id).response, ref errorMessage);
             if (stat)
             {
                 bool removeProductFeatures = false;
@@ -273,7 +275,7 @@ namespace QlmLicenseLib
                     // the reply below.
                     GetOrganizationsRequest request = new GetOrganizationsRequest(QlmWebServiceUtils.soapExtension, encryptedFilter, dataSet);
 
-                    GetOrganizationsResponse service_Resp = client.GetOrganizationsAsync(request).GetAwaiter().GetResult();
+                    GetOrganizationsResponse service_Resp = QlmWebServiceUtils.Receive(() => client.GetOrganizationsAsync(request));
 
                     response = service_Resp.Message;
                     lastUpdateStr = service_Resp.Result;
@@ -319,7 +321,7 @@ namespace QlmLicenseLib
 
                     // The service returns a value that is then passed to GetProductProperties,
                     // whose result decides the return value and fills output.
-                    email = client.UpdateCustomersOrganizationByDomainAsync(QlmWebServiceUtils.soapExtension, codeOrg).GetAwaiter().GetResult().Result;
+                    email = QlmWebServiceUtils.Receive(() => client.UpdateCustomersOrganizationByDomainAsync(QlmWebServiceUtils.soapExtension, codeOrg)).Result;
                 }
 
                 ILicenseInfo lcInfo = LicenseInfoFactory.Create();
@@ -359,7 +361,7 @@ namespace QlmLicenseLib
 
                     LicenseServiceClient3 client = CreateCallClient(webServiceUrl, GetRequestHeader(), enableSoapExtension);
 
-                    email = client.UpdateCustomerOrganizationAsync(QlmWebServiceUtils.soapExtension, codeOrg, customerEmail).GetAwaiter().GetResult().Result;
+                    email = QlmWebServiceUtils.Receive(() => client.UpdateCustomerOrganizationAsync(QlmWebServiceUtils.soapExtension, codeOrg, customerEmail)).Result;
 
                 }
 

@@ -36,7 +36,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var client = GetQlmSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                    result = client.UpdateOrganizationContactsAsync(QlmWebServiceUtils.soapExtension, orgLicensee, primaryContactID, secondaryContactID).Result.ResponseText;
+                    result = QlmWebServiceUtils.Receive(() => client.UpdateOrganizationContactsAsync(QlmWebServiceUtils.soapExtension, orgLicensee, primaryContactID, secondaryContactID)).ResponseText;
                 }
 
                 ILicenseInfo licenseInfo = GetLicenseInfo();
@@ -80,7 +80,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var client = GetQlmSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                    response = client.UploadQueriesByNameAsync(QlmWebServiceUtils.soapExtension, orgLicensee).Result.UploadQueriesResult;
+                    response = QlmWebServiceUtils.Receive(() => client.UploadQueriesByNameAsync(QlmWebServiceUtils.soapExtension, orgLicensee)).UploadQueriesResult;
                 }
             }
             catch (WebException err)
@@ -137,7 +137,7 @@ namespace QlmLicenseLib
                         // .Result blocks until the SOAP call completes. A fault arrives wrapped in
                         // an AggregateException, not a WebException, so the outer catch never sees
                         // it; the inner catch exists for that reason.
-                        var response1 = client.DownloadQueriesExAsync(request).Result;
+                        var response1 = QlmWebServiceUtils.Send(() => client.DownloadQueriesExAsync(request)).Result;
                         response = response1.Status;
                         xmlQueries = response1.QueryList;
                         lastQueriesUpdate = response1.LastUpdated;
@@ -151,7 +151,7 @@ namespace QlmLicenseLib
                         if (ae.HResult == unchecked((int)0x80131500))
                         {
                             var request = new DownloadQueriesRequest(QlmWebServiceUtils.soapExtension, xmlIn, xmlQueries);
-                            var response1 = client.DownloadQueriesAsync(request).Result;
+                            var response1 = QlmWebServiceUtils.Receive(() => client.DownloadQueriesAsync(request));
                             response = response1.Status;
                             xmlQueries = response1.QueryList;
                         }
@@ -192,7 +192,7 @@ namespace QlmLicenseLib
                 {
                     var client = GetQlmSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
                     var request = new DownloadVendorsRequestMessage(QlmWebServiceUtils.soapExtension, xmlIn, lastVendorUpdate, xmlVendors);
-                    var response1 = client.DownloadVendorsAsync(request).Result;
+                    var response1 = QlmWebServiceUtils.Receive(() => client.DownloadVendorsAsync(request));
                     response = response1.StatusMessage;
                     // On the SOAP path the vendor payload is read from NextPageToken and passed on
                     // as the XML to decode.
@@ -243,7 +243,7 @@ namespace QlmLicenseLib
                     // The SOAP request sends the raw vendorProductID, not the signed xmlIn built
                     // above; only the HTTP path uses xmlIn.
                     var request = new GetProductByVendorProductIDRequest(QlmWebServiceUtils.soapExtension, vendorProductID);
-                    var response1 = client.GetProductByVendorProductIDAsync(request).Result;
+                    var response1 = QlmWebServiceUtils.Receive(() => client.GetProductByVendorProductIDAsync(request));
 
                     // The SOAP reply fills major and minor from Quantity and Price, and its Name
                     // goes into response, which is never returned. On any WebException all three
@@ -281,7 +281,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var client = GetQlmSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                    response = client.GetProductInfoAsync(QlmWebServiceUtils.soapExtension, licxml, productID, major, minor).Result.ProductInfo;
+                    response = QlmWebServiceUtils.Receive(() => client.GetProductInfoAsync(QlmWebServiceUtils.soapExtension, licxml, productID, major, minor)).ProductInfo;
                 }
             }
             catch (WebException)
@@ -326,7 +326,7 @@ namespace QlmLicenseLib
                     // xmlIn. Whatever dataSet held on input is replaced by the server's Accounts
                     // on success.
                     var request = new DownloadUserAccountsRequest(QlmWebServiceUtils.soapExtension, dataSet);
-                    var response1 = client.DownloadUserAccountsAsync(request).Result;
+                    var response1 = QlmWebServiceUtils.Receive(() => client.DownloadUserAccountsAsync(request));
 
                     response = response1.Message;
                     dataSet = response1.Accounts;
@@ -358,7 +358,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var client = GetQlmSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                    response = client.GetVendorIDAsync(QlmWebServiceUtils.soapExtension, user).Result.VendorId;
+                    response = QlmWebServiceUtils.Receive(() => client.GetVendorIDAsync(QlmWebServiceUtils.soapExtension, user)).VendorId;
                 }
             }
             catch (WebException err)
@@ -404,7 +404,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var client = GetQlmSoapClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                    response = client.GetActivationKeyFromOrderAsync2(QlmWebServiceUtils.soapExtension, orgLicensee).Result.ActivationKey;
+                    response = QlmWebServiceUtils.Receive(() => client.GetActivationKeyFromOrderAsync2(QlmWebServiceUtils.soapExtension, orgLicensee)).ActivationKey;
                 }
             }
             catch (WebException err)

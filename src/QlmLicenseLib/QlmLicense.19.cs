@@ -53,9 +53,8 @@ namespace QlmLicenseLib
                 {
                     var ws = this.GetWebServiceClient(webServiceUrl, this.CreateSoapExtension(), enableSoapExtension);
                     var request = new global::GetDataSetEx2(QlmWebServiceUtils.soapExtension, tableRsa, filter, maxRecords, distinctFieldValue, uniqueIDField, dataSet);
-                    // Blocking on .Result means a failed call surfaces as an AggregateException.
-                    // Only a WebException is caught below, so other failures reach the caller.
-                    var result = ws.GetDataSetEx2Async(request).Result;
+                    // A fault comes back from Receive as the WebException caught below.
+                    var result = QlmWebServiceUtils.Receive(() => ws.GetDataSetEx2Async(request));
                     response = result.Ex2Status;
                     dataSet = result.Ex2Data;
                 }
@@ -147,7 +146,7 @@ namespace QlmLicenseLib
                     var ws = this.GetWebServiceClient(webServiceUrl, this.CreateSoapExtension(), enableSoapExtension);
                     var mp = new GetCompressedDataSetExRequest(QlmWebServiceUtils.soapExtension, tableRsa, filter, maxRecords, compressedDataSet);
                     try {
-                        var result = ws.GetCompressedDataSetExAsync(mp).Result;
+                        var result = QlmWebServiceUtils.Send(() => ws.GetCompressedDataSetExAsync(mp)).Result;
                         response = result.Message;
                         compressedDataSet = result.compressedDataSet;
                     }
@@ -163,7 +162,7 @@ namespace QlmLicenseLib
                             // The fallback request takes no maxRecords, so the record limit passed
                             // by the caller does not apply on this path.
                             var mp2 = new GetCompressedDataSetRequest(QlmWebServiceUtils.soapExtension, tableRsa, filter, compressedDataSet);
-                            var result = ws.GetCompressedDataSetAsync(mp2).Result;
+                            var result = QlmWebServiceUtils.Receive(() => ws.GetCompressedDataSetAsync(mp2));
                             // On the fallback path the status text comes from SetName rather than
                             // Message.
                             response = result.SetName;
@@ -218,7 +217,7 @@ namespace QlmLicenseLib
                     var ws = this.GetWebServiceClient(webServiceUrl, this.CreateSoapExtension(), enableSoapExtension);
                     var mp = new global::GetTableDataForBackup(QlmWebServiceUtils.soapExtension, tableRsa, filter, maxRecords, compressedDataSet);
                     try {
-                        var result = ws.GetTableDataForBackupAsync(mp).Result;
+                        var result = QlmWebServiceUtils.Send(() => ws.GetTableDataForBackupAsync(mp)).Result;
                         response = result.Result;
                         compressedDataSet = result.compressedDataSet;
                     }
@@ -231,7 +230,7 @@ namespace QlmLicenseLib
                         if (errorCode == -2146233088)
                         {
                             var mp2 = new GetCompressedDataSetRequest(QlmWebServiceUtils.soapExtension, tableRsa, filter, compressedDataSet);
-                            var result = ws.GetCompressedDataSetAsync(mp2).Result;
+                            var result = QlmWebServiceUtils.Receive(() => ws.GetCompressedDataSetAsync(mp2));
                             response = result.SetName;
                             compressedDataSet = result.compressedDataSet;
                         }
@@ -269,7 +268,7 @@ namespace QlmLicenseLib
                     var ws = this.GetWebServiceClient(webServiceUrl, this.CreateSoapExtension(), enableSoapExtension);
                     // The SOAP result is not read, so on this path response stays empty unless a
                     // WebException occurs.
-                    var result = ws.CancelMaintenancePlanByKeyAsync(QlmWebServiceUtils.soapExtension, ak).Result;
+                    var result = QlmWebServiceUtils.Receive(() => ws.CancelMaintenancePlanByKeyAsync(QlmWebServiceUtils.soapExtension, ak));
                 }
             }
             catch (WebException ex)
@@ -301,7 +300,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var ws = this.GetWebServiceClient(webServiceUrl, this.CreateSoapExtension(), enableSoapExtension);
-                    response = ws.EnableGenericAsync2(QlmWebServiceUtils.soapExtension, fieldName, fv, enable).Result.Result;
+                    response = QlmWebServiceUtils.Receive(() => ws.EnableGenericAsync2(QlmWebServiceUtils.soapExtension, fieldName, fv, enable)).Result;
                 }
             }
             catch (WebException ex)
@@ -343,7 +342,7 @@ namespace QlmLicenseLib
                 {
                     var ws = this.GetWebServiceClient(webServiceUrl, this.CreateSoapExtension(), enableSoapExtension);
                     var request = new GetActivationLogRequest(QlmWebServiceUtils.soapExtension, ak, dataSet);
-                    var result = ws.GetActivationLogAsync(request).Result;
+                    var result = QlmWebServiceUtils.Receive(() => ws.GetActivationLogAsync(request));
                     // On SOAP, the status goes into response and the log data goes into dataSet.
                     // Unlike the other methods, dataSet is not cleared at the start, so it keeps
                     // the caller's value if the call fails.
@@ -383,7 +382,7 @@ namespace QlmLicenseLib
                 {
                     var ws = this.GetWebServiceClient(webServiceUrl, this.CreateSoapExtension(), enableSoapExtension);
                     var request = new GetActivatedSystemsRequest(QlmWebServiceUtils.soapExtension, ak, msg);
-                    var result = ws.GetActivatedSystemsAsync(request).Result;
+                    var result = QlmWebServiceUtils.Receive(() => ws.GetActivatedSystemsAsync(request));
                     // response holds the status to be parsed, and msg holds the XML list of
                     // systems.
                     response = result.ActivatedSystemsNext;

@@ -262,7 +262,7 @@ namespace QlmLicenseLib
                         // Blocking on .Result wraps service faults in an AggregateException rather
                         // than rethrowing them directly, which is why the catch below tests
                         // AggregateException and not WebException.
-                        var result = client.GetCustomerInfoFromActivationKeyAsync(request).Result;
+                        var result = QlmWebServiceUtils.Send(() => client.GetCustomerInfoFromActivationKeyAsync(request)).Result;
                         // The reply's fields are mapped by position: CustomerEmail carries the
                         // operation result and CustomerName carries the XML dataset that is parsed
                         // below.
@@ -523,7 +523,7 @@ namespace QlmLicenseLib
                 {
                     var client = CreateSoapClient(webServiceUrl, GetSoapExtension(), enableSoapExtension);
                     var orderRequest = new GetOrderRequest(data, rawResponse);
-                    var result = client.GetOrderAsync(orderRequest).Result;
+                    var result = QlmWebServiceUtils.Receive(() => client.GetOrderAsync(orderRequest));
                     // The reply's fields are mapped by position: OrderStatus is the result message
                     // checked below, and OrderResult is the XML dataset.
                     response = result.OrderStatus;
@@ -600,7 +600,7 @@ namespace QlmLicenseLib
                 {
                     var client = CreateSoapClient(webServiceUrl, GetSoapExtension(), enableSoapExtension);
                     var request = new UserDataRequest(QlmWebServiceUtils.soapExtension, encryptedRequest, rawResponse);
-                    var result = client.GetUserDataAsync(request).Result;
+                    var result = QlmWebServiceUtils.Receive(() => client.GetUserDataAsync(request));
                     // The reply's fields are mapped by position: UserEmail is the result message
                     // and UserName is the XML dataset holding the user data.
                     response = result.UserEmail;

@@ -45,9 +45,8 @@ namespace QlmLicenseLib
                 else
                 {
                     ws = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
-                    // The SOAP call is asynchronous and is waited on through GetResult. A fault
-                    // may therefore arrive wrapped in an AggregateException, which the
-                    // WebException handler below does not catch.
+                    // The SOAP call is asynchronous and is waited on through GetResult, which hands
+                    // a fault back as the WebException handled below.
                     response = SingletonHolder4672.GetResult(SingletonHolder4662.Invoke(ws, QlmWebServiceUtils.soapExtension, encOrdId, orderStatus)).UpdateOrderStatusResult;
                 }
             }
@@ -371,9 +370,7 @@ namespace QlmLicenseLib
                     else
                     {
                         // This inner try handles failures of the extended key-information call
-                        // itself. The outer catches only see exceptions that escape this block, so
-                        // a failure here is logged but is not turned into an error message in
-                        // response.
+                        // itself. The outer catches only see exceptions that escape this block.
                         try
                         {
                             var encActivationKey = Encryptor.Encrypt(wsUtils, activationKey, EncryptionKeyProvider.GetKey(wsUtils), encryptionEncoding);
@@ -403,9 +400,9 @@ namespace QlmLicenseLib
                         }
                         catch (Exception ex)
                         {
-                            // Logged only; response is not set, so the caller gets whatever
-                            // GetLicenseInfoInternal makes of an empty or partial result.
+                            // Logged, and handed back in response as the outer handler does.
                             EventLogger.Log(1, 760, StringTable.Get(45332), MessageFormatter.Format(StringTable.Get(45470), ExceptionMessageFormatter.Format(ex)));
+                            response = SingletonHolder2122.Format(ErrorContextProvider.Get(), ex, webServiceUrl);
                         }
                     }
                 }

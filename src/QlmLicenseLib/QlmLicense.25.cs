@@ -62,9 +62,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             {
                 LicenseServiceClient3 client = CreateServiceClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
                 global::GetActivationLogLicenseInfo request = new global::GetActivationLogLicenseInfo(QlmWebServiceUtils.soapExtension, key, computerID, dataSet);
-                // The async call is awaited by blocking on Result, so a fault surfaces as an
-                // AggregateException, which the WebException handler below does not catch.
-                GetActivationLogLicenseInfoResponse strResult = client.GetActivationLogLicenseInfoAsync(request).Result;
+                GetActivationLogLicenseInfoResponse strResult = QlmWebServiceUtils.Receive(() => client.GetActivationLogLicenseInfoAsync(request));
                 response = strResult.Status;
                 dataSet = strResult.LicenseKey;
             }
@@ -125,7 +123,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             {
                 LicenseServiceClient3 client = CreateServiceClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
                 global::GetMaintenancePlanRenewalDate request = new global::GetMaintenancePlanRenewalDate(QlmWebServiceUtils.soapExtension, key);
-                GetMaintenancePlanRenewalDateResponse queryResult = client.GetMaintenancePlanRenewalDateAsync(request).Result;
+                GetMaintenancePlanRenewalDateResponse queryResult = QlmWebServiceUtils.Receive(() => client.GetMaintenancePlanRenewalDateAsync(request));
                 // The renewal message is kept only locally and is not returned; only the date
                 // reaches the caller.
                 strResult = queryResult.RenewalMessage;
@@ -167,7 +165,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             {
                 LicenseServiceClient3 client = CreateServiceClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
                 GetMaintenancePlanRenewalDateByComputerKeyRequest request = new GetMaintenancePlanRenewalDateByComputerKeyRequest(QlmWebServiceUtils.soapExtension, key);
-                GetMaintenancePlanRenewalDateByComputerKeyResponse queryResult = client.GetMaintenancePlanRenewalDateByComputerKeyAsync(request).Result;
+                GetMaintenancePlanRenewalDateByComputerKeyResponse queryResult = QlmWebServiceUtils.Receive(() => client.GetMaintenancePlanRenewalDateByComputerKeyAsync(request));
                 strResult = queryResult.ResponseMessage;
                 moment = queryResult.RenewalDate;
             }
@@ -211,7 +209,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             else
             {
                 LicenseServiceClient3 client = CreateServiceClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                strResult = client.SetMaintenancePlanRenewalDateDetailedAsync(QlmWebServiceUtils.soapExtension, key, maintenancePlanRenewalDate).Result.Result;
+                strResult = QlmWebServiceUtils.Receive(() => client.SetMaintenancePlanRenewalDateDetailedAsync(QlmWebServiceUtils.soapExtension, key, maintenancePlanRenewalDate)).Result;
             }
         }
         catch (WebException webExcept)
@@ -255,7 +253,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                 LicenseServiceClient3 client = CreateServiceClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
                 try
                 {
-                    strResult = client.RenewSubscriptionEx2WithDetailsAsync(QlmWebServiceUtils.soapExtension, key, expiryDate, quantity, floating, productProperties, GetSystemPartId()).Result.Ex2Result;
+                    strResult = QlmWebServiceUtils.Send(() => client.RenewSubscriptionEx2WithDetailsAsync(QlmWebServiceUtils.soapExtension, key, expiryDate, quantity, floating, productProperties, GetSystemPartId())).Result.Ex2Result;
                 }
                 catch (AggregateException ae)
                 {
@@ -269,7 +267,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                     if (isSimpleException)
                     {
                         // The retry reuses the same client and arguments, minus the part ID.
-                        strResult = client.RenewSubscriptionExWithDetailsAsync(QlmWebServiceUtils.soapExtension, key, expiryDate, quantity, floating, productProperties).Result.RenewExResult;
+                        strResult = QlmWebServiceUtils.Receive(() => client.RenewSubscriptionExWithDetailsAsync(QlmWebServiceUtils.soapExtension, key, expiryDate, quantity, floating, productProperties)).RenewExResult;
                     }
                 }
             }
@@ -366,7 +364,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             else
             {
                 LicenseServiceClient3 client = CreateServiceClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
-                response = client.CheckIllegalComputerAsync(QlmWebServiceUtils.soapExtension, key, computerKey, computerID, computerName, qlmVersion).Result.Message;
+                response = QlmWebServiceUtils.Receive(() => client.CheckIllegalComputerAsync(QlmWebServiceUtils.soapExtension, key, computerKey, computerID, computerName, qlmVersion)).Message;
             }
         }
         catch (WebException wex)

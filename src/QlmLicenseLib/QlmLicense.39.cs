@@ -28,7 +28,7 @@ namespace QlmLicenseLib
                 else
                 {
                     service = CreateLicenseService(webServiceUrl, GetServiceKey(), enableSoapExtension);
-                    results = service.MobileAppLogoutAsync(encryptedUser, deviceId, sessionToken).Result;
+                    results = QlmWebServiceUtils.Receive(() => service.MobileAppLogoutAsync(encryptedUser, deviceId, sessionToken));
                 }
             }
             catch (WebException ex)

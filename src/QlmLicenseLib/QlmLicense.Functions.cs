@@ -134,9 +134,8 @@ public partial class QlmLicense
                 var client  = GetServiceClient(url, GetServiceBinding(), enableSoapExtension);
                 var request = new GetServerInfoEx2Request(QlmWebServiceUtils.soapExtension, string.Empty, serverName, name, startTime,
                                                           endTime, osl, tag, description);
-                // Blocks on the async call with .Result; failures arrive wrapped in
-                // AggregateException, which the WebException handler below does not catch.
-                var response = client.GetServerInfoEx2Async(request).Result;
+                // Blocks on the async call; a fault comes back as the WebException handled below.
+                var response = QlmWebServiceUtils.Receive(() => client.GetServerInfoEx2Async(request));
 
                 serverName  = response.ServerName;
                 name        = response.Name;
@@ -199,7 +198,7 @@ public partial class QlmLicense
             else
             {
                 var client = GetServiceClient(webServiceUrl, GetServiceBinding(), enableSoapExtension);
-                sid = client.LogInAsync(user, encryptedPwd).Result;
+                sid = QlmWebServiceUtils.Receive(() => client.LogInAsync(user, encryptedPwd));
             }
         }
         catch (WebException wex)
@@ -245,7 +244,7 @@ public partial class QlmLicense
             else
             {
                 var client = GetServiceClient(webServiceUrl, GetServiceBinding(), enableSoapExtension);
-                sid = client.MobileAppLoginAsync(user, encryptedPwd, deviceId, deviceName, forceLogin).Result;
+                sid = QlmWebServiceUtils.Receive(() => client.MobileAppLoginAsync(user, encryptedPwd, deviceId, deviceName, forceLogin));
             }
         }
         catch (WebException wex)
@@ -300,7 +299,7 @@ public partial class QlmLicense
             else
             {
                 var client = GetServiceClient(webServiceUrl, GetServiceBinding(), enableSoapExtension);
-                sid = client.MobileAppVerifySessionExAsync(user, encryptedPwd, deviceId, deviceName).Result;
+                sid = QlmWebServiceUtils.Receive(() => client.MobileAppVerifySessionExAsync(user, encryptedPwd, deviceId, deviceName));
             }
 
         }

@@ -121,9 +121,9 @@ internal static partial class LicenseResponseParser
 internal static partial class ExceptionHelper
 {
     /// <summary>
-    /// The HRESULT of the exception an AggregateException wraps.
+    /// The HRESULT of the AggregateException, as the other handlers read it (ae.HResult).
     /// </summary>
-    public static int tec(AggregateException exception) => (exception.InnerException ?? exception).HResult;
+    public static int tec(AggregateException exception) => exception.HResult;
     public static int GetHResultFromAggregateException(AggregateException exception) => tec(exception);
 }
 

@@ -258,22 +258,7 @@ namespace QlmLicenseLib
         /// </summary>
         internal string Rest(string endpointUrl, string operation, IDictionary<string, object> arguments)
         {
-            try
-            {
-                return new LicenseRequests2.FormEncoder(this).GetLicense(this, endpointUrl, operation, arguments, this.Timeout);
-            }
-            catch (Exception ex) when (!(ex is WebException))
-            {
-                for (Exception inner = ex.InnerException; inner != null; inner = inner.InnerException)
-                {
-                    WebException webException = inner as WebException;
-                    if (webException != null)
-                    {
-                        throw new WebException(ex.Message, ex, webException.Status, null);
-                    }
-                }
-                throw;
-            }
+            return QlmWebServiceUtils.ReceiveRest(() => new LicenseRequests2.FormEncoder(this).GetLicense(this, endpointUrl, operation, arguments, this.Timeout));
         }
 
         private string UtilsIsLicenseActivated(string endpointUrl, string activationKey, string computerID)
@@ -801,7 +786,7 @@ namespace QlmLicenseLib
         /// </summary>
         private string Soap(string webServiceUrl, string operation, IDictionary<string, object> arguments)
         {
-            return new LicenseRequests2.LicenseClient(this).GetLicense(this, webServiceUrl, operation, arguments, this.Timeout);
+            return QlmWebServiceUtils.ReceiveRest(() => new LicenseRequests2.LicenseClient(this).GetLicense(this, webServiceUrl, operation, arguments, this.Timeout));
         }
 
         private string LoginSoap(string webServiceUrl, string user, string encryptedPassword)

@@ -56,13 +56,13 @@ namespace QlmLicenseLib
                 // call web service method
                 LicenseServiceClient3 ws = this.GetServerSoap(webServiceUrl, this.GetSoapExtension(), enableSoapExtension);
 
-                // Blocks until the service replies; a fault from the async call arrives as
-                // AggregateException and is not caught by the WebException handler below.
-                response = ws.GetLicenseFileAsync(activationKey,
+                // Blocks until the service replies; a fault comes back as the WebException
+                // handled below.
+                response = QlmWebServiceUtils.Receive(() => ws.GetLicenseFileAsync(activationKey,
                                     computerKey, computerID,
                                     this.RequestDatabase(),
                                     this.RequestDatabaseLogin(), this.RequestDatabasePassword(),
-                                    true, true).Result;
+                                    true, true));
 
                 status = true;
 
@@ -108,9 +108,7 @@ namespace QlmLicenseLib
                     // call web service method
                     LicenseServiceClient3 ws = this.GetServerSoap(webServiceUrl, this.GetSoapExtension(), enableSoapExtension);
 
-                    // Faults from the async call surface as AggregateException through .Result and
-                    // bypass this WebException handler.
-                    response = ws.DeleteIllegalComputerAsync2(QlmWebServiceUtils.soapExtension, hashedId).Result.Result;
+                    response = QlmWebServiceUtils.Receive(() => ws.DeleteIllegalComputerAsync2(QlmWebServiceUtils.soapExtension, hashedId)).Result;
                 }
                 catch (WebException ex)
                 {
@@ -329,21 +327,19 @@ namespace QlmLicenseLib
                         // Reading .Result blocks the calling thread until the service replies;
                         // faults arrive wrapped in AggregateException rather than as WebException,
                         // which is why this call has its own handler.
-                        response = ws.AddUserEx5(QlmWebServiceUtils.soapExtension, record, updateIfExists, createUserAccount).Result.AddUserEx5Result;
+                        response = QlmWebServiceUtils.Send(() => ws.AddUserEx5(QlmWebServiceUtils.soapExtension, record, updateIfExists, createUserAccount)).Result.AddUserEx5Result;
                     }
                     catch (AggregateException ex)
                     {
                         // The server's AddUserEx3 call failing surfaces as an AggregateException
                         // because the task is read through .Result; only this exact HResult
-                        // triggers a retry through AddUserEx2 with discrete fields. Any other
-                        // AggregateException is not caught by the outer WebException handler and
-                        // propagates to the caller.
+                        // triggers a retry through AddUserEx2 with discrete fields.
                         if (ex.HResult == -2146233088)
                         {
                             // The retry sends the encrypted email in place of the plain email and
                             // appends the full customer record as XML, so the server receives the
                             // same data in the older argument layout.
-                            response = ws.AddUserEx2Async(QlmWebServiceUtils.soapExtension,
+                            response = QlmWebServiceUtils.Receive(() => ws.AddUserEx2Async(QlmWebServiceUtils.soapExtension,
                                                 customerInfo.Name,
                                                 hashedKey,
                                                 customerInfo.Phone,
@@ -361,7 +357,7 @@ namespace QlmLicenseLib
                                                 customerInfo.AffiliateID,
                                                 customerInfo.AffiliateTransactionID,
                                                 updateIfExists,
-                                                customerInfo.ToXml()).Result.Result;
+                                                customerInfo.ToXml())).Result;
                         }
                     }
                 }
@@ -481,13 +477,12 @@ namespace QlmLicenseLib
                     // call web service method
                     LicenseServiceClient3 ws = this.GetServerSoap(webServiceUrl, this.GetSoapExtension(), enableSoapExtension);
 
-                    // Blocks on the reply; faults arrive as AggregateException and are not caught
-                    // by the WebException handler.
-                    response = ws.UpdateUserEx2Async(QlmWebServiceUtils.soapExtension, 
+                    // Blocks on the reply; a fault comes back as the WebException handled below.
+                    response = QlmWebServiceUtils.Receive(() => ws.UpdateUserEx2Async(QlmWebServiceUtils.soapExtension, 
                         previousEmailEncrypted, customerName, customerEmail, customerPhone, customerFax,
                         customerMobile, customerCompany, customerAddress1, customerAddress2, customerCity,
                         customerState, customerZip, customerCountry, customerIP, customerNotes,
-                        includeInMailList, affiliateID, privacyConsent).Result.Result;
+                        includeInMailList, affiliateID, privacyConsent)).Result;
                 }
 
 

@@ -284,7 +284,7 @@ namespace QlmLicenseLib
                     LicenseServiceClient3 ws = GetClient(webServiceUrl, CreateSoapExtension(), enableSoapExtension);
                     try
                     {
-                        byte[] returnDataOut = Encoding.UTF8.GetBytes(ws.UploadComputerProperties(QlmWebServiceUtils.soapExtension, encryptedString).Result.UploadComputerPropertiesResult ?? string.Empty);
+                        byte[] returnDataOut = Encoding.UTF8.GetBytes(QlmWebServiceUtils.Send(() => ws.UploadComputerProperties(QlmWebServiceUtils.soapExtension, encryptedString)).Result.UploadComputerPropertiesResult ?? string.Empty);
                         outMessage = wsUtils.GetString(returnDataOut);
                     }
                     catch (AggregateException e)

@@ -39,13 +39,13 @@ namespace QlmLicenseLib
                     var ci = CreateDotNetSoapClient(webServiceUrl, clientCredentialType, enableSoapExtension);
                     // .Result blocks the calling thread until the SOAP call finishes, which keeps
                     // this method synchronous.
-                    response = ci.CheckIllegalComputerExAsync(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate).Result.Message;
+                    response = QlmWebServiceUtils.Receive(() => ci.CheckIllegalComputerExAsync(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate)).Message;
                 }
             }
             catch (WebException ex)
             {
-                // Only WebException is turned into a response here; a SOAP failure surfaces as an
-                // AggregateException from .Result and propagates to the caller.
+                // A SOAP fault comes back from Receive as a WebException and is turned into a
+                // response here.
                 response = HandleRestException(QlmLicenseObject.CreateInstance(), ex, webServiceUrl);
             }
 
@@ -108,7 +108,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var ci = CreateDotNetSoapClient(webServiceUrl, clientCredentialType, enableSoapExtension);
-                    response = ci.CheckIllegalComputerEx2Async(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)computerType).Result.Message;
+                    response = QlmWebServiceUtils.Receive(() => ci.CheckIllegalComputerEx2Async(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)computerType)).Message;
                 }
             }
             catch (WebException ex)
@@ -179,7 +179,7 @@ namespace QlmLicenseLib
                 else
                 {
                     var ci = CreateDotNetSoapClient(webServiceUrl, clientCredentialType, enableSoapExtension);
-                    response = ci.CheckIllegalComputerEx3Async(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)type, appVersion).Result.Message;
+                    response = QlmWebServiceUtils.Receive(() => ci.CheckIllegalComputerEx3Async(QlmWebServiceUtils.soapExtension, encActKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)type, appVersion)).Message;
                 }
             }
             catch (WebException ex)
@@ -269,7 +269,7 @@ namespace QlmLicenseLib
 
                     try
                     {
-                        var response = dotNetSoapClient.GetDashboardInfoExAsync2(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals, affiliateID).Result;
+                        var response = QlmWebServiceUtils.Send(() => dotNetSoapClient.GetDashboardInfoExAsync2(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals, affiliateID)).Result;
                         responseStr = response.Info;
                         // When the server answers GetDashboardInfoEx with this string-table value,
                         // the call is repeated with GetDashboardInfo and an empty key, which drops
@@ -300,7 +300,7 @@ namespace QlmLicenseLib
                         if (hr == -2146233088)
                         {
                             //we are using the latest DLL to call an old webservice, so use the old call.
-                            responseStr = dotNetSoapClient.GetDashboardInfoAsync2(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals).Result.Info;
+                            responseStr = QlmWebServiceUtils.Receive(() => dotNetSoapClient.GetDashboardInfoAsync2(QlmWebServiceUtils.soapExtension, encodedFilter, recentOrders, upcomingRenewals)).Info;
                         }
                     }
                     catch (System.ServiceModel.FaultException<DashboardInfoExRequest>)
@@ -420,7 +420,7 @@ namespace QlmLicenseLib
                     var dotNetSoapClient = CreateDotNetSoapClient(webServiceUrl, clientCredentialType, enableSoapExtension);
                     // The event type is cast straight to LogSeverity, so both enums must keep
                     // matching numeric values.
-                    var eventResponse = dotNetSoapClient.RemoteLogEventAsync(QlmWebServiceUtils.soapExtension, encSource, eventID, (LogSeverity)type, category, details).Result;
+                    var eventResponse = QlmWebServiceUtils.Receive(() => dotNetSoapClient.RemoteLogEventAsync(QlmWebServiceUtils.soapExtension, encSource, eventID, (LogSeverity)type, category, details));
                 }
             }
             catch (WebException)

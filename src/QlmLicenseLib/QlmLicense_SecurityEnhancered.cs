@@ -235,9 +235,8 @@ namespace QlmLicenseLib
                 {
                     LicenseServiceClient3 client = CreateSoapClient(webServiceUrl, GetSoapExtension(), enableSoapExtension);
                     GetCustomersEmailsRequest request = new GetCustomersEmailsRequest(QlmWebServiceUtils.soapExtension, encryptedArgument, options);
-                    // The SOAP call is blocked on with .Result, so any failure arrives wrapped in
-                    // an AggregateException instead of a WebException and is not caught here.
-                    GetCustomersEmailsResponse result = client.GetCustomersEmailsAsync(request).Result;
+                    // Receive hands a fault back as the WebException caught below.
+                    GetCustomersEmailsResponse result = QlmWebServiceUtils.Receive(() => client.GetCustomersEmailsAsync(request));
                     emails = result.Emails;
                     response = result.Continuation;
                 }
@@ -289,7 +288,7 @@ namespace QlmLicenseLib
                 {
                     LicenseServiceClient3 client = CreateSoapClient(webServiceUrl, GetSoapExtension(), enableSoapExtension);
                     CustomersInfoRequest request = new CustomersInfoRequest(QlmWebServiceUtils.soapExtension, encryptedFieldName, fieldOperator, fieldValue, customersInfo);
-                    CustomersInfoResponse result = client.GetCustomersInfoAsync(request).Result;
+                    CustomersInfoResponse result = QlmWebServiceUtils.Receive(() => client.GetCustomersInfoAsync(request));
                     // The SOAP response fields are mapped by position. CustomerEmail carries the
                     // status reply and CustomerName carries the data XML.
                     response = result.CustomerEmail;
@@ -391,7 +390,7 @@ namespace QlmLicenseLib
                 else
                 {
                     LicenseServiceClient3 client = CreateSoapClient(webServiceUrl, GetSoapExtension(), enableSoapExtension);
-                    response = client.UploadEmailTemplatesAsync(QlmWebServiceUtils.soapExtension, encryptedData, fileData).Result.UploadResult;
+                    response = QlmWebServiceUtils.Receive(() => client.UploadEmailTemplatesAsync(QlmWebServiceUtils.soapExtension, encryptedData, fileData)).UploadResult;
                 }
             }
             catch (System.Net.WebException ex)

@@ -616,7 +616,31 @@ namespace QlmLicenseLib
         /// </summary>
         public string SendAndReceive(string uri)
         {
-            return LicenseRequests2.FetchAsync(uri, RequestHeaders(), license, CancellationToken.None).GetAwaiter().GetResult();
+            return ReceiveRest(() => LicenseRequests2.FetchAsync(uri, RequestHeaders(), license, CancellationToken.None).GetAwaiter().GetResult());
+        }
+
+        /// <summary>
+        /// Runs a REST request. Its failure, an exception that a WebException caused, comes back
+        /// as the WebException the callers handle.
+        /// </summary>
+        internal static string ReceiveRest(Func<string> request)
+        {
+            try
+            {
+                return request();
+            }
+            catch (Exception ex) when (!(ex is WebException))
+            {
+                for (Exception inner = ex.InnerException; inner != null; inner = inner.InnerException)
+                {
+                    WebException webException = inner as WebException;
+                    if (webException != null)
+                    {
+                        throw new WebException(ex.Message, ex, webException.Status, null);
+                    }
+                }
+                throw;
+            }
         }
 
         /// <summary>

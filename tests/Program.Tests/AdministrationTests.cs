@@ -1,5 +1,4 @@
 using System;
-using System.ServiceModel;
 using QlmLicenseLib;
 using Xunit;
 
@@ -17,18 +16,6 @@ namespace Program.Tests
         public AdministrationTests(LicenseServerStubFixture server)
         {
             this.server = server;
-        }
-
-        /// <summary>
-        /// A call that blocks on the SOAP task and handles WebException only lets the service's
-        /// fault through: as it is, or wrapped in the AggregateException of Result.
-        /// </summary>
-        private static void AssertServiceFault(Exception error)
-        {
-            Assert.NotNull(error);
-            FaultException fault = error as FaultException ?? error.InnerException as FaultException;
-            Assert.NotNull(fault);
-            Assert.StartsWith("Refused", fault.Message);
         }
 
         [Fact]
@@ -66,7 +53,9 @@ namespace Program.Tests
                 "Street 1", "Street 2", "State", "Country", "127.0.0.1", "1000", "City", "notes", "affiliate", "customer-1",
                 true, true, 7, "login", "data", "external", "list");
 
-            AssertServiceFault(Record.Exception(() => license.AddUserEx2(server.ServiceUrl, customer, true, out string response)));
+            license.AddUserEx2(server.ServiceUrl, customer, true, out string response);
+
+            Assert.Contains("Refused", response);
         }
 
         [Fact]
@@ -74,7 +63,8 @@ namespace Program.Tests
         {
             QlmLicense license = new QlmLicense();
 
-            AssertServiceFault(Record.Exception(() => license.DeleteUser(server.ServiceUrl, "user@example.test", out string response)));
+            Assert.False(license.DeleteUser(server.ServiceUrl, "user@example.test", out string response));
+            LicenseServerStubFixture.AssertRefusal(license, response);
         }
 
         [Fact]
@@ -83,7 +73,8 @@ namespace Program.Tests
             QlmLicense license = new QlmLicense();
             QlmOrganizationInfo organization = new QlmOrganizationInfo { OrganizationName = "Org", Email = "org@example.test" };
 
-            AssertServiceFault(Record.Exception(() => license.AddOrganization(server.ServiceUrl, organization, out string response)));
+            Assert.False(license.AddOrganization(server.ServiceUrl, organization, out string response));
+            Assert.Contains("Refused", response);
             // The id the server would assign is not written back.
             Assert.Equal(-1, organization.OrgID);
         }

@@ -27,6 +27,7 @@ namespace Program.Tests
             var downloaded = license.DownloadLicenseFileFromServer(server.ServiceUrl, "A1B2-C3D4", "computer-1", out string error);
 
             Assert.False(downloaded);
+            Assert.Contains("Refused", error);
             Assert.False(File.Exists(path));
         }
     }
