@@ -17,18 +17,18 @@ internal sealed class TrustVerifier
 	public static TrustResult VerifyFile(string pePath)
 	{
 		WinTrustData trustData = new WinTrustData(pePath);
-		Guid guid = new Guid(StringTable.Get(19813));
 		// A handle of -1 is passed instead of a window handle; UI is already suppressed by
 		// UiChoice.None.
 		TrustResult result;
 		try
 		{
+			Guid guid = new Guid(StringTable.Get(19813));
 			result = WinVerifyTrust(invalidHandle, guid, trustData);
 		}
-		catch (DllNotFoundException)
+		catch (Exception ex) when (ex is DllNotFoundException || ex is FormatException)
 		{
-			// No wintrust.dll (Mono off Windows): no trust provider, so the signature is not
-			// accepted.
+			// No wintrust.dll (Mono off Windows), or an action id that is no Guid: no trust
+			// provider, so the signature is not accepted.
 			result = TrustResult.ProviderUnknown;
 		}
 		return result;

@@ -259,9 +259,9 @@ namespace QlmLicenseLib
                         string combined = String.Empty;
                         if (deleteActivationKey)
                         {
-                            // Deleting the activation key keeps only the computer key, stored with
-                            // an empty second value in place of the removed one.
-                            combined = Utils.CombineKeyValues(computerKey, String.Empty);
+                            // Deleting the activation key keeps only the computer key, in its own
+                            // place after an empty activation key.
+                            combined = Utils.CombineKeyValues(String.Empty, computerKey);
                         }
                         else if (deleteComputerKey)
                         {
@@ -306,7 +306,7 @@ namespace QlmLicenseLib
                         string combined = String.Empty;
                         if (deleteActivationKey)
                         {
-                            combined = Utils.CombineKeyValues(computerKey, String.Empty);
+                            combined = Utils.CombineKeyValues(String.Empty, computerKey);
                         }
                         else if (deleteComputerKey)
                         {
@@ -355,7 +355,7 @@ namespace QlmLicenseLib
                         string combined = String.Empty;
                         if (deleteActivationKey)
                         {
-                            combined = Utils.CombineKeyValues(computerKey, String.Empty);
+                            combined = Utils.CombineKeyValues(String.Empty, computerKey);
                         }
                         else if (deleteComputerKey)
                         {

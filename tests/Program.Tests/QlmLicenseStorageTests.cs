@@ -50,17 +50,20 @@ namespace Program.Tests
             Assert.False(license.ReadKeys(ref activationKey, ref computerKey));
         }
 
-        [Fact]
-        public void DeleteKeysEx_ActivationKeyOnly_KeepsTheComputerKey()
+        [Theory]
+        [InlineData(EStoreKeysTo.EFile)]
+        [InlineData(EStoreKeysTo.EFileCommonData)]
+        public void DeleteKeysEx_ActivationKeyOnly_KeepsTheComputerKeyInItsPlace(EStoreKeysTo store)
         {
-            QlmLicense license = CreateLicense(EStoreKeysTo.EFileCommonData);
+            QlmLicense license = CreateLicense(store);
             license.StoreKeysEx("AK-0001", "CK-0002", out _, out _, out _);
 
             license.DeleteKeysEx(true, false, false, false, out _);
 
             string activationKey = null, computerKey = null;
             Assert.True(license.ReadKeys(ref activationKey, ref computerKey));
-            Assert.Equal("CK-0002", activationKey);
+            Assert.Equal(string.Empty, activationKey);
+            Assert.Equal("CK-0002", computerKey);
             license.DeleteKeys(out _);
         }
 

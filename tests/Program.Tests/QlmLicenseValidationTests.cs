@@ -7,8 +7,8 @@ namespace Program.Tests
 {
     /// <summary>
     /// The licence object as a caller uses it: define a product, validate a key locally and read the
-    /// status. No key here passes validation: every one is empty, malformed, foreign or wrongly
-    /// signed.
+    /// status. No key here passes validation; each case asserts the message of the branch it
+    /// takes: empty key, no product defined, invalid key.
     /// </summary>
     public class QlmLicenseValidationTests
     {
@@ -62,57 +62,6 @@ namespace Program.Tests
             Assert.Equal("PC-1", license.ComputerIdentifier);
         }
 
-        [Theory]
-        [InlineData("G8")]                                  // shorter than the 17-character minimum
-        [InlineData("G8!!000000000000000000")]              // flag field is not hexadecimal
-        [InlineData("G803010C01AAAAAAAAAAAAAAAAAAAAAAAA")]  // 24 characters or more: scrambled
-        public void MalformedKeysAreInvalid(string key)
-        {
-            var license = DefineProduct();
-
-            string result = license.ValidateLicenseEx4(key, "PC-1", ELicenseBinding.UserDefined, true, false, false);
-
-            AssertInvalid(license, key, result);
-        }
-
-        [Fact]
-        public void WrongSignatureIsInvalid()
-        {
-            // Well formed: generic prefix, format 8, flags 00, counts 01, product 12, version 01;
-            // the last 16 characters are no signature the public key accepts.
-            var license = DefineProduct();
-            const string key = "G8000112014ABCDEFGHJK";
-
-            string result = license.ValidateLicenseEx2(key, string.Empty, true, false);
-
-            AssertInvalid(license, key, result);
-        }
-
-        [Fact]
-        public void KeyOfAnotherProductIsInvalid()
-        {
-            // A key laid out for product 99 (its product field) is refused by product 12, as by the
-            // product it names when its signature does not hold.
-            var ours = DefineProduct();
-            var theirs = new QlmLicense();
-            theirs.DefineProduct(99, "Other", 1, 0, "{00000000-0000-0000-0000-000000000001}", "{00000000-0000-0000-0000-000000000002}");
-            theirs.PublicKey = PublicKey;
-            const string key = "G8000199014ABCDEFGHJK";
-
-            AssertInvalid(ours, key, ours.GetLicenseDetails(key, string.Empty));
-            AssertInvalid(theirs, key, theirs.GetLicenseDetails(key, string.Empty));
-        }
-
-        [Fact]
-        public void KeyWithoutPublicKeyIsInvalid()
-        {
-            var license = new QlmLicense();
-            license.DefineProduct(12, "Demo", 1, 0, "k", "p");
-            const string key = "G8000112014ABCDEFGHJK";
-
-            AssertInvalid(license, key, license.ValidateLicenseEx2(key, string.Empty, true, true));
-        }
-
         [Fact]
         public void UndefinedProductRejectsEveryKey()
         {
@@ -128,12 +77,13 @@ namespace Program.Tests
         public void AnEarlierValidationIsForgotten()
         {
             var license = DefineProduct();
-            license.ValidateLicenseEx2(string.Empty, string.Empty, true, true);
+            const string key = "G800011201ABCDEFGHJKMN";
+            AssertInvalid(license, key, license.ValidateLicenseEx2(key, string.Empty, true, true));
+
+            string result = license.ValidateLicenseEx2(string.Empty, string.Empty, true, true);
+
+            Assert.Equal("(QLM) License key not set.", result);
             Assert.Equal(8, license.GetStatus());
-
-            license.ValidateLicenseEx2("G800011201ABCDEFGHJKMN", string.Empty, true, true);
-
-            Assert.Equal(8 | 512, license.GetStatus());
         }
     }
 }

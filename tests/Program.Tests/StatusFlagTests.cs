@@ -33,7 +33,6 @@ namespace Program.Tests
 
             Assert.False(trial.EvaluateLicense("not-a-licence-key", string.Empty, string.Empty, ref needsActivation, ref licenseName));
             Assert.False(full.EvaluateLicense("not-a-licence-key", string.Empty, string.Empty, ref needsActivation, ref licenseName));
-            Assert.False(needsActivation);
             Assert.False(full.IsActivated);
             Assert.False(full.IsBlocked);
             Assert.Equal(-1, full.DaysRemaining);

@@ -21,12 +21,16 @@ namespace Program.Tests
                 "cJnnd8JROzk76yyN67cUFwPq7Cy8SoOaPvQ/7TZEo4KOJK/0/gksGcwPlRXi0t4kbOD4I0IbJtjLgTbQcPDeaxWp8lOJ4Xv7" +
                 "pC1pjTckT//ZecDgi99POzGNUcHEc7azrh7xuL8RViKpLw==";
 
+        // Run elevated (root counts), the integrity check asks WinVerifyTrust. Its hidden action
+        // id is no Guid under the stand-in table and Mono has no wintrust.dll: both end as an
+        // unknown trust provider, and the signature check refuses with its own reason.
         [Fact]
-        public void HiddenTrustActionEndsAsForAWrongValue()
+        public void IntegrityCheckRefusesWhenNoTrustProviderAnswers()
         {
-            string file = typeof(TrustCheckTests).Assembly.Location;
+            string reason = string.Empty;
 
-            Assert.Throws<FormatException>(() => TrustVerifier.VerifyFile(file));
+            Assert.False(new QlmLicenseLib.QlmLicense().ValidateIntegrity(ref reason));
+            Assert.Equal(StringTable.Get(19840), reason);
         }
 
         [Fact]
