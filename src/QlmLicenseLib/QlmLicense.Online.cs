@@ -532,9 +532,8 @@ namespace QlmLicenseLib
         /// </summary>
         private bool RestoreActivatedLicense(string webServiceUrl, string activationKey, string computerID, ref string errorMessage)
         {
-            string url = string.IsNullOrEmpty(webServiceUrl) ? DefaultWebServiceUrl : webServiceUrl;
             string message;
-            bool restored = DownloadLicenseFileFromServer(url, activationKey, computerID, out message);
+            bool restored = DownloadLicenseFileFromServer(webServiceUrl, activationKey, computerID, out message);
             errorMessage = message;
             return restored;
         }
