@@ -618,10 +618,30 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
-        /// Reads a reply of the server (ParseResults).
+        /// Reads a reply of the server: one that carries an error (QlmLicenseResult with an error
+        /// element, as the error handlers build) is a failure with the error text as its message;
+        /// any other goes to ParseResults.
         /// </summary>
         public bool ParseServerResponse(string results, ref string message)
         {
+            if (!MiscFunctions.IsStringNullOrEmpty(results))
+            {
+                try
+                {
+                    XmlDocument xmlDoc = new XmlDocument();
+                    xmlDoc.XmlResolver = null;
+                    xmlDoc.LoadXml(results);
+                    XmlNode errorNode = xmlDoc.SelectSingleNode("/QlmLicenseResult/error");
+                    if (errorNode != null)
+                    {
+                        message = errorNode.InnerText;
+                        return false;
+                    }
+                }
+                catch (XmlException)
+                {
+                }
+            }
             return ParseResults(results, ref message);
         }
 

@@ -263,8 +263,21 @@ namespace QlmLicenseLib
             });
         }
 
+        /// <summary>
+        /// DeleteIllegalComputer calls this outside any handler: a request that fails on the way
+        /// gives its error reply, as the SOAP branch's handler does.
+        /// </summary>
         private string GetFormattedSoapResponse(string endpointUrl, string id)
-            => Rest(endpointUrl, "DeleteIllegalComputer", new Dictionary<string, object> { { "id", id } });
+        {
+            try
+            {
+                return Rest(endpointUrl, "DeleteIllegalComputer", new Dictionary<string, object> { { "id", id } });
+            }
+            catch (WebException ex)
+            {
+                return HandleWebException("DeleteIllegalComputer", ex, endpointUrl);
+            }
+        }
 
         private string GetFormattedSoapResponse(string endpointUrl, string activationKey, string computerKey)
             => Rest(endpointUrl, "ResolveIllegalComputer", new Dictionary<string, object> { { "activationKey", activationKey }, { "computerKey", computerKey } });

@@ -575,8 +575,9 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
-        /// The REST address of one operation: the service address, the method (when given) and the
-        /// arguments that have a value as a query string.
+        /// The REST address of one operation: the service address (an empty one means the owning
+        /// license's DefaultWebServiceUrl), the method (when given) and the arguments that have a
+        /// value as a query string.
         /// </summary>
         public string GetLicenseAdminUri(string webServiceUrl, string method = null, string ActivationKey = null, string ComputerKey = null,
             string UserData = null, string ComputerIDForActivationLog = null, bool GetUserData = false, string CustomProperties = null,
@@ -593,7 +594,7 @@ namespace QlmLicenseLib
             arguments["MajorVersion"] = MajorVersion != 0 ? (object)MajorVersion : null;
             arguments["MinorVersion"] = MinorVersion != 0 ? (object)MinorVersion : null;
 
-            StringBuilder uri = new StringBuilder(CorrectWebServiceUrl(webServiceUrl).TrimEnd('/'));
+            StringBuilder uri = new StringBuilder((license != null ? license.GetEndpointUrl(webServiceUrl) : CorrectWebServiceUrl(webServiceUrl)).TrimEnd('/'));
             if (!string.IsNullOrEmpty(method))
             {
                 uri.Append('/').Append(method);
@@ -806,12 +807,13 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
-        /// Points client at the service address, or makes a client for it when there is none, and
-        /// applies the connection settings.
+        /// Points client at the service address (an empty one means the owning license's
+        /// DefaultWebServiceUrl), or makes a client for it when there is none, and applies the
+        /// connection settings.
         /// </summary>
         public LicenseServiceClient3 CreateWebServiceReference(string webServiceUrl, LicenseServiceClient3 client, bool enableSoapExtension)
         {
-            string url = CorrectWebServiceUrl(webServiceUrl);
+            string url = license != null ? license.GetEndpointUrl(webServiceUrl) : CorrectWebServiceUrl(webServiceUrl);
             if (client == null)
             {
                 client = new LicenseServiceClient3(CreateBasicHttpBinding(url, GetCurrentMaxReceivedMessageSize(), enableSoapExtension), new EndpointAddress(url));

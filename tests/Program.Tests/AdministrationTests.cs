@@ -53,8 +53,7 @@ namespace Program.Tests
                 "Street 1", "Street 2", "State", "Country", "127.0.0.1", "1000", "City", "notes", "affiliate", "customer-1",
                 true, true, 7, "login", "data", "external", "list");
 
-            license.AddUserEx2(server.ServiceUrl, customer, true, out string response);
-
+            Assert.False(license.AddUserEx2(server.ServiceUrl, customer, true, out string response));
             Assert.Contains("Refused", response);
         }
 

@@ -30,5 +30,23 @@ namespace Program.Tests
             Assert.Contains("Refused", error);
             Assert.False(File.Exists(path));
         }
+
+        // Given no address, the request goes to DefaultWebServiceUrl; the refusal leaves no
+        // properties, which the method reports with its own message (a resource token here).
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void ProductPropertiesFileFromTheDefaultServer_IsRefusedAndNotWritten(int protocol)
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            var license = new QlmLicense { DefaultWebServiceUrl = server.ServiceUrl, CommunicationProtocolType = protocol };
+            int before = server.RefusedAfter(-1);
+
+            Assert.False(license.WriteProductPropertiesFile("A1B2-C3D4", path, out string error));
+
+            Assert.True(server.RefusedAfter(before) > before);
+            Assert.Equal("Encryption_Failed", error);
+            Assert.False(File.Exists(path));
+        }
     }
 }

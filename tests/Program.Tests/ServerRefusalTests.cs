@@ -61,8 +61,11 @@ namespace Program.Tests
             QlmLicense license = NewLicense(2);
             QlmCustomerInfo customer = new QlmCustomerInfo { FullName = "Full Name", Email = "user@example.test" };
 
-            license.AddUserEx3(server.ServiceUrl, customer, true, false, out string added);
+            Assert.False(license.AddUserEx3(server.ServiceUrl, customer, true, false, out string added));
             Assert.Contains("Refused", added);
+
+            Assert.False(license.DeleteIllegalComputer(server.ServiceUrl, 1, out string deleted));
+            LicenseServerStubFixture.AssertRefusal(license, deleted);
 
             Assert.False(license.SetProductProperties(server.ServiceUrl, "ABCD-EFGH", "Pro", out string stored));
             Assert.Contains("Refused", stored);
