@@ -551,6 +551,15 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
+        /// The address a call of the owning license goes to: an empty one means its
+        /// DefaultWebServiceUrl (QlmLicense.GetEndpointUrl).
+        /// </summary>
+        private string GetServiceUrl(string webServiceUrl)
+        {
+            return license != null ? license.GetEndpointUrl(webServiceUrl) : CorrectWebServiceUrl(webServiceUrl);
+        }
+
+        /// <summary>
         /// The protocol set for the requests: 1 SOAP, 2 REST, any other value chosen by the address.
         /// </summary>
         public int CommunicationProtocol { get; set; }
@@ -594,7 +603,7 @@ namespace QlmLicenseLib
             arguments["MajorVersion"] = MajorVersion != 0 ? (object)MajorVersion : null;
             arguments["MinorVersion"] = MinorVersion != 0 ? (object)MinorVersion : null;
 
-            StringBuilder uri = new StringBuilder((license != null ? license.GetEndpointUrl(webServiceUrl) : CorrectWebServiceUrl(webServiceUrl)).TrimEnd('/'));
+            StringBuilder uri = new StringBuilder(GetServiceUrl(webServiceUrl).TrimEnd('/'));
             if (!string.IsNullOrEmpty(method))
             {
                 uri.Append('/').Append(method);
@@ -813,7 +822,7 @@ namespace QlmLicenseLib
         /// </summary>
         public LicenseServiceClient3 CreateWebServiceReference(string webServiceUrl, LicenseServiceClient3 client, bool enableSoapExtension)
         {
-            string url = license != null ? license.GetEndpointUrl(webServiceUrl) : CorrectWebServiceUrl(webServiceUrl);
+            string url = GetServiceUrl(webServiceUrl);
             if (client == null)
             {
                 client = new LicenseServiceClient3(CreateBasicHttpBinding(url, GetCurrentMaxReceivedMessageSize(), enableSoapExtension), new EndpointAddress(url));
