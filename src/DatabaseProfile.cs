@@ -116,7 +116,7 @@ public class DatabaseProfile : ILicenseSession
 /// This is the XML root wrapper. With no XmlRoot attribute, the serializer expects a root element
 /// named after the class, holding one DbInfo child element.
 /// </summary>
-internal class DbInfoDocument
+public class DbInfoDocument
 {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     private DbInfo dbInfoField;

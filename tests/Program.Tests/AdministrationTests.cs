@@ -148,5 +148,16 @@ namespace Program.Tests
             Assert.Equal(string.Empty, qlmVersion);
             Assert.Equal(DateTime.MinValue, productLastUpdate);
         }
+
+        [Fact]
+        public void ServerInformation_ServerInfoRecordIsReadFromItsXml()
+        {
+            DbInfo info = new DbInfo();
+
+            info.LoadFromXml("<DbInfoDocument><DbInfo><Server>db1</Server><Version>6.1</Version></DbInfo></DbInfoDocument>");
+
+            Assert.Equal("db1", info.Server);
+            Assert.Equal("6.1", info.Version);
+        }
     }
 }
