@@ -485,6 +485,7 @@ internal partial class DatabaseSchemaHelper
             }
             cmd.CommandText = script;
             dr = cmd.ExecuteReader();
+            dr.Close();
             // The follow-up command reuses errorMessage and its result is not checked, so a
             // follow-up failure shows only in errorMessage while this method still returns true.
             // Its arguments are passed in the order (objectName, argument) as table and object
