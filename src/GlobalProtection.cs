@@ -39,7 +39,7 @@ internal class GlobalProtection
             var rights = FileSystemRights.ListDirectory | FileSystemRights.CreateFiles | FileSystemRights.AppendData | FileSystemRights.ReadExtendedAttributes | FileSystemRights.WriteExtendedAttributes | FileSystemRights.ReadAttributes | FileSystemRights.WriteAttributes | FileSystemRights.ReadPermissions;
             var sError = string.Empty;
             if (!AddDirectoryAccessRule(myDir, StringTable.ouz(88297), rights, InheritanceFlags.None,
-                     PropagationFlags.InheritOnly, AccessControlType.Allow, ref sError))
+                     PropagationFlags.None, AccessControlType.Allow, ref sError))
             {
                 ExceptionLogger.pjy(sError);
             }
