@@ -151,10 +151,13 @@ internal partial class IsolatedStoreHelper
                     }
                 }
 
-                returnString = StoreKeyPath.Get(fileName);
-                if (StringChecker.IsNullOrEmpty(returnString) == false)
+                if (StringChecker.IsNullOrEmpty(returnString))
                 {
-                    StoreWriter.Write(fileName, returnString, sIFile);
+                    returnString = StoreKeyPath.Get(fileName);
+                    if (StringChecker.IsNullOrEmpty(returnString) == false)
+                    {
+                        StoreWriter.Write(fileName, returnString, sIFile);
+                    }
                 }
             }
         }
