@@ -263,7 +263,7 @@ internal sealed class CryptoEngine : IDisposable
         BigNumber r = point.First;
         BigNumber h = Arithmetic.ToPositiveInteger(challenge);
         r = (r + h) % this.Modulus;
-        BigNumber s = (k - d * r) % this.Modulus;
+        BigNumber s = ((k - d * r) % this.Modulus + this.Modulus) % this.Modulus;
 
         byte[] result = new byte[this.CipherBytes];
         byte[] rBytes = r.ToPositiveByteArray(this.KeyBytes);
