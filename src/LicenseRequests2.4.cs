@@ -121,7 +121,7 @@ internal static partial class LicenseRequests2
                         // The text before the separator is escaped and quoted as the member name.
                         // The call on the next line writes the value part of the entry.
                         Appender.rpp(Appender.rpp(StringBuilderWriter.sxj(sb2, '"'), SingletonHolder2983.abew(SingletonHolder2773.abdg(SingletonHolder2763.abde(ref dictionaryEntry)))), StringTable.ouz(54892));
-                        Appender.rpp(sb2, SingletonHolder2993.abey(DictionaryEntryKeyAccessor.zhz(ref dictionaryEntry)));
+                        Appender.rpp(sb2, SingletonHolder2993.abey(dictionaryEntry.Value));
                     }
                 }
                 finally
@@ -304,7 +304,7 @@ internal static partial class LicenseRequests2
                         }
                         first = false;
                         Appender.rpp(Appender.rpp(StringBuilderWriter.sxj(sb, '"'), SingletonHolder2983.abew(SingletonHolder2773.abdg(SingletonHolder2763.abde(ref dictionaryEntry)))), StringTable.ouz(57481));
-                        Appender.rpp(sb, SingletonHolder2993.abey(DictionaryEntryKeyAccessor.zhz(ref dictionaryEntry)));
+                        Appender.rpp(sb, SingletonHolder2993.abey(dictionaryEntry.Value));
                     }
                 }
                 finally
