@@ -64,7 +64,7 @@ internal static partial class LicenseRequests2
                     }
                     first = false;
                     builder.Append('"').Append(SingletonHolder2983.abew(SingletonHolder2773.abdg(SingletonHolder2763.abde(ref pair)))).Append(StringTable.ouz(34477));
-                    builder.Append(SingletonHolder2993.abey(DictionaryEntryKeyAccessor.zhz(ref pair)));
+                    builder.Append(SingletonHolder2993.abey(pair.Value));
                 }
                 builder.Append('}');
                 return builder.ToString();

@@ -392,11 +392,6 @@ internal static partial class LicenseRequests2
             internal static object abde(ref DictionaryEntry entry) { return entry.Key; }
         }
 
-        internal static class DictionaryEntryKeyAccessor
-        {
-            internal static object zhz(ref DictionaryEntry entry) { return entry.Value; }
-        }
-
         internal static class SingletonHolder2773
         {
             internal static string abdg(object value) { return Convert.ToString(value, CultureInfo.InvariantCulture); }
