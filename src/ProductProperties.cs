@@ -66,13 +66,12 @@ internal partial class ProductProperties : IQlmProductProperties
     : this()
   {
     string content = null;
-    // The path, not the decrypted content, is stored and then deserialized; content read from the
-    // file is not used afterwards.
-    this.xmlValue = path;
+    // The decrypted content read from the file is stored and then deserialized.
     // A failed read throws before any property is added.
     if (!this.ReadEncryptedFile(path, key, ref content))
       throw new ArgumentException(StringTable.Get(27834));
-    this.Deserialize(path);
+    this.xmlValue = content;
+    this.Deserialize(content);
   }
 
   /// <summary>Sorts the list by property ID, and returns the result.</summary>
@@ -472,12 +471,11 @@ internal partial class ProductProperties : IQlmProductProperties
     if (string.IsNullOrEmpty(xml))
       return;
     ProductProperties source = new ProductProperties(xml);
-    // Items are matched by the source ID but looked up by name; a property whose name differs from
-    // that ID is not updated.
+    // Items are matched by the source ID.
     foreach (ProductProperty item in source.Properties)
     {
-      // Lookup by name ignores case and returns the first match only.
-      ProductProperty property = this.GetConcreteProperty(item.ID);
+      // Lookup by ID ignores case and returns the first match only.
+      ProductProperty property = this.GetPropertyByID(item.ID) as ProductProperty;
       if (property != null)
         property.PropValue = item.PropValue;
     }

@@ -25,6 +25,19 @@ namespace Program.Tests
             Assert.StartsWith("S1510", property.ID);
         }
 
+        [Fact]
+        public void UpdateSetsTheValueOfThePropertyWithTheSameId()
+        {
+            var target = new ProductProperties();
+            target.AddProductProperty(null, "Limits", "MaxUsers", "string", string.Empty, "10");
+            var source = new ProductProperties(target.Serialize());
+            source.GetProperty("Limits", "MaxUsers").PropValue = "20";
+
+            target.UpdateProperties(source.Serialize());
+
+            Assert.Equal("20", target.GetProperty("Limits", "MaxUsers").PropValue);
+        }
+
         [Theory]
         [InlineData(EProductPropertyOperation.Increment, 13)]
         [InlineData(EProductPropertyOperation.Decrement, 7)]
