@@ -33,12 +33,13 @@ namespace QlmLicenseLib
                 {
                     svc = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
                     response = ActivationResponseReader.Read(SingletonHolder1712.Invoke(svc));
+                    bSuccess = !StringChecker.IsNullOrEmpty(response);
                 }
             }
             catch (System.Net.WebException generatedExceptionName)
             {
                 // A WebException is reported through response rather than thrown; the method then
-                // returns false because bSuccess is never set.
+                // returns false because bSuccess is still false.
                 response = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), generatedExceptionName, webServiceUrl);
             }
             catch (Exception generatedExceptionName)
@@ -48,8 +49,8 @@ namespace QlmLicenseLib
                 return bReturnValue;
             }
 
-            // The SOAP branch reaches here with bSuccess still false, so it always returns false
-            // even when the server answered; only the response text carries the result.
+            // The SOAP branch reaches here with bSuccess true only when the server sent back a
+            // non-empty string; the response text carries the reply or the error.
             bReturnValue = bSuccess;
             return bReturnValue;
         }
