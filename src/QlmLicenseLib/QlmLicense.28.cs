@@ -107,6 +107,10 @@ namespace QlmLicenseLib
 
                 result = RegistryKeyStore.WriteRegistryKeys(guid, combined, storeKeysOption, write32bitRegistryEntries, overrideKeyStoreRegistry, ref userLevelResult, ref machineLevelResult, ref errorMessage);
             }
+            else if (storeKeysTo == EStoreKeysTo.ERegistry)
+            {
+                result = false;
+            }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
                 //Write into the all-user file

@@ -256,6 +256,10 @@ namespace QlmLicenseLib
                 result = RegistryKeyStore.WriteRegistryKeys(registryKeyData, data, storeKeysOption, write32bitRegistryEntries, overrideKeyStoreRegistry, ref userLevelResult, ref machineLevelResult, ref errorMessage);
                 Utils.WriteDebug(4, 155, Resources.Qlm, "WriteQLM [" + data + "]");
             }
+            else if (storeKeysTo == EStoreKeysTo.ERegistry)
+            {
+                result = false;
+            }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
                 string qlmFile = QlmDirectories.GetProductCommonDataFileNamePath(productName);
