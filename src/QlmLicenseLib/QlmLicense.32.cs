@@ -56,9 +56,9 @@ namespace QlmLicenseLib
                     GetServerPropertyExResponseMessage dr =
                         ResponseReader.Read(RequestBuilder2.Send(webSvc, request));
 
-                    response = dr.ServerPropertyValue;
+                    response = dr.ServerPropertyName;
 
-                    value = dr.ServerPropertyName;
+                    value = dr.ServerPropertyValue;
                 }
             }
             catch (Exception lex)
@@ -122,9 +122,9 @@ namespace QlmLicenseLib
                     GetServerPropertyExResponseMessage dr =
                         ResponseReader.Read(RequestBuilder2.Send(webSvcEx, request));
 
-                    response = dr.ServerPropertyValue;
+                    response = dr.ServerPropertyName;
 
-                    value = dr.ServerPropertyName;
+                    value = dr.ServerPropertyValue;
                 }
             }
             catch (Exception lex)
@@ -162,8 +162,8 @@ namespace QlmLicenseLib
             try
             {
                 // A null or empty filter is left as it is and passed on unprefixed. Any other
-                // filter is prefixed, so "MyCategory" is sent as "Cat=MyCategory".
-                if (!string.IsNullOrEmpty(filter))
+                // filter without the prefix is prefixed, so "MyCategory" is sent as "Cat=MyCategory".
+                if (!string.IsNullOrEmpty(filter) && !filter.StartsWith("Cat=", StringComparison.Ordinal))
                 {
                     filter = "Cat=" + filter;
                 }
