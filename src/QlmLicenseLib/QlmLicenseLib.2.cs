@@ -170,9 +170,8 @@ namespace QlmLicenseLib
             response = String.Empty;
             ResetClient();
             SetServiceUrl(webServiceUrl);
-            // errorMsg carries the encrypted provider list, despite its name. It stays empty on
-            // the REST path and after a WebException, and it is still decrypted below in those
-            // cases.
+            // errorMsg carries the encrypted provider list, despite its name. It stays empty
+            // after a WebException, and it is still decrypted below in that case.
             string errorMsg = String.Empty;
 
             try
@@ -184,6 +183,7 @@ namespace QlmLicenseLib
                 if (UsesSLL(webServiceUrl))
                 {
                     response = RestHelper.HttpPost(NormalizeWebServiceUrl(webServiceUrl), WSMethodUrl("DownloadECommerceProviders"), requestEncrypted);
+                    errorMsg = response;
                 }
                 else
                 {
