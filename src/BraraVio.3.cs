@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -144,6 +145,23 @@ public class LicenseServiceClient3 : QlmServiceClient {
                 // Setting a new EndpointAddress replaces the address for this client's endpoint;
                 // an invalid URI string throws here.
                 Endpoint.Address = new EndpointAddress(value);
+                // The transport follows the new address's scheme, so a client made for the https
+                // address can be pointed at an http one, and the other way round.
+                string scheme = Endpoint.Address.Uri.Scheme;
+                bool https = scheme == Uri.UriSchemeHttps;
+                if (Endpoint.Binding is BasicHttpBinding basic && basic.Scheme != scheme)
+                {
+                    basic.Security.Mode = https ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None;
+                }
+                else if (Endpoint.Binding is CustomBinding custom && custom.Scheme != scheme)
+                {
+                    HttpTransportBindingElement old = custom.Elements.Remove<HttpTransportBindingElement>();
+                    HttpTransportBindingElement transport = https ? new HttpsTransportBindingElement() : new HttpTransportBindingElement();
+                    transport.AllowCookies = old.AllowCookies;
+                    transport.MaxBufferSize = old.MaxBufferSize;
+                    transport.MaxReceivedMessageSize = old.MaxReceivedMessageSize;
+                    custom.Elements.Add(transport);
+                }
             }
         }
 

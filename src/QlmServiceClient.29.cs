@@ -8,6 +8,7 @@ public partial class QlmServiceClient : global::System.ServiceModel.ClientBase<Q
     private static global::System.ServiceModel.Channels.Binding GetBindingForEndpoint(EndpointConfiguration endpointConfiguration) {
         if ((endpointConfiguration == EndpointConfiguration.QlmServiceSoap)) {
             global::System.ServiceModel.BasicHttpBinding result = new global::System.ServiceModel.BasicHttpBinding();
+            result.Security.Mode = global::System.ServiceModel.BasicHttpSecurityMode.Transport;
             // Buffered transfer holds the whole message in memory, so MaxBufferSize and
             // MaxReceivedMessageSize are kept at the same maximum.
             result.MaxBufferSize = int.MaxValue;
@@ -29,7 +30,7 @@ public partial class QlmServiceClient : global::System.ServiceModel.ClientBase<Q
             // ASMX service accepts without Action or To headers.
             textBindingElement.MessageVersion = global::System.ServiceModel.Channels.MessageVersion.CreateVersion(global::System.ServiceModel.EnvelopeVersion.Soap12, global::System.ServiceModel.Channels.AddressingVersion.None);
             result.Elements.Add(textBindingElement);
-            global::System.ServiceModel.Channels.HttpTransportBindingElement httpBindingElement = new global::System.ServiceModel.Channels.HttpTransportBindingElement();
+            global::System.ServiceModel.Channels.HttpTransportBindingElement httpBindingElement = new global::System.ServiceModel.Channels.HttpsTransportBindingElement();
             httpBindingElement.AllowCookies = true;
             httpBindingElement.MaxBufferSize = int.MaxValue;
             httpBindingElement.MaxReceivedMessageSize = 2147483647;
