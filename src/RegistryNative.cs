@@ -114,9 +114,9 @@ internal static class RegistryNative
             }
 
             type = RegistryValueKind.String;
-            // cbData is the character count, which matches the byte count only for single-byte
-            // ANSI text.
-            result = RegSetValueExA(result2, valueName, 0, type, value, value.Length);
+            // cbData is the character count plus the terminating null, which matches the byte
+            // count only for single-byte ANSI text.
+            result = RegSetValueExA(result2, valueName, 0, type, value, value.Length + 1);
             varRetvalue = result == 0;
         }
         finally
@@ -160,7 +160,7 @@ internal static class RegistryNative
                 return null;
             }
 
-            zero = Marshal.AllocHGlobal(size);
+            zero = Marshal.AllocHGlobal(size + 1);
             // size is passed by ref, so the second call can overwrite it with the number of bytes
             // actually written.
             warn = RegQueryValueExA(root, valueName, 0, ref type, zero, ref size);
@@ -170,6 +170,7 @@ internal static class RegistryNative
                 switch (type)
                 {
                     case RegistryValueKind.String:
+                        Marshal.WriteByte(zero, size, 0);
                         return Marshal.PtrToStringAnsi(zero);
 
                     case RegistryValueKind.DWord:
