@@ -21,8 +21,8 @@ internal class SecretProtector
 	public static string ProtectText(string text, string key)
 	{
 		// The description passed to the native call is the current local time as text. Scope is
-		// ignored here, and flags are fixed at 5.
-		return Protect(text, key, DateTime.Now.ToString(), 5, DataProtectionScope.CurrentUser);
+		// ignored here, and flags are fixed at 1.
+		return Protect(text, key, DateTime.Now.ToString(), 1, DataProtectionScope.CurrentUser);
 	}
 
 	public static string ProtectTextWith(string text, string key, string description, int flags, DataProtectionScope scope)
@@ -246,25 +246,25 @@ internal class ConfigLoader
 			// Load XML file
 			dr.Load(path);
 
-			// The path is evaluated from the document node. It matches only when the root element
-			// itself has this name, so at most one of these lookups succeeds.
-			XmlNode ex = dr.SelectSingleNode(@"access_data");
+			// Each path searches the whole document, so the root element or any descendant
+			// with this name matches.
+			XmlNode ex = dr.SelectSingleNode(@"//access_data");
 			if (ex != null)
 				data = ex.InnerText;
 
-			ex = dr.SelectSingleNode(@"user");
+			ex = dr.SelectSingleNode(@"//user");
 			if (ex != null)
 				user = ex.InnerText;
 
-			ex = dr.SelectSingleNode(@"password");
+			ex = dr.SelectSingleNode(@"//password");
 			if (ex != null)
 				password = ex.InnerText;
 
-			ex = dr.SelectSingleNode(@"key");
+			ex = dr.SelectSingleNode(@"//key");
 			if (ex != null)
 				key = ex.InnerText;
 
-			XmlNodeList nodes = dr.SelectNodes("authentication_message");
+			XmlNodeList nodes = dr.SelectNodes("//authentication_message");
 
 			IEnumerator enumerator = nodes.GetEnumerator();
 			enumerator.Reset();
