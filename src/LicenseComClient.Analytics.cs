@@ -3,8 +3,8 @@ using System.Threading.Tasks;
 using QlmLicenseLib;
 
 /// <summary>
-/// The analytics use record PublishAnalyticsToServer keeps on the server through the client
-/// (issue 13): it adds the install (AnalyticsAddInstallEx), updates it (AnalyticsUpdateInstallEx)
+/// The analytics use record PublishAnalyticsToServer keeps on the server through the client:
+/// it adds the install (AnalyticsAddInstallEx), updates it (AnalyticsUpdateInstallEx)
 /// or removes it (AnalyticsRemoveInstall), at the license's default web service. The key the
 /// server returns for the install is kept by the license. A failed call throws to the caller.
 /// </summary>

@@ -8,10 +8,10 @@ using System.Xml;
 using System.Xml.Serialization;
 using QlmLicenseLib;
 
-// Helpers of LicenseComClient (issue 13), each one call under the name its caller uses. The
+// Helpers of LicenseComClient, each one call under the name its caller uses. The
 // license passed in is the client's own; the "url" argument is the service address that
 // MachineIdProvider.rgk reads from it. The REST helpers post to the endpoint address, the SOAP
-// helpers build, send and read one service operation through issue 4's client.
+// helpers build, send and read one service operation through the service client.
 
 internal static class chr { public static QlmLicense tkw() => new QlmLicense(); }
 

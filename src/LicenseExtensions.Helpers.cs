@@ -10,7 +10,7 @@ using System.Xml;
 using System.Xml.Linq;
 using QlmLicenseLib;
 
-// The names LicenseExtensions' parts call its own helpers by (issue 13): the request
+// The names LicenseExtensions' parts call its own helpers by: the request
 // (RequestLicenseValue, sent through LicenseRequests2.LicenseClient.GetLicenseAsync), the reply
 // readers (LoadXmlElement, FindElementByPath) and the reply parsers of the class, each under the
 // proxy name of the same shape, plus the small XML and text steps the parsers take.

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using QlmLicenseLib;
 
-// Helpers of LicenseReport (issue 13), each one call under the name its caller uses.
+// Helpers of LicenseReport, each one call under the name its caller uses.
 
 /// <summary>
 /// Ratio: the valid keys (numerator) over the keys counted in the groups (divisor).

@@ -7,8 +7,8 @@ using System.Xml;
 using BraraVio;
 using QlmLicenseLib;
 
-// Helpers of LicenseServiceClient2 (issue 13), each one call under the name its caller uses:
-// the REST request of an operation, or the SOAP request, its sending through issue 4's client
+// Helpers of LicenseServiceClient2, each one call under the name its caller uses:
+// the REST request of an operation, or the SOAP request, its sending through the service client
 // and its reply. Where the caller names the operation (schemas, e-mail templates, send mail,
 // settings templates, portal CALs) that operation is sent; the others go to the operation whose
 // reply field or purpose the caller names (see LicenseServiceReply).

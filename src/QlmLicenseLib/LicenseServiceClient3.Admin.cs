@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 using QlmLicenseLib;
 
 /// <summary>
-/// The client calls of the vendor and server administration (issue 9) under the names and
+/// The client calls of the vendor and server administration under the names and
 /// argument lists their callers use, each sent through the client wrapper (QlmServiceClient*) of
 /// the same operation. The message contracts take some of the trailing values as bool or int
 /// where the callers pass text; such a value is read as its text (false / 0 when it does not read).

@@ -3,7 +3,7 @@ using System.Net;
 using System.Xml;
 using QlmLicenseLib;
 
-// Helpers of the vendor and server administration calls and their records (issue 9), under the
+// Helpers of the vendor and server administration calls and their records, under the
 // names their callers use.
 
 /// <summary>

@@ -11,7 +11,7 @@ using System.Xml;
 namespace QlmLicenseLib
 {
     /// <summary>
-    /// The vendor and server administration calls (issue 9): the names they call the shared online
+    /// The vendor and server administration calls: the names they call the shared online
     /// members of QlmLicense (QlmLicense.Online.cs) by.
     /// </summary>
     public partial class QlmLicense

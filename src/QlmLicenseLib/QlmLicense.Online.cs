@@ -9,7 +9,7 @@ using System.Xml;
 namespace QlmLicenseLib
 {
     /// <summary>
-    /// What the online calls of QlmLicense share (issue 8): the client and the addresses they talk
+    /// What the online calls of QlmLicense share: the client and the addresses they talk
     /// to, the product data they send, and the replies they build when the server cannot be reached
     /// or refuses.
     /// </summary>
@@ -957,7 +957,7 @@ namespace QlmLicenseLib
             return true;
         }
 
-        // Issue 9 (administration calls): a fresh info to parse a reply into, the list of
+        // The administration calls: a fresh info to parse a reply into, the list of
         // licences of a data set reply, and an error reply filled into an info.
         public static ILicenseInfo Create()
         {

@@ -5,7 +5,7 @@ using Xunit;
 namespace Program.Tests
 {
     /// <summary>
-    /// The vendor and server administration jobs of QlmLicense (issue 9) against the licence
+    /// The vendor and server administration jobs of QlmLicense against the licence
     /// server's stand-in, which refuses every call: each reaches it through the client and ends
     /// in the refusal, as the code's own error path reports it.
     /// </summary>

@@ -14,7 +14,7 @@ namespace Program.Tests
         [Fact]
         public void Registry_KeysWrittenPerUser_ReadBackByTheLicenseStore()
         {
-            string root = @"Software\issue6-" + Guid.NewGuid().ToString("N");
+            string root = @"Software\keystore-test-" + Guid.NewGuid().ToString("N");
             string guid = Guid.NewGuid().ToString("B");
             try
             {
@@ -33,7 +33,7 @@ namespace Program.Tests
         [Fact]
         public void Registry_ReadingAKeyThatHoldsNothing_GivesEmpty()
         {
-            string root = @"Software\issue6-" + Guid.NewGuid().ToString("N");
+            string root = @"Software\keystore-test-" + Guid.NewGuid().ToString("N");
 
             Assert.Equal(string.Empty, RegistryLicenseStore.GetStoredLicenseKey(Guid.NewGuid().ToString("B"), false, root));
         }

@@ -6,8 +6,8 @@ using Xunit;
 namespace Program.Tests
 {
     /// <summary>
-    /// Runs against the licence server's stand-in (LicenseServerStubFixture, with issue 4's
-    /// service client tests), which refuses every request.
+    /// Runs against the licence server's stand-in (LicenseServerStubFixture, shared with
+    /// the service client tests), which refuses every request.
     /// </summary>
     public class LicenseDownloadTests : IClassFixture<LicenseServerStubFixture>
     {

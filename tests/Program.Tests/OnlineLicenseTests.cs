@@ -5,7 +5,7 @@ using Xunit;
 namespace Program.Tests
 {
     /// <summary>
-    /// The online jobs of QlmLicense (issue 8) against the licence server's stand-in, which refuses
+    /// The online jobs of QlmLicense against the licence server's stand-in, which refuses
     /// every call: each ends in the refusal, reported through the code's own error reply (status,
     /// message and server error code).
     /// </summary>

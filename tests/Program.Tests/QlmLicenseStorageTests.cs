@@ -12,7 +12,7 @@ namespace Program.Tests
     /// </summary>
     public class QlmLicenseStorageTests : IDisposable
     {
-        private readonly string productName = "Issue6Product" + Guid.NewGuid().ToString("N");
+        private readonly string productName = "StorageTestProduct" + Guid.NewGuid().ToString("N");
 
         // The common-data store keeps a product's cookies in a folder named after the product.
         public void Dispose()
@@ -25,7 +25,7 @@ namespace Program.Tests
         private QlmLicense CreateLicense(EStoreKeysTo store)
         {
             QlmLicense license = new QlmLicense();
-            license.DefineProduct(1, productName, 1, 0, "issue6-key", "{" + Guid.NewGuid().ToString() + "}");
+            license.DefineProduct(1, productName, 1, 0, "storage-test-key", "{" + Guid.NewGuid().ToString() + "}");
             license.StoreKeysLocation = store;
             license.StoreKeysOptions = EStoreKeysOptions.EStoreKeysPerUser;
             return license;
@@ -74,16 +74,16 @@ namespace Program.Tests
         {
             QlmLicense license = CreateLicense(store);
 
-            Assert.True(license.StoreCookie("first", "Issue6Cookie", 0, out _, out _, out string error), error);
-            Assert.True(license.StoreCookie("second", "Issue6Cookie", 1, out _, out _, out error), error);
+            Assert.True(license.StoreCookie("first", "StorageTestCookie", 0, out _, out _, out string error), error);
+            Assert.True(license.StoreCookie("second", "StorageTestCookie", 1, out _, out _, out error), error);
 
-            Assert.True(license.ReadCookie("Issue6Cookie", 1, out string data));
+            Assert.True(license.ReadCookie("StorageTestCookie", 1, out string data));
             Assert.Equal("second", data);
-            Assert.True(license.ReadCookie("Issue6Cookie", 0, out data));
+            Assert.True(license.ReadCookie("StorageTestCookie", 0, out data));
             Assert.Equal("first", data);
 
-            license.DeleteCookie("Issue6Cookie");
-            Assert.False(license.ReadCookie("Issue6Cookie", -1, out data));
+            license.DeleteCookie("StorageTestCookie");
+            Assert.False(license.ReadCookie("StorageTestCookie", -1, out data));
         }
 
         [Fact]
@@ -111,7 +111,7 @@ namespace Program.Tests
             Assert.False(license.ReadKeysEx(ref activationKey, ref computerKey, ref email));
             Assert.Equal(string.Empty, activationKey);
             Assert.Equal(string.Empty, computerKey);
-            Assert.False(license.ReadCookie("Issue6Cookie", -1, out string data));
+            Assert.False(license.ReadCookie("StorageTestCookie", -1, out string data));
             Assert.Equal(0, license.GetDaysOffline());
         }
     }

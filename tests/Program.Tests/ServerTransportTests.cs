@@ -6,7 +6,7 @@ using Xunit;
 namespace Program.Tests
 {
     /// <summary>
-    /// Reaching the licence server (issue 8, job 5) through the transport QlmLicense uses: the
+    /// Reaching the licence server through the transport QlmLicense uses: the
     /// stand-in refuses every call, a closed port answers nothing.
     /// </summary>
     public class ServerTransportTests : IClassFixture<LicenseServerStubFixture>
