@@ -57,7 +57,7 @@ internal class CryptoHelper
         }
 
 
-        public static System.IO.MemoryStream EncryptToStream(byte[] data, byte[] key, byte[] iv)
+        public static System.IO.MemoryStream DecryptToStream(byte[] data, byte[] key, byte[] iv)
         {
             MemoryStream memoryStream = MemoryStreamFactory.sim();
             Aes aes = AesFactory.sio();

@@ -568,9 +568,9 @@ internal static class CryptoStreamCloser { public static void sja(CryptoStream s
 internal static class StreamBytesReader { public static byte[] sjc(MemoryStream stream) => stream.ToArray(); }
 
 /// <summary>
-/// CryptoHelper.EncryptToStream, which runs the AES decryptor into a memory stream.
+/// CryptoHelper.DecryptToStream, which runs the AES decryptor into a memory stream.
 /// </summary>
-internal static class DecryptionStreamFactory { public static MemoryStream sjs(byte[] data, byte[] key, byte[] iv) => CryptoHelper.EncryptToStream(data, key, iv); }
+internal static class DecryptionStreamFactory { public static MemoryStream sjs(byte[] data, byte[] key, byte[] iv) => CryptoHelper.DecryptToStream(data, key, iv); }
 
 internal static class CharEncoder { public static char[] sjw(Encoding encoding, byte[] bytes) => encoding.GetChars(bytes); }
 internal static class StringCharsReader { public static char[] sku(string value) => value.ToCharArray(); }
