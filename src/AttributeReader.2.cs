@@ -204,7 +204,6 @@ public partial class AttributeReader : FloatingLicenseManager
 
  public override bool IsDbFileValid(string path) {
   // The comparison ignores case.
-  bool isValid = Matcher.Compare(PathBuilder.GetPart(path), StringTable.Get(31933), true) == 0;
-  return isValid;
+  return Matcher.Compare(PathBuilder.GetPart(path), StringTable.Get(31933), true) == 0;
  }
 }

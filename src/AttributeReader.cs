@@ -108,8 +108,7 @@ public partial class AttributeReader : FloatingLicenseManager
     {
         get
         {
-            var sNetworkNodeName = floatingNodeName;
-            return sNetworkNodeName;
+            return floatingNodeName;
         }
         set
         {
@@ -119,8 +118,7 @@ public partial class AttributeReader : FloatingLicenseManager
 
     public override string GetFloatingNodeName()
     {
-        var sNetworkNodeName = floatingNodeName;
-        return sNetworkNodeName;
+        return floatingNodeName;
     }
 
     public override void SetFloatingNodeName(string value)

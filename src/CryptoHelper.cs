@@ -24,9 +24,7 @@ internal class CryptoHelper
             // The encrypted bytes are read from the memory stream only after sja has run on the
             // crypto stream, so the data written to it is finished before it is read.
             CryptoStreamCloser.sja(cryptoStream);
-            byte[] encrypted = StreamBytesReader.sjc(memoryStream);
-            byte[] result = encrypted;
-            return result;
+            return StreamBytesReader.sjc(memoryStream);
         }
 
         private static System.Security.SecureString DecryptToSecureString(byte[] data, byte[] key, byte[] iv)
@@ -52,8 +50,7 @@ internal class CryptoHelper
             byte[] decrypted = null;
             MemoryStream memoryStream = DecryptionStreamFactory.sjs(data, key, iv);
             decrypted = StreamBytesReader.sjc(memoryStream);
-            byte[] result = decrypted;
-            return result;
+            return decrypted;
         }
 
 
@@ -66,16 +63,14 @@ internal class CryptoHelper
             CryptoStream cryptoStream = CryptoStreamFactory.siw(memoryStream, DecryptorFactory.ska(aes), CryptoStreamMode.Write);
             StreamWriter2.siy(cryptoStream, data, 0, data.Length);
             CryptoStreamCloser.sja(cryptoStream);
-            MemoryStream result = memoryStream;
-            return result;
+            return memoryStream;
         }
 
         public static string DecryptString(string value, System.Security.SecureString key, Encoding encoding)
         {
             // The protected key is converted to bytes by ski before it is passed on together with
             // the value and the encoding.
-            string result = EncryptValue.skk(value, SecureStringBytes.ski(key), encoding);
-            return result;
+            return EncryptValue.skk(value, SecureStringBytes.ski(key), encoding);
         }
 
         public static string SecureStringToString(SecureString value)

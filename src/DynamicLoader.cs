@@ -123,8 +123,7 @@ internal partial class DynamicLoader
     {
         directory = string.Empty;
 
-        bool lv_dll_path_exists = false;
-        return lv_dll_path_exists;
+        return false;
     }
     /// <summary>
     /// Appends the directory to the current value of a named environment variable with a separator,

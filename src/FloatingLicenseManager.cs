@@ -297,21 +297,18 @@ public partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
 
     public virtual bool RegisterLicense(string licenseKey, string policy, string dbFile)
     {
-        bool bRet = false;
-        return bRet;
+        return false;
     }
 
     public virtual bool UnregisterLicense()
     {
-        bool bRet = false;
-        return bRet;
+        return false;
     }
 
     public virtual LicenseResultCode ActivateFloatingLicense(string licenseKey, out string activationKey)
     {
         activationKey = string.Empty;
-        LicenseResultCode activationResult = LicenseResultCode.None;
-        return activationResult;
+        return LicenseResultCode.None;
     }
 
     public virtual bool ReleaseFloatingLicense(string licenseKey, out string activationKey)
@@ -324,14 +321,12 @@ public partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
     public virtual LicenseResultCode IsFloatingLicenseActivated(string licenseKey, out string activationKey)
     {
         activationKey = string.Empty;
-        LicenseResultCode activationResult = LicenseResultCode.None;
-        return activationResult;
+        return LicenseResultCode.None;
     }
 
     public virtual int GetValidationResult()
     {
-        int result = -1;
-        return result;
+        return -1;
     }
 
     public virtual string GetActivatedLicenses(out string activatedLicenses)
@@ -343,8 +338,7 @@ public partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
 
     public virtual bool IsDbFileValid(string dbFile)
     {
-        bool bRet = false;
-        return bRet;
+        return false;
     }
 
     public bool ConnectLicenseDb(string licenseKey, string nodeName, string location)
@@ -511,8 +505,7 @@ public partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
 
     public virtual bool StoreFloatingLicenseLocation(string licenseKeyToStore, out bool bStoredLocally, out bool bStoredPerUser, out string message)
     {
-        bool bRet = StoreLocationValue(licenseKeyToStore, 0, out bStoredLocally, out bStoredPerUser, out message);
-        return bRet;
+        return StoreLocationValue(licenseKeyToStore, 0, out bStoredLocally, out bStoredPerUser, out message);
     }
 
     public FloatingDbType GuessFloatingDbType(string dbFile)

@@ -610,8 +610,7 @@ public class FloatingLicenseStore : FloatingLicenseManager
 
 	public override bool IsDbFileValid(string fileName)
 	{
-		bool valid = Matcher.Compare(PathBuilder.GetExtension(fileName), StringTable.Get(30666), true) == 0 || Matcher.Compare(PathBuilder.GetExtension(fileName), StringTable.Get(30599), true) == 0;
-		return valid;
+		return Matcher.Compare(PathBuilder.GetExtension(fileName), StringTable.Get(30666), true) == 0 || Matcher.Compare(PathBuilder.GetExtension(fileName), StringTable.Get(30599), true) == 0;
 	}
 
 	public override bool IsOffline(out bool isOffline, out string errorMessage)

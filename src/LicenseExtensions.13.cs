@@ -131,8 +131,7 @@ internal static partial class LicenseExtensions
         {
             ReferenceSwapper.Swap(result, ref response, ref result);
         }
-        string answer = result;
-        return answer;
+        return result;
     }
 
     /// <summary>
@@ -167,8 +166,7 @@ internal static partial class LicenseExtensions
         catch
         {
         }
-        string answer = value;
-        return answer;
+        return value;
     }
 
     /// <summary>
@@ -179,8 +177,7 @@ internal static partial class LicenseExtensions
         Dictionary<string, object> parameters = DictionaryFactory.Create(ByteSource.Get());
         DictionaryAdder.Add(parameters, StringTable.Get(88490), argument);
         TaskAwaiter<string> awaiter = ResponseDecoder.GetAwaiter(RequestBuilder.Send(license, url, StringTable.Get(88507), parameters, CancellationTokenSource2.GetToken()));
-        string result = TaskResultReader.GetResult(ref awaiter);
-        return result;
+        return TaskResultReader.GetResult(ref awaiter);
     }
 
     /// <summary>
@@ -194,8 +191,7 @@ internal static partial class LicenseExtensions
         DictionaryAdder.Add(parameters, StringTable.Get(88155), secondArgument);
         DictionaryAdder.Add(parameters, StringTable.Get(88167), flag);
         TaskAwaiter<string> awaiter = ResponseDecoder.GetAwaiter(RequestBuilder.Send(license, url, StringTable.Get(88172), parameters, CancellationTokenSource2.GetToken()));
-        string result = TaskResultReader.GetResult(ref awaiter);
-        return result;
+        return TaskResultReader.GetResult(ref awaiter);
     }
 
     [Serializable]

@@ -8,8 +8,7 @@ internal static partial class LicenseExtensions
     {
         // Each helper passes a name and value pairs built from StringTable entries; the names must
         // stay paired with their own values, and the pair order is kept as written.
-        string response = LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46993), new (string, object)[] { (StringTable.ouz(47009), key), (StringTable.ouz(47014), data), (StringTable.ouz(47032), flag) });
-        return response;
+        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46993), new (string, object)[] { (StringTable.ouz(47009), key), (StringTable.ouz(47014), data), (StringTable.ouz(47032), flag) });
     }
 
     public static string ResolveResponse(this QlmLicenseLib.QlmLicense license, string endpoint, string key, string value, ref string detail)
@@ -44,8 +43,7 @@ internal static partial class LicenseExtensions
         // detail is cleared before the request so the out parameter is assigned on every path,
         // including when zvy throws after this point.
         detail = string.Empty;
-        string response = LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46847), new (string, object)[] { (StringTable.ouz(46732), key) });
-        return response;
+        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46847), new (string, object)[] { (StringTable.ouz(46732), key) });
     }
 
     public static string ProcessReturnedToken(this QlmLicenseLib.QlmLicense license, string endpoint, string key, ref string detail)
@@ -64,14 +62,12 @@ internal static partial class LicenseExtensions
 
     public static string ComposeLicenseMessage(this QlmLicenseLib.QlmLicense license, string endpoint, string key, string value)
     {
-        string response = LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46433), new (string, object)[] { (StringTable.ouz(46445), key), (StringTable.ouz(46458), value) });
-        return response;
+        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46433), new (string, object)[] { (StringTable.ouz(46445), key), (StringTable.ouz(46458), value) });
     }
 
     public static string SendExtendedRequest(this QlmLicenseLib.QlmLicense license, string endpoint, string key, string firstValue, string secondValue)
     {
-        string response = LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46341), new (string, object)[] { (StringTable.ouz(46366), key), (StringTable.ouz(46383), firstValue), (StringTable.ouz(46392), secondValue) });
-        return response;
+        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46341), new (string, object)[] { (StringTable.ouz(46366), key), (StringTable.ouz(46383), firstValue), (StringTable.ouz(46392), secondValue) });
     }
 
     public static string ParseServerReply(this QlmLicenseLib.QlmLicense license, string endpoint, string key, ref string detail)
@@ -96,14 +92,12 @@ internal static partial class LicenseExtensions
 
     public static string BuildStatusQuery(this QlmLicenseLib.QlmLicense license, string endpoint, string key, string value)
     {
-        string response = LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46525), new (string, object)[] { (StringTable.ouz(46160), key), (StringTable.ouz(46177), value) });
-        return response;
+        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46525), new (string, object)[] { (StringTable.ouz(46160), key), (StringTable.ouz(46177), value) });
     }
 
     public static string LoadLicenseNotice(this QlmLicenseLib.QlmLicense license, string endpoint, string key)
     {
-        string response = LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46323), new (string, object)[] { (StringTable.ouz(46218), key) });
-        return response;
+        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(46323), new (string, object)[] { (StringTable.ouz(46218), key) });
     }
 
     /// <summary>

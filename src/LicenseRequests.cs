@@ -147,7 +147,6 @@ internal static class LicenseRequests
         });
         // The reply is parsed into a LicenseRecord with ttd, unlike the other calls, which return
         // a string.
-        LicenseRecord record = LicenseRecordParser.ttd(response);
-        return record;
+        return LicenseRecordParser.ttd(response);
     }
 }

@@ -5,33 +5,28 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         // The login settings ride in the request header. A fresh request is built on every call,
         // so headers never leak between calls.
         request.LicenseHeader = loginSettings;
-        System.Threading.Tasks.Task<LicenseValidationResponse> result = LicenseValidationInvoker.Invoke(this, request);
-        return result;
+        return LicenseValidationInvoker.Invoke(this, request);
     }
     /// <remarks/>
     public System.Threading.Tasks.Task ValidateLicenseAsync() {
         // The operation takes no arguments, so the channel is fetched on each call and the task is
         // returned without awaiting. Faults surface only when the caller awaits.
-        System.Threading.Tasks.Task result = ValidateLicenseSender.Send(ChannelProvider.GetChannel(this));
-        return result;
+        return ValidateLicenseSender.Send(ChannelProvider.GetChannel(this));
     }
     /// <remarks/>
     public System.Threading.Tasks.Task GetLicenseFileHttpAsync() {
-        System.Threading.Tasks.Task result = LicenseFileSender.Send(ChannelProvider.GetChannel(this));
-        return result;
+        return LicenseFileSender.Send(ChannelProvider.GetChannel(this));
     }
     /// <remarks/>
     public System.Threading.Tasks.Task ActivateKeyAsync() {
-        System.Threading.Tasks.Task result = ActivateKeySender.Send(ChannelProvider.GetChannel(this));
-        return result;
+        return ActivateKeySender.Send(ChannelProvider.GetChannel(this));
     }
     /// <remarks/>
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     System.Threading.Tasks.Task<RenewSubscriptionResponse> QlmAspService.QlmServiceSoap.RenewSubscriptionAsync(RenewSubscriptionRequest request) {
         // This interface member is hidden from IntelliSense. Callers normally go through the typed
         // overload, which builds the request and sets its header.
-        System.Threading.Tasks.Task<RenewSubscriptionResponse> result = RenewSubscriptionSender.Send(ChannelProvider.GetChannel(this), request);
-        return result;
+        return RenewSubscriptionSender.Send(ChannelProvider.GetChannel(this), request);
     }
     /// <remarks/>
     public System.Threading.Tasks.Task<RenewSubscriptionResponse> RenewSubscriptionWithDetailsAsync(LoginSettings loginSettings, string subscriptionId, System.DateTime requestedExpiry) {
@@ -44,14 +39,12 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         // The client itself implements QlmServiceSoap, so it can be passed here in place of a
         // channel. This typed overload only fills in the request; sending is left to the same
         // sender the interface member uses.
-        System.Threading.Tasks.Task<RenewSubscriptionResponse> result = RenewSubscriptionSender.Send(this, request);
-        return result;
+        return RenewSubscriptionSender.Send(this, request);
     }
     /// <remarks/>
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     System.Threading.Tasks.Task<RenewSubscriptionExResponse> QlmAspService.QlmServiceSoap.RenewSubscriptionExAsync(RenewSubscriptionExRequest request) {
-        System.Threading.Tasks.Task<RenewSubscriptionExResponse> result = RenewSubscriptionExSender.Send(ChannelProvider.GetChannel(this), request);
-        return result;
+        return RenewSubscriptionExSender.Send(ChannelProvider.GetChannel(this), request);
     }
     /// <remarks/>
     public System.Threading.Tasks.Task<RenewSubscriptionExResponse> RenewSubscriptionExWithDetailsAsync(LoginSettings loginSettings, string subscriptionKey, System.DateTime expiresAt, int sequence, bool autoRenew, string note) {
@@ -64,14 +57,12 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         request.Note = note;
         // The client is passed rather than a channel, the same as in the plain renewal overload.
         // The Ex request carries the key, expiry, sequence, auto-renew flag and note set above.
-        System.Threading.Tasks.Task<RenewSubscriptionExResponse> result = RenewSubscriptionExSender.Send(this, request);
-        return result;
+        return RenewSubscriptionExSender.Send(this, request);
     }
     /// <remarks/>
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     System.Threading.Tasks.Task<RenewSubscriptionEx2Response> QlmAspService.QlmServiceSoap.RenewSubscriptionEx2Async(RenewSubscriptionEx2Request request) {
-        System.Threading.Tasks.Task<RenewSubscriptionEx2Response> result = RenewSubscriptionEx2Sender.Send(ChannelProvider.GetChannel(this), request);
-        return result;
+        return RenewSubscriptionEx2Sender.Send(ChannelProvider.GetChannel(this), request);
     }
     /// <remarks/>
     public System.Threading.Tasks.Task<RenewSubscriptionEx2Response> RenewSubscriptionEx2WithDetailsAsync(LoginSettings loginSettings, string subscriptionKey, System.DateTime expiresAt, int sequence, bool autoRenew, string note, string tag) {
@@ -85,41 +76,34 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         request.Ex2Tag = tag;
         // The client is passed rather than a channel here too. Ex2 differs from Ex only by the
         // extra tag field.
-        System.Threading.Tasks.Task<RenewSubscriptionEx2Response> result = RenewSubscriptionEx2Sender.Send(this, request);
-        return result;
+        return RenewSubscriptionEx2Sender.Send(this, request);
     }
     /// <remarks/>
     public System.Threading.Tasks.Task RenewSubscriptionHttpAsync() {
         // This is the parameterless HTTP form of renewal, separate from the typed renewal
         // overloads above.
-        System.Threading.Tasks.Task result = RenewHttpSender.Send(ChannelProvider.GetChannel(this));
-        return result;
+        return RenewHttpSender.Send(ChannelProvider.GetChannel(this));
     }
     /// <remarks/>
     public System.Threading.Tasks.Task RenewMaintenancePlanAsync() {
-        System.Threading.Tasks.Task result = RenewMaintenancePlanSender.Send(ChannelProvider.GetChannel(this));
-        return result;
+        return RenewMaintenancePlanSender.Send(ChannelProvider.GetChannel(this));
     }
     /// <remarks/>
     public System.Threading.Tasks.Task QlmWebHookHandlerAsync() {
         // The web hook call is forwarded with no payload of its own. Whatever data it uses is not
         // passed from this client.
-        System.Threading.Tasks.Task result = WebHookSender.Send(ChannelProvider.GetChannel(this));
-        return result;
+        return WebHookSender.Send(ChannelProvider.GetChannel(this));
     }
     /// <remarks/>
     public System.Threading.Tasks.Task EnableMaintenancePlanAsync() {
-        System.Threading.Tasks.Task result = EnableMaintenancePlanSender.Send(ChannelProvider.GetChannel(this));
-        return result;
+        return EnableMaintenancePlanSender.Send(ChannelProvider.GetChannel(this));
     }
     /// <remarks/>
     public System.Threading.Tasks.Task ReleaseLicenseHttpAsync() {
-        System.Threading.Tasks.Task result = ReleaseLicenseSender.Send(ChannelProvider.GetChannel(this));
-        return result;
+        return ReleaseLicenseSender.Send(ChannelProvider.GetChannel(this));
     }
     /// <remarks/>
     public System.Threading.Tasks.Task RevokeLicenseHttpAsync() {
-        System.Threading.Tasks.Task result = RevokeLicenseSender.Send(ChannelProvider.GetChannel(this));
-        return result;
+        return RevokeLicenseSender.Send(ChannelProvider.GetChannel(this));
     }
 }

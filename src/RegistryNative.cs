@@ -37,8 +37,7 @@ internal static class RegistryNative
     [SupportedOSPlatform("windows")]
     public static string ReadStringValue(nuint root, string subpath, string value)
     {
-        string str = ReadStringValueFromKey(root, subpath, RegOp.Wow6464Key, value);
-        return str;
+        return ReadStringValueFromKey(root, subpath, RegOp.Wow6464Key, value);
     }
 
     /// <summary>
@@ -47,8 +46,7 @@ internal static class RegistryNative
     [SupportedOSPlatform("windows")]
     public static string ReadLargeStringValue(nuint root, string subpath, string value)
     {
-        string str = ReadStringValueFromKey(root, subpath, RegOp.Wow6432Key, value);
-        return str;
+        return ReadStringValueFromKey(root, subpath, RegOp.Wow6432Key, value);
     }
 
     /// <summary>
@@ -136,8 +134,7 @@ internal static class RegistryNative
     public static long DeleteKey(nuint root, string subkey, RegOp regop)
     {
         uint reserved = 0u;
-        int status = RegDeleteKeyExA(root, subkey, 983103 | (int)regop, reserved);
-        return status;
+        return RegDeleteKeyExA(root, subkey, 983103 | (int)regop, reserved);
     }
 
     [SupportedOSPlatform("windows")]

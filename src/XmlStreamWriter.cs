@@ -30,8 +30,7 @@ internal class XmlStreamWriter
         // The second false means invalid characters are replaced during encoding rather than
         // throwing.
         UTF8Encoding encoding = new UTF8Encoding(false, false);
-        byte[] bin = encoding.GetBytes(xmlout);
-        return bin;
+        return encoding.GetBytes(xmlout);
     }
 
     public string GetXml()

@@ -739,8 +739,7 @@ namespace QlmLicenseLib
                 // -1, MinValue and empty are the "no change" values of the three New* fields, and
                 // any other value counts as a server change. With no setter, XmlSerializer never
                 // writes this property.
-                bool res = NewExpiryDate != DateTime.MinValue || !string.IsNullOrEmpty(NewFeatures) || !(NewFloatingSeats == -1);
-                return res;
+                return NewExpiryDate != DateTime.MinValue || !string.IsNullOrEmpty(NewFeatures) || !(NewFloatingSeats == -1);
             }
         }
 

@@ -82,8 +82,7 @@ namespace QlmLicenseLib
             // ParseResponseCode fills errorMessage and gives the result. The method returns true
             // only when the parsed response code counts as success.
             objResp = wsUtils.ParseXMLResponse(strXML);
-            bool tempSetUserData = wsUtils.ParseResponseCode(objResp.response, ref errorMessage);
-            return tempSetUserData;
+            return wsUtils.ParseResponseCode(objResp.response, ref errorMessage);
         }
 
         /// <summary>
@@ -142,8 +141,7 @@ namespace QlmLicenseLib
                 strXML = HandleWebError(GetLicenseKeyTableRowID(), wex, webServiceUrl);
             }
             objResp = wsUtils.ParseXMLResponse(strXML);
-            bool tempSetUserDataInActivationLog = wsUtils.ParseResponseCode(objResp.response, ref errorMessage);
-            return tempSetUserDataInActivationLog;
+            return wsUtils.ParseResponseCode(objResp.response, ref errorMessage);
         }
 
         /// <summary>
@@ -333,8 +331,7 @@ namespace QlmLicenseLib
                 strXML = HandleWebError(GetLicenseKeyTableRowID(), wex, webServiceUrl);
             }
             objResp = wsUtils.ParseXMLResponse(strXML);
-            bool tempSetProductProperties = wsUtils.ParseResponseCode(objResp.response, ref errorMessage);
-            return tempSetProductProperties;
+            return wsUtils.ParseResponseCode(objResp.response, ref errorMessage);
         }
 
         /// <summary>
@@ -396,8 +393,7 @@ namespace QlmLicenseLib
                 strXML = HandleWebError(GetLicenseKeyTableRowID(), wex, webServiceUrl);
             }
             objResp = wsUtils.ParseXMLResponse(strXML);
-            bool tempUpgradeProductProperties = wsUtils.ParseResponseCode(objResp.response, ref errorMessage);
-            return tempUpgradeProductProperties;
+            return wsUtils.ParseResponseCode(objResp.response, ref errorMessage);
         }
 
         /// <summary>

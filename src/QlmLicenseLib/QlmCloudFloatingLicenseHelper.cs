@@ -460,8 +460,7 @@ namespace QlmLicenseLib
 
         public virtual int GetNumRunningInstances()
         {
-            int numRunningInstances = license.GetNumberOfRunningInstancesEx1(false);
-            return numRunningInstances;
+            return license.GetNumberOfRunningInstancesEx1(false);
         }
 
         public virtual ILicenseInfo CheckoutLicense(out string message)

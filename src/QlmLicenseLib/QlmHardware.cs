@@ -608,8 +608,7 @@ namespace QlmLicenseLib
 
         public string GetFirstMACAddress()
         {
-            var returnValue = GetFirstMACAddress(false);
-            return returnValue;
+            return GetFirstMACAddress(false);
         }
 
         /// <summary>
@@ -764,8 +763,7 @@ namespace QlmLicenseLib
 
         public string GetMotherBoardSerialNumber()
         {
-            var returnValue = GetMotherBoardSerialNumberEx(out string errorMessage);
-            return returnValue;
+            return GetMotherBoardSerialNumberEx(out string errorMessage);
         }
 
         /// <summary>
@@ -818,8 +816,7 @@ namespace QlmLicenseLib
 
         public string GetSystemEnclosureSerialNumber()
         {
-            var returnValue = GetSystemEnclosureSerialNumberEx(out string errorMessage);
-            return returnValue;
+            return GetSystemEnclosureSerialNumberEx(out string errorMessage);
         }
 
         /// <summary>
@@ -871,8 +868,7 @@ namespace QlmLicenseLib
 
         public string GetBIOSSerialNumber()
         {
-            var returnValue = GetBIOSSerialNumberEx(out string errorMessage);
-            return returnValue;
+            return GetBIOSSerialNumberEx(out string errorMessage);
         }
 
         /// <summary>
@@ -924,8 +920,7 @@ namespace QlmLicenseLib
 
         public string GetComputerSystemSerialNumber()
         {
-            var returnValue = GetComputerSystemSerialNumberEx(out string errorMessage);
-            return returnValue;
+            return GetComputerSystemSerialNumberEx(out string errorMessage);
         }
 
 
@@ -1028,14 +1023,12 @@ namespace QlmLicenseLib
 
         public string GetMachineName()
         {
-            var returnValue = Environment.MachineName;
-            return returnValue;
+            return Environment.MachineName;
         }
 
         private static bool IsOperatingSystemWindows()
         {
-            var returnValue = Environment.OSVersion.Platform == PlatformID.Win32NT;
-            return returnValue;
+            return Environment.OSVersion.Platform == PlatformID.Win32NT;
         }
 
 
@@ -1137,8 +1130,7 @@ namespace QlmLicenseLib
         {
             var callingAssembly = Assembly.GetCallingAssembly();
             var filePath = callingAssembly.Location.ToUpper();
-            var returnValue = GetUSBSerialNumber(filePath);
-            return returnValue;
+            return GetUSBSerialNumber(filePath);
         }
 
         /// <summary>
@@ -1639,20 +1631,17 @@ namespace QlmLicenseLib
                 }
             }
 
-            var value1 = returnValue.Trim();
-            return value1;
+            return returnValue.Trim();
         }
 
         public string GetUniqueSystemIdentifier2()
         {
-            var returnValue = GetUniqueSystemIdentifierEx2(out string decisionLog);
-            return returnValue;
+            return GetUniqueSystemIdentifierEx2(out string decisionLog);
         }
 
         public string GetUniqueSystemIdentifierEx2(out string decisionLog)
         {
-            var returnValue = GetUniqueSystemIdentifierEx3(ECombinedLicenseBinding.All, out decisionLog);
-            return returnValue;
+            return GetUniqueSystemIdentifierEx3(ECombinedLicenseBinding.All, out decisionLog);
         }
 
         /// <summary>
@@ -1827,8 +1816,7 @@ namespace QlmLicenseLib
 
         public bool IsRunningAsUwp()
         {
-            var uwp = false;
-            return uwp;
+            return false;
         }
 
         /// <summary>
@@ -1844,8 +1832,7 @@ namespace QlmLicenseLib
                 // Minor is divided by 10 with a double, so minor 10 or more would overflow into
                 // the major part. For example, 6.10 would give 7.0.
                 var operatingSystemVersion = major + minor / 10d;
-                bool retVal = operatingSystemVersion <= 6.1;
-                return retVal;
+                return operatingSystemVersion <= 6.1;
             }
         }
 

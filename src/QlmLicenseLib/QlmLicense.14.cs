@@ -221,8 +221,7 @@ namespace QlmLicenseLib
 
 		public static ContractDescription ConfigContractDescription()
 		{
-			var description = ContractDescription.GetContract(typeof(QlmAspService.QlmServiceSoap));
-			return description;
+			return ContractDescription.GetContract(typeof(QlmAspService.QlmServiceSoap));
 		}
 
 		internal LicenseServiceClient3 CreateServiceClient(string webServiceUrl, string requestHeader)

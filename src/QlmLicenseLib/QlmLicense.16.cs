@@ -188,8 +188,7 @@ namespace QlmLicenseLib
 
         private string ParseSoapValue(string value)
         {
-            string result = System.Net.WebUtility.HtmlDecode(value);
-            return result;
+            return System.Net.WebUtility.HtmlDecode(value);
         }
 
         /// <summary>

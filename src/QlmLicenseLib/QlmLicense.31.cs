@@ -130,8 +130,7 @@ namespace QlmLicenseLib
 			var path = CommonDataPath;
 			var extension = Path.GetExtension(path);
 			var directory = Path.GetDirectoryName(path);
-			var returnValue = string.Concat(directory, "UNREADABLE_SEPARATOR", fileName, extension);
-			return returnValue;
+			return string.Concat(directory, "UNREADABLE_SEPARATOR", fileName, extension);
 		}
 
 		/// <summary>

@@ -394,8 +394,7 @@ namespace QlmLicenseLib
 				computerID = GetComputerID(licenseBinding);
 			}
 
-			string returnCode = QlmKeyCode.GenerateDeactivationCode(activationKey, computerID, wsUtils.EncryptionKey, DateTime.UtcNow);
-			return returnCode;
+			return QlmKeyCode.GenerateDeactivationCode(activationKey, computerID, wsUtils.EncryptionKey, DateTime.UtcNow);
 		}
 	}
 }

@@ -37,8 +37,7 @@ namespace QlmLicenseLib {
 
         private IntPtr EmptyHandle {
             get {
-                IntPtr ptr = IntPtr.Zero;
-                return ptr;
+                return IntPtr.Zero;
             }
         }
 

@@ -201,8 +201,7 @@ namespace QlmLicenseLib
             // bytes give 3 chars.
             char[] chars = new char[raw.Length / 2];
             Buffer.BlockCopy(raw, 0, chars, 0, raw.Length);
-            string result = new string(chars);
-            return result;
+            return new string(chars);
         }
 
         private void CopyStream(Stream input, Stream output)

@@ -312,8 +312,7 @@ namespace QlmLicenseLib
             }
 
             ILicenseInfo license = new LicenseInfo();
-            bool success = Deserialize_license_file(outMessage, out license, out message);
-            return success;
+            return Deserialize_license_file(outMessage, out license, out message);
         }
 
         //////////////////////////////////////////////////////////////////////////

@@ -49,8 +49,7 @@ namespace QlmLicenseLib
                     EventLogger.Log(1, 735, StringTable.Get(62365), ErrorMessageFormatter.Format(StringTable.Get(62379), filePath, ex.Message));
                 }
             }
-            string result = licenseXml;
-            return result;
+            return licenseXml;
         }
 
         /// <summary>
