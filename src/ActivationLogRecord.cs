@@ -326,7 +326,7 @@ internal class ActivationLogRecord
         {
             // ToString is not overridden here, so the logged text carries the type name rather
             // than the row's values.
-            EventLogger.rab(1, 5, StringTable.ouz(16924), StringTable.ouz(16938) + ToString() + StringTable.ouz(17139) + ex.Message);
+            EventLogger.Log(1, 5, StringTable.ouz(16924), StringTable.ouz(16938) + ToString() + StringTable.ouz(17139) + ex.Message);
         }
     }
 

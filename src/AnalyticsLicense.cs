@@ -75,7 +75,7 @@ public class AnalyticsLicense : ILicenseRecord
 	/// Every instance gets its own LicenseInfo from the factory at construction, so License is
 	/// non-null until a caller assigns null.
 	/// </summary>
-	private QlmLicenseLib.LicenseInfo license = (QlmLicenseLib.LicenseInfo)LicenseInfoFactory.qzn();
+	private QlmLicenseLib.LicenseInfo license = (QlmLicenseLib.LicenseInfo)LicenseInfoFactory.Create();
 
 	public string Description
 	{

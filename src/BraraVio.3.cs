@@ -191,7 +191,7 @@ public class LicenseServiceClient3 : QlmServiceClient {
         public int TimeoutSeconds {
             set {
                 // The value is in seconds and is passed on unchanged.
-                SingletonHolder3533.ApplyTimeout(this, value);
+                BindingTimeoutSetter.ApplyTimeout(this, value);
             }
         }
 }

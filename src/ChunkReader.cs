@@ -12,8 +12,8 @@ internal sealed class ChunkReader : IDisposable {
 	}
 
 	public void Dispose() {
-		if ( !SegmentState.rtd( segment ) ) {
-			SegmentPool.rzh( segment );
+		if ( !SegmentState.IsEmpty( segment ) ) {
+			SegmentPool.Clear( segment );
 
 			segment = EmptySegment;
 		}
@@ -24,7 +24,7 @@ internal sealed class ChunkReader : IDisposable {
 	/// From 8, asking 12 gives 16 and asking 40 gives 40. An empty segment counts as 0.
 	/// </summary>
 	public void EnsureCapacity( int pm ) {
-		int result = ( !SegmentState.rtd( segment ) ? SegmentMeasure.sap( segment ) : 0 );
+		int result = ( !SegmentState.IsEmpty( segment ) ? SegmentMeasure.GetLength( segment ) : 0 );
 
 		if ( pm > result ) {
 			if ( result != 0 )
@@ -35,33 +35,33 @@ internal sealed class ChunkReader : IDisposable {
 
 			// The old segment goes back to the pool before being replaced, so its contents are not
 			// carried over.
-			if ( !SegmentState.rtd( segment ) )
-				SegmentPool.rzh( segment );
+			if ( !SegmentState.IsEmpty( segment ) )
+				SegmentPool.Clear( segment );
 
-			segment = SegmentFactory.sar( result );
+			segment = SegmentFactory.Create( result );
 		}
 	}
 
 	public string ReadText( int pm ) {
-		if ( ( ( 0 < pm ) && !SegmentState.rtd( segment ) ) ) {
+		if ( ( ( 0 < pm ) && !SegmentState.IsEmpty( segment ) ) ) {
 			// Clamps pm to capacity. Zero, negative pm or an empty segment yields null.
-			if ( ( pm > SegmentMeasure.sap( segment ) ) )
-				pm = SegmentMeasure.sap( segment );
+			if ( ( pm > SegmentMeasure.GetLength( segment ) ) )
+				pm = SegmentMeasure.GetLength( segment );
 
-			return TextSlicer.sav( SegmentData.sat( segment ), pm );
+			return TextSlicer.Slice( SegmentData.GetData( segment ), pm );
 		} else
 			return null;
 	}
 
 	public string ReadToken( int pm ) {
-		string result = LineScanner.sax( this, pm );
+		string result = LineScanner.ReadText( this, pm );
 		int pos;
 
-		if ( !StringChecker.pfo( result ) ) {
-			if ( -1 != ( pos = CharSearch.saz( result, ':', 1 ) ) ) {
-				result = ContentTruncator.rap( result, 1, pos - 1 );
-			} else if ( 1 < ( pos = CharFinder.sbb( result, '\0' ) ) ) {
-				result = ContentTruncator.rap( result, 1, pos - 1 );
+		if ( !StringChecker.IsNullOrEmpty( result ) ) {
+			if ( -1 != ( pos = CharSearch.IndexOf( result, ':', 1 ) ) ) {
+				result = ContentTruncator.SafeSubstring( result, 1, pos - 1 );
+			} else if ( 1 < ( pos = CharFinder.IndexOf( result, '\0' ) ) ) {
+				result = ContentTruncator.SafeSubstring( result, 1, pos - 1 );
 			} else {
 				result = null;
 			}
@@ -69,5 +69,5 @@ internal sealed class ChunkReader : IDisposable {
 		return result;
 	}
 
-	private static readonly Segment EmptySegment = EmptySegmentSource.sbd();
+	private static readonly Segment EmptySegment = EmptySegmentSource.CreateEmpty();
 }

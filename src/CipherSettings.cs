@@ -9,44 +9,44 @@ class CipherSettings
 
    internal static CryptoEngine CreateSmallEngine()
    {
-      BigNumber prime = SharedInstanceHolder042.acci(609974289077L);
-      BigNumber coefficientA = SharedInstanceHolder042.acci(255468607911L);
-      BigNumber coefficientB = SharedInstanceHolder039.accc(619685643);
-      BigNumber order = SharedInstanceHolder042.acci(609972751777L);
-      BigNumber generatorX = SharedInstanceHolder042.acci(387449541599L);
-      BigNumber generatorY = SharedInstanceHolder042.acci(343490943736L);
-      CipherState curve = SharedInstanceHolder231.acqw(prime, coefficientA, coefficientB);
+      BigNumber prime = Int64BigNumberFactory.Create(609974289077L);
+      BigNumber coefficientA = Int64BigNumberFactory.Create(255468607911L);
+      BigNumber coefficientB = Int32BigNumberFactory.Create(619685643);
+      BigNumber order = Int64BigNumberFactory.Create(609972751777L);
+      BigNumber generatorX = Int64BigNumberFactory.Create(387449541599L);
+      BigNumber generatorY = Int64BigNumberFactory.Create(343490943736L);
+      CipherState curve = CipherStateFactory.Create(prime, coefficientA, coefficientB);
       CipherPair generator = new CipherPair(generatorX, generatorY, prime);
       int keySize = 5;
-      return SharedInstanceHolder232.acqy(curve, order, generator, keySize);
+      return CryptoEngineFactory.Create(curve, order, generator, keySize);
    }
 
    internal static CryptoEngine CreateMediumEngine()
    {
-      BigNumber prime = SharedInstanceHolder233.acra(StringTable.ouz(14698));
-      BigNumber coefficientA = SharedInstanceHolder233.acra(StringTable.ouz(14050));
-      BigNumber coefficientB = SharedInstanceHolder233.acra(StringTable.ouz(14626));
-      BigNumber order = SharedInstanceHolder233.acra(StringTable.ouz(14597));
-      BigNumber generatorX = SharedInstanceHolder233.acra(StringTable.ouz(14027));
-      BigNumber generatorY = SharedInstanceHolder233.acra(StringTable.ouz(13930));
-      CipherState curve = SharedInstanceHolder231.acqw(prime, coefficientA, coefficientB);
+      BigNumber prime = BigNumberParser.Parse(StringTable.ouz(14698));
+      BigNumber coefficientA = BigNumberParser.Parse(StringTable.ouz(14050));
+      BigNumber coefficientB = BigNumberParser.Parse(StringTable.ouz(14626));
+      BigNumber order = BigNumberParser.Parse(StringTable.ouz(14597));
+      BigNumber generatorX = BigNumberParser.Parse(StringTable.ouz(14027));
+      BigNumber generatorY = BigNumberParser.Parse(StringTable.ouz(13930));
+      CipherState curve = CipherStateFactory.Create(prime, coefficientA, coefficientB);
       CipherPair generator = new CipherPair(generatorX, generatorY, prime);
       int keySize = 10;
-      return SharedInstanceHolder232.acqy(curve, order, generator, keySize);
+      return CryptoEngineFactory.Create(curve, order, generator, keySize);
    }
 
    internal static CryptoEngine CreateLargeEngine()
    {
-      BigNumber prime = SharedInstanceHolder233.acra(StringTable.ouz(13651));
-      BigNumber coefficientA = SharedInstanceHolder233.acra(StringTable.ouz(13420));
-      BigNumber coefficientB = SharedInstanceHolder233.acra(StringTable.ouz(13720));
-      BigNumber order = SharedInstanceHolder233.acra(StringTable.ouz(13330));
-      BigNumber generatorX = SharedInstanceHolder233.acra(StringTable.ouz(13688));
-      BigNumber generatorY = SharedInstanceHolder233.acra(StringTable.ouz(13601));
-      CipherState curve = SharedInstanceHolder231.acqw(prime, coefficientA, coefficientB);
+      BigNumber prime = BigNumberParser.Parse(StringTable.ouz(13651));
+      BigNumber coefficientA = BigNumberParser.Parse(StringTable.ouz(13420));
+      BigNumber coefficientB = BigNumberParser.Parse(StringTable.ouz(13720));
+      BigNumber order = BigNumberParser.Parse(StringTable.ouz(13330));
+      BigNumber generatorX = BigNumberParser.Parse(StringTable.ouz(13688));
+      BigNumber generatorY = BigNumberParser.Parse(StringTable.ouz(13601));
+      CipherState curve = CipherStateFactory.Create(prime, coefficientA, coefficientB);
       CipherPair generator = new CipherPair(generatorX, generatorY, prime);
       int keySize = 16;
-      return SharedInstanceHolder232.acqy(curve, order, generator, keySize);
+      return CryptoEngineFactory.Create(curve, order, generator, keySize);
    }
 
    public CryptoEngine Core
@@ -59,24 +59,24 @@ class CipherSettings
 
    public CipherSettings(int keySize = 5)
    {
-      if ((!SharedInstanceHolder234.acrc(ValidKeySizes, keySize) ? 0 : 1) == 0)
+      if ((!KeySizeListChecker.Contains(ValidKeySizes, keySize) ? 0 : 1) == 0)
       {
-         throw ArgumentErrorFactory.rsv(StringTable.ouz(13516), keySize, StringTable.ouz(13547));
+         throw ArgumentErrorFactory.Create(StringTable.ouz(13516), keySize, StringTable.ouz(13547));
       }
 
       if (keySize == 5)
       {            
-         this.engine = SharedInstanceHolder235.acre();
+         this.engine = SmallCurveEngineFactory.CreateSmallEngine();
       }
       else
       {
          if (keySize == 10)
          {
-            this.engine = SharedInstanceHolder236.acrg();
+            this.engine = MediumCurveEngineFactory.CreateMediumEngine();
          }
          else if (keySize == 16)
          {
-            this.engine = SharedInstanceHolder237.acri();
+            this.engine = LargeCurveEngineFactory.CreateLargeEngine();
          }
       }
    }
@@ -86,7 +86,7 @@ class CipherSettings
    {
       if ((engine == null ? 0 : 1) == 0)
       {
-         throw ArgumentNullThrower.rtp(StringTable.ouz(13117));
+         throw ArgumentNullThrower.Create(StringTable.ouz(13117));
       }
       this.engine = engine;
    }
@@ -94,29 +94,29 @@ class CipherSettings
    public void ExportKeyPair(out string privateKey, out string publicKey)
    {
       byte [] privateKeyBytes = null, publicKeyBytes = null;
-      SharedInstanceHolder239.acrm(SharedInstanceHolder238.acrk(this), ref privateKeyBytes, ref publicKeyBytes);
-      privateKey = Decoder.sjm(privateKeyBytes);
-      publicKey = Decoder.sjm(publicKeyBytes);
-      SharedInstanceHolder145.ackg(privateKeyBytes, 0, privateKeyBytes.Length);
+      CryptoEngineKeyGenerator.GenerateKeys(CipherSettingsCoreReader.GetCore(this), ref privateKeyBytes, ref publicKeyBytes);
+      privateKey = Decoder.EncodeBase32(privateKeyBytes);
+      publicKey = Decoder.EncodeBase32(publicKeyBytes);
+      KeyBytesClearer.Clear(privateKeyBytes, 0, privateKeyBytes.Length);
    }
 
    public string ImportPrivateKey(string privateKey)
    {
       if ((privateKey == null ? 0 : 1) == 0)
       {
-         throw ArgumentNullThrower.rtp(StringTable.ouz(12754));
+         throw ArgumentNullThrower.Create(StringTable.ouz(12754));
       }
-      string result = SharedInstanceHolder242.acrs(this, privateKey);
+      string result = CipherKeyTrimmer.Trim(this, privateKey);
       byte [] keyBytes;
       try
       {
-         keyBytes = bui.skc(result);
+         keyBytes = Base32KeyTextDecoder.DecodeBase32(result);
       }
       catch (System.FormatException ex)
       {
-         throw SharedInstanceHolder218.acpw(StringTable.ouz(12795), ex);
+         throw CipherKeyErrorFactory.Create(StringTable.ouz(12795), ex);
       }
-      SharedInstanceHolder243.acru(SharedInstanceHolder238.acrk(this), keyBytes);
+      CryptoEngineCiphertextValidator.ValidateCiphertext(CipherSettingsCoreReader.GetCore(this), keyBytes);
       return result;
    }
 
@@ -125,19 +125,19 @@ class CipherSettings
    {
       if ((publicKey == null ? 0 : 1) == 0)
       {
-         throw ArgumentNullThrower.rtp(StringTable.ouz(12717));
+         throw ArgumentNullThrower.Create(StringTable.ouz(12717));
       }
-      string result = SharedInstanceHolder242.acrs(this, publicKey);
+      string result = CipherKeyTrimmer.Trim(this, publicKey);
       byte [] keyBytes;
       try
       {
-         keyBytes = bui.skc(result);
+         keyBytes = Base32KeyTextDecoder.DecodeBase32(result);
       }
       catch (System.FormatException ex)
       {
-         throw SharedInstanceHolder218.acpw(StringTable.ouz(12352), ex);
+         throw CipherKeyErrorFactory.Create(StringTable.ouz(12352), ex);
       }
-      SharedInstanceHolder244.acrw(SharedInstanceHolder238.acrk(this), keyBytes);
+      CryptoEnginePairValidator.ValidatePairBytes(CipherSettingsCoreReader.GetCore(this), keyBytes);
       return result;
    }
 
@@ -145,24 +145,24 @@ class CipherSettings
    {
       if ((data == null ? 0 : 1) == 0)
       {
-         throw ArgumentNullThrower.rtp(StringTable.ouz(12381));
+         throw ArgumentNullThrower.Create(StringTable.ouz(12381));
       }
       if ((key == null ? 0 : 1) == 0)
       {
-         throw ArgumentNullThrower.rtp(StringTable.ouz(12389));
+         throw ArgumentNullThrower.Create(StringTable.ouz(12389));
       }
       byte [] keyBytes, dataBytes;
       try
       {
-         keyBytes = bui.skc(key);
+         keyBytes = Base32KeyTextDecoder.DecodeBase32(key);
       }
       catch (System.FormatException ex)
       {
-         throw SharedInstanceHolder218.acpw(StringTable.ouz(12398), ex);
+         throw CipherKeyErrorFactory.Create(StringTable.ouz(12398), ex);
       }
-      dataBytes = Encoder.sje(bvl.smi(), data);
-      string signature = SharedInstanceHolder246.acsa(SharedInstanceHolder245.acry(SharedInstanceHolder238.acrk(this), dataBytes, keyBytes));
-      SharedInstanceHolder145.ackg(keyBytes, 0, keyBytes.Length);
+      dataBytes = Encoder.GetBytes(Utf8EncodingProvider.GetUtf8(), data);
+      string signature = Base32SignatureEncoder.EncodeBase32(CryptoEngineEncryptor.Encrypt(CipherSettingsCoreReader.GetCore(this), dataBytes, keyBytes));
+      KeyBytesClearer.Clear(keyBytes, 0, keyBytes.Length);
       return signature;
    }
 
@@ -171,39 +171,39 @@ class CipherSettings
    {
       if ((publicKey == null ? 0 : 1) == 0)
       {
-         throw ArgumentNullThrower.rtp(StringTable.ouz(12514));
+         throw ArgumentNullThrower.Create(StringTable.ouz(12514));
       }
       if ((data == null ? 0 : 1) == 0)
       {
-         throw ArgumentNullThrower.rtp(StringTable.ouz(52925));
+         throw ArgumentNullThrower.Create(StringTable.ouz(52925));
       }
       if ((signature == null ? 0 : 1) == 0)
       {
-         throw ArgumentNullThrower.rtp(StringTable.ouz(52058));
+         throw ArgumentNullThrower.Create(StringTable.ouz(52058));
       }
       byte [] signatureBytes;
       byte [] publicKeyBytes;
 
       try
       {
-         signatureBytes = bui.skc(signature);
-         publicKeyBytes = SharedInstanceHolder247.acsc(publicKey);            
+         signatureBytes = Base32KeyTextDecoder.DecodeBase32(signature);
+         publicKeyBytes = Base32PublicKeyDecoder.DecodeBase32(publicKey);            
       }
       catch (System.FormatException)
       {
          return false;
       }
 
-      byte [] dataBytes = Encoder.sje(bvl.smi(), data);
-      return SharedInstanceHolder248.acse(SharedInstanceHolder238.acrk(this), publicKeyBytes, dataBytes, signatureBytes);
+      byte [] dataBytes = Encoder.GetBytes(Utf8EncodingProvider.GetUtf8(), data);
+      return CryptoEngineSignatureVerifier.VerifySignature(CipherSettingsCoreReader.GetCore(this), publicKeyBytes, dataBytes, signatureBytes);
    }
 
    static CipherSettings()
    {
-      List<int> sizes = SharedInstanceHolder249.acsg();
-      SharedInstanceHolder250.acsi(sizes, 5);
-      SharedInstanceHolder250.acsi(sizes, 10);
-      SharedInstanceHolder250.acsi(sizes, 16);
-      ValidKeySizes = SharedInstanceHolder251.acsk(sizes);
+      List<int> sizes = KeySizeListFactory.Create();
+      KeySizeListAppender.Add(sizes, 5);
+      KeySizeListAppender.Add(sizes, 10);
+      KeySizeListAppender.Add(sizes, 16);
+      ValidKeySizes = KeySizeListReadOnlyWrapper.AsReadOnly(sizes);
    }
 }

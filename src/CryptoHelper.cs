@@ -15,32 +15,32 @@ internal class CryptoHelper
 
         public static byte[] EncryptBytes(byte[] data, byte[] key, byte[] iv)
         {
-            MemoryStream memoryStream = MemoryStreamFactory.sim();
-            Aes aes = AesFactory.sio();
-            AesKeySetter.siq(aes, key);
-            AesIvSetter.sis(aes, iv);
-            CryptoStream cryptoStream = CryptoStreamFactory.siw(memoryStream, EncryptorFactory.siu(aes), CryptoStreamMode.Write);
-            StreamWriter2.siy(cryptoStream, data, 0, data.Length);
-            // The encrypted bytes are read from the memory stream only after sja has run on the
+            MemoryStream memoryStream = MemoryStreamFactory.Create();
+            Aes aes = AesFactory.Create();
+            AesKeySetter.SetKey(aes, key);
+            AesIvSetter.SetIV(aes, iv);
+            CryptoStream cryptoStream = CryptoStreamFactory.Create(memoryStream, EncryptorFactory.CreateEncryptor(aes), CryptoStreamMode.Write);
+            StreamWriter2.Write(cryptoStream, data, 0, data.Length);
+            // The encrypted bytes are read from the memory stream only after FlushFinalBlock has run on the
             // crypto stream, so the data written to it is finished before it is read.
-            CryptoStreamCloser.sja(cryptoStream);
-            return StreamBytesReader.sjc(memoryStream);
+            CryptoStreamCloser.FlushFinalBlock(cryptoStream);
+            return StreamBytesReader.ToArray(memoryStream);
         }
 
         private static System.Security.SecureString DecryptToSecureString(byte[] data, byte[] key, byte[] iv)
         { 
-            MemoryStream memoryStream = DecryptionStreamFactory.sjs(data, key, iv);
-            SecureString secure = SecureStringAllocator.sju();
-            // The decrypted bytes are turned into characters with the encoding from rbv, and those
+            MemoryStream memoryStream = DecryptionStreamFactory.DecryptToStream(data, key, iv);
+            SecureString secure = SecureStringAllocator.Create();
+            // The decrypted bytes are turned into characters with the encoding from Get, and those
             // characters are then copied into the SecureString.
-            char[] decoded = CharEncoder.sjw(EncodingProvider.rbv(), StreamBytesReader.sjc(memoryStream));
+            char[] decoded = CharEncoder.GetChars(EncodingProvider.Get(), StreamBytesReader.ToArray(memoryStream));
             char[] chars = decoded;
             // Characters are appended one at a time in their original order, so the SecureString
             // holds the decoded text unchanged.
             for (int index = 0; index < chars.Length; index++)
             {
                 char current = chars[index];
-                SecureStringWriter.sjy(secure, current);
+                SecureStringWriter.AppendChar(secure, current);
             }
             return secure;
         }
@@ -48,29 +48,29 @@ internal class CryptoHelper
             public static byte[] DecryptBytes(byte[] data, byte[] key, byte[] iv)
         {
             byte[] decrypted = null;
-            MemoryStream memoryStream = DecryptionStreamFactory.sjs(data, key, iv);
-            decrypted = StreamBytesReader.sjc(memoryStream);
+            MemoryStream memoryStream = DecryptionStreamFactory.DecryptToStream(data, key, iv);
+            decrypted = StreamBytesReader.ToArray(memoryStream);
             return decrypted;
         }
 
 
         public static System.IO.MemoryStream DecryptToStream(byte[] data, byte[] key, byte[] iv)
         {
-            MemoryStream memoryStream = MemoryStreamFactory.sim();
-            Aes aes = AesFactory.sio();
-            AesKeySetter.siq(aes, key);
-            AesIvSetter.sis(aes, iv);
-            CryptoStream cryptoStream = CryptoStreamFactory.siw(memoryStream, DecryptorFactory.ska(aes), CryptoStreamMode.Write);
-            StreamWriter2.siy(cryptoStream, data, 0, data.Length);
-            CryptoStreamCloser.sja(cryptoStream);
+            MemoryStream memoryStream = MemoryStreamFactory.Create();
+            Aes aes = AesFactory.Create();
+            AesKeySetter.SetKey(aes, key);
+            AesIvSetter.SetIV(aes, iv);
+            CryptoStream cryptoStream = CryptoStreamFactory.Create(memoryStream, DecryptorFactory.CreateDecryptor(aes), CryptoStreamMode.Write);
+            StreamWriter2.Write(cryptoStream, data, 0, data.Length);
+            CryptoStreamCloser.FlushFinalBlock(cryptoStream);
             return memoryStream;
         }
 
         public static string DecryptString(string value, System.Security.SecureString key, Encoding encoding)
         {
-            // The protected key is converted to bytes by ski before it is passed on together with
+            // The protected key is converted to bytes by SecureStringToString before it is passed on together with
             // the value and the encoding.
-            return EncryptValue.skk(value, SecureStringBytes.ski(key), encoding);
+            return EncryptValue.DecryptString(value, SecureStringBytes.SecureStringToString(key), encoding);
         }
 
         public static string SecureStringToString(SecureString value)
@@ -87,8 +87,8 @@ internal class CryptoHelper
                 IntPtr pointer = IntPtr.Zero;
                 try
                 {
-                    pointer = SecureStringPointer.skq(value);
-                    text = PointerStringReader.sks(pointer);
+                    pointer = SecureStringPointer.SecureStringToGlobalAllocUnicode(value);
+                    text = PointerStringReader.PtrToStringUni(pointer);
                 }
                 catch
                 {
@@ -103,13 +103,13 @@ internal class CryptoHelper
 
         public static System.Security.SecureString StringToSecureString(string value)
         {
-            SecureString secure = SecureStringAllocator.sju();
-            char[] chars = StringCharsReader.sku(value);
+            SecureString secure = SecureStringAllocator.Create();
+            char[] chars = StringCharsReader.ToCharArray(value);
             // The loop copies each character of the input, in order, into the new SecureString.
             for (int index = 0; index < chars.Length; index++)
             {
                 char current = chars[index];
-                SecureStringWriter.sjy(secure, current);
+                SecureStringWriter.AppendChar(secure, current);
             }
             return secure;
         }

@@ -132,67 +132,67 @@ internal class DashboardInfo : ILicenseSettings
                     
                     return result;
                 }
-                var document = XmlDocumentFactory.sdd();
-                XmlLoader.sdf(document,null);
-                DocumentLoader.sdh(document,xml);
+                var document = XmlDocumentFactory.Create();
+                XmlLoader.SetResolver(document,null);
+                DocumentLoader.LoadXml(document,xml);
                 // Without this element nothing is read and the method still returns true, leaving
                 // every code at its current value.
-                settingsNode = XmlChildSelector.sdj(document, StringTable.ouz(24009));
+                settingsNode = XmlChildSelector.SelectSingleNode(document, StringTable.ouz(24009));
                 found = settingsNode != null;
                 if (found)
                 {
                     // Each code element is optional and read independently; a missing one leaves
                     // that code unchanged rather than failing the load.
-                    node = XmlChildSelector.sdj(settingsNode, StringTable.ouz(23964));
+                    node = XmlChildSelector.SelectSingleNode(settingsNode, StringTable.ouz(23964));
                     hasNode = node != null;
                     if (hasNode)
                     {
                         // The first six codes go through assigner calls while the last three write
                         // the fields directly, so any logic added to the setters only affects some
                         // of the codes.
-                        ValueAssignerOne.sdp(this,CharParser.sdn(XmlNodeTextReader.sdl(node)));
+                        ValueAssignerOne.SetFirstCode(this,CharParser.ParseOrMinusOne(XmlNodeTextReader.GetInnerText(node)));
                     }
-                    node = XmlChildSelector.sdj(settingsNode, StringTable.ouz(23976));
+                    node = XmlChildSelector.SelectSingleNode(settingsNode, StringTable.ouz(23976));
                     if (node != null)
                     {
-                        ValueAssignerTwo.sdr(this,CharParser.sdn(XmlNodeTextReader.sdl(node)));
+                        ValueAssignerTwo.SetSecondCode(this,CharParser.ParseOrMinusOne(XmlNodeTextReader.GetInnerText(node)));
                     }
-                    node = XmlChildSelector.sdj(settingsNode, StringTable.ouz(23993));
+                    node = XmlChildSelector.SelectSingleNode(settingsNode, StringTable.ouz(23993));
                     if (node != null)
                     {
-                        ValueAssignerThree.sdt(this,CharParser.sdn(XmlNodeTextReader.sdl(node)));
+                        ValueAssignerThree.SetThirdCode(this,CharParser.ParseOrMinusOne(XmlNodeTextReader.GetInnerText(node)));
                     }
-                    node = XmlChildSelector.sdj(settingsNode, StringTable.ouz(23637));
+                    node = XmlChildSelector.SelectSingleNode(settingsNode, StringTable.ouz(23637));
                     if (node != null)
                     {
-                        ValueAssignerFour.sdv(this,CharParser.sdn(XmlNodeTextReader.sdl(node)));
+                        ValueAssignerFour.SetFourthCode(this,CharParser.ParseOrMinusOne(XmlNodeTextReader.GetInnerText(node)));
                     }
-                    node = XmlChildSelector.sdj(settingsNode, StringTable.ouz(23755));
+                    node = XmlChildSelector.SelectSingleNode(settingsNode, StringTable.ouz(23755));
                     if (node != null)
                     {
-                        ValueAssignerFive.sdx(this,CharParser.sdn(XmlNodeTextReader.sdl(node)));
+                        ValueAssignerFive.SetFifthCode(this,CharParser.ParseOrMinusOne(XmlNodeTextReader.GetInnerText(node)));
                     }
-                    node = XmlChildSelector.sdj(settingsNode, StringTable.ouz(20572));
+                    node = XmlChildSelector.SelectSingleNode(settingsNode, StringTable.ouz(20572));
                     if (node != null)
                     {
-                        ValueAssignerSix.sdz(this,CharParser.sdn(XmlNodeTextReader.sdl(node)));
+                        ValueAssignerSix.SetSixthCode(this,CharParser.ParseOrMinusOne(XmlNodeTextReader.GetInnerText(node)));
                     }
-                    node = XmlChildSelector.sdj(settingsNode, StringTable.ouz(20504));
+                    node = XmlChildSelector.SelectSingleNode(settingsNode, StringTable.ouz(20504));
                     if (node != null)
                     {
                         // The last three codes are assigned directly, bypassing the property
                         // setters.
-                        seventhCode = CharParser.sdn(XmlNodeTextReader.sdl(node));
+                        seventhCode = CharParser.ParseOrMinusOne(XmlNodeTextReader.GetInnerText(node));
                     }
-                    node = XmlChildSelector.sdj(settingsNode, StringTable.ouz(20525));
+                    node = XmlChildSelector.SelectSingleNode(settingsNode, StringTable.ouz(20525));
                     if (node != null)
                     {
-                        eighthCode = CharParser.sdn(XmlNodeTextReader.sdl(node));
+                        eighthCode = CharParser.ParseOrMinusOne(XmlNodeTextReader.GetInnerText(node));
                     }
-                    node = XmlChildSelector.sdj(settingsNode, StringTable.ouz(20543));
+                    node = XmlChildSelector.SelectSingleNode(settingsNode, StringTable.ouz(20543));
                     if (node != null)
                     {
-                        ninthCode = CharParser.sdn(XmlNodeTextReader.sdl(node));
+                        ninthCode = CharParser.ParseOrMinusOne(XmlNodeTextReader.GetInnerText(node));
                     }
                 }
             }
@@ -203,7 +203,7 @@ internal class DashboardInfo : ILicenseSettings
             	result = false;
             	// The raw xml is passed into the message, so the error text can contain the whole
             	// settings string.
-            	error = ErrorMessageFormatter.pju(ReporterContext.seb(), ExceptionMessageFormatter.phu(ex), xml);
+            	error = ErrorMessageFormatter.Format(ReporterContext.GetSettingsLoadErrorFormat(), ExceptionMessageFormatter.GetMessage(ex), xml);
             } 
 
             
@@ -238,5 +238,5 @@ internal class DashboardInfo : ILicenseSettings
         /// The profile list is created with the instance, so it is never null even when no settings
         /// have been loaded.
         /// </summary>
-        private  List<DatabaseProfile> databaseProfiles = ItemListFactory.sed();
+        private  List<DatabaseProfile> databaseProfiles = ItemListFactory.CreateDatabaseProfileList();
 }

@@ -5,26 +5,26 @@ class DiagnosticInfo
       string decoded = null;
       if (value != null)
       {
-         if (!KeyFormatChecker.rtt(value))
+         if (!KeyFormatChecker.Check(value))
          {
-            details = StringAppender.pgy(details, MessageFormatter.pgw(StringTable.ouz(14730), value));
-            decoded = Base64Helper.upt(value);
-            if (!KeyFormatChecker.rtt(decoded))
+            details = StringAppender.Append(details, MessageFormatter.Format(StringTable.ouz(14730), value));
+            decoded = Base64Helper.GetDirectory(value);
+            if (!KeyFormatChecker.Check(decoded))
             {
                AppendDiagnosticDetails(decoded, ref details);
             }
-            details = StringAppender.pgy(details, MessageFormatter.pgw(StringTable.ouz(14142), value));
-            SingletonHolder2012.xnh(value);
+            details = StringAppender.Append(details, MessageFormatter.Format(StringTable.ouz(14142), value));
+            DirectoryCreator.Create(value);
          }
       }
    }
 
    public static string GetRuntimeLabel()
    {
-      if (!ElevationChecker.ysv(ElevationInfo.yst()))
+      if (!ElevationChecker.IsElevated(ElevationInfo.GetCurrent()))
       {
-         return SingletonHolder052.vkk(StringTable.ouz(13985));
+         return EnvironmentVariableReader.GetEnvironmentVariable(StringTable.ouz(13985));
       }
-      return ArgumentQuoteFormatter.spy(StringTable.ouz(14013));
+      return ArgumentQuoteFormatter.Format(StringTable.ouz(14013));
    }
 }

@@ -4,19 +4,19 @@ using System.Reflection;
 using Microsoft.Win32;
 
 /// <summary>
-/// The calls DynamicLoader makes by the names below, nested so they are found first. fkw and fkx
+/// The calls DynamicLoader makes by the names below, nested so they are found first. SearchPathInitializer and ModulePathResolver
 /// are the two steps its constructor runs: put the library folder on the search path, then find
 /// the module path.
 /// </summary>
 internal partial class DynamicLoader
 {
     /// <summary>Adds the platform folder under the install directory to the search path.</summary>
-    private static class fkw
+    private static class SearchPathInitializer
     {
-        public static void zri()
+        public static void AddPlatformFolderToPath()
         {
             string directory = GetPlatformPath(GetInstallDirectory());
-            if (!StringChecker.pfo(directory))
+            if (!StringChecker.IsNullOrEmpty(directory))
             {
                 AppendToEnvironmentPath(directory);
             }
@@ -24,9 +24,9 @@ internal partial class DynamicLoader
     }
 
     /// <summary>The module path: the platform folder of the library directory, else of the install directory.</summary>
-    private static class fkx
+    private static class ModulePathResolver
     {
-        public static void zrk(ref string path)
+        public static void ResolveModulePath(ref string path)
         {
             string directory;
             if (!TryGetLibraryDirectory(out directory))
@@ -37,51 +37,51 @@ internal partial class DynamicLoader
         }
     }
 
-    private static class bwf
+    private static class PointerSizeReader
     {
-        public static int snw() { return IntPtr.Size; }
+        public static int GetPointerSize() { return IntPtr.Size; }
     }
 
     private static class StringMerger
     {
-        public static string rhk(string folder, string name) { return Path.Combine(folder, name); }
+        public static string Combine(string folder, string name) { return Path.Combine(folder, name); }
     }
 
     private static class AssemblyInfoProvider
     {
-        public static AssemblyName rad(Assembly assembly) { return assembly.GetName(); }
+        public static AssemblyName GetName(Assembly assembly) { return assembly.GetName(); }
     }
 
     private static class AssemblyIdentityBuilder
     {
-        public static Version raf(AssemblyName name) { return name.Version; }
+        public static Version GetVersion(AssemblyName name) { return name.Version; }
     }
 
-    private static class SingletonHolder050
+    private static class VersionMajorReader
     {
-        public static int vkg(Version version) { return version.Major; }
+        public static int GetMajor(Version version) { return version.Major; }
     }
 
-    private static class SingletonHolder051
+    private static class VersionMinorReader
     {
-        public static int vki(Version version) { return version.Minor; }
+        public static int GetMinor(Version version) { return version.Minor; }
     }
 
-    private static class ffo
+    private static class ExecutingAssemblyProvider
     {
-        public static Assembly zgr() { return Assembly.GetExecutingAssembly(); }
+        public static Assembly GetExecutingAssembly() { return Assembly.GetExecutingAssembly(); }
     }
 
     /// <summary>The registry key name built at run time: the name of this assembly.</summary>
-    private static class ffr
+    private static class AssemblySimpleNameReader
     {
-        public static string zgx(Assembly assembly) { return assembly.GetName().Name; }
+        public static string GetSimpleName(Assembly assembly) { return assembly.GetName().Name; }
     }
 
     /// <summary>A string value under a registry key, empty when the key or the value is missing.</summary>
-    private static class bvv
+    private static class RegistryStringValueReader
     {
-        public static string snc(RegistryKey root, string subKey, string valueName)
+        public static string ReadString(RegistryKey root, string subKey, string valueName)
         {
             using (RegistryKey key = root.OpenSubKey(subKey))
             {
@@ -90,23 +90,23 @@ internal partial class DynamicLoader
         }
     }
 
-    private static class fky
+    private static class EnvironmentVariableWriter
     {
-        public static void zrm(string name, string value) { Environment.SetEnvironmentVariable(name, value); }
+        public static void SetEnvironmentVariable(string name, string value) { Environment.SetEnvironmentVariable(name, value); }
     }
 
     private static class FileExistenceChecker
     {
-        public static bool pfq(string path) { return File.Exists(path); }
+        public static bool Exists(string path) { return File.Exists(path); }
     }
 
     private static class FileDeleter
     {
-        public static void sqe(string path) { File.Delete(path); }
+        public static void Delete(string path) { File.Delete(path); }
     }
 
-    private static class fkz
+    private static class FileCreator
     {
-        public static Stream zro(string path) { return File.Create(path); }
+        public static Stream Create(string path) { return File.Create(path); }
     }
 }

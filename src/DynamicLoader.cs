@@ -29,8 +29,8 @@ internal partial class DynamicLoader
         openLibrary = isOpenLibrary;
         openXml = isOpenXml;
         deprecatedHkcu = isDeprecatedHkcu;
-        fkw.zri();
-        fkx.zrk(ref modulePath);
+        SearchPathInitializer.AddPlatformFolderToPath();
+        ModulePathResolver.ResolveModulePath(ref modulePath);
     }
     public string ModulePath
     {
@@ -53,9 +53,9 @@ internal partial class DynamicLoader
 
         int vpwd_index;
 
-        if (!StringChecker.pfo(directory))
+        if (!StringChecker.IsNullOrEmpty(directory))
         {
-            int gbit = bwf.snw() * 8;
+            int gbit = PointerSizeReader.GetPointerSize() * 8;
 
             if (gbit == 64)
             {
@@ -69,11 +69,11 @@ internal partial class DynamicLoader
 
             if (vpwd_index == 0)
             {
-                ttver = StringMerger.rhk(directory, StringTable.ouz(27266));
+                ttver = StringMerger.Combine(directory, StringTable.ouz(27266));
             }
             else
             {
-                ttver = StringMerger.rhk(directory, StringTable.ouz(27300));
+                ttver = StringMerger.Combine(directory, StringTable.ouz(27300));
             }
         }
         else
@@ -94,20 +94,20 @@ internal partial class DynamicLoader
         System.Version lv_assemblyVersion;
         string vtmp, wkey, lm64wkey;
 
-        lv_assemblyVersion = AssemblyIdentityBuilder.raf(AssemblyInfoProvider.rad(Assembly.GetExecutingAssembly()));
-        lm64wkey = ErrorMessageFormatter.pju(StringTable.ouz(26825), SingletonHolder050.vkg(lv_assemblyVersion), SingletonHolder051.vki(lv_assemblyVersion));
-        wkey = ffr.zgx(ffo.zgr());
+        lv_assemblyVersion = AssemblyIdentityBuilder.GetVersion(AssemblyInfoProvider.GetName(Assembly.GetExecutingAssembly()));
+        lm64wkey = ErrorMessageFormatter.Format(StringTable.ouz(26825), VersionMajorReader.GetMajor(lv_assemblyVersion), VersionMinorReader.GetMinor(lv_assemblyVersion));
+        wkey = AssemblySimpleNameReader.GetSimpleName(ExecutingAssemblyProvider.GetExecutingAssembly());
         // The first lookup uses a key built at run time; the second one uses a key formatted from
         // this assembly's version numbers.
-        vtmp = bvv.snc(Microsoft.Win32.Registry.LocalMachine, StringAppender.pgy(StringTable.ouz(26842), wkey), StringTable.ouz(26785));
+        vtmp = RegistryStringValueReader.ReadString(Microsoft.Win32.Registry.LocalMachine, StringAppender.Append(StringTable.ouz(26842), wkey), StringTable.ouz(26785));
 
-        if (StringChecker.pfo(vtmp))
+        if (StringChecker.IsNullOrEmpty(vtmp))
         {
-            vtmp = bvv.snc(Microsoft.Win32.Registry.LocalMachine, StringAppender.pgy(StringTable.ouz(26842), lm64wkey), StringTable.ouz(26785));
+            vtmp = RegistryStringValueReader.ReadString(Microsoft.Win32.Registry.LocalMachine, StringAppender.Append(StringTable.ouz(26842), lm64wkey), StringTable.ouz(26785));
 
-            if (StringChecker.pfo(vtmp))
+            if (StringChecker.IsNullOrEmpty(vtmp))
             {
-                vtmp = bvv.snc(Microsoft.Win32.Registry.LocalMachine, StringTable.ouz(26804), StringTable.ouz(26785));
+                vtmp = RegistryStringValueReader.ReadString(Microsoft.Win32.Registry.LocalMachine, StringTable.ouz(26804), StringTable.ouz(26785));
             }
         }
 
@@ -131,10 +131,10 @@ internal partial class DynamicLoader
     /// </summary>
     private static void AppendToEnvironmentPath(string directory)
     {
-        string tmp = SingletonHolder052.vkk(StringTable.ouz(26130));
-        tmp = CustomerQueryBuilder.pgk(tmp, StringTable.ouz(26558), directory);
-        fky.zrm(StringTable.ouz(26130), tmp);
-        EventLogger.rab(4, 25, StringTable.ouz(26137), MessageFormatter.pgw(StringTable.ouz(26152), tmp));
+        string tmp = EnvironmentVariableReader.GetEnvironmentVariable(StringTable.ouz(26130));
+        tmp = CustomerQueryBuilder.Build(tmp, StringTable.ouz(26558), directory);
+        EnvironmentVariableWriter.SetEnvironmentVariable(StringTable.ouz(26130), tmp);
+        EventLogger.Log(4, 25, StringTable.ouz(26137), MessageFormatter.Format(StringTable.ouz(26152), tmp));
     }
 
 
@@ -143,11 +143,11 @@ internal partial class DynamicLoader
     /// </summary>
     private static void DeleteFileIfExists(string path)
     {
-        if (FileExistenceChecker.pfq(path))
+        if (FileExistenceChecker.Exists(path))
         {
             try
             {
-                FileDeleter.sqe(path);
+                FileDeleter.Delete(path);
             }
             catch
             {
@@ -167,38 +167,38 @@ internal partial class DynamicLoader
         filePath = string.Empty;
         try
         {
-            filePath = StringMerger.rhk(folder, StringTable.ouz(26344));
-            if (FileExistenceChecker.pfq(filePath))
+            filePath = StringMerger.Combine(folder, StringTable.ouz(26344));
+            if (FileExistenceChecker.Exists(filePath))
             {
-                EventLogger.rab(4, 20, StringTable.ouz(26246), MessageFormatter.pgw(StringTable.ouz(26265), filePath));
+                EventLogger.Log(4, 20, StringTable.ouz(26246), MessageFormatter.Format(StringTable.ouz(26265), filePath));
                 return true;
             }
 
             // If the folder cannot be created, the target moves to the backup folder; no existence
             // check is made there before writing.
-            if (!KeyFormatChecker.rtt(folder))
+            if (!KeyFormatChecker.Check(folder))
             {
                 try
                 {
-                    SingletonHolder2012.xnh(folder);
+                    DirectoryCreator.Create(folder);
                 }
                 catch
                 {
                     folder = backupFolder;
-                    filePath = StringMerger.rhk(folder, StringTable.ouz(26344));
+                    filePath = StringMerger.Combine(folder, StringTable.ouz(26344));
                 }
             }
-            EventLogger.rab(4, 30, StringTable.ouz(26246), MessageFormatter.pgw(StringTable.ouz(26274), filePath));
+            EventLogger.Log(4, 30, StringTable.ouz(26246), MessageFormatter.Format(StringTable.ouz(26274), filePath));
 
             // Copies the stream in blocks of up to 4096 bytes until a read returns 0.
-            using (System.IO.Stream oStreamOut = fkz.zro(filePath))
+            using (System.IO.Stream oStreamOut = FileCreator.Create(filePath))
             {
                 byte[] buffer = new byte[4096];
                 int bytesRead;
 
-                while ((bytesRead = StreamReader2.sjq(source, buffer, 0, 4096)) > 0)
+                while ((bytesRead = StreamReader2.Read(source, buffer, 0, 4096)) > 0)
                 {
-                    StreamWriter2.siy(oStreamOut, buffer, 0, bytesRead);
+                    StreamWriter2.Write(oStreamOut, buffer, 0, bytesRead);
                 }
             }
             isLibraryLoaded = true;
@@ -206,7 +206,7 @@ internal partial class DynamicLoader
         }
         catch (Exception e_ex)
         {
-            errorDetail = StringAppender.pgy(errorDetail, ExceptionMessageFormatter.phu(e_ex));
+            errorDetail = StringAppender.Append(errorDetail, ExceptionMessageFormatter.GetMessage(e_ex));
         }
         return return_st;
     }

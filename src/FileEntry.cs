@@ -289,7 +289,7 @@ internal sealed class FileEntry : IEquatable<FileEntry>
         // check or native call.
         if (1 > bufferSize)
         {
-            throw ArgumentErrorFactory.rsv(StringTable.ouz(19519), bufferSize, null);
+            throw ArgumentErrorFactory.Create(StringTable.ouz(19519), bufferSize, null);
         }
         // The demanded permission merges what the mode implies with what the access asks for. For
         // example, FileMode.Open with FileAccess.Write demands Read | Write.

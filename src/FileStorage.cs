@@ -2,54 +2,54 @@ internal class FileStorage
 {
     public static void AppendEncrypted(string path, string fileName, string text, string encryptionKey, string storeName)
     {
-        byte[] data = chj.tkg(text);
+        byte[] data = FileStoreUtf8Encoder.GetBytes(text);
         // An empty or missing key means the text is stored as plain bytes.
-        bool hasKey = !StringChecker.pfo(encryptionKey);
+        bool hasKey = !StringChecker.IsNullOrEmpty(encryptionKey);
         if (hasKey)
-            data = DataTransformerB.tki(data, encryptionKey);
+            data = DataTransformerB.Transform(data, encryptionKey);
 
-        FileEntry entry = bni.rwb(fileName, storeName, System.IO.FileMode.OpenOrCreate);
-        System.IO.FileStream stream = chl.tkk(entry);
+        FileEntry entry = FileEntryByNameFactory.Create(fileName, storeName, System.IO.FileMode.OpenOrCreate);
+        System.IO.FileStream stream = FileEntryWriteOpener.OpenWrite(entry);
         try
         {
             // Appending only ever adds at the current end, so earlier encrypted chunks stay
             // untouched; each call's chunk is transformed on its own.
-            StreamSeeker.tkm(stream, 0L, System.IO.SeekOrigin.End);
-            StreamWriter2.siy(stream, data, 0, data.Length);
+            StreamSeeker.Seek(stream, 0L, System.IO.SeekOrigin.End);
+            StreamWriter2.Write(stream, data, 0, data.Length);
         }
         finally
         {
             if (stream != null)
-                ResourceDisposer.pkc(stream);
+                ResourceDisposer.Dispose(stream);
         }
     }
 
     public static byte[] ReadDecrypted(string path, string encryptionKey, string storeName)
     {
-        System.IO.FileInfo fileInfo = FileInfoFactory.rtx(path);
+        System.IO.FileInfo fileInfo = FileInfoFactory.Create(path);
         byte[] data = null;
-        bool exists = bmw.rvd(fileInfo, storeName);
+        bool exists = StoreFileExistenceChecker.Exists(fileInfo, storeName);
         if (exists)
         {
-            FileEntry entry = bnh.rvz(fileInfo, storeName, System.IO.FileMode.Open);
-            System.IO.FileStream stream = chn.tko(entry);
+            FileEntry entry = FileEntryByInfoFactory.Create(fileInfo, storeName, System.IO.FileMode.Open);
+            System.IO.FileStream stream = FileEntryReadOpener.OpenRead(entry);
             try
             {
-                data = new byte[GetStreamLength.sue(stream)];
+                data = new byte[GetStreamLength.GetLength(stream)];
                 // The length is read again here, so a file that changes size mid-read fails the
                 // comparison; then the raw bytes are returned undecrypted.
-                bool readAll = StreamReader2.sjq(stream, data, 0, (int)GetStreamLength.sue(stream)) == GetStreamLength.sue(stream);
+                bool readAll = StreamReader2.Read(stream, data, 0, (int)GetStreamLength.GetLength(stream)) == GetStreamLength.GetLength(stream);
                 if (readAll)
                 {
-                    bool hasKey = !StringChecker.pfo(encryptionKey);
+                    bool hasKey = !StringChecker.IsNullOrEmpty(encryptionKey);
                     if (hasKey)
-                        data = DataTransformer.tkq(data, encryptionKey);
+                        data = DataTransformer.Transform(data, encryptionKey);
                 }
             }
             finally
             {
                 if (stream != null)
-                    ResourceDisposer.pkc(stream);
+                    ResourceDisposer.Dispose(stream);
             }
         }
         // Null when the file does not exist.

@@ -20,9 +20,9 @@ sealed class FnvHasher
       if (isNull == 0)
       {
          hash = 2166136261;
-         for (i = 0; i < Measure.ran(s); i++)
+         for (i = 0; i < Measure.Length(s); i++)
          {
-            hash = (CharAccessor.sgq(s, i) ^ hash) * 16777619;
+            hash = (CharAccessor.GetChar(s, i) ^ hash) * 16777619;
          }
       }
       return hash;

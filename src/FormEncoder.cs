@@ -19,7 +19,7 @@ internal static partial class LicenseRequests2
                 {
                     isMissing = 1;
                 }
-                if ((isMissing != 0) || (SingletonHolder2543.abbm(values) == 0))
+                if ((isMissing != 0) || (FormValueCounter.Count(values) == 0))
                 {
                     result = string.Empty;
                 }
@@ -29,34 +29,34 @@ internal static partial class LicenseRequests2
                         string text = default(string);
                         System.DateTime dateValue = default(System.DateTime);
                         bool boolValue = default(bool);
-                        System.Text.StringBuilder builder = StringBuilderFactory.rpn();
+                        System.Text.StringBuilder builder = StringBuilderFactory.Create();
                         // Tracks whether a pair has been written yet, so '&' goes only between
                         // pairs and never leads the output.
                         bool first = true;
                         System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<string, object>> enumerator = values.GetEnumerator();
                         try
                         {
-                            while (EnumeratorMoveNext.rur(enumerator))
+                            while (EnumeratorMoveNext.MoveNext(enumerator))
                             {
                                 System.Collections.Generic.KeyValuePair<string, object> pair = enumerator.Current;
                                 // Entries whose value is null are skipped entirely and leave no
                                 // key in the output.
-                                if (SingletonHolder2093.aaya(ref pair) == null)
+                                if (FieldPairValueReader.GetValue(ref pair) == null)
                                 {
                                     continue;
                                 }
-                                int[] numbers = SingletonHolder2093.aaya(ref pair) as int[];
+                                int[] numbers = FieldPairValueReader.GetValue(ref pair) as int[];
                                 // An empty int array still emits the key with an empty value
                                 // ("ids="), so the server sees the key as present but blank.
                                 if (numbers != null && numbers.Length == 0)
                                 {
                                     if (!first)
                                     {
-                                        StringBuilderWriter.sxj(builder, '&');
+                                        StringBuilderWriter.Append(builder, '&');
                                     }
                                     first = false;
-                                    Appender.rpp(builder, SingletonHolder2893.abee(SingletonHolder2083.aaxy(ref pair) ?? string.Empty));
-                                    StringBuilderWriter.sxj(builder, '=');
+                                    Appender.Append(builder, FormUrlEncoder.UrlEncode(FieldPairKeyReader.GetKey(ref pair) ?? string.Empty));
+                                    StringBuilderWriter.Append(builder, '=');
                                 }
                                 else
                                 {
@@ -69,38 +69,38 @@ internal static partial class LicenseRequests2
                                             int number = numbers[index];
                                             if (!first)
                                             {
-                                                StringBuilderWriter.sxj(builder, '&');
+                                                StringBuilderWriter.Append(builder, '&');
                                             }
                                             first = false;
                                             // The key is encoded again on every repetition; a null
                                             // key is written as empty text rather than failing.
-                                            Appender.rpp(builder, SingletonHolder2893.abee(SingletonHolder2083.aaxy(ref pair) ?? string.Empty));
-                                            StringBuilderWriter.sxj(builder, '=');
+                                            Appender.Append(builder, FormUrlEncoder.UrlEncode(FieldPairKeyReader.GetKey(ref pair) ?? string.Empty));
+                                            StringBuilderWriter.Append(builder, '=');
                                             // Numbers are appended without escaping, since their
                                             // text holds no reserved characters.
-                                            Appender.rpp(builder, ByRefConverter.teo(ref number));
+                                            Appender.Append(builder, ByRefConverter.ToText(ref number));
                                         }
                                     }
                                     else
                                     {
                                         if (!first)
                                         {
-                                            StringBuilderWriter.sxj(builder, '&');
+                                            StringBuilderWriter.Append(builder, '&');
                                         }
                                         first = false;
-                                        Appender.rpp(builder, SingletonHolder2893.abee(SingletonHolder2083.aaxy(ref pair) ?? string.Empty));
-                                        StringBuilderWriter.sxj(builder, '=');
+                                        Appender.Append(builder, FormUrlEncoder.UrlEncode(FieldPairKeyReader.GetKey(ref pair) ?? string.Empty));
+                                        StringBuilderWriter.Append(builder, '=');
                                         // Strings are tested before the general sequence branch
                                         // because a string is also an IEnumerable and would
                                         // otherwise be split into characters.
-                                        text = SingletonHolder2093.aaya(ref pair) as string;
+                                        text = FieldPairValueReader.GetValue(ref pair) as string;
                                         if (text != null)
                                         {
-                                            Appender.rpp(builder, SingletonHolder2893.abee(text));
+                                            Appender.Append(builder, FormUrlEncoder.UrlEncode(text));
                                         }
                                         else
                                         {
-                                            object value = SingletonHolder2093.aaya(ref pair);
+                                            object value = FieldPairValueReader.GetValue(ref pair);
                                             bool isDate = value is System.DateTime;
                                             int dateFlag;
                                             if (isDate)
@@ -117,11 +117,11 @@ internal static partial class LicenseRequests2
                                                 // Dates use a fixed format and culture so the text
                                                 // does not change with the machine's regional
                                                 // settings.
-                                                Appender.rpp(builder, SingletonHolder2893.abee(DateFormatter.tny(ref dateValue, StringTable.ouz(13988), CultureProvider.tnw())));
+                                                Appender.Append(builder, FormUrlEncoder.UrlEncode(DateFormatter.Format(ref dateValue, StringTable.ouz(13988), CultureProvider.GetInvariantCulture())));
                                             }
                                             else
                                             {
-                                                object boolCandidate = SingletonHolder2093.aaya(ref pair);
+                                                object boolCandidate = FieldPairValueReader.GetValue(ref pair);
                                                 bool isBool = boolCandidate is bool;
                                                 bool boolFlag;
                                                 if (isBool)
@@ -137,27 +137,27 @@ internal static partial class LicenseRequests2
                                                 {
                                                     // Booleans map to two fixed tokens, never to the
                                                     // culture-dependent result of bool.ToString.
-                                                    Appender.rpp(builder, (!boolValue) ? StringTable.ouz(13062) : StringTable.ouz(52068));
+                                                    Appender.Append(builder, (!boolValue) ? StringTable.ouz(13062) : StringTable.ouz(52068));
                                                 }
                                                 else
                                                 {
-                                                    System.Collections.IEnumerable sequence = SingletonHolder2093.aaya(ref pair) as System.Collections.IEnumerable;
+                                                    System.Collections.IEnumerable sequence = FieldPairValueReader.GetValue(ref pair) as System.Collections.IEnumerable;
                                                     // The string check repeats the rule above so a
                                                     // string value can never be treated as a list of
                                                     // characters.
-                                                    bool isSequence = (sequence != null) && !(SingletonHolder2093.aaya(ref pair) is string);
+                                                    bool isSequence = (sequence != null) && !(FieldPairValueReader.GetValue(ref pair) is string);
                                                     if (isSequence)
                                                     {
-                                                        System.Collections.Generic.List<string> items = ListFactory.sfw();
-                                                        System.Collections.IEnumerator itemEnumerator = EnumerableEnumeratorFactory.uir(sequence);
+                                                        System.Collections.Generic.List<string> items = ListFactory.Create();
+                                                        System.Collections.IEnumerator itemEnumerator = EnumerableEnumeratorFactory.GetEnumerator(sequence);
                                                         try
                                                         {
-                                                            while (EnumeratorMoveNext.rur(itemEnumerator))
+                                                            while (EnumeratorMoveNext.MoveNext(itemEnumerator))
                                                             {
-                                                                object current = EnumeratorCurrent2.sfi(itemEnumerator);
+                                                                object current = EnumeratorCurrent2.GetCurrent(itemEnumerator);
                                                                 // Null elements become empty items, which keeps the
                                                                 // element count and position in the joined text.
-                                                                ListAppender.sel(items, (current != null) ? (StringConverter.pjs(current) ?? string.Empty) : string.Empty);
+                                                                ListAppender.Add(items, (current != null) ? (StringConverter.ToText(current) ?? string.Empty) : string.Empty);
                                                             }
                                                         }
                                                         finally
@@ -177,25 +177,25 @@ internal static partial class LicenseRequests2
                                                             // no cleanup.
                                                             if ((isNotDisposable == 0))
                                                             {
-                                                                ResourceDisposer.pkc(disposable);
+                                                                ResourceDisposer.Dispose(disposable);
                                                             }
                                                         }
                                                         // An empty sequence writes nothing after '=',
                                                         // leaving the key with a blank value, as the empty
                                                         // int array case does.
-                                                        if (ListCounter.uxi(items) > 0)
+                                                        if (ListCounter.Count(items) > 0)
                                                         {
                                                             // Items are joined with a separator first, then
                                                             // escaped as one value, so the separator itself is
                                                             // encoded too.
-                                                            Appender.rpp(builder, SingletonHolder2893.abee(SingletonHolder2103.aayc(StringTable.ouz(52075), items)));
+                                                            Appender.Append(builder, FormUrlEncoder.UrlEncode(StringListJoiner.Join(StringTable.ouz(52075), items)));
                                                         }
                                                     }
                                                     else
                                                     {
                                                         // Any other value falls back to its own text form
                                                         // before encoding.
-                                                        Appender.rpp(builder, SingletonHolder2893.abee(StringConverter.pjs(SingletonHolder2093.aaya(ref pair))));
+                                                        Appender.Append(builder, FormUrlEncoder.UrlEncode(StringConverter.ToText(FieldPairValueReader.GetValue(ref pair))));
                                                     }
                                                 }
                                             }
@@ -219,12 +219,12 @@ internal static partial class LicenseRequests2
                             {
                                 // Disposing the dictionary enumerator in finally releases it even
                                 // when a value conversion throws partway through.
-                                ResourceDisposer.pkc(enumerator);
+                                ResourceDisposer.Dispose(enumerator);
                             }
                         }
                         // Pairs come out in the dictionary's enumeration order; nothing here sorts
                         // them.
-                        result = StringConverter.pjs(builder);
+                        result = StringConverter.ToText(builder);
                     }
                 }
             }
@@ -248,7 +248,7 @@ internal static partial class LicenseRequests2
                 }
                 else
                 {
-                    isEmpty = SingletonHolder2543.abbm(values) == 0;
+                    isEmpty = FormValueCounter.Count(values) == 0;
                 }
                 // A null or empty input is returned as the same object, not a copy, so callers
                 // must accept null back.
@@ -261,41 +261,41 @@ internal static partial class LicenseRequests2
                     // Several source keys may share one alias, as the first two entries do; if
                     // both appear, the later one in enumeration order decides the stored value,
                     // depending on how the value is added.
-                    System.Collections.Generic.Dictionary<string, string> aliases = SingletonHolder1143.aaqs(ByteSource.rsf());
-                    SingletonHolder2793.abdk(aliases, StringTable.ouz(50522), StringTable.ouz(49958));
-                    SingletonHolder2793.abdk(aliases, StringTable.ouz(49967), StringTable.ouz(49958));
-                    SingletonHolder2793.abdk(aliases, StringTable.ouz(49973), StringTable.ouz(50151));
-                    SingletonHolder2793.abdk(aliases, StringTable.ouz(50049), StringTable.ouz(50092));
-                    SingletonHolder2793.abdk(aliases, StringTable.ouz(50107), StringTable.ouz(49740));
-                    SingletonHolder2793.abdk(aliases, StringTable.ouz(49752), StringTable.ouz(49762));
-                    SingletonHolder2793.abdk(aliases, StringTable.ouz(49775), StringTable.ouz(49707));
-                    SingletonHolder2793.abdk(aliases, StringTable.ouz(49875), StringTable.ouz(56287));
-                    SingletonHolder2793.abdk(aliases, StringTable.ouz(56314), StringTable.ouz(56209));
+                    System.Collections.Generic.Dictionary<string, string> aliases = StringMapFactory.Create(ByteSource.GetOrdinalIgnoreCase());
+                    StringMapWriter.SetItem(aliases, StringTable.ouz(50522), StringTable.ouz(49958));
+                    StringMapWriter.SetItem(aliases, StringTable.ouz(49967), StringTable.ouz(49958));
+                    StringMapWriter.SetItem(aliases, StringTable.ouz(49973), StringTable.ouz(50151));
+                    StringMapWriter.SetItem(aliases, StringTable.ouz(50049), StringTable.ouz(50092));
+                    StringMapWriter.SetItem(aliases, StringTable.ouz(50107), StringTable.ouz(49740));
+                    StringMapWriter.SetItem(aliases, StringTable.ouz(49752), StringTable.ouz(49762));
+                    StringMapWriter.SetItem(aliases, StringTable.ouz(49775), StringTable.ouz(49707));
+                    StringMapWriter.SetItem(aliases, StringTable.ouz(49875), StringTable.ouz(56287));
+                    StringMapWriter.SetItem(aliases, StringTable.ouz(56314), StringTable.ouz(56209));
                     // The output map uses the same comparer source as the alias map, so key
                     // matching follows one rule.
-                    mapped = DictionaryFactory.ttf(ByteSource.rsf());
+                    mapped = DictionaryFactory.Create(ByteSource.GetOrdinalIgnoreCase());
                     System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<string, object>> enumerator = values.GetEnumerator();
                     try
                     {
-                        while (EnumeratorMoveNext.rur(enumerator))
+                        while (EnumeratorMoveNext.MoveNext(enumerator))
                         {
                             System.Collections.Generic.KeyValuePair<string, object> pair = enumerator.Current;
                             // Lookup uses the original key; when no alias exists the key is kept
                             // as given.
-                            string key = (SingletonHolder2973.abeu(aliases, SingletonHolder2083.aaxy(ref pair), ref alias)) ? alias : SingletonHolder2083.aaxy(ref pair);
+                            string key = (StringMapLookup.TryGetValue(aliases, FieldPairKeyReader.GetKey(ref pair), ref alias)) ? alias : FieldPairKeyReader.GetKey(ref pair);
                             // The special key is matched on the original name, ignoring case,
                             // before any renaming.
-                            bool isSpecialKey = cnz.txn(SingletonHolder2083.aaxy(ref pair), StringTable.ouz(56216), System.StringComparison.OrdinalIgnoreCase);
+                            bool isSpecialKey = StringComparisonChecker.AreEqual(FieldPairKeyReader.GetKey(ref pair), StringTable.ouz(56216), System.StringComparison.OrdinalIgnoreCase);
                             bool useNull;
                             if (isSpecialKey)
                             {
-                                bool isNullValue = SingletonHolder2093.aaya(ref pair) == null;
+                                bool isNullValue = FieldPairValueReader.GetValue(ref pair) == null;
                                 bool isBlank;
                                 if (!isNullValue)
                                 {
                                     // For that key, an empty int array is stored as null, the same
                                     // as a null value; a non-empty array keeps its value.
-                                    isBlank = (SingletonHolder2093.aaya(ref pair) is int[]) && (((int[])SingletonHolder2093.aaya(ref pair)).Length == 0);
+                                    isBlank = (FieldPairValueReader.GetValue(ref pair) is int[]) && (((int[])FieldPairValueReader.GetValue(ref pair)).Length == 0);
                                 }
                                 else
                                 {
@@ -311,11 +311,11 @@ internal static partial class LicenseRequests2
                             }
                             if ((useNull))
                             {
-                                ParameterAppender.tth(mapped, key, null);
+                                ParameterAppender.SetItem(mapped, key, null);
                             }
                             else
                             {
-                                ParameterAppender.tth(mapped, key, SingletonHolder2093.aaya(ref pair));
+                                ParameterAppender.SetItem(mapped, key, FieldPairValueReader.GetValue(ref pair));
                             }
                         }
                     }
@@ -332,7 +332,7 @@ internal static partial class LicenseRequests2
                         }
                         if ((isNotSet == 0))
                         {
-                            ResourceDisposer.pkc(enumerator);
+                            ResourceDisposer.Dispose(enumerator);
                         }
                     }
                     result = mapped;
@@ -366,8 +366,8 @@ internal static partial class LicenseRequests2
                 {
                     {
                         bool first = false;
-                        System.Text.StringBuilder builder = StringBuilderFactory.rpn();
-                        StringBuilderWriter.sxj(builder, '{');
+                        System.Text.StringBuilder builder = StringBuilderFactory.Create();
+                        StringBuilderWriter.Append(builder, '{');
                         bool needsSeparator;
                         {
                             // Resets the flag so a comma is written only before the second and
@@ -376,7 +376,7 @@ internal static partial class LicenseRequests2
                             System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<string, object>> enumerator = values.GetEnumerator();
                             try
                             {
-                                while (EnumeratorMoveNext.rur(enumerator))
+                                while (EnumeratorMoveNext.MoveNext(enumerator))
                                 {
                                     System.Collections.Generic.KeyValuePair<string, object> pair = enumerator.Current;
                                     needsSeparator = !first;
@@ -391,12 +391,12 @@ internal static partial class LicenseRequests2
                                     }
                                     if ((separatorFlag == 0))
                                     {
-                                        StringBuilderWriter.sxj(builder, ',');
+                                        StringBuilderWriter.Append(builder, ',');
                                     }
                                     first = false;
-                                    StringBuilderWriter.sxj(builder, '"');
+                                    StringBuilderWriter.Append(builder, '"');
                                     System.Text.StringBuilder target = builder;
-                                    string key = SingletonHolder2083.aaxy(ref pair);
+                                    string key = FieldPairKeyReader.GetKey(ref pair);
                                     // A null key becomes an empty JSON name rather than failing.
                                     if ((key == null ? 0 : 1) == 0)
                                     {
@@ -404,14 +404,14 @@ internal static partial class LicenseRequests2
                                     }
                                     // The key is escaped before going between the quotes so quotes
                                     // and control characters inside it stay valid JSON.
-                                    Appender.rpp(target, SingletonHolder2983.abew(key));
-                                    StringBuilderWriter.sxj(builder, '"');
+                                    Appender.Append(target, FormJsonStringEscaper.Escape(key));
+                                    StringBuilderWriter.Append(builder, '"');
                                     // Writes the name/value separator between the quoted key and
                                     // the value.
-                                    Appender.rpp(builder, StringTable.ouz(55780));
+                                    Appender.Append(builder, StringTable.ouz(55780));
                                     // Null values are passed on to the converter as they are;
                                     // unlike the form encoder, they are not skipped here.
-                                    Appender.rpp(builder, SingletonHolder2993.abey(SingletonHolder2093.aaya(ref pair)));
+                                    Appender.Append(builder, FormJsonValueSerializer.Write(FieldPairValueReader.GetValue(ref pair)));
                                 }
                             }
                             finally
@@ -427,13 +427,13 @@ internal static partial class LicenseRequests2
                                 }
                                 if ((isNotSet == 0))
                                 {
-                                    ResourceDisposer.pkc(enumerator);
+                                    ResourceDisposer.Dispose(enumerator);
                                 }
                             }
                         }
                         // An empty but non-null map produces "{}".
-                        StringBuilderWriter.sxj(builder, '}');
-                        result = StringConverter.pjs(builder);
+                        StringBuilderWriter.Append(builder, '}');
+                        result = StringConverter.ToText(builder);
                     }
                 }
             }

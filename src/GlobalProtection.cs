@@ -41,16 +41,16 @@ internal class GlobalProtection
             if (!AddDirectoryAccessRule(myDir, StringTable.ouz(88297), rights, InheritanceFlags.None,
                      PropagationFlags.None, AccessControlType.Allow, ref sError))
             {
-                ExceptionLogger.pjy(sError);
+                ExceptionLogger.WriteLine(sError);
             }
             else
             {
-                ExceptionLogger.pjy(StringTable.ouz(88304));
+                ExceptionLogger.WriteLine(StringTable.ouz(88304));
             }
         }
         else
         {
-            ExceptionLogger.pjy(MessageFormatter.pgw(StringTable.ouz(88200), programDataTempPath));
+            ExceptionLogger.WriteLine(MessageFormatter.Format(StringTable.ouz(88200), programDataTempPath));
         }
     }
 
@@ -67,7 +67,7 @@ internal class GlobalProtection
             hasRule = HasDirectoryAccessRule(myDir, StringTable.ouz(87885), ref sError);
             return hasRule;
         }
-        ExceptionLogger.pjy(MessageFormatter.pgw(StringTable.ouz(87892), programDataTempPath));
+        ExceptionLogger.WriteLine(MessageFormatter.Format(StringTable.ouz(87892), programDataTempPath));
         return hasRule;
     }
 
@@ -76,9 +76,9 @@ internal class GlobalProtection
         var tempFeatureID = sFeatureID;
         try
         {
-            if (key != null && FindAttribute.sep(GetElementHandle.sen(key), sKeyFeatureID) != null)
+            if (key != null && FindAttribute.Find(GetElementHandle.GetAttributes(key), sKeyFeatureID) != null)
             {
-                tempFeatureID = XmlNodeSerializerOutput.ser(FindAttribute.sep(GetElementHandle.sen(key), sKeyFeatureID));
+                tempFeatureID = XmlNodeSerializerOutput.GetValue(FindAttribute.Find(GetElementHandle.GetAttributes(key), sKeyFeatureID));
             }
         }
         catch { }
@@ -108,7 +108,7 @@ internal class GlobalProtection
 
             foreach (var s in oList)
             {
-                ExceptionLogger.pjy(s);
+                ExceptionLogger.WriteLine(s);
             }
         }
         catch { }
@@ -131,7 +131,7 @@ internal class GlobalProtection
         }
         catch (Exception e)
         {
-            sError = StringAppender.pgy(sError, ExceptionMessageFormatter.phu(e));
+            sError = StringAppender.Append(sError, ExceptionMessageFormatter.GetMessage(e));
         }
         return success;
     }
@@ -154,7 +154,7 @@ internal class GlobalProtection
         }
         catch (Exception e)
         {
-            sError = StringAppender.pgy(sError, ExceptionMessageFormatter.phu(e));
+            sError = StringAppender.Append(sError, ExceptionMessageFormatter.GetMessage(e));
         }
         return canTakeAction;
     }
@@ -174,7 +174,7 @@ internal class GlobalProtection
         }
         catch (Exception e)
         {
-            sError = StringAppender.pgy(sError, ExceptionMessageFormatter.phu(e));
+            sError = StringAppender.Append(sError, ExceptionMessageFormatter.GetMessage(e));
         }
         return success;
     }
@@ -195,12 +195,12 @@ internal class GlobalProtection
         bool result = true;
         try
         {
-            if (!TryProcessRecord(first, second, third, expected, TimeSourceProvider.rne()))
+            if (!TryProcessRecord(first, second, third, expected, TimeSourceProvider.GetNow()))
             {
-                bool failedYesterday = !TryProcessRecord(first, second, third, expected, TimeSourceProvider.rne().AddDays(-1d));
+                bool failedYesterday = !TryProcessRecord(first, second, third, expected, TimeSourceProvider.GetNow().AddDays(-1d));
                 if (failedYesterday)
                 {
-                    result = TryProcessRecord(first, second, third, expected, TimeSourceProvider.rne().AddDays(1d));
+                    result = TryProcessRecord(first, second, third, expected, TimeSourceProvider.GetNow().AddDays(1d));
                 }
             }
         }
@@ -225,7 +225,7 @@ internal class GlobalProtection
         var sb = new StringBuilder();
         foreach (byte b in data)
         {
-            sb.Append(PathNormalizer.sgk(b.ToString(StringTable.ouz(87829))));
+            sb.Append(PathNormalizer.Normalize(b.ToString(StringTable.ouz(87829))));
         }
         return sb.ToString();
     }

@@ -9,20 +9,20 @@ internal static class IntegerCodec
     /// </summary>
     public static byte[] EncodeInteger(BigNumber value)
     {
-        byte[] content = SharedInstanceHolder008.abzs(ref value);
+        byte[] content = BigNumberByteConverter.ToByteArray(ref value);
         // The content comes back little-endian, so it is reversed to big-endian before it is
         // copied in.
         Array.Reverse(content);
         if (content.Length > int.MaxValue)
         {
-            throw SharedInstanceHolder009.abzu($"{StringTable.ouz(10582)}{int.MaxValue}{StringTable.ouz(10700)}");
+            throw IntegerRangeErrorFactory.Create($"{StringTable.ouz(10582)}{int.MaxValue}{StringTable.ouz(10700)}");
         }
 
         int lengthSize = 0;
 
         byte[] encoded;
         // Zero is written with an empty body, giving exactly 02 00.
-        if (SharedInstanceHolder010.abzw(value, 0L))
+        if (BigNumberEqualityCheck.IsEqual(value, 0L))
         {
             encoded = new byte[2];
             encoded[1] = 0;
@@ -63,7 +63,7 @@ internal static class IntegerCodec
         encoded[0] = 0x02;
 
         // The zero case skips the copy, because its buffer holds no room for content.
-        if (SharedInstanceHolder012.acaa(value, 0L))
+        if (BigNumberInequalityCheck.IsNotEqual(value, 0L))
         {
             Buffer.BlockCopy(content, 0, encoded, 2 + lengthSize, content.Length);
         }
@@ -75,17 +75,17 @@ internal static class IntegerCodec
     {
         if (encoded == null)
         {
-            throw ArgumentNullThrower.rtp(StringTable.ouz(10278));
+            throw ArgumentNullThrower.Create(StringTable.ouz(10278));
         }
 
         if (encoded.Length < 2)
         {
-            throw SingletonHolder5493.abye(StringTable.ouz(10300));
+            throw IntegerFormatErrorFactory.Create(StringTable.ouz(10300));
         }
 
         if (encoded[0] is not 0x02)
         {
-            throw SingletonHolder5493.abye(StringTable.ouz(10092));
+            throw IntegerFormatErrorFactory.Create(StringTable.ouz(10092));
         }
 
         int length = 0;
@@ -97,7 +97,7 @@ internal static class IntegerCodec
             size = encoded[1] & 0x7F;
             if (size > 4)
             {
-                throw SingletonHolder5493.abye($"{StringTable.ouz(8978)}{int.MaxValue}{StringTable.ouz(9478)}");
+                throw IntegerFormatErrorFactory.Create($"{StringTable.ouz(8978)}{int.MaxValue}{StringTable.ouz(9478)}");
             }
 
             for (int i = 0; i < size; i++)
@@ -109,7 +109,7 @@ internal static class IntegerCodec
             // are rejected here.
             if (length < 0)
             {
-                throw SingletonHolder5493.abye($"{StringTable.ouz(8978)}{int.MaxValue}{StringTable.ouz(9478)}");
+                throw IntegerFormatErrorFactory.Create($"{StringTable.ouz(8978)}{int.MaxValue}{StringTable.ouz(9478)}");
             }
         }
         else
@@ -119,12 +119,12 @@ internal static class IntegerCodec
 
         if (length is 0)
         {
-            return SharedInstanceHolder014.acae();
+            return BigNumberZeroProvider.GetZero();
         }
 
         if (length > (encoded.Length - size) - 2)
         {
-            throw SingletonHolder5493.abye(StringTable.ouz(9169));
+            throw IntegerFormatErrorFactory.Create(StringTable.ouz(9169));
         }
 
         byte[] content = new byte[length];
@@ -138,23 +138,23 @@ internal static class IntegerCodec
     {
         byte[] result;
 
-        if (SharedInstanceHolder015.acag(ref value) < 0)
+        if (BigNumberSignReader.GetSign(ref value) < 0)
         {
-            throw ArgumentErrorFactory.rsv(StringTable.ouz(8863), value, StringTable.ouz(8891));
+            throw ArgumentErrorFactory.Create(StringTable.ouz(8863), value, StringTable.ouz(8891));
         }
 
         if (length <= 0)
         {
-            throw ArgumentErrorFactory.rsv(StringTable.ouz(8532), length, StringTable.ouz(8541));
+            throw ArgumentErrorFactory.Create(StringTable.ouz(8532), length, StringTable.ouz(8541));
         }
 
-        byte[] magnitude = SharedInstanceHolder008.abzs(ref value);
+        byte[] magnitude = BigNumberByteConverter.ToByteArray(ref value);
         // One extra byte is allowed only when it is the leading zero sign byte, which is then
         // dropped. Example: 255 comes back as FF 00, so with length 1 the result is FF.
         if ((magnitude.Length > length + 1)
             || ((magnitude.Length == length + 1) && (magnitude[length] != 0)))
         {
-            throw ArgumentErrorFactory.rsv(StringTable.ouz(8532), length, StringTable.ouz(8565));
+            throw ArgumentErrorFactory.Create(StringTable.ouz(8532), length, StringTable.ouz(8565));
         }
 
         Array.Reverse(magnitude);
@@ -177,7 +177,7 @@ internal static class IntegerCodec
     {
         if (bytes == null)
         {
-            throw ArgumentNullThrower.rtp(StringTable.ouz(8595));
+            throw ArgumentNullThrower.Create(StringTable.ouz(8595));
         }
 
         // A leading zero is added when the top bit is set, so the value cannot be read as

@@ -10,124 +10,124 @@ using Microsoft.Win32;
 
 #region RegistryHelper
 
-internal static class hds
+internal static class RegistrySubKeyPermissionOpener
 {
-    public static RegistryKey adcw(RegistryKey key, string subKeyName, RegistryKeyPermissionCheck permissionCheck) => key.OpenSubKey(subKeyName, permissionCheck);
+    public static RegistryKey OpenSubKey(RegistryKey key, string subKeyName, RegistryKeyPermissionCheck permissionCheck) => key.OpenSubKey(subKeyName, permissionCheck);
 }
 
-internal static class hdt
+internal static class RegistryObjectValueSetter
 {
-    public static bool adcy(RegistryKey key, string valueName, object value) => RegistryHelper.TrySetObjectValue(key, valueName, value);
+    public static bool TrySetObjectValue(RegistryKey key, string valueName, object value) => RegistryHelper.TrySetObjectValue(key, valueName, value);
 }
 
-internal static class hdu
+internal static class RegistryNamedValueWriter
 {
-    public static void adda(RegistryKey key, string valueName, object value) => key.SetValue(valueName, value);
+    public static void SetValue(RegistryKey key, string valueName, object value) => key.SetValue(valueName, value);
 }
 
-internal static class hdv
+internal static class RegistryNamedValueGetter
 {
-    public static object addc(RegistryKey key, string valueName) => key.GetValue(valueName);
+    public static object GetValue(RegistryKey key, string valueName) => key.GetValue(valueName);
 }
 
-internal static class hdw
+internal static class RegistryStringValueGetter
 {
-    public static string adde(RegistryKey key, string valueName) => RegistryHelper.GetStringOrEmpty(key, valueName);
+    public static string GetStringOrEmpty(RegistryKey key, string valueName) => RegistryHelper.GetStringOrEmpty(key, valueName);
 }
 
-internal static class hdx
+internal static class RegistryIntValueGetter
 {
-    public static int addg(RegistryKey key, string valueName, int defaultValue) => RegistryHelper.GetIntOrDefault(key, valueName, defaultValue);
+    public static int GetIntOrDefault(RegistryKey key, string valueName, int defaultValue) => RegistryHelper.GetIntOrDefault(key, valueName, defaultValue);
 }
 
-internal static class hdy
+internal static class RegistryBoolValueGetter
 {
-    public static bool addi(RegistryKey key, string valueName, bool defaultValue) => RegistryHelper.GetBoolOrDefault(key, valueName, defaultValue);
+    public static bool GetBoolOrDefault(RegistryKey key, string valueName, bool defaultValue) => RegistryHelper.GetBoolOrDefault(key, valueName, defaultValue);
 }
 
-internal static class hdz
+internal static class RegistryStoredBoolConverter
 {
-    public static bool addk(object value) => Convert.ToBoolean(value);
+    public static bool ToBoolean(object value) => Convert.ToBoolean(value);
 }
 
-internal static class hea
+internal static class RegistryDefaultValueWriter
 {
-    public static void addm(RegistryKey key, string value) => key.SetValue(string.Empty, value);
+    public static void SetDefaultValue(RegistryKey key, string value) => key.SetValue(string.Empty, value);
 }
 
-internal static class heb
+internal static class RegistryBinaryHexFormatter
 {
-    public static string addo(object value) => RegistryHelper.BytesToHexString(value);
+    public static string BytesToHexString(object value) => RegistryHelper.BytesToHexString(value);
 }
 
-internal static class hec
+internal static class RegistryMultiStringFormatter
 {
-    public static string addq(object value) => RegistryHelper.ArrayToString(value);
+    public static string ArrayToString(object value) => RegistryHelper.ArrayToString(value);
 }
 
-internal static class hed
+internal static class RegistryHexByteParser
 {
-    public static int adds(string text, NumberStyles style) => int.Parse(text, style);
+    public static int Parse(string text, NumberStyles style) => int.Parse(text, style);
 }
 
-internal static class hee
+internal static class RegistryArrayItemGetter
 {
-    public static object addu(Array items, int index) => items.GetValue(index);
+    public static object GetValue(Array items, int index) => items.GetValue(index);
 }
 
-internal static class hef
+internal static class RegistryArrayLengthGetter
 {
-    public static int addw(Array items) => items.Length;
+    public static int GetLength(Array items) => items.Length;
 }
 
-internal static class heg
+internal static class RegistryOrdinalTextSearch
 {
-    public static int addy(string text, string value, int startIndex) => text.IndexOf(value, startIndex, StringComparison.Ordinal);
+    public static int IndexOf(string text, string value, int startIndex) => text.IndexOf(value, startIndex, StringComparison.Ordinal);
 }
 
-internal static class heh
+internal static class RegistryTextLengthGetter
 {
-    public static int adea(string text) => text.Length;
+    public static int GetLength(string text) => text.Length;
 }
 
-internal static class agi
+internal static class RegistryWritableSubKeyOpener
 {
-    public static RegistryKey pia(RegistryKey key, string subKeyName, bool writable) => key.OpenSubKey(subKeyName, writable);
+    public static RegistryKey OpenSubKey(RegistryKey key, string subKeyName, bool writable) => key.OpenSubKey(subKeyName, writable);
 }
 
-internal static class agj
+internal static class RegistrySubKeyRemover
 {
-    public static void pic(RegistryKey key, string subKeyName) => key.DeleteSubKey(subKeyName);
+    public static void DeleteSubKey(RegistryKey key, string subKeyName) => key.DeleteSubKey(subKeyName);
 }
 
-internal static class ahi
+internal static class RegistryReadOnlySubKeyOpener
 {
-    public static RegistryKey pka(RegistryKey key, string subKeyName) => key.OpenSubKey(subKeyName);
+    public static RegistryKey OpenSubKey(RegistryKey key, string subKeyName) => key.OpenSubKey(subKeyName);
 }
 
-internal static class bie
+internal static class RegistrySubKeyDefaultValueReader
 {
-    public static object rls(RegistryKey key, string subKeyName) => RegistryHelper.GetObjectValue(key, subKeyName, string.Empty);
+    public static object GetObjectValue(RegistryKey key, string subKeyName) => RegistryHelper.GetObjectValue(key, subKeyName, string.Empty);
 }
 
-internal static class fpm
+internal static class RegistryByteHexFormatter
 {
-    public static string aaam(ref byte value, string format) => value.ToString(format);
+    public static string Format(ref byte value, string format) => value.ToString(format);
 }
 
-internal static class SharedInstanceHolder011
+internal static class RegistryByteNarrower
 {
-    public static byte abzy(int value) => (byte)value;
+    public static byte ToByte(int value) => (byte)value;
 }
 
-internal static class SingletonHolder2183
+internal static class RegistryStringArrayFactory
 {
-    public static Array aays(Type elementType, int length) => Array.CreateInstance(elementType, length);
+    public static Array CreateInstance(Type elementType, int length) => Array.CreateInstance(elementType, length);
 }
 
-internal static class SingletonHolder1323
+internal static class RegistryArrayItemSetter
 {
-    public static void aasc(Array items, object value, int index) => items.SetValue(value, index);
+    public static void SetValue(Array items, object value, int index) => items.SetValue(value, index);
 }
 
 #endregion
@@ -215,49 +215,49 @@ internal static class NativeRegistryValueDeleter
 
 #region FileStorage, SegmentedFile
 
-internal static class chj
+internal static class FileStoreUtf8Encoder
 {
-    public static byte[] tkg(string text) => Encoding.UTF8.GetBytes(text);
+    public static byte[] GetBytes(string text) => Encoding.UTF8.GetBytes(text);
 }
 
-internal static class bni
+internal static class FileEntryByNameFactory
 {
-    public static FileEntry rwb(string fileName, string storeName, FileMode mode) => new FileEntry(storeName, fileName, null, mode == FileMode.Open);
+    public static FileEntry Create(string fileName, string storeName, FileMode mode) => new FileEntry(storeName, fileName, null, mode == FileMode.Open);
 }
 
-internal static class bnh
+internal static class FileEntryByInfoFactory
 {
-    public static FileEntry rvz(FileInfo fileInfo, string storeName, FileMode mode) => new FileEntry(storeName, fileInfo.Name, null, mode == FileMode.Open);
+    public static FileEntry Create(FileInfo fileInfo, string storeName, FileMode mode) => new FileEntry(storeName, fileInfo.Name, null, mode == FileMode.Open);
 }
 
-internal static class bmw
+internal static class StoreFileExistenceChecker
 {
-    public static bool rvd(FileInfo fileInfo, string storeName) => File.Exists(Path.Combine(storeName, fileInfo.Name));
+    public static bool Exists(FileInfo fileInfo, string storeName) => File.Exists(Path.Combine(storeName, fileInfo.Name));
 }
 
-internal static class chl
+internal static class FileEntryWriteOpener
 {
-    public static FileStream tkk(FileEntry entry) => entry.OpenWrite();
+    public static FileStream OpenWrite(FileEntry entry) => entry.OpenWrite();
 }
 
-internal static class chn
+internal static class FileEntryReadOpener
 {
-    public static FileStream tko(FileEntry entry) => entry.OpenRead();
+    public static FileStream OpenRead(FileEntry entry) => entry.OpenRead();
 }
 
 internal static class FileInfoFactory
 {
-    public static FileInfo rtx(string path) => new FileInfo(path);
+    public static FileInfo Create(string path) => new FileInfo(path);
 }
 
 internal static class StreamSeeker
 {
-    public static long tkm(Stream stream, long offset, SeekOrigin origin) => stream.Seek(offset, origin);
+    public static long Seek(Stream stream, long offset, SeekOrigin origin) => stream.Seek(offset, origin);
 }
 
 internal static class GetStreamLength
 {
-    public static long sue(Stream stream) => stream.Length;
+    public static long GetLength(Stream stream) => stream.Length;
 }
 
 /// <summary>
@@ -265,7 +265,6 @@ internal static class GetStreamLength
 /// </summary>
 internal static class DataTransformerB
 {
-    public static byte[] tki(byte[] data, string password) => Transform(data, password);
 
     public static byte[] Transform(byte[] data, string password)
     {
@@ -282,7 +281,6 @@ internal static class DataTransformerB
 /// </summary>
 internal static class DataTransformer
 {
-    public static byte[] tkq(byte[] data, string password) => Transform(data, password);
 
     public static byte[] Transform(byte[] data, string password)
     {
@@ -317,22 +315,22 @@ internal static class PasswordCipher
 
 internal static class SegmentState
 {
-    public static bool rtd(Segment segment) => segment == null || segment.Data.Length == 0;
+    public static bool IsEmpty(Segment segment) => segment == null || segment.Data.Length == 0;
 }
 
 internal static class SegmentMeasure
 {
-    public static int sap(Segment segment) => segment.Data.Length;
+    public static int GetLength(Segment segment) => segment.Data.Length;
 }
 
 internal static class SegmentData
 {
-    public static char[] sat(Segment segment) => segment.Data;
+    public static char[] GetData(Segment segment) => segment.Data;
 }
 
 internal static class SegmentFactory
 {
-    public static Segment sar(int capacity) => new Segment(capacity);
+    public static Segment Create(int capacity) => new Segment(capacity);
 }
 
 /// <summary>
@@ -340,32 +338,32 @@ internal static class SegmentFactory
 /// </summary>
 internal static class SegmentPool
 {
-    public static void rzh(Segment segment) => Array.Clear(segment.Data, 0, segment.Data.Length);
+    public static void Clear(Segment segment) => Array.Clear(segment.Data, 0, segment.Data.Length);
 }
 
 internal static class EmptySegmentSource
 {
-    public static Segment sbd() => new Segment(0);
+    public static Segment CreateEmpty() => new Segment(0);
 }
 
 internal static class TextSlicer
 {
-    public static string sav(char[] data, int length) => new string(data, 0, length);
+    public static string Slice(char[] data, int length) => new string(data, 0, length);
 }
 
 internal static class LineScanner
 {
-    public static string sax(ChunkReader reader, int length) => reader.ReadText(length);
+    public static string ReadText(ChunkReader reader, int length) => reader.ReadText(length);
 }
 
 internal static class CharSearch
 {
-    public static int saz(string text, char value, int startIndex) => text.IndexOf(value, startIndex);
+    public static int IndexOf(string text, char value, int startIndex) => text.IndexOf(value, startIndex);
 }
 
 internal static class CharFinder
 {
-    public static int sbb(string text, char value) => text.IndexOf(value);
+    public static int IndexOf(string text, char value) => text.IndexOf(value);
 }
 
 #endregion
@@ -428,8 +426,6 @@ internal static class RegistryKeyDeleter
 internal static class ArrayCounter
 {
     public static int GetLength(Array items, int dimension) => items.GetLength(dimension);
-
-    public static int sqi(Array items, int dimension) => items.GetLength(dimension);
 }
 
 #endregion

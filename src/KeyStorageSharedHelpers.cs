@@ -10,15 +10,11 @@ using System.Reflection;
 internal static partial class Matcher
 {
     public static int Compare(string first, string second, bool ignoreCase) => string.Compare(first, second, ignoreCase);
-
-    public static int pjm(string first, string second, bool ignoreCase) => string.Compare(first, second, ignoreCase);
 }
 
 internal static partial class FilterMatcher
 {
     public static bool IsMatch(string first, string second) => string.Equals(first, second);
-
-    public static bool srg(string first, string second) => string.Equals(first, second);
 }
 
 internal static partial class ValueComparer
@@ -28,19 +24,17 @@ internal static partial class ValueComparer
 
 internal static partial class EmptyStringChecker
 {
-    public static bool phe(string first, string second) => string.Equals(first, second);
 }
 
 internal static partial class PathNormalizer
 {
-    public static string sgk(string text) => text.ToLowerInvariant();
 
     public static string Normalize(string text) => text.ToLowerInvariant();
 }
 
 internal static partial class PathBuilder
 {
-    public static string sgi(string path) => Path.GetExtension(path);
+    public static string GetExtension(string path) => Path.GetExtension(path);
 }
 
 /// <summary>
@@ -49,8 +43,6 @@ internal static partial class PathBuilder
 internal static partial class ResolveSettingName
 {
     public static string Resolve(string path) => path.Substring(path.LastIndexOfAny(new[] { '\\', '/' }) + 1);
-
-    public static string pjq(string path) => Resolve(path);
 }
 
 /// <summary>
@@ -68,24 +60,23 @@ internal static partial class LogMessageFormatter
 
 internal static partial class KeyNormalizer
 {
-    public static string scj(string text) => text.Trim();
+    public static string Trim(string text) => text.Trim();
 }
 
 internal static partial class TypeGetter
 {
-    public static Type srm(object value) => value.GetType();
 
     public static Type GetObjectType(object value) => value.GetType();
 }
 
 internal static partial class TypeHandleProvider
 {
-    public static Type pdu(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle);
+    public static Type GetTypeFromHandle(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle);
 }
 
-internal static partial class SingletonHolder3013
+internal static partial class Int32ValueConverter
 {
-    public static int abfc(object value) => Convert.ToInt32(value);
+    public static int ToInt32(object value) => Convert.ToInt32(value);
 }
 
 internal static partial class AssemblyInfoProvider
@@ -111,8 +102,6 @@ internal static partial class EnumeratorCurrent2
 internal static partial class ResourceDisposer
 {
     public static void Dispose(IDisposable disposable) => disposable.Dispose();
-
-    public static void pkc(IDisposable disposable) => disposable.Dispose();
 }
 
 internal static partial class ArgumentErrorFactory2
@@ -122,12 +111,12 @@ internal static partial class ArgumentErrorFactory2
 
 internal static partial class StreamReader2
 {
-    public static int sjq(Stream stream, byte[] buffer, int offset, int count) => stream.Read(buffer, offset, count);
+    public static int Read(Stream stream, byte[] buffer, int offset, int count) => stream.Read(buffer, offset, count);
 }
 
 internal static partial class StreamWriter2
 {
-    public static void siy(Stream stream, byte[] buffer, int offset, int count) => stream.Write(buffer, offset, count);
+    public static void Write(Stream stream, byte[] buffer, int offset, int count) => stream.Write(buffer, offset, count);
 }
 
 internal static partial class FileDeleter
@@ -179,7 +168,6 @@ internal static class StringSplitPolyfill
 
 internal static partial class StringConverter
 {
-    public static string pjs(object value) => System.Convert.ToString(value);
 
     public static string GetStringValue(object value) => System.Convert.ToString(value);
 }
@@ -191,20 +179,20 @@ internal static partial class FormatHelper
 
 internal static partial class CultureProvider
 {
-    public static System.Globalization.CultureInfo tnw() => System.Globalization.CultureInfo.InvariantCulture;
+    public static System.Globalization.CultureInfo GetInvariantCulture() => System.Globalization.CultureInfo.InvariantCulture;
 }
 
 internal static partial class DateFormatter
 {
-    public static string tny(ref DateTime value, string format, IFormatProvider provider) => value.ToString(format, provider);
+    public static string Format(ref DateTime value, string format, IFormatProvider provider) => value.ToString(format, provider);
 }
 
 internal static partial class NumericConverter
 {
-    public static DateTime tsn(string text, string format, IFormatProvider provider) => DateTime.ParseExact(text, format, provider);
+    public static DateTime ParseExact(string text, string format, IFormatProvider provider) => DateTime.ParseExact(text, format, provider);
 }
 
 internal static partial class DateChecker
 {
-    public static bool yur(DateTime first, DateTime second) => first == second;
+    public static bool AreEqual(DateTime first, DateTime second) => first == second;
 }

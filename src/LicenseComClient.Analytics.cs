@@ -70,7 +70,7 @@ internal static class LicenseComClientAnalytics
     private static LicenseServiceClient3 Connect(LicenseComClient client)
     {
         QlmLicense license = (QlmLicense)client.License;
-        chu.tlc(license, license.DefaultWebServiceUrl);
-        return chx.tli(license, license.DefaultWebServiceUrl, afo.pgm(license));
+        ComWebServicePreparer.PrepareWebService(license, license.DefaultWebServiceUrl);
+        return ComServiceClientFactory.CreateCallClient(license, license.DefaultWebServiceUrl, RequestHeaderReader.GetRequestHeader(license));
     }
 }

@@ -12,11 +12,11 @@ public class LicenseComClient : ILicenseClient
 {
     private const string ServerLogDateTimeFormat = "yyyy-MM-dd HH:mm";
     private QlmLicense _lic = null;
-    protected System.Text.Encoding Encoding = EncodingProvider.rbv();
+    protected System.Text.Encoding Encoding = EncodingProvider.Get();
 
     public LicenseComClient()
     {
-        this._lic = chr.tkw();
+        this._lic = QlmLicenseFactory.Create();
     }
 
     /// <summary>
@@ -24,10 +24,10 @@ public class LicenseComClient : ILicenseClient
     /// </summary>
     public LicenseComClient(string name, string productKey, string requestKey)
     {
-        this._lic = chr.tkw();
-        LicenseNameSetter.rdl(_lic, name);
-        ProductKeySetter.rcf(_lic, productKey);
-        chs.tky(_lic, requestKey);
+        this._lic = QlmLicenseFactory.Create();
+        LicenseNameSetter.Set(_lic, name);
+        ProductKeySetter.Set(_lic, productKey);
+        AdminEncryptionKeySetter.SetAdminEncryptionKey(_lic, requestKey);
     }
 
     /// <summary>
@@ -91,36 +91,36 @@ public class LicenseComClient : ILicenseClient
         bool ret = false;
         string result = string.Empty;
         response = string.Empty;
-        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
         try
         {
-            string encrypted = Encryptor.rhy(bgf.rhu(this._lic), rhpAccessKey, EncryptionKeyProvider.rhw(bgf.rhu(this._lic)), this.Encoding);
-            if (chv.tle(this._lic, string.Empty))
+            string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), rhpAccessKey, EncryptionKeyProvider.GetEncryptionKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
+            if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
             {
-                result = chw.tlg(this._lic, MachineIdProvider.rgk(this._lic), encrypted, rhpCode, rhpAccessTempAccessKey, rhpAccessMaxUsers, rhpAccessValidUntil, rhpProductCodes, isTrial, edition, quantity, rhpAccessHardLimit, catalogProductCode, trialIdentity, rhpCallbackUrl);
+                result = ActivatePortalLicenseKeyRestCall.ActivatePortalLicenseKey(this._lic, MachineIdProvider.Read(this._lic), encrypted, rhpCode, rhpAccessTempAccessKey, rhpAccessMaxUsers, rhpAccessValidUntil, rhpProductCodes, isTrial, edition, quantity, rhpAccessHardLimit, catalogProductCode, trialIdentity, rhpCallbackUrl);
             }
             else
             {
-                LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
-                result = chz.tlm(chy.tlk(client, QlmWebServiceUtils.soapExtension, encrypted, rhpCode, rhpAccessTempAccessKey, rhpAccessMaxUsers, rhpAccessValidUntil, rhpProductCodes, isTrial, edition, quantity, rhpAccessHardLimit, catalogProductCode, trialIdentity, rhpCallbackUrl)).jdr;
+                LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                result = ActivatePortalLicenseKeyReplyReader.Receive(ActivatePortalLicenseKeySoapCall.ActivatePortalLicenseKeyAsync(client, QlmWebServiceUtils.soapExtension, encrypted, rhpCode, rhpAccessTempAccessKey, rhpAccessMaxUsers, rhpAccessValidUntil, rhpProductCodes, isTrial, edition, quantity, rhpAccessHardLimit, catalogProductCode, trialIdentity, rhpCallbackUrl)).ActivatePortalLicenseKeyResult;
             }
         }
         catch (System.Net.WebException we)
         {
-            result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+            result = FormatErrorMessage(ErrorContextProvider.GetContext(), we);
         }
         catch (System.Exception e)
         {
-            result = FormatErrorMessage(ErrorContextProvider.tbw(), e);
+            result = FormatErrorMessage(ErrorContextProvider.GetContext(), e);
         }
 
-        ILicenseRecord record = cib.tlq();
+        ILicenseRecord record = AnalyticsLicenseFactory.Create();
         string errorMessage = string.Empty;
         if (UpdateLicenseInfo(result, record, ref errorMessage))
         {
-            if (!StringChecker.pfo(cid.tlu(record)))
+            if (!StringChecker.IsNullOrEmpty(ReplyRecordActivationKeyReader.GetActivationKey(record)))
             {
-                response = cid.tlu(record);
+                response = ReplyRecordActivationKeyReader.GetActivationKey(record);
                 ret = true;
             }
         }
@@ -138,36 +138,36 @@ public class LicenseComClient : ILicenseClient
     {
         bool ret = false;
         string result = string.Empty;
-        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
         try
         {
-            string encrypted = Encryptor.rhy(bgf.rhu(this._lic), licenseKey, EncryptionKeyProvider.rhw(bgf.rhu(this._lic)), this.Encoding);
-            if (chv.tle(this._lic, string.Empty))
+            string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), licenseKey, EncryptionKeyProvider.GetEncryptionKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
+            if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
             {
-                result = cif.tly(this._lic, MachineIdProvider.rgk(this._lic), encrypted, computerKey, computerId, computerName, clientVersion, userData, comment, isTrial, edition, quantity, hardLimit, catalogProductCode, trialIdentity, callbackUrl);
+                result = ReleasePortalLicenseKeyRestCall.ReleasePortalLicenseKey(this._lic, MachineIdProvider.Read(this._lic), encrypted, computerKey, computerId, computerName, clientVersion, userData, comment, isTrial, edition, quantity, hardLimit, catalogProductCode, trialIdentity, callbackUrl);
             }
             else
             {
-                LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
-                result = cih.tmc(cig.tma(client, QlmWebServiceUtils.soapExtension, encrypted, computerKey, computerId, computerName, clientVersion, userData, comment, isTrial, edition, quantity, hardLimit, catalogProductCode, trialIdentity, callbackUrl)).jeu;
+                LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                result = ReleasePortalLicenseKeyReplyReader.Receive(ReleasePortalLicenseKeySoapCall.ReleasePortalLicenseKeyAsync(client, QlmWebServiceUtils.soapExtension, encrypted, computerKey, computerId, computerName, clientVersion, userData, comment, isTrial, edition, quantity, hardLimit, catalogProductCode, trialIdentity, callbackUrl)).ReleasePortalLicenseKeyResult;
             }
         }
         catch (System.Net.WebException we)
         {
-            result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+            result = FormatErrorMessage(ErrorContextProvider.GetContext(), we);
         }
         catch (System.Exception e)
         {
-            result = FormatErrorMessage(ErrorContextProvider.tbw(), e);
+            result = FormatErrorMessage(ErrorContextProvider.GetContext(), e);
         }
 
-        ILicenseRecord record = cib.tlq();
+        ILicenseRecord record = AnalyticsLicenseFactory.Create();
         string errorMessage = string.Empty;
         if (UpdateLicenseInfo(result, record, ref errorMessage))
         {
             // This assignment only changes the local parameter, because licenseKey is passed by
             // value.
-            licenseKey = cid.tlu(record);
+            licenseKey = ReplyRecordActivationKeyReader.GetActivationKey(record);
             ret = true;
         }
         return ret;
@@ -181,30 +181,30 @@ public class LicenseComClient : ILicenseClient
     {
         bool ret = false;
         string result = string.Empty;
-        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
         try
         {
-            string encrypted = Encryptor.rhy(bgf.rhu(this._lic), message, EncryptionKeyProvider.rhw(bgf.rhu(this._lic)), this.Encoding);
-            if (chv.tle(this._lic, string.Empty))
+            string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), message, EncryptionKeyProvider.GetEncryptionKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
+            if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
             {
-                result = cii.tme(this._lic, MachineIdProvider.rgk(this._lic), encrypted);
+                result = PingRestCall.Ping(this._lic, MachineIdProvider.Read(this._lic), encrypted);
             }
             else
             {
-                LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
-                result = cik.tmi(cij.tmg(client, QlmWebServiceUtils.soapExtension, encrypted)).jfa;
+                LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                result = PingReplyReader.Receive(PingSoapCall.PingAsync(client, QlmWebServiceUtils.soapExtension, encrypted)).PingResult;
             }
         }
         catch (System.Net.WebException we)
         {
-            result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+            result = FormatErrorMessage(ErrorContextProvider.GetContext(), we);
         }
         catch (System.Exception e)
         {
-            result = FormatErrorMessage(ErrorContextProvider.tbw(), e);
+            result = FormatErrorMessage(ErrorContextProvider.GetContext(), e);
         }
 
-        ILicenseRecord record = cib.tlq();
+        ILicenseRecord record = AnalyticsLicenseFactory.Create();
         string errorMessage = string.Empty;
         if (UpdateLicenseInfo(result, record, ref errorMessage))
         {
@@ -222,37 +222,37 @@ public class LicenseComClient : ILicenseClient
         bool ret = false;
         string result = string.Empty;
         response = string.Empty;
-        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
         try
         {
-            if (StringChecker.pfo(licenseKey))
+            if (StringChecker.IsNullOrEmpty(licenseKey))
             {
                 return false;
             }
 
             try
             {
-                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), licenseKey, EncryptionKeyProvider.rhw(bgf.rhu(this._lic)), this.Encoding);
-                if (chv.tle(this._lic, string.Empty))
+                string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), licenseKey, EncryptionKeyProvider.GetEncryptionKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
+                if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = cil.tmk(this._lic, MachineIdProvider.rgk(this._lic), encrypted);
+                    result = IsLicenseKeyValidRestCall.IsLicenseKeyValid(this._lic, MachineIdProvider.Read(this._lic), encrypted);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
-                    result = cin.tmo(cim.tmm(client, QlmWebServiceUtils.soapExtension, encrypted)).jex;
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    result = IsLicenseKeyValidReplyReader.Receive(IsLicenseKeyValidSoapCall.CheckLicenseKey(client, QlmWebServiceUtils.soapExtension, encrypted)).IsLicenseKeyValidResult;
                 }
             }
             catch (System.Net.WebException we)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), we);
             }
             catch (System.Exception ex)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), ex);
             }
 
-            ILicenseRecord record = cib.tlq();
+            ILicenseRecord record = AnalyticsLicenseFactory.Create();
             string errorMessage = string.Empty;
             if (UpdateLicenseInfo(result, record, ref errorMessage))
             {
@@ -265,7 +265,7 @@ public class LicenseComClient : ILicenseClient
         }
         catch (System.Exception e)
         {
-            response = ExceptionMessageFormatter.phu(e);
+            response = ExceptionMessageFormatter.GetMessage(e);
         }
         return ret;
     }
@@ -280,7 +280,7 @@ public class LicenseComClient : ILicenseClient
         string data = string.Empty;
         System.Data.DataSet ds = null;
         string result = string.Empty;
-        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
         try
         {
             try
@@ -288,17 +288,17 @@ public class LicenseComClient : ILicenseClient
                 // Each analytics call derives its own encryption key from two table strings and a
                 // value taken from the license. Queries for the list, usage and history calls are
                 // therefore not encrypted with the key used by the license calls.
-                string key = cio.tmq(this._lic, MachineIdProvider.rgk(this._lic), StringTable.ouz(19417), StringTable.ouz(19437), cbo.syp(this._lic));
-                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), query, key, this.Encoding);
-                if (chv.tle(this._lic, string.Empty))
+                string key = AnalyticsQueryKeyBuilder.Concat(this._lic, MachineIdProvider.Read(this._lic), StringTable.ouz(19417), StringTable.ouz(19437), CommunicationEncryptionKeyReader.GetCommunicationEncryptionKey(this._lic));
+                string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), query, key, this.Encoding);
+                if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = cip.tms(this._lic, MachineIdProvider.rgk(this._lic), encrypted, ref data);
+                    result = AnalyticsGetAllInstallsRestCall.AnalyticsGetAllInstalls(this._lic, MachineIdProvider.Read(this._lic), encrypted, ref data);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
-                    AnalyticsGetAllInstallsRequest request = ciq.tmu(QlmWebServiceUtils.soapExtension, encrypted);
-                    AnalyticsGetAllInstallsResponse reply = cis.tmy(cir.tmw(client, request));
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    AnalyticsGetAllInstallsRequest request = AnalyticsGetAllInstallsRequestFactory.Create(QlmWebServiceUtils.soapExtension, encrypted);
+                    AnalyticsGetAllInstallsResponse reply = AnalyticsGetAllInstallsReplyReader.Receive(AnalyticsGetAllInstallsSoapCall.AnalyticsGetAllInstallsAsync(client, request));
                     // The status string that UpdateLicenseInfo checks comes from this reply field,
                     // and the payload comes from the other field. Swapping them would parse the
                     // records as status.
@@ -308,18 +308,18 @@ public class LicenseComClient : ILicenseClient
             }
             catch (System.Net.WebException we)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), we);
             }
             catch (System.Exception ex)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), ex);
             }
 
-            ILicenseRecord record = cib.tlq();
+            ILicenseRecord record = AnalyticsLicenseFactory.Create();
             string errorMessage = string.Empty;
             if (UpdateLicenseInfo(result, record, ref errorMessage))
             {
-                ds = DataSetParser.tii(data);
+                ds = DataSetParser.Parse(data);
             }
             else
             {
@@ -328,7 +328,7 @@ public class LicenseComClient : ILicenseClient
         }
         catch (System.Exception e)
         {
-            response = ExceptionMessageFormatter.phu(e);
+            response = ExceptionMessageFormatter.GetMessage(e);
         }
         return ds;
     }
@@ -339,22 +339,22 @@ public class LicenseComClient : ILicenseClient
         System.Data.DataSet ds = null;
         string data = string.Empty;
         string result = string.Empty;
-        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
         try
         {
             try
             {
-                string key = cio.tmq(this._lic, MachineIdProvider.rgk(this._lic), StringTable.ouz(18735), StringTable.ouz(18404), cbq.syt(this._lic));
-                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), query, key, this.Encoding);
-                if (chv.tle(this._lic, string.Empty))
+                string key = AnalyticsQueryKeyBuilder.Concat(this._lic, MachineIdProvider.Read(this._lic), StringTable.ouz(18735), StringTable.ouz(18404), AdminEncryptionKeyReader.GetAdminEncryptionKey(this._lic));
+                string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), query, key, this.Encoding);
+                if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = cit.tna(this._lic, MachineIdProvider.rgk(this._lic), encrypted, filter, ref data);
+                    result = AnalyticsGetInstallsByDayRestCall.AnalyticsGetInstallsByDay(this._lic, MachineIdProvider.Read(this._lic), encrypted, filter, ref data);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
-                    AnalyticsGetInstallsByDayRequest request = ciu.tnc(QlmWebServiceUtils.soapExtension, encrypted, filter);
-                    AnalyticsGetInstallsByDayResponse reply = ciw.tng(civ.tne(client, request));
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    AnalyticsGetInstallsByDayRequest request = AnalyticsGetInstallsByDayRequestFactory.Create(QlmWebServiceUtils.soapExtension, encrypted, filter);
+                    AnalyticsGetInstallsByDayResponse reply = AnalyticsGetInstallsByDayReplyReader.Receive(AnalyticsGetInstallsByDaySoapCall.AnalyticsGetInstallsByDayAsync(client, request));
                     // The day data is the payload and the count field is the status that gets
                     // parsed. Both must be assigned for the status check to mean anything.
                     data = reply.InstallDay;
@@ -363,18 +363,18 @@ public class LicenseComClient : ILicenseClient
             }
             catch (System.Net.WebException we)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), we);
             }
             catch (System.Exception ex)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), ex);
             }
 
-            ILicenseRecord record = cib.tlq();
+            ILicenseRecord record = AnalyticsLicenseFactory.Create();
             string errorMessage = string.Empty;
             if (UpdateLicenseInfo(result, record, ref errorMessage))
             {
-                ds = DataSetParser.tii(data);
+                ds = DataSetParser.Parse(data);
             }
             else
             {
@@ -383,7 +383,7 @@ public class LicenseComClient : ILicenseClient
         }
         catch (System.Exception e)
         {
-            response = ExceptionMessageFormatter.phu(e);
+            response = ExceptionMessageFormatter.GetMessage(e);
         }
         return ds;
     }
@@ -394,22 +394,22 @@ public class LicenseComClient : ILicenseClient
         System.Data.DataSet ds = null;
         string data = string.Empty;
         string result = string.Empty;
-        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
         try
         {
             try
             {
-                string key = cio.tmq(this._lic, MachineIdProvider.rgk(this._lic), StringTable.ouz(17761), StringTable.ouz(17779), cbq.syt(this._lic));
-                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), query, key, this.Encoding);
-                if (chv.tle(this._lic, string.Empty))
+                string key = AnalyticsQueryKeyBuilder.Concat(this._lic, MachineIdProvider.Read(this._lic), StringTable.ouz(17761), StringTable.ouz(17779), AdminEncryptionKeyReader.GetAdminEncryptionKey(this._lic));
+                string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), query, key, this.Encoding);
+                if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = cix.tni(this._lic, MachineIdProvider.rgk(this._lic), encrypted, filter, ref data);
+                    result = AnalyticsGetUsersPerDayRestCall.AnalyticsGetUsersPerDay(this._lic, MachineIdProvider.Read(this._lic), encrypted, filter, ref data);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
-                    AnalyticsGetUsersPerDay request = ciy.tnk(QlmWebServiceUtils.soapExtension, encrypted, filter);
-                    AnalyticsGetUsersPerDayResponse reply = cja.tno(ciz.tnm(client, request));
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    AnalyticsGetUsersPerDay request = AnalyticsGetUsersPerDayRequestFactory.Create(QlmWebServiceUtils.soapExtension, encrypted, filter);
+                    AnalyticsGetUsersPerDayResponse reply = AnalyticsGetUsersPerDayReplyReader.Receive(AnalyticsGetUsersPerDaySoapCall.AnalyticsGetUsersPerDayAsync(client, request));
                     // The same split applies here: the day field is the payload and the users
                     // field is the status.
                     data = reply.Day;
@@ -418,18 +418,18 @@ public class LicenseComClient : ILicenseClient
             }
             catch (System.Net.WebException we)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), we);
             }
             catch (System.Exception ex)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), ex);
             }
 
-            ILicenseRecord record = cib.tlq();
+            ILicenseRecord record = AnalyticsLicenseFactory.Create();
             string errorMessage = string.Empty;
             if (UpdateLicenseInfo(result, record, ref errorMessage))
             {
-                ds = DataSetParser.tii(data);
+                ds = DataSetParser.Parse(data);
             }
             else
             {
@@ -438,7 +438,7 @@ public class LicenseComClient : ILicenseClient
         }
         catch (System.Exception e)
         {
-            response = ExceptionMessageFormatter.phu(e);
+            response = ExceptionMessageFormatter.GetMessage(e);
         }
         return ds;
     }
@@ -452,37 +452,37 @@ public class LicenseComClient : ILicenseClient
         bool ret = false;
         string result = string.Empty;
         response = string.Empty;
-        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
         try
         {
-            if (StringChecker.pfo(licenseKey))
+            if (StringChecker.IsNullOrEmpty(licenseKey))
             {
                 return false;
             }
 
             try
             {
-                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), licenseKey, KeyProvider.tca(bgf.rhu(this._lic)), this.Encoding);
-                if (chv.tle(this._lic, string.Empty))
+                string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), licenseKey, KeyProvider.GetKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
+                if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = cjb.tnq(this._lic, MachineIdProvider.rgk(this._lic), encrypted);
+                    result = IsLicenseKeyActivatedRestCall.IsLicenseKeyActivated(this._lic, MachineIdProvider.Read(this._lic), encrypted);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
-                    result = cjd.tnu(cjc.tns(client, QlmWebServiceUtils.soapExtension, encrypted)).jfu;
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    result = IsLicenseKeyActivatedReplyReader.Receive(IsLicenseKeyActivatedSoapCall.CheckLicenseKeyActivated(client, QlmWebServiceUtils.soapExtension, encrypted)).IsLicenseKeyActivatedResult;
                 }
             }
             catch (System.Net.WebException we)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), we);
             }
             catch (System.Exception ex)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), ex);
             }
 
-            ILicenseRecord record = cib.tlq();
+            ILicenseRecord record = AnalyticsLicenseFactory.Create();
             string errorMessage = string.Empty;
             if (UpdateLicenseInfo(result, record, ref errorMessage))
             {
@@ -495,7 +495,7 @@ public class LicenseComClient : ILicenseClient
         }
         catch (System.Exception e)
         {
-            response = ExceptionMessageFormatter.phu(e);
+            response = ExceptionMessageFormatter.GetMessage(e);
         }
         return ret;
     }
@@ -509,32 +509,32 @@ public class LicenseComClient : ILicenseClient
         bool ret = false;
         string result = string.Empty;
         response = string.Empty;
-        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
         try
         {
             try
             {
-                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), DateFormatter.tny(ref date, StringTable.ouz(17452), CultureProvider.tnw()), KeyProvider.tca(bgf.rhu(this._lic)), this.Encoding);
-                if (chv.tle(this._lic, string.Empty))
+                string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), DateFormatter.Format(ref date, StringTable.ouz(17452), CultureProvider.GetInvariantCulture()), KeyProvider.GetKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
+                if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = cjg.toa(this._lic, MachineIdProvider.rgk(this._lic), encrypted);
+                    result = SubscriptionExpiryDateRestCall.GetSubscriptionExpiryDate(this._lic, MachineIdProvider.Read(this._lic), encrypted);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
-                    result = cji.toe(cjh.toc(client, QlmWebServiceUtils.soapExtension, encrypted)).jfx;
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    result = SubscriptionExpiryDateReplyReader.Receive(SubscriptionExpiryDateSoapCall.GetSubscriptionExpiryDateAsync(client, QlmWebServiceUtils.soapExtension, encrypted)).SubscriptionExpiryDateResult;
                 }
             }
             catch (System.Net.WebException we)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), we);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), we);
             }
             catch (System.Exception ex)
             {
-                result = FormatErrorMessage(ErrorContextProvider.tbw(), ex);
+                result = FormatErrorMessage(ErrorContextProvider.GetContext(), ex);
             }
 
-            ILicenseRecord record = cib.tlq();
+            ILicenseRecord record = AnalyticsLicenseFactory.Create();
             string errorMessage = string.Empty;
             if (UpdateLicenseInfo(result, record, ref errorMessage))
             {
@@ -547,7 +547,7 @@ public class LicenseComClient : ILicenseClient
         }
         catch (System.Exception e)
         {
-            response = ExceptionMessageFormatter.phu(e);
+            response = ExceptionMessageFormatter.GetMessage(e);
         }
         return ret;
     }
@@ -558,29 +558,29 @@ public class LicenseComClient : ILicenseClient
     /// </summary>
     private AnalyticsLicense CreateAnalyticsLicense(LicenseRecord record)
     {
-        AnalyticsLicense license = cib.tlq();
-        cjk.toi(license, cjj.tog(record));
-        cjm.tom(license, cjl.tok(record));
-        cjo.toq(license, cjn.too(record));
-        cjq.tou(license, cjp.tos(record));
-        cjs.toy(license, cjr.tow(record));
-        cju.tpc(license, cjt.tpa(record));
-        cjw.tpg(license, cjv.tpe(record));
-        cjy.tpk(license, cjx.tpi(record));
-        cka.tpo(license, cjz.tpm(record));
-        ckc.tps(license, ckb.tpq(record));
-        cke.tpw(license, ckd.tpu(record));
-        ckg.tqa(license, ckf.tpy(record));
-        cki.tqe(license, ckh.tqc(record));
-        ckk.tqi(license, ckj.tqg(record));
-        ckm.tqm(license, ckl.tqk(record));
-        cko.tqq(license, ckn.tqo(record));
-        ckq.tqu(license, ckp.tqs(record));
-        cks.tqy(license, ckr.tqw(record));
-        cku.trc(license, ckt.tra(record));
-        ckw.trg(license, ckv.tre(record));
-        cky.trk(license, ckx.tri(record));
-        clb.trq(license, cla.tro(ckz.trm(record)));
+        AnalyticsLicense license = AnalyticsLicenseFactory.Create();
+        AnalyticsLicenseNotesWriter.SetNotes(license, ServerRecordWarningMessageReader.GetWarningMessage(record));
+        AnalyticsLicenseDescriptionWriter.SetDescription(license, ServerRecordErrorMessageReader.GetErrorMessage(record));
+        AnalyticsLicenseTokenWriter.SetToken(license, ServerRecordInfoMessageReader.GetInfoMessage(record));
+        AnalyticsLicenseActivationKeyWriter.SetActivationKey(license, ServerRecordActivationKeyReader.GetActivationKey(record));
+        AnalyticsLicenseKeyWriter.SetLicenseKey(license, ServerRecordComputerKeyReader.GetComputerKey(record));
+        AnalyticsLicenseExpiryDateWriter.SetExpiryDate(license, ServerRecordExpiryDateReader.GetExpiryDate(record));
+        AnalyticsLicenseIssuedDateWriter.SetIssuedDate(license, ServerRecordInstallDateReader.GetInstallDate(record));
+        AnalyticsLicenseLastCheckDateWriter.SetLastCheckDate(license, ServerRecordUninstallDateReader.GetUninstallDate(record));
+        AnalyticsLicenseLastActivatedDateWriter.SetLastActivatedDate(license, ServerRecordLastAccessedDateReader.GetLastAccessedDate(record));
+        AnalyticsLicenseProductCodeWriter.SetProductCode(license, ServerRecordSwVersionReader.GetSwVersion(record));
+        AnalyticsLicenseSerialWriter.SetSerial(license, ServerRecordOsVersionReader.GetOsVersion(record));
+        AnalyticsLicenseOwnerNameWriter.SetOwnerName(license, ServerRecordComputerNameReader.GetComputerName(record));
+        AnalyticsLicenseMachineIdWriter.SetMachineId(license, ServerRecordComputerIdReader.GetComputerId(record));
+        AnalyticsLicenseTrialWriter.SetIsTrial(license, ServerRecordTrialReader.GetTrial(record));
+        AnalyticsLicenseProductNameWriter.SetProductName(license, ServerRecordProductNameReader.GetProductName(record));
+        AnalyticsLicenseEditionWriter.SetEdition(license, ServerRecordMajorVersionReader.GetMajorVersion(record));
+        AnalyticsLicenseBuildNumberWriter.SetBuildNumber(license, ServerRecordMinorVersionReader.GetMinorVersion(record));
+        AnalyticsLicenseReferenceCodeWriter.SetReferenceCode(license, ServerRecordInstallIdReader.GetInstallId(record));
+        AnalyticsLicenseGracePeriodWriter.SetGracePeriodDays(license, ServerRecordIdleDaysReader.GetIdleDays(record));
+        AnalyticsLicenseMaxUsersWriter.SetMaxUsers(license, ServerRecordDaysInstalledReader.GetDaysInstalled(record));
+        AnalyticsLicenseUsageCountWriter.SetUsageCount(license, ServerRecordDaysUsedReader.GetDaysUsed(record));
+        AnalyticsLicenseInfoWriter.SetLicense(license, LicenseResponseConverter.ToLicenseInfo(ServerRecordLicenseInfoReader.GetLicenseInfo(record)));
         return license;
     }
 
@@ -593,40 +593,40 @@ public class LicenseComClient : ILicenseClient
     public bool TryGetResponse(string query, string filter, out AnalyticsLicense license, out string response)
     {
         bool ret = false;
-        license = cib.tlq();
+        license = AnalyticsLicenseFactory.Create();
         response = string.Empty;
-        chu.tlc(this._lic, MachineIdProvider.rgk(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
         try
         {
             LicenseRecord record = null;
             try
             {
-                string encrypted = Encryptor.rhy(bgf.rhu(this._lic), query, KeyProvider.tca(bgf.rhu(this._lic)), this.Encoding);
-                if (chv.tle(this._lic, string.Empty))
+                string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), query, KeyProvider.GetKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
+                if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    record = clc.trs(this._lic, MachineIdProvider.rgk(this._lic), encrypted, filter);
+                    record = AnalyticsInfoRestCall.GetAnalyticsInfo(this._lic, MachineIdProvider.Read(this._lic), encrypted, filter);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = chx.tli(this._lic, MachineIdProvider.rgk(this._lic), afo.pgm(this._lic));
-                    record = cle.trw(cld.tru(client, QlmWebServiceUtils.soapExtension, encrypted, filter)).ict;
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    record = AnalyticsInfoReplyReader.Receive(AnalyticsInfoSoapCall.GetAnalyticsInfoAsync(client, QlmWebServiceUtils.soapExtension, encrypted, filter)).AnalyticsResult;
                 }
             }
             catch (System.Net.WebException we)
             {
-                response = ExceptionMessageFormatter.phu(we);
+                response = ExceptionMessageFormatter.GetMessage(we);
             }
             catch (System.Exception ex)
             {
-                response = ExceptionMessageFormatter.phu(ex);
+                response = ExceptionMessageFormatter.GetMessage(ex);
             }
 
             if (record != null)
             {
                 license = CreateAnalyticsLicense(record);
-                if (!StringChecker.pfo(clg.tsb(license)))
+                if (!StringChecker.IsNullOrEmpty(AnalyticsLicenseDescriptionReader.GetDescription(license)))
                 {
-                    response = clg.tsb(license);
+                    response = AnalyticsLicenseDescriptionReader.GetDescription(license);
                 }
                 else
                 {
@@ -636,7 +636,7 @@ public class LicenseComClient : ILicenseClient
         }
         catch (System.Exception e)
         {
-            response = ExceptionMessageFormatter.phu(e);
+            response = ExceptionMessageFormatter.GetMessage(e);
         }
         return ret;
     }
@@ -650,19 +650,19 @@ public class LicenseComClient : ILicenseClient
         response = string.Empty;
         try
         {
-            if (StringChecker.pfo(xml))
+            if (StringChecker.IsNullOrEmpty(xml))
             {
                 ret = false;
                 return ret;
             }
 
-            XmlDocument doc = XmlDocumentFactory.sdd();
-            XmlLoader.sdf(doc, null);
-            DocumentLoader.sdh(doc, xml);
-            XmlNode root = XmlChildSelector.sdj(doc, StringTable.ouz(17153));
+            XmlDocument doc = XmlDocumentFactory.Create();
+            XmlLoader.SetResolver(doc, null);
+            DocumentLoader.LoadXml(doc, xml);
+            XmlNode root = XmlChildSelector.SelectSingleNode(doc, StringTable.ouz(17153));
             if (root != null)
             {
-                XmlNode node = XmlChildSelector.sdj(root, StringTable.ouz(17184));
+                XmlNode node = XmlChildSelector.SelectSingleNode(root, StringTable.ouz(17184));
                 if (node != null)
                 {
                     if (record != null)
@@ -671,73 +671,73 @@ public class LicenseComClient : ILicenseClient
                         // long; longer text still becomes the response. The element checked at 634
                         // writes through the same setter and runs later, so when both are present
                         // that later value is the one kept.
-                        if (Measure.ran(XmlNodeTextReader.sdl(node)) <= 50)
+                        if (Measure.Length(XmlNodeTextReader.GetInnerText(node)) <= 50)
                         {
-                            clh.tsd(record, XmlNodeTextReader.sdl(node));
+                            ReplyRecordActivationKeyWriter.SetActivationKey(record, XmlNodeTextReader.GetInnerText(node));
                         }
                     }
-                    response = XmlNodeTextReader.sdl(node);
+                    response = XmlNodeTextReader.GetInnerText(node);
                 }
 
                 // The checks run in a fixed order and each assigns the response. A later element
                 // therefore replaces the text set by an earlier one. Reordering these blocks
                 // changes which message the caller sees.
-                node = XmlChildSelector.sdj(root, StringTable.ouz(17209));
+                node = XmlChildSelector.SelectSingleNode(root, StringTable.ouz(17209));
                 if (node != null)
                 {
                     if (record != null)
                     {
-                        cli.tsf(record, XmlNodeTextReader.sdl(node));
+                        ReplyRecordTokenWriter.SetToken(record, XmlNodeTextReader.GetInnerText(node));
                     }
-                    response = XmlNodeTextReader.sdl(node);
+                    response = XmlNodeTextReader.GetInnerText(node);
                 }
 
-                node = XmlChildSelector.sdj(root, StringTable.ouz(17388));
+                node = XmlChildSelector.SelectSingleNode(root, StringTable.ouz(17388));
                 if (node != null)
                 {
                     if (record != null)
                     {
-                        clh.tsd(record, XmlNodeTextReader.sdl(node));
+                        ReplyRecordActivationKeyWriter.SetActivationKey(record, XmlNodeTextReader.GetInnerText(node));
                     }
                 }
 
-                node = XmlChildSelector.sdj(root, StringTable.ouz(17398));
+                node = XmlChildSelector.SelectSingleNode(root, StringTable.ouz(17398));
                 if (node != null && record != null)
                 {
-                    clj.tsh(record, XmlNodeTextReader.sdl(node));
+                    ReplyRecordSignatureWriter.SetSignature(record, XmlNodeTextReader.GetInnerText(node));
                 }
 
                 // This element is the only one inside a well-formed reply that turns the result
                 // into a failure. Its text is appended after the separator to whatever earlier
                 // elements put in the response, so the caller gets both.
-                node = XmlChildSelector.sdj(root, StringTable.ouz(17406));
+                node = XmlChildSelector.SelectSingleNode(root, StringTable.ouz(17406));
                 if (node != null)
                 {
-                    response = StringAppender.pgy(response, StringTable.ouz(17284));
-                    response = StringAppender.pgy(response, XmlNodeTextReader.sdl(node));
+                    response = StringAppender.Append(response, StringTable.ouz(17284));
+                    response = StringAppender.Append(response, XmlNodeTextReader.GetInnerText(node));
                     ret = false;
                     if (record != null)
                     {
-                        clk.tsj(record, XmlNodeTextReader.sdl(node));
+                        ReplyRecordDescriptionWriter.SetDescription(record, XmlNodeTextReader.GetInnerText(node));
                     }
                 }
 
-                node = XmlChildSelector.sdj(root, StringTable.ouz(17286));
+                node = XmlChildSelector.SelectSingleNode(root, StringTable.ouz(17286));
                 if (node != null && record != null)
                 {
-                    cll.tsl(record, XmlNodeTextReader.sdl(node));
+                    ReplyRecordSerialWriter.SetSerial(record, XmlNodeTextReader.GetInnerText(node));
                 }
 
                 // The numeric value is parsed with a fixed format and culture so the reply reads
                 // the same whatever the machine's locale. Any parse or setter failure is swallowed
                 // here, so a bad number never fails the whole reply.
-                node = XmlChildSelector.sdj(root, StringTable.ouz(17292));
+                node = XmlChildSelector.SelectSingleNode(root, StringTable.ouz(17292));
                 if (node != null)
                 {
                     try
                     {
-                        string value = XmlNodeTextReader.sdl(node);
-                        cln.tsp(record, NumericConverter.tsn(value, StringTable.ouz(17305), CultureProvider.tnw()));
+                        string value = XmlNodeTextReader.GetInnerText(node);
+                        ReplyRecordLastCheckDateWriter.SetLastCheckDate(record, NumericConverter.ParseExact(value, StringTable.ouz(17305), CultureProvider.GetInvariantCulture()));
                     }
                     catch
                     {
@@ -749,7 +749,7 @@ public class LicenseComClient : ILicenseClient
         {
             // On any exception the response combines the message and the raw reply text, which
             // helps show what could not be parsed, and the result is forced to false.
-            response = ErrorMessageFormatter.pju(StringTable.ouz(17008), ExceptionMessageFormatter.phu(e), xml);
+            response = ErrorMessageFormatter.Format(StringTable.ouz(17008), ExceptionMessageFormatter.GetMessage(e), xml);
             ret = false;
         }
         return ret;
@@ -757,7 +757,7 @@ public class LicenseComClient : ILicenseClient
 
     protected bool VerifyFileLink(string path)
     {
-        return bss.sgw(PathNormalizer.sgk(path), StringTable.ouz(22131));
+        return FileExtensionChecker.HasExtension(PathNormalizer.Normalize(path), StringTable.ouz(22131));
     }
 
     /// <summary>
@@ -771,11 +771,11 @@ public class LicenseComClient : ILicenseClient
         bool ret = false;
         try
         {
-            ret = clo.tsr(this._lic, licenseKey, StringTable.ouz(22041), 0, ref flag1, ref flag2, ref response);
+            ret = ComLicenseValidator.ValidateLicense(this._lic, licenseKey, StringTable.ouz(22041), 0, ref flag1, ref flag2, ref response);
         }
         catch (System.Exception e)
         {
-            response = StringAppender.pgy(response, MessageFormatter.pgw(StringTable.ouz(21381), ExceptionMessageFormatter.phu(e)));
+            response = StringAppender.Append(response, MessageFormatter.Format(StringTable.ouz(21381), ExceptionMessageFormatter.GetMessage(e)));
         }
         return ret;
     }
@@ -790,11 +790,11 @@ public class LicenseComClient : ILicenseClient
         string ret = string.Empty;
         try
         {
-            clp.tst(this._lic, StringTable.ouz(21088), StringTable.ouz(21018), 0, ref ret);
+            ServerMessageReader.GetServerMessage(this._lic, StringTable.ouz(21088), StringTable.ouz(21018), 0, ref ret);
         }
         catch (System.Exception e)
         {
-            response = StringAppender.pgy(response, MessageFormatter.pgw(StringTable.ouz(21028), ExceptionMessageFormatter.phu(e)));
+            response = StringAppender.Append(response, MessageFormatter.Format(StringTable.ouz(21028), ExceptionMessageFormatter.GetMessage(e)));
         }
         return ret;
     }
@@ -806,14 +806,14 @@ public class LicenseComClient : ILicenseClient
     public string GetClientVersion()
     {
         string ret;
-        if (!PlatformChecker.rlq())
+        if (!PlatformChecker.IsSupported())
         {
             ret = string.Empty;
         }
         else
         {
-            QlmHardware hardware = HardwareFactory.rah();
-            ret = clq.tsv(hardware);
+            QlmHardware hardware = HardwareFactory.Create();
+            ret = HardwareLibraryVersionReader.GetVersion(hardware);
         }
         return ret;
     }
@@ -829,12 +829,12 @@ public class LicenseComClient : ILicenseClient
 
     protected string FormatErrorMessage(string context, System.Exception ex)
     {
-        System.Text.StringBuilder sb = IntMapper.rwp(128);
-        Appender.rpp(sb, StringTable.ouz(20792));
-        Appender.rpp(sb, StringTable.ouz(20847));
-        clr.tsx(sb, context);
-        Appender.rpp(sb, ExceptionMessageFormatter.phu(ex));
-        Appender.rpp(sb, StringTable.ouz(20757));
-        return StringConverter.pjs(sb);
+        System.Text.StringBuilder sb = IntMapper.Create(128);
+        Appender.Append(sb, StringTable.ouz(20792));
+        Appender.Append(sb, StringTable.ouz(20847));
+        ErrorContextAppender.Append(sb, context);
+        Appender.Append(sb, ExceptionMessageFormatter.GetMessage(ex));
+        Appender.Append(sb, StringTable.ouz(20757));
+        return StringConverter.ConvertToString(sb);
     }
 }

@@ -4,7 +4,7 @@ using QlmLicenseLib;
 internal static partial class LicenseExtensions
 {
 	/// <summary>
-	/// Each method sends one named operation through LicenseServiceClient.zvy. Each argument is a
+	/// Each method sends one named operation through LicenseServiceClient.Query. Each argument is a
 	/// name/value pair, with the operation name and argument names read from StringTable. The
 	/// service reply comes back as a string.
 	/// </summary>
@@ -16,15 +16,15 @@ internal static partial class LicenseExtensions
 		string option2, 
 		string identifier)
 	{
-		// The filter is not sent as given. It is wrapped by CustomerQueryBuilder.pgk between two
+		// The filter is not sent as given. It is wrapped by CustomerQueryBuilder.Build between two
 		// fixed strings. Two more arguments carry fixed string-table values rather than caller
 		// input.
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(85904), new ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(85904), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(85927), key),
 			new ValueTuple<string, object>(StringTable.ouz(85940), identifier),
 			new ValueTuple<string, object>(StringTable.ouz(85948), StringTable.ouz(85574)),
-			new ValueTuple<string, object>(StringTable.ouz(85588), CustomerQueryBuilder.pgk(StringTable.ouz(85599), filter, StringTable.ouz(85610))),
+			new ValueTuple<string, object>(StringTable.ouz(85588), CustomerQueryBuilder.Build(StringTable.ouz(85599), filter, StringTable.ouz(85610))),
 			new ValueTuple<string, object>(StringTable.ouz(85612), StringTable.ouz(85625))
 		});
 	}
@@ -34,7 +34,7 @@ internal static partial class LicenseExtensions
 		string key, 
 		string value)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(85630), new ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(85630), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(85520), key),
 			new ValueTuple<string, object>(StringTable.ouz(85534), value)
@@ -45,8 +45,8 @@ internal static partial class LicenseExtensions
 		string url, 
 		int value)
 	{
-		// The int value is boxed into the object slot, so it reaches zvy as an int, not as text.
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(85544), new ValueTuple<string, object>[]
+		// The int value is boxed into the object slot, so it reaches Query as an int, not as text.
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(85544), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(85565), value)
 		});
@@ -57,7 +57,7 @@ internal static partial class LicenseExtensions
 		string key, 
 		int value)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(85704), new ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(85704), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(85722), key),
 			new ValueTuple<string, object>(StringTable.ouz(85733), value)
@@ -90,7 +90,7 @@ internal static partial class LicenseExtensions
 		args[6] = new ValueTuple<string, object>(StringTable.ouz(85342), date);
 		args[7] = new ValueTuple<string, object>(StringTable.ouz(85353), count);
 		args[8] = new ValueTuple<string, object>(StringTable.ouz(85366), extra);
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(85638), args);
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(85638), args);
 	}
 
 	public static string RequestLicenseReport(this QlmLicense license, 
@@ -105,7 +105,7 @@ internal static partial class LicenseExtensions
 		int count, 
 		string extra)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(85374), new ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(85374), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(85265), key),
 			new ValueTuple<string, object>(StringTable.ouz(85278), first),
@@ -134,7 +134,7 @@ internal static partial class LicenseExtensions
 		string url, 
 		string key)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(85406), new ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(85406), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(85436), key)
 		});
@@ -148,7 +148,7 @@ internal static partial class LicenseExtensions
 		ref string token)
 	{
 		// The LicenseMode value is passed as an enum in the object slot.
-		string result = LicenseServiceClient.zvy(license, url, StringTable.ouz(85060), new ValueTuple<string, object>[]
+		string result = LicenseServiceClient.Query(license, url, StringTable.ouz(85060), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(85109), key),
 			new ValueTuple<string, object>(StringTable.ouz(84277), value),
@@ -157,7 +157,7 @@ internal static partial class LicenseExtensions
 		// Both token and result go in by reference, so this call may replace either one. The
 		// string returned is result as it stands after the call, which need not be the raw service
 		// reply.
-		ReferenceSwapper.ttb(result, ref token, ref result);
+		ReferenceSwapper.Swap(result, ref token, ref result);
 		return result;
 	}
 
@@ -167,14 +167,14 @@ internal static partial class LicenseExtensions
 		string value, 
 		ref string token)
 	{
-		string result = LicenseServiceClient.zvy(license, url, StringTable.ouz(84434), new ValueTuple<string, object>[]
+		string result = LicenseServiceClient.Query(license, url, StringTable.ouz(84434), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(84462), key),
 			new ValueTuple<string, object>(StringTable.ouz(84479), value)
 		});
 		// Same handling as ResolveLicenseToken. The caller's token and the returned text both
-		// reflect whatever ttb leaves in them.
-		ReferenceSwapper.ttb(result, ref token, ref result);
+		// reflect whatever Swap leaves in them.
+		ReferenceSwapper.Swap(result, ref token, ref result);
 		return result;
 	}
 
@@ -183,13 +183,13 @@ internal static partial class LicenseExtensions
 		string key, 
 		ref DateTime date)
 	{
-		string result = LicenseServiceClient.zvy(license, url, StringTable.ouz(84389), new ValueTuple<string, object>[]
+		string result = LicenseServiceClient.Query(license, url, StringTable.ouz(84389), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(84035), key)
 		});
 		// The date and the result are both passed by reference, so either may change. The caller's
-		// date keeps its old value unless zxq writes to it.
-		DateParser2.zxq(result, StringTable.ouz(84360), ref date, ref result);
+		// date keeps its old value unless ReadLicenseTimestamp writes to it.
+		DateParser2.ReadLicenseTimestamp(result, StringTable.ouz(84360), ref date, ref result);
 		return result;
 	}
 
@@ -198,13 +198,13 @@ internal static partial class LicenseExtensions
 		string key, 
 		ref DateTime date)
 	{
-		string result = LicenseServiceClient.zvy(license, url, StringTable.ouz(84077), new ValueTuple<string, object>[]
+		string result = LicenseServiceClient.Query(license, url, StringTable.ouz(84077), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(83990), key)
 		});
 		// Same pattern as RequestLicenseExpiry, but with a different string-table entry as the
 		// second argument.
-		DateParser2.zxq(result, StringTable.ouz(84048), ref date, ref result);
+		DateParser2.ReadLicenseTimestamp(result, StringTable.ouz(84048), ref date, ref result);
 		return result;
 	}
 
@@ -213,8 +213,8 @@ internal static partial class LicenseExtensions
 		string key, 
 		DateTime date)
 	{
-		// The date is passed as a DateTime object. Any conversion to text is left to zvy.
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(84005), new ValueTuple<string, object>[]
+		// The date is passed as a DateTime object. Any conversion to text is left to Query.
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(84005), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(84163), key),
 			new ValueTuple<string, object>(StringTable.ouz(84176), date)
@@ -231,7 +231,7 @@ internal static partial class LicenseExtensions
 	{
 		// The bool flag is boxed along with the other values. The argument order here matches the
 		// parameter order.
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(84201), new ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(84201), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(84221), key),
 			new ValueTuple<string, object>(StringTable.ouz(84106), date),
@@ -250,7 +250,7 @@ internal static partial class LicenseExtensions
 		string text, 
 		string extra)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(84155), new ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(84155), new ValueTuple<string, object>[]
 		{
 			new ValueTuple<string, object>(StringTable.ouz(83790), key),
 			new ValueTuple<string, object>(StringTable.ouz(83807), date),

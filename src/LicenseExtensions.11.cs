@@ -7,8 +7,8 @@ internal static partial class LicenseExtensions
 	/// </summary>
 	public static string QueryByDate(this global::QlmLicenseLib.QlmLicense license, string url, string value, System.DateTime date)
 	{
-		// The DateTime is passed boxed as object, and its conversion to text is left to zvy.
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(83737), new System.ValueTuple<string, object>[]
+		// The DateTime is passed boxed as object, and its conversion to text is left to Query.
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(83737), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(83758), (object)value),
 			new System.ValueTuple<string, object>(StringTable.ouz(83775), (object)date)
@@ -21,7 +21,7 @@ internal static partial class LicenseExtensions
 	/// </summary>
 	public static string QueryWithDetails(this global::QlmLicenseLib.QlmLicense license, string url, string value1, string value2, string value3, string value4, string value5)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(83915), new System.ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(83915), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(83933), (object)value1),
 			new System.ValueTuple<string, object>(StringTable.ouz(83946), (object)value2),
@@ -37,7 +37,7 @@ internal static partial class LicenseExtensions
 	/// </summary>
 	public static string QueryWithFlag(this global::QlmLicenseLib.QlmLicense license, string url, string value1, string value2, string value3, string value4, string value5, bool flag)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(83867), new System.ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(83867), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(83887), (object)value1),
 			new System.ValueTuple<string, object>(StringTable.ouz(83900), (object)value2),
@@ -49,11 +49,11 @@ internal static partial class LicenseExtensions
 	}
 
 	/// <summary>
-	/// The enum is boxed as object. How it is written, by name or by number, depends on zvy.
+	/// The enum is boxed as object. How it is written, by name or by number, depends on Query.
 	/// </summary>
 	public static string QueryWithComputerType(this global::QlmLicenseLib.QlmLicense license, string url, string value1, string value2, string value3, string value4, string value5, bool flag, global::QlmLicenseLib.EComputerType computerType)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(83576), new System.ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(83576), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(83471), (object)value1),
 			new System.ValueTuple<string, object>(StringTable.ouz(83484), (object)value2),
@@ -70,7 +70,7 @@ internal static partial class LicenseExtensions
 	/// </summary>
 	public static string QueryWithIdAndNote(this global::QlmLicenseLib.QlmLicense license, string url, string value1, string value2, string value3, string value4, string value5, bool flag, int id, string note)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(83687), new System.ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(83687), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(83706), (object)value1),
 			new System.ValueTuple<string, object>(StringTable.ouz(83595), (object)value2),
@@ -84,12 +84,12 @@ internal static partial class LicenseExtensions
 	}
 
 	/// <summary>
-	/// The two ints are boxed as object, so zvy receives them as numbers rather than preformatted
+	/// The two ints are boxed as object, so Query receives them as numbers rather than preformatted
 	/// text.
 	/// </summary>
 	public static string QueryWithCount(this global::QlmLicenseLib.QlmLicense license, string url, int number1, int number2, string value1, string value2)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(83303), new System.ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(83303), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(83323), (object)number1),
 			new System.ValueTuple<string, object>(StringTable.ouz(83206), (object)number2),
@@ -111,43 +111,43 @@ internal static partial class LicenseExtensions
 			return null;
 		}
 
-		global::QlmLicenseLib.LicenseInfo info = (global::QlmLicenseLib.LicenseInfo)LicenseInfoFactory.qzn();
+		global::QlmLicenseLib.LicenseInfo info = (global::QlmLicenseLib.LicenseInfo)LicenseInfoFactory.Create();
 
-		// zuo is given two alternative names for the same field, so either spelling in the XML is
+		// Find is given two alternative names for the same field, so either spelling in the XML is
 		// accepted.
-		global::System.Xml.Linq.XElement first = ElementFinder.zuo(element, new string[] { StringTable.ouz(83242), StringTable.ouz(83256) });
+		global::System.Xml.Linq.XElement first = ElementFinder.Find(element, new string[] { StringTable.ouz(83242), StringTable.ouz(83256) });
 		if (first != null)
 		{
-			SingletonHolder519.wui(info, XmlValueReader3.yrr(first));
+			LicenseInfoActivationKeySetter.SetActivationKey(info, XmlValueReader3.Read(first));
 		}
 
-		global::System.Xml.Linq.XElement second = ElementFinder.zuo(element, new string[] { StringTable.ouz(83398), StringTable.ouz(83410) });
+		global::System.Xml.Linq.XElement second = ElementFinder.Find(element, new string[] { StringTable.ouz(83398), StringTable.ouz(83410) });
 		if (second != null)
 		{
-			SingletonHolder527.wuy(info, XmlValueReader3.yrr(second));
+			LicenseInfoComputerKeySetter.SetComputerKey(info, XmlValueReader3.Read(second));
 		}
 
-		global::System.Xml.Linq.XElement third = ElementFinder.zuo(element, new string[] { StringTable.ouz(83422), StringTable.ouz(83435) });
+		global::System.Xml.Linq.XElement third = ElementFinder.Find(element, new string[] { StringTable.ouz(83422), StringTable.ouz(83435) });
 		if (third != null)
 		{
-			SingletonHolder529.wvc(info, XmlValueReader3.yrr(third));
+			LicenseInfoComputerIdSetter.SetComputerId(info, XmlValueReader3.Read(third));
 		}
 
-		global::System.Xml.Linq.XElement fourth = ElementFinder.zuo(element, new string[] { StringTable.ouz(83444), StringTable.ouz(83331) });
+		global::System.Xml.Linq.XElement fourth = ElementFinder.Find(element, new string[] { StringTable.ouz(83444), StringTable.ouz(83331) });
 		if (fourth != null)
 		{
-			SingletonHolder531.wvg(info, XmlValueReader3.yrr(fourth));
+			LicenseInfoComputerNameSetter.SetComputerName(info, XmlValueReader3.Read(fourth));
 		}
 
 		return info;
 	}
 
 	/// <summary>
-	/// The byte array is passed through as object, so its encoding in the request is left to zvy.
+	/// The byte array is passed through as object, so its encoding in the request is left to Query.
 	/// </summary>
 	public static string QueryWithBytes(this global::QlmLicenseLib.QlmLicense license, string url, string value, byte[] data)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(83342), new System.ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(83342), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(83365), (object)value),
 			new System.ValueTuple<string, object>(StringTable.ouz(83372), (object)data)
@@ -155,19 +155,19 @@ internal static partial class LicenseExtensions
 	}
 
 	/// <summary>
-	/// data is a ref parameter: zvw may replace it with bytes taken from the reply. zvw also takes
+	/// data is a ref parameter: GetBytes may replace it with bytes taken from the reply. GetBytes also takes
 	/// response by ref, so the string returned here may be the reply after that part was split out,
 	/// not the raw reply.
 	/// </summary>
 	public static string QueryAndSplitBytes(this global::QlmLicenseLib.QlmLicense license, string url, string value, ref byte[] data)
 	{
-		string response = LicenseServiceClient.zvy(license, url, StringTable.ouz(83018), new System.ValueTuple<string, object>[]
+		string response = LicenseServiceClient.Query(license, url, StringTable.ouz(83018), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(83043), (object)value)
 		});
 		// Must run after the service call, because it works on that reply and may rewrite both
 		// data and response.
-		LicenseFileReader3.zvw(response, StringTable.ouz(83389), ref data, ref response);
+		LicenseFileReader3.GetBytes(response, StringTable.ouz(83389), ref data, ref response);
 		return response;
 	}
 
@@ -177,19 +177,19 @@ internal static partial class LicenseExtensions
 	/// </summary>
 	public static string QueryAndReadRef(this global::QlmLicenseLib.QlmLicense license, string url, string value, ref string result)
 	{
-		string response = LicenseServiceClient.zvy(license, url, StringTable.ouz(83070), new System.ValueTuple<string, object>[]
+		string response = LicenseServiceClient.Query(license, url, StringTable.ouz(83070), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(82970), (object)value)
 		});
-		// Must run after the call. result is left as zxg sets it, which may be the caller's
+		// Must run after the call. result is left as Check sets it, which may be the caller's
 		// original value if nothing is extracted.
-		CompareResultChecker.zxg(response, StringTable.ouz(83050), ref result, ref response);
+		CompareResultChecker.Check(response, StringTable.ouz(83050), ref result, ref response);
 		return response;
 	}
 
 	public static string QueryThreeParts(this global::QlmLicenseLib.QlmLicense license, string url, string value1, string value2, string value3)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(82981), new System.ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(82981), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(82988), (object)value1),
 			new System.ValueTuple<string, object>(StringTable.ouz(82997), (object)value2),
@@ -199,7 +199,7 @@ internal static partial class LicenseExtensions
 
 	public static string QuerySimple(this global::QlmLicenseLib.QlmLicense license, string url, string value)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(83157), new System.ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(83157), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(83178), (object)value)
 		});
@@ -207,7 +207,7 @@ internal static partial class LicenseExtensions
 
 	public static string QueryWithNumber(this global::QlmLicenseLib.QlmLicense license, string url, string value, int number)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(83188), new System.ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(83188), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(83078), (object)value),
 			new System.ValueTuple<string, object>(StringTable.ouz(83091), (object)number)
@@ -216,7 +216,7 @@ internal static partial class LicenseExtensions
 
 	public static string QueryByKey(this global::QlmLicenseLib.QlmLicense license, string url, string key)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(83105), new System.ValueTuple<string, object>[]
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(83105), new System.ValueTuple<string, object>[]
 		{
 			new System.ValueTuple<string, object>(StringTable.ouz(83128), (object)key)
 		});

@@ -19,31 +19,31 @@ internal static partial class LicenseExtensions
         third = 0;
         text = string.Empty;
 
-        XElement root = LicenseXmlLoader.zum(source);
+        XElement root = LicenseXmlLoader.Load(source);
         if (root == null)
             return false;
 
         // Each lookup passes several candidate element names, so a single value can be read from
         // files that use any of those names.
-        XElement element = ElementFinder.zuo(root, new string[] { StringTable.ouz(10051), StringTable.ouz(9742) });
+        XElement element = ElementFinder.Find(root, new string[] { StringTable.ouz(10051), StringTable.ouz(9742) });
         // A missing element and an unparsable number are handled the same way: the out value stays
         // 0. A caller cannot tell a real 0 from an absent value.
-        if (element != null && IntParser.reo(XmlValueReader3.yrr(element), ref parsedFirst))
+        if (element != null && IntParser.TryParse(XmlValueReader3.Read(element), ref parsedFirst))
             first = parsedFirst;
 
-        element = ElementFinder.zuo(root, new string[] { StringTable.ouz(9430), StringTable.ouz(9445), StringTable.ouz(8972) });
-        if (element != null && IntParser.reo(XmlValueReader3.yrr(element), ref parsedSecond))
+        element = ElementFinder.Find(root, new string[] { StringTable.ouz(9430), StringTable.ouz(9445), StringTable.ouz(8972) });
+        if (element != null && IntParser.TryParse(XmlValueReader3.Read(element), ref parsedSecond))
             second = parsedSecond;
 
-        element = ElementFinder.zuo(root, new string[] { StringTable.ouz(8715), StringTable.ouz(8900), StringTable.ouz(8921) });
-        if (element != null && IntParser.reo(XmlValueReader3.yrr(element), ref parsedThird))
+        element = ElementFinder.Find(root, new string[] { StringTable.ouz(8715), StringTable.ouz(8900), StringTable.ouz(8921) });
+        if (element != null && IntParser.TryParse(XmlValueReader3.Read(element), ref parsedThird))
             third = parsedThird;
 
         // The text value is copied as read, with no parse. If the element is absent, it stays an
         // empty string rather than null.
-        element = ElementFinder.zuo(root, new string[] { StringTable.ouz(8482), StringTable.ouz(8641) });
+        element = ElementFinder.Find(root, new string[] { StringTable.ouz(8482), StringTable.ouz(8641) });
         if (element != null)
-            text = XmlValueReader3.yrr(element);
+            text = XmlValueReader3.Read(element);
 
         return true;
     }
@@ -59,57 +59,57 @@ internal static partial class LicenseExtensions
         organization = null;
         text = string.Empty;
 
-        XElement root = LicenseXmlLoader.zum(source);
+        XElement root = LicenseXmlLoader.Load(source);
         if (root == null)
             return false;
 
-        XElement organizationElement = ElementFinder.zuo(root, new string[] { StringTable.ouz(8393), StringTable.ouz(8410) });
+        XElement organizationElement = ElementFinder.Find(root, new string[] { StringTable.ouz(8393), StringTable.ouz(8410) });
         if (organizationElement != null)
         {
             // The info object is assigned to the out parameter only after every child field has
             // been applied, so a caller never sees a half-filled organization.
-            QlmOrganizationInfo info = SingletonHolder508.wtm();
+            QlmOrganizationInfo info = OrganizationInfoFactory.Create();
 
             // Child elements are looked up under the organization element, not the root. Elements
             // with the same name elsewhere in the document are ignored.
-            XElement element = ElementFinder.zuo(organizationElement, new string[] { StringTable.ouz(16204), StringTable.ouz(16221) });
+            XElement element = ElementFinder.Find(organizationElement, new string[] { StringTable.ouz(16204), StringTable.ouz(16221) });
             // As with the license fields, a child that is missing or unparsable leaves that field
             // of info unset.
-            if (element != null && IntParser.reo(XmlValueReader3.yrr(element), ref firstNumber))
-                IntegerFieldSetterA.zvk(info, firstNumber);
+            if (element != null && IntParser.TryParse(XmlValueReader3.Read(element), ref firstNumber))
+                IntegerFieldSetterA.SetOrganizationId(info, firstNumber);
 
-            element = ElementFinder.zuo(organizationElement, new string[] { StringTable.ouz(16234), StringTable.ouz(16114) });
+            element = ElementFinder.Find(organizationElement, new string[] { StringTable.ouz(16234), StringTable.ouz(16114) });
             if (element != null)
-                SingletonHolder496.wso(info, XmlValueReader3.yrr(element));
+                OrganizationNotesSetter.SetOrganizationNotes(info, XmlValueReader3.Read(element));
 
-            element = ElementFinder.zuo(organizationElement, new string[] { StringTable.ouz(15645), StringTable.ouz(15653) });
+            element = ElementFinder.Find(organizationElement, new string[] { StringTable.ouz(15645), StringTable.ouz(15653) });
             if (element != null)
-                OrganizationNameSetter.zvm(info, XmlValueReader3.yrr(element));
+                OrganizationNameSetter.SetOrganizationName(info, XmlValueReader3.Read(element));
 
-            element = ElementFinder.zuo(organizationElement, new string[] { StringTable.ouz(15444), StringTable.ouz(15463) });
-            if (element != null && IntParser.reo(XmlValueReader3.yrr(element), ref secondNumber))
-                IntegerFieldSetterB.zvo(info, secondNumber);
+            element = ElementFinder.Find(organizationElement, new string[] { StringTable.ouz(15444), StringTable.ouz(15463) });
+            if (element != null && IntParser.TryParse(XmlValueReader3.Read(element), ref secondNumber))
+                IntegerFieldSetterB.SetPrimaryContactId(info, secondNumber);
 
-            element = ElementFinder.zuo(organizationElement, new string[] { StringTable.ouz(15371), StringTable.ouz(13526) });
-            if (element != null && IntParser.reo(XmlValueReader3.yrr(element), ref thirdNumber))
-                IntegerFieldSetterC.zvq(info, thirdNumber);
+            element = ElementFinder.Find(organizationElement, new string[] { StringTable.ouz(15371), StringTable.ouz(13526) });
+            if (element != null && IntParser.TryParse(XmlValueReader3.Read(element), ref thirdNumber))
+                IntegerFieldSetterC.SetSecondaryContactId(info, thirdNumber);
 
-            element = ElementFinder.zuo(organizationElement, new string[] { StringTable.ouz(13474), StringTable.ouz(13492) });
+            element = ElementFinder.Find(organizationElement, new string[] { StringTable.ouz(13474), StringTable.ouz(13492) });
             if (element != null)
-                OrganizationValueSetter.zvs(info, XmlValueReader3.yrr(element));
+                OrganizationValueSetter.SetDomains(info, XmlValueReader3.Read(element));
 
-            element = ElementFinder.zuo(organizationElement, new string[] { StringTable.ouz(13157), StringTable.ouz(52890) });
+            element = ElementFinder.Find(organizationElement, new string[] { StringTable.ouz(13157), StringTable.ouz(52890) });
             if (element != null)
-                OrganizationTextSetter.zvu(info, XmlValueReader3.yrr(element));
+                OrganizationTextSetter.SetUserGroupId(info, XmlValueReader3.Read(element));
 
             organization = info;
         }
 
         // The text element is read from the root whether or not an organization element exists, so
         // text can be filled while organization stays null.
-        XElement textElement = ElementFinder.zuo(root, new string[] { StringTable.ouz(52902), StringTable.ouz(51511) });
+        XElement textElement = ElementFinder.Find(root, new string[] { StringTable.ouz(52902), StringTable.ouz(51511) });
         if (textElement != null)
-            text = XmlValueReader3.yrr(textElement);
+            text = XmlValueReader3.Read(textElement);
 
         return true;
     }
@@ -122,7 +122,7 @@ internal static partial class LicenseExtensions
     {
         data = null;
         message = string.Empty;
-        return LicenseFileReader3.zvw(source, StringTable.ouz(50900), ref data, ref message);
+        return LicenseFileReader3.GetBytes(source, StringTable.ouz(50900), ref data, ref message);
     }
 
     /// <summary>
@@ -134,7 +134,7 @@ internal static partial class LicenseExtensions
     {
         // A null numbers array is sent as an empty array, so the service never receives a null for
         // that parameter.
-        return LicenseServiceClient.zvy(license, serviceUrl, StringTable.ouz(50876), new (string, object)[]
+        return LicenseServiceClient.Query(license, serviceUrl, StringTable.ouz(50876), new (string, object)[]
         {
             (StringTable.ouz(50517), text),
             (StringTable.ouz(50528), number1),
@@ -156,7 +156,7 @@ internal static partial class LicenseExtensions
     /// </summary>
     public static string SubmitLicenseRequestWithDates(this QlmLicense license, string serviceUrl, string text, int number1, int number2, int number3, int[] numbers, int number4, bool flag, string text1, string text2, string text3, string text4, DateTime date, int number5)
     {
-        return LicenseServiceClient.zvy(license, serviceUrl, StringTable.ouz(56885), new (string, object)[]
+        return LicenseServiceClient.Query(license, serviceUrl, StringTable.ouz(56885), new (string, object)[]
         {
             (StringTable.ouz(57047), text),
             (StringTable.ouz(57052), number1),
@@ -180,7 +180,7 @@ internal static partial class LicenseExtensions
     /// </summary>
     public static string SubmitLicenseQuery(this QlmLicense license, string serviceUrl, string text, int number1, int number2, int number3, string value, int number4, bool flag, string text1, string text2, string text3, string text4, DateTime date, int number5)
     {
-        return LicenseServiceClient.zvy(license, serviceUrl, StringTable.ouz(54958), new (string, object)[]
+        return LicenseServiceClient.Query(license, serviceUrl, StringTable.ouz(54958), new (string, object)[]
         {
             (StringTable.ouz(54654), text),
             (StringTable.ouz(60693), number1),
@@ -204,7 +204,7 @@ internal static partial class LicenseExtensions
     /// </summary>
     public static string SubmitLicenseUpdate(this QlmLicense license, string serviceUrl, string text, int number1, int number2, int number3, string value, int number4, int number5, int number6, bool flag, string text1, string text2, string text3, string text4, DateTime date, int number7, bool flag2, bool flag3)
     {
-        return LicenseServiceClient.zvy(license, serviceUrl, StringTable.ouz(59912), new (string, object)[]
+        return LicenseServiceClient.Query(license, serviceUrl, StringTable.ouz(59912), new (string, object)[]
         {
             (StringTable.ouz(59952), text),
             (StringTable.ouz(60105), number1),
@@ -232,7 +232,7 @@ internal static partial class LicenseExtensions
     /// </summary>
     public static string SubmitLicenseCheck(this QlmLicense license, string serviceUrl, string text, int number1, int number2, int number3, string value, int number4, int number5, int number6, bool flag, string text1, string text2, string text3, string text4, DateTime date, int number7, bool flag2, bool flag3, int number8)
     {
-        return LicenseServiceClient.zvy(license, serviceUrl, StringTable.ouz(58476), new (string, object)[]
+        return LicenseServiceClient.Query(license, serviceUrl, StringTable.ouz(58476), new (string, object)[]
         {
             (StringTable.ouz(58387), text),
             (StringTable.ouz(58421), number1),
@@ -261,7 +261,7 @@ internal static partial class LicenseExtensions
     /// </summary>
     public static string SubmitLicenseArguments(this QlmLicense license, string serviceUrl, string text, QlmArguments arguments)
     {
-        return LicenseServiceClient.zvy(license, serviceUrl, StringTable.ouz(57895), new (string, object)[]
+        return LicenseServiceClient.Query(license, serviceUrl, StringTable.ouz(57895), new (string, object)[]
         {
             (StringTable.ouz(57724), text),
             (StringTable.ouz(57468), arguments),
@@ -274,7 +274,7 @@ internal static partial class LicenseExtensions
     /// </summary>
     public static string SubmitLicenseExtended(this QlmLicense license, string serviceUrl, string text, int number1, int number2, int number3, int number4, int number5, int number6, bool flag1, bool flag2, bool flag3, string text1, int[] numbers, string text2, string text3, DateTime date, int number7, string text4, int number8, string text5, int number9)
     {
-        return LicenseServiceClient.zvy(license, serviceUrl, StringTable.ouz(57374), new (string, object)[]
+        return LicenseServiceClient.Query(license, serviceUrl, StringTable.ouz(57374), new (string, object)[]
         {
             (StringTable.ouz(57396), text),
             (StringTable.ouz(57405), number1),

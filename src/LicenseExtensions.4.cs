@@ -12,7 +12,7 @@ internal static partial class LicenseExtensions {
         // The operation name and both field names are table lookups, not literals. If a table
         // index is changed here, it has to stay paired with the value it labels. Swapping two
         // indexes would send each value under the other's name.
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(44158), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(44158), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(44060), first),
             new ValueTuple<string, object>(StringTable.ouz(44077), second) });
     }
@@ -23,7 +23,7 @@ internal static partial class LicenseExtensions {
     /// </summary>
     public static string SubmitThreeFields(this QlmLicenseLib.QlmLicense license, string endpoint, string first, string second, int number)
     {
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(44280), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(44280), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(44184), first),
             new ValueTuple<string, object>(StringTable.ouz(44201), second),
             new ValueTuple<string, object>(StringTable.ouz(44210), number) });
@@ -35,7 +35,7 @@ internal static partial class LicenseExtensions {
     /// </summary>
     public static string SubmitEightFields(this QlmLicenseLib.QlmLicense license, string endpoint, string first, string second, string third, int count1, int count2, int count3, bool flag1, bool flag2)
     {
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(43858), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(43858), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(43875), first),
             new ValueTuple<string, object>(StringTable.ouz(43889), second),
             new ValueTuple<string, object>(StringTable.ouz(43901), third),
@@ -52,7 +52,7 @@ internal static partial class LicenseExtensions {
     /// </summary>
     public static string SubmitOneField(this QlmLicenseLib.QlmLicense license, string endpoint, string first)
     {
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(43828), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(43828), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(43994), first) });
     }
 
@@ -62,7 +62,7 @@ internal static partial class LicenseExtensions {
     /// </summary>
     public static string SubmitTwoFieldsChecked(this QlmLicenseLib.QlmLicense license, string endpoint, string first, string second)
     {
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(43998), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(43998), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(44023), first),
             new ValueTuple<string, object>(StringTable.ouz(43908), second) });
     }
@@ -73,7 +73,7 @@ internal static partial class LicenseExtensions {
     /// </summary>
     public static string SubmitCustomerInfoFlags(this QlmLicenseLib.QlmLicense license, string endpoint, QlmLicenseLib.IQlmCustomerInfo customerInfo, bool flag1, bool flag2)
     {
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(43920), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(43920), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(43933), customerInfo),
             new ValueTuple<string, object>(StringTable.ouz(43944), flag1),
             new ValueTuple<string, object>(StringTable.ouz(43961), flag2) });
@@ -89,7 +89,7 @@ internal static partial class LicenseExtensions {
     {
         // These eighteen pairs use their own table indexes, separate from the ones in
         // SubmitWideRecordWithCount, even where the field positions line up.
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(43611), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(43611), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(43625), field1),
             new ValueTuple<string, object>(StringTable.ouz(43638), field2),
             new ValueTuple<string, object>(StringTable.ouz(43525), field3),
@@ -119,7 +119,7 @@ internal static partial class LicenseExtensions {
         string field15, bool flag1, string field16, bool flag2, int count)
     {
         // count goes last, after flag2, matching its position in the parameter list.
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(43278), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(43278), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(43292), field1),
             new ValueTuple<string, object>(StringTable.ouz(43309), field2),
             new ValueTuple<string, object>(StringTable.ouz(43320), field3),
@@ -146,7 +146,7 @@ internal static partial class LicenseExtensions {
     /// </summary>
     public static string SubmitCustomerRecord(this QlmLicenseLib.QlmLicense license, string endpoint, string first, QlmLicenseLib.IQlmCustomerInfo customerInfo)
     {
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(43208), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(43208), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(43222), first),
             new ValueTuple<string, object>(StringTable.ouz(43239), customerInfo) });
     }
@@ -157,14 +157,14 @@ internal static partial class LicenseExtensions {
     /// </summary>
     public static string SubmitFlagRequest(this QlmLicenseLib.QlmLicense license, string endpoint, string first, bool flag)
     {
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(43136), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(43136), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(43171), first),
             new ValueTuple<string, object>(StringTable.ouz(43184), flag) });
     }
 
     public static string SubmitFlagRecord(this QlmLicenseLib.QlmLicense license, string endpoint, string first, bool flag)
     {
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(43192), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(43192), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(42823), first),
             new ValueTuple<string, object>(StringTable.ouz(42836), flag) });
     }
@@ -174,13 +174,13 @@ internal static partial class LicenseExtensions {
     /// </summary>
     public static string SubmitKeyOnly(this QlmLicenseLib.QlmLicense license, string endpoint, string first)
     {
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(42854), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(42854), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(42872), first) });
     }
 
     public static string SubmitPairRecord(this QlmLicenseLib.QlmLicense license, string endpoint, string first, string second)
     {
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(42761), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(42761), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(42783), first),
             new ValueTuple<string, object>(StringTable.ouz(42796), second) });
     }
@@ -190,7 +190,7 @@ internal static partial class LicenseExtensions {
     /// </summary>
     public static string SubmitLookupKey(this QlmLicenseLib.QlmLicense license, string endpoint, string first)
     {
-        return LicenseServiceClient.zvy(license, endpoint, StringTable.ouz(42951), new ValueTuple<string, object>[] {
+        return LicenseServiceClient.Query(license, endpoint, StringTable.ouz(42951), new ValueTuple<string, object>[] {
             new ValueTuple<string, object>(StringTable.ouz(42975), first) });
     }
 }

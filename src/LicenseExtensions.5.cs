@@ -11,25 +11,25 @@ internal static partial class LicenseExtensions
 	/// </summary>
 	public static string PostOrganizationInfo(this QlmLicense license, string url, QlmOrganizationInfo orgInfo)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(42988),
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(42988),
 			new (string, object)[] { (StringTable.ouz(43004), orgInfo) });
 	}
 
 	public static string PutOrganizationInfo(this QlmLicense license, string url, QlmOrganizationInfo orgInfo)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(42895),
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(42895),
 			new (string, object)[] { (StringTable.ouz(42912), orgInfo) });
 	}
 
 	public static string RegisterOrganizationInfo(this QlmLicense license, string url, QlmOrganizationInfo orgInfo)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(42561),
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(42561),
 			new (string, object)[] { (StringTable.ouz(42578), orgInfo) });
 	}
 
 	public static string RequestByIdAndName(this QlmLicense license, string url, int id, string name)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(42597),
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(42597),
 			new (string, object)[]
 			{
 				(StringTable.ouz(42613), id),
@@ -46,25 +46,25 @@ internal static partial class LicenseExtensions
 	public static IQlmOrganizationInfo ParseOrganizationInfo(string path)
 	{
 		// Empty input returns null before any load is attempted.
-		if (StringChecker.pfo(path))
+		if (StringChecker.IsNullOrEmpty(path))
 			return null;
 
 		try
 		{
-			var doc = XmlLoader2.zne(path);
-			var root = RootElementFinder.zng(doc);
+			var doc = XmlLoader2.Load(path);
+			var root = RootElementFinder.GetRoot(doc);
 			// This check runs before any field is read; if it throws, the catch below turns the
 			// failure into a null result.
-			EmptyStringChecker.phe(root != null ? AttributeValueReader.zua(AttributeFinder.zty(root)) : null, StringTable.ouz(42516));
+			EmptyStringChecker.AreEqual(root != null ? AttributeValueReader.Read(AttributeFinder.GetFirstAttribute(root)) : null, StringTable.ouz(42516));
 
 			// The organization element is looked up under three names in turn and the first match
 			// wins, so replies using any of the three layouts are accepted.
-			var orgInfo = Enumerable.FirstOrDefault(ElementQuery.zuc(doc, XNameFactory.yrn(StringTable.ouz(42528))));
+			var orgInfo = Enumerable.FirstOrDefault(ElementQuery.Descendants(doc, XNameFactory.Get(StringTable.ouz(42528))));
 			if (orgInfo == null)
 			{
-				orgInfo = Enumerable.FirstOrDefault(ElementQuery.zuc(doc, XNameFactory.yrn(StringTable.ouz(42547))));
+				orgInfo = Enumerable.FirstOrDefault(ElementQuery.Descendants(doc, XNameFactory.Get(StringTable.ouz(42547))));
 				if (orgInfo == null)
-					orgInfo = Enumerable.FirstOrDefault(ElementQuery.zuc(doc, XNameFactory.yrn(StringTable.ouz(42690))));
+					orgInfo = Enumerable.FirstOrDefault(ElementQuery.Descendants(doc, XNameFactory.Get(StringTable.ouz(42690))));
 			}
 			// A reply that loads but has none of the three organization elements yields null
 			// rather than an empty record.
@@ -74,7 +74,7 @@ internal static partial class LicenseExtensions
 			// Every field below is set even when its element is missing, so the record never
 			// carries unset values: numbers fall back to 0, text to an empty string and the flag
 			// to false.
-			var odg = SingletonHolder508.wtm();
+			var odg = OrganizationInfoFactory.Create();
 
 			int id = 0;
 			var val = ReadOrganizationElementValue(orgInfo, StringTable.ouz(42710));
@@ -82,7 +82,7 @@ internal static partial class LicenseExtensions
 				val = ReadOrganizationElementValue(orgInfo, StringTable.ouz(42727));
 			// A missing element or text that does not parse as an integer both give 0, so a stored
 			// 0 cannot tell absent from present.
-			IntegerFieldSetterA.zvk(odg, IntParser.reo(val, ref id) ? id : 0);
+			IntegerFieldSetterA.SetOrganizationId(odg, IntParser.TryParse(val, ref id) ? id : 0);
 
 			val = ReadOrganizationElementValue(orgInfo, StringTable.ouz(42746));
 			if (val == null)
@@ -91,7 +91,7 @@ internal static partial class LicenseExtensions
 				if (val == null)
 					val = String.Empty;
 			}
-			SingletonHolder496.wso(odg, val);
+			OrganizationNotesSetter.SetOrganizationNotes(odg, val);
 
 			val = ReadOrganizationElementValue(orgInfo, StringTable.ouz(42666));
 			if (val == null)
@@ -100,19 +100,19 @@ internal static partial class LicenseExtensions
 				if (val == null)
 					val = String.Empty;
 			}
-			OrganizationValueSetter.zvs(odg, val);
+			OrganizationValueSetter.SetDomains(odg, val);
 
 			int code = 0;
 			val = ReadOrganizationElementValue(orgInfo, StringTable.ouz(42318));
 			if (val == null)
 				val = ReadOrganizationElementValue(orgInfo, StringTable.ouz(42337));
-			IntegerFieldSetterB.zvo(odg, IntParser.reo(val, ref code) ? code : 0);
+			IntegerFieldSetterB.SetPrimaryContactId(odg, IntParser.TryParse(val, ref code) ? code : 0);
 
 			int line = 0;
 			val = ReadOrganizationElementValue(orgInfo, StringTable.ouz(42352));
 			if (val == null)
 				val = ReadOrganizationElementValue(orgInfo, StringTable.ouz(42245));
-			IntegerFieldSetterC.zvq(odg, IntParser.reo(val, ref line) ? line : 0);
+			IntegerFieldSetterC.SetSecondaryContactId(odg, IntParser.TryParse(val, ref line) ? line : 0);
 
 			val = ReadOrganizationElementValue(orgInfo, StringTable.ouz(42262));
 			if (val == null)
@@ -121,7 +121,7 @@ internal static partial class LicenseExtensions
 				if (val == null)
 					val = String.Empty;
 			}
-			OrganizationTextSetter.zvu(odg, val);
+			OrganizationTextSetter.SetUserGroupId(odg, val);
 
 			val = ReadOrganizationElementValue(orgInfo, StringTable.ouz(42286));
 			if (val == null)
@@ -130,7 +130,7 @@ internal static partial class LicenseExtensions
 				if (val == null)
 					val = String.Empty;
 			}
-			OrganizationNameSetter.zvm(odg, val);
+			OrganizationNameSetter.SetOrganizationName(odg, val);
 
 			val = ReadOrganizationElementValue(orgInfo, StringTable.ouz(42302));
 			if (val == null)
@@ -138,7 +138,7 @@ internal static partial class LicenseExtensions
 			bool tri = false;
 			// The flag is true only when a value is present, parses as a boolean and is true; a
 			// missing or unparsable value gives false.
-			BooleanFieldSetter.zwc(odg, BoolValueReader.tvb(val, ref tri) && tri);
+			BooleanFieldSetter.SetAllowOrganizationUsersToAcquireLicenses(odg, BoolValueReader.TryParse(val, ref tri) && tri);
 			return odg;
 		}
 		catch
@@ -153,23 +153,23 @@ internal static partial class LicenseExtensions
 	/// </summary>
 	private static string ReadOrganizationElementValue(XElement parent, string name)
 	{
-		var element = ChildElementFinder.yrp(parent, XNameFactory.yrn(name));
-		return element == null ? null : ElementValueReader.zwa(element);
+		var element = ChildElementFinder.Element(parent, XNameFactory.Get(name));
+		return element == null ? null : ElementValueReader.Read(element);
 	}
 
 	public static string FetchValue(this QlmLicense license, string url)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(42090), Array.Empty<(string, object)>());
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(42090), Array.Empty<(string, object)>());
 	}
 
 	public static string FetchAlternateValue(this QlmLicense license, string url)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(42097), Array.Empty<(string, object)>());
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(42097), Array.Empty<(string, object)>());
 	}
 
 	public static string SendSingleValue(this QlmLicense license, string url, string value)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(42105),
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(42105),
 			new (string, object)[] { (StringTable.ouz(41994), value) });
 	}
 
@@ -179,7 +179,7 @@ internal static partial class LicenseExtensions
 	/// </summary>
 	public static string RequestWithTimestamp(this QlmLicense license, string url, string productCode, ref DateTime expDate, ref string message)
 	{
-		var xml = LicenseServiceClient.zvy(license, url, StringTable.ouz(42005),
+		var xml = LicenseServiceClient.Query(license, url, StringTable.ouz(42005),
 			new (string, object)[]
 			{
 				(StringTable.ouz(42020), productCode),
@@ -188,13 +188,13 @@ internal static partial class LicenseExtensions
 
 		// The reply is passed both as the source and by reference, so the string returned may
 		// differ from what the service sent.
-		LicenseFieldFiller.zwe(xml, StringTable.ouz(42177), ref expDate, ref message, ref xml);
+		LicenseFieldFiller.ReadLicenseDate(xml, StringTable.ouz(42177), ref expDate, ref message, ref xml);
 		return xml;
 	}
 
 	public static string SubmitWithFlag(this QlmLicense license, string url, string productCode, string feature, DateTime expDate, bool flag)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(42195),
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(42195),
 			new (string, object)[]
 			{
 				(StringTable.ouz(42213), productCode),
@@ -206,7 +206,7 @@ internal static partial class LicenseExtensions
 
 	public static string SubmitCounts(this QlmLicense license, string url, string productCode, int first, int second, int third)
 	{
-		return LicenseServiceClient.zvy(license, url, StringTable.ouz(42131),
+		return LicenseServiceClient.Query(license, url, StringTable.ouz(42131),
 			new (string, object)[]
 			{
 				(StringTable.ouz(42169), productCode),
@@ -222,14 +222,14 @@ internal static partial class LicenseExtensions
 	/// </summary>
 	public static string RetrieveWithTimestamp(this QlmLicense license, string url, string productCode, ref DateTime expDate, ref string message)
 	{
-		var xml = LicenseServiceClient.zvy(license, url, StringTable.ouz(41734),
+		var xml = LicenseServiceClient.Query(license, url, StringTable.ouz(41734),
 			new (string, object)[]
 			{
 				(StringTable.ouz(41755), productCode),
 				(StringTable.ouz(41762), expDate)
 			});
 
-		LicenseFieldFiller.zwe(xml, StringTable.ouz(41842), ref expDate, ref message, ref xml);
+		LicenseFieldFiller.ReadLicenseDate(xml, StringTable.ouz(41842), ref expDate, ref message, ref xml);
 		return xml;
 	}
 }

@@ -11,13 +11,13 @@ public static string ActivateLicense(this QlmLicense e
     , int Timeout
     , ref string Response)
 {
-        var r = LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47687)
+        var r = LicenseServiceClient.Query(e, ProductCode, StringTable.ouz(47687)
             , (StringTable.ouz(47702), Issuer)
             , (StringTable.ouz(47711), SessionPassword)
             , (StringTable.ouz(47716), Timeout));
-        // r is both an input and an output here, so the caller gets whatever ttb leaves in r, not
+        // r is both an input and an output here, so the caller gets whatever Swap leaves in r, not
         // necessarily the raw service reply. Response receives the other part.
-        ReferenceSwapper.ttb(r, ref Response, ref r);
+        ReferenceSwapper.Swap(r, ref Response, ref r);
         return r; 
 }
 public static string RegisterLicense(this QlmLicense e
@@ -28,15 +28,15 @@ public static string RegisterLicense(this QlmLicense e
     , string SubscriberEmail
     , ref string LicenseKeys)
 {
-        var r = LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47631)
+        var r = LicenseServiceClient.Query(e, ProductCode, StringTable.ouz(47631)
             , (StringTable.ouz(47654), Issuer)
             , (StringTable.ouz(47840), SessionPassword)
             , (StringTable.ouz(47849), Timeout)
             , (StringTable.ouz(47858), Product)
             , (StringTable.ouz(47751), SubscriberEmail));
-        // As in ActivateLicense, r is reassigned by ttb. The returned string and LicenseKeys both
+        // As in ActivateLicense, r is reassigned by Swap. The returned string and LicenseKeys both
         // come from that split.
-        ReferenceSwapper.ttb(r, ref LicenseKeys, ref r);
+        ReferenceSwapper.Swap(r, ref LicenseKeys, ref r);
         return r; 
 }
 public static string FetchLicenseInfo(this QlmLicense e
@@ -46,13 +46,13 @@ public static string FetchLicenseInfo(this QlmLicense e
     , ref string Info)
 {
         byte[] data;
-        var r = LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47765)
+        var r = LicenseServiceClient.Query(e, ProductCode, StringTable.ouz(47765)
             , (StringTable.ouz(47784), Issuer)
             , (StringTable.ouz(47793), SessionPassword));
-        // Info changes only when TryGetBytes succeeds and yields data. The null check keeps Decoder.sjm
+        // Info changes only when TryGetBytes succeeds and yields data. The null check keeps Decoder.EncodeBase32
         // from receiving null.
         if (TryGetBytes(r, StringTable.ouz(47798), out data, out r) && data != null)
-            Info = Decoder.sjm(data);
+            Info = Decoder.EncodeBase32(data);
         return r;
 }
 public static string DeactivateLicense(
@@ -63,15 +63,15 @@ public static string DeactivateLicense(
 	int Timeout,
 	out byte[] Value
 	) {
-        string result = LicenseServiceClient.zvy(e,
+        string result = LicenseServiceClient.Query(e,
 			ProductCode, StringTable.ouz(47432),
 			(StringTable.ouz(47457), Issuer),
 			(StringTable.ouz(47462), SessionPassword),
 			(StringTable.ouz(47471), Timeout)
 		);
-		// Value is an out parameter, so zxi assigns it on every path, even when result carries no
+		// Value is an out parameter, so ReadLicenseBytes assigns it on every path, even when result carries no
 		// payload.
-		fnw.zxi(result, out Value, out result);
+		LicenseBytesReader.ReadLicenseBytes(result, out Value, out result);
 		return result;
 }
 public static string ReleaseLicense(
@@ -82,13 +82,13 @@ public static string ReleaseLicense(
 	int Timeout,
 	out byte[] Value
 	) {
-        string result = LicenseServiceClient.zvy(e,
+        string result = LicenseServiceClient.Query(e,
 			ProductCode, StringTable.ouz(47480),
 			(StringTable.ouz(47374), Issuer),
 			(StringTable.ouz(47383), SessionPassword),
 			(StringTable.ouz(47388), Timeout)
 		);
-		fnw.zxi(result, out Value, out result);
+		LicenseBytesReader.ReadLicenseBytes(result, out Value, out result);
 		return result;
 }
 public static string QueryLicenseStatus(this QlmLicense e
@@ -96,10 +96,10 @@ public static string QueryLicenseStatus(this QlmLicense e
     , string Key
     , ref string Status)
 {
-        var r = LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47401)
+        var r = LicenseServiceClient.Query(e, ProductCode, StringTable.ouz(47401)
             , (StringTable.ouz(47416), Key));
-        // Status and the returned string both come from ttb's split of the reply.
-        ReferenceSwapper.ttb(r, ref Status, ref r);
+        // Status and the returned string both come from Swap's split of the reply.
+        ReferenceSwapper.Swap(r, ref Status, ref r);
         return r;
 }
 public static string QueryLicenseInfo(this QlmLicense e
@@ -107,16 +107,16 @@ public static string QueryLicenseInfo(this QlmLicense e
     , string Key
     , ref string Info)
 {
-        var r = LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47561)
+        var r = LicenseServiceClient.Query(e, ProductCode, StringTable.ouz(47561)
             , (StringTable.ouz(47581), Key));
-        ReferenceSwapper.ttb(r, ref Info, ref r);
+        ReferenceSwapper.Swap(r, ref Info, ref r);
         return r;
 }
 public static string GetSystemInfo(this QlmLicense e
     , string ProductCode)
 {
         // This request sends only the product code and the request name, with no extra fields.
-        return LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47594));
+        return LicenseServiceClient.Query(e, ProductCode, StringTable.ouz(47594));
 }
 public static bool TryParseLicenseData(string Xml
     , out string Key
@@ -131,18 +131,18 @@ public static bool TryParseLicenseData(string Xml
         Details = string.Empty;
         // The return value depends only on this call. Finding or missing the name and details
         // elements below never changes it.
-        bool result = fnx.zxk(Xml, out Key, out StartDate, out EndDate);
-        XElement root = LicenseXmlLoader.zum(Xml);
+        bool result = LicenseDateRangeReader.GetDateRange(Xml, out Key, out StartDate, out EndDate);
+        XElement root = LicenseXmlLoader.Load(Xml);
         if (root != null)
         {
             // Each lookup passes two candidate element names. The field is filled only when one of
             // them is found.
-            XElement nameElement = ElementFinder.zuo(root, new string[] { StringTable.ouz(47608), StringTable.ouz(47497) });
+            XElement nameElement = ElementFinder.Find(root, new string[] { StringTable.ouz(47608), StringTable.ouz(47497) });
             if (nameElement != null)
-                Name = XmlValueReader3.yrr(nameElement);
-            XElement detailsElement = ElementFinder.zuo(root, new string[] { StringTable.ouz(47510), StringTable.ouz(47519) });
+                Name = XmlValueReader3.Read(nameElement);
+            XElement detailsElement = ElementFinder.Find(root, new string[] { StringTable.ouz(47510), StringTable.ouz(47519) });
             if (detailsElement != null)
-                Details = XmlValueReader3.yrr(detailsElement);
+                Details = XmlValueReader3.Read(detailsElement);
         }
         return result;
 }
@@ -155,10 +155,10 @@ public static string LoadLicenseState(this QlmLicense e
 {
         string key, name;
         DateTime startDate, endDate;
-        var r = LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47524));
-        // The caller's ref values are overwritten only when fny.zxm succeeds. On failure they keep
+        var r = LicenseServiceClient.Query(e, ProductCode, StringTable.ouz(47524));
+        // The caller's ref values are overwritten only when LicenseDateRangePairReader.GetDateRangePair succeeds. On failure they keep
         // what the caller passed in, and the raw reply is still returned.
-        if (fny.zxm(r, out key, out name, out startDate, out endDate))
+        if (LicenseDateRangePairReader.GetDateRangePair(r, out key, out name, out startDate, out endDate))
         {
             Key = key;
             Name = name;
@@ -178,37 +178,37 @@ public static string ParseLicenseFields(this QlmLicense e
     , ref string Value4
     , ref string Value5)
 {
-        var r = LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47179)
+        var r = LicenseServiceClient.Query(e, ProductCode, StringTable.ouz(47179)
             , (StringTable.ouz(47194), Key));
         // If the reply is not loadable XML, root is null. All ref fields then stay as passed and
         // only the reply is returned.
-        XElement root = LicenseXmlLoader.zum(r);
+        XElement root = LicenseXmlLoader.Load(r);
         if (root != null)
         {
-            XElement element = ElementFinder.zuo(root, new string[] { StringTable.ouz(47212), StringTable.ouz(47222) });
+            XElement element = ElementFinder.Find(root, new string[] { StringTable.ouz(47212), StringTable.ouz(47222) });
             if (element != null)
-                Value1 = XmlValueReader3.yrr(element);
-            element = ElementFinder.zuo(root, new string[] { StringTable.ouz(47104), StringTable.ouz(47121) });
+                Value1 = XmlValueReader3.Read(element);
+            element = ElementFinder.Find(root, new string[] { StringTable.ouz(47104), StringTable.ouz(47121) });
             if (element != null)
-                Value2 = XmlValueReader3.yrr(element);
+                Value2 = XmlValueReader3.Read(element);
             // The dates are parsed into locals first, so a missing element or an unparsable date
             // leaves the caller's StartDate and EndDate unchanged.
             DateTime startDate, endDate;
-            element = ElementFinder.zuo(root, new string[] { StringTable.ouz(47134), StringTable.ouz(47156) });
-            if (element != null && DateParser.zvi(XmlValueReader3.yrr(element), out startDate))
+            element = ElementFinder.Find(root, new string[] { StringTable.ouz(47134), StringTable.ouz(47156) });
+            if (element != null && DateParser.TryParseDate(XmlValueReader3.Read(element), out startDate))
                 StartDate = startDate;
-            element = ElementFinder.zuo(root, new string[] { StringTable.ouz(47306), StringTable.ouz(47333) });
-            if (element != null && DateParser.zvi(XmlValueReader3.yrr(element), out endDate))
+            element = ElementFinder.Find(root, new string[] { StringTable.ouz(47306), StringTable.ouz(47333) });
+            if (element != null && DateParser.TryParseDate(XmlValueReader3.Read(element), out endDate))
                 EndDate = endDate;
-            element = ElementFinder.zuo(root, new string[] { StringTable.ouz(47356), StringTable.ouz(47247) });
+            element = ElementFinder.Find(root, new string[] { StringTable.ouz(47356), StringTable.ouz(47247) });
             if (element != null)
-                Value3 = XmlValueReader3.yrr(element);
-            element = ElementFinder.zuo(root, new string[] { StringTable.ouz(47262), StringTable.ouz(47281) });
+                Value3 = XmlValueReader3.Read(element);
+            element = ElementFinder.Find(root, new string[] { StringTable.ouz(47262), StringTable.ouz(47281) });
             if (element != null)
-                Value4 = XmlValueReader3.yrr(element);
-            element = ElementFinder.zuo(root, new string[] { StringTable.ouz(46912), StringTable.ouz(46932) });
+                Value4 = XmlValueReader3.Read(element);
+            element = ElementFinder.Find(root, new string[] { StringTable.ouz(46912), StringTable.ouz(46932) });
             if (element != null)
-                Value5 = XmlValueReader3.yrr(element);
+                Value5 = XmlValueReader3.Read(element);
         }
         return r;
 }
@@ -219,7 +219,7 @@ public static void RefreshLicenseToken(this QlmLicense e
 {
         // Token is always replaced with the service reply, with no check, so an error reply ends
         // up in Token.
-        Token = LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47047)
+        Token = LicenseServiceClient.Query(e, ProductCode, StringTable.ouz(47047)
             , (StringTable.ouz(47062), Key));
 }
 public static string SignLicenseData(this QlmLicense e
@@ -227,7 +227,7 @@ public static string SignLicenseData(this QlmLicense e
     , string Key
     , byte[] Data)
 {
-        return LicenseServiceClient.zvy(e, ProductCode, StringTable.ouz(47080)
+        return LicenseServiceClient.Query(e, ProductCode, StringTable.ouz(47080)
             , (StringTable.ouz(47094), Key)
             , (StringTable.ouz(47103), Data));
 }

@@ -21,7 +21,7 @@ internal static partial class LicenseExtensions
         // method then returns false with all four outputs left empty.
         XElement selectors = null;
         bool gotXmlSelectors = false;
-        selectors = LicenseXmlLoader.zum(commandline);
+        selectors = LicenseXmlLoader.Load(commandline);
         if (selectors != null)
         {
             gotXmlSelectors = true;
@@ -40,28 +40,28 @@ internal static partial class LicenseExtensions
             // Each field is looked up with an array of two element names rather than a single
             // name. A missing element leaves the field as an empty string, so callers cannot tell
             // a missing selector from an empty one.
-            XElement eUsername = ElementFinder.zuo(selectors, new string[] { StringTable.ouz(45887), StringTable.ouz(46035) });
+            XElement eUsername = ElementFinder.Find(selectors, new string[] { StringTable.ouz(45887), StringTable.ouz(46035) });
             if (eUsername != null)
             {
-                username = XmlValueReader3.yrr(eUsername);
+                username = XmlValueReader3.Read(eUsername);
             }
 
-            XElement eEmail = ElementFinder.zuo(selectors, new string[] { StringTable.ouz(46049), StringTable.ouz(46061) });
+            XElement eEmail = ElementFinder.Find(selectors, new string[] { StringTable.ouz(46049), StringTable.ouz(46061) });
             if (eEmail != null)
             {
-                email = XmlValueReader3.yrr(eEmail);
+                email = XmlValueReader3.Read(eEmail);
             }
 
-            XElement eCompany = ElementFinder.zuo(selectors, new string[] { StringTable.ouz(46073), StringTable.ouz(46079) });
+            XElement eCompany = ElementFinder.Find(selectors, new string[] { StringTable.ouz(46073), StringTable.ouz(46079) });
             if (eCompany != null)
             {
-                company = XmlValueReader3.yrr(eCompany);
+                company = XmlValueReader3.Read(eCompany);
             }
 
-            XElement eLicenseNumber = ElementFinder.zuo(selectors, new string[] { StringTable.ouz(45969), StringTable.ouz(45974) });
+            XElement eLicenseNumber = ElementFinder.Find(selectors, new string[] { StringTable.ouz(45969), StringTable.ouz(45974) });
             if (eLicenseNumber != null)
             {
-                license_number = XmlValueReader3.yrr(eLicenseNumber);
+                license_number = XmlValueReader3.Read(eLicenseNumber);
             }
         }
         // True only means selector XML was found. It can still be true when none of the four
@@ -82,8 +82,8 @@ internal static partial class LicenseExtensions
         string returnString;
         // Each pair couples a parameter name from the string table with its value. A bool,
         // DateTime or object value is boxed into the object slot, and how it is serialised is left
-        // to zvy.
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45983), new (string, object)[]
+        // to Query.
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45983), new (string, object)[]
         {
             (StringTable.ouz(45668), value),
             (StringTable.ouz(45685), flag),
@@ -103,7 +103,7 @@ internal static partial class LicenseExtensions
         string returnString;
         // The date goes out as a DateTime value, so its Kind and time of day are passed along
         // unchanged.
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45575), new (string, object)[]
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45575), new (string, object)[]
         {
             (StringTable.ouz(45590), value),
             (StringTable.ouz(45607), compareDate)
@@ -120,9 +120,9 @@ internal static partial class LicenseExtensions
     public static string RequestWithKey(this QlmLicense Server, string username, string value)
     {
         string returnString;
-        // Only one parameter goes with this command. An empty or null value is passed on to zvy
+        // Only one parameter goes with this command. An empty or null value is passed on to Query
         // unchanged.
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45801), new (string, object)[]
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45801), new (string, object)[]
         {
             (StringTable.ouz(45696), value)
         });
@@ -142,7 +142,7 @@ internal static partial class LicenseExtensions
         string returnString;
         // The start date is passed through without any check against the current time or against
         // other dates.
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45713), new (string, object)[]
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45713), new (string, object)[]
         {
             (StringTable.ouz(45733), value),
             (StringTable.ouz(45751), startDate)
@@ -159,7 +159,7 @@ internal static partial class LicenseExtensions
     public static string RequestWithProductCode(this QlmLicense Server, string username, string value)
     {
         string returnString;
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45396), new (string, object)[]
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45396), new (string, object)[]
         {
             (StringTable.ouz(45419), value)
         });
@@ -175,7 +175,7 @@ internal static partial class LicenseExtensions
     public static string RequestWithEmail(this QlmLicense Server, string username, string email)
     {
         string returnString;
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45314), new (string, object)[]
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45314), new (string, object)[]
         {
             (StringTable.ouz(45346), email)
         });
@@ -193,8 +193,8 @@ internal static partial class LicenseExtensions
     {
         string returnString;
         // selector is sent as a string, while value may be any object, including null. Nothing
-        // here checks its type before it goes to zvy.
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45358), new (string, object)[]
+        // here checks its type before it goes to Query.
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45358), new (string, object)[]
         {
             (StringTable.ouz(45454), selector),
             (StringTable.ouz(45469), value)
@@ -214,7 +214,7 @@ internal static partial class LicenseExtensions
         string returnString;
         // This uses the same shape as RequestWithObjectValue but a different command entry and
         // different parameter-name entries, so the two must not be swapped.
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45130), new (string, object)[]
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45130), new (string, object)[]
         {
             (StringTable.ouz(45148), selector),
             (StringTable.ouz(45163), value)
@@ -231,7 +231,7 @@ internal static partial class LicenseExtensions
     public static string RequestWithCompany(this QlmLicense Server, string username, string company)
     {
         string returnString;
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45164), new (string, object)[]
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45164), new (string, object)[]
         {
             (StringTable.ouz(45182), company)
         });
@@ -249,7 +249,7 @@ internal static partial class LicenseExtensions
     {
         string returnString;
         // The renewal date is sent as given, with no check that it lies after any other date.
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45069), new (string, object)[]
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45069), new (string, object)[]
         {
             (StringTable.ouz(45083), value),
             (StringTable.ouz(45095), renewal)
@@ -267,14 +267,14 @@ internal static partial class LicenseExtensions
     public static string RequestWithRefValue(this QlmLicense Server, string username, string value, ref string refValue)
     {
         string returnString;
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45108), new (string, object)[]
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45108), new (string, object)[]
         {
             (StringTable.ouz(45256), value)
         });
-        // Both refValue and returnString go to ttb by reference, so either may be rewritten there.
-        // The string returned is whatever ttb leaves in returnString, not necessarily the raw
+        // Both refValue and returnString go to Swap by reference, so either may be rewritten there.
+        // The string returned is whatever Swap leaves in returnString, not necessarily the raw
         // server reply.
-        ReferenceSwapper.ttb(returnString, ref refValue, ref returnString);
+        ReferenceSwapper.Swap(returnString, ref refValue, ref returnString);
         return returnString;
     }
 
@@ -295,7 +295,7 @@ internal static partial class LicenseExtensions
         string returnString;
         // Five name/value pairs are sent. The last one is a fixed table string that does not
         // depend on any argument.
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(45290), new (string, object)[]
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(45290), new (string, object)[]
         {
             (StringTable.ouz(45310), value),
             (StringTable.ouz(45199), secondValue),
@@ -303,12 +303,12 @@ internal static partial class LicenseExtensions
             (StringTable.ouz(45217), thirdValue),
             (StringTable.ouz(45222), StringTable.ouz(45235))
         });
-        // ttb takes this by ref, and C# requires a ref argument to be definitely assigned before
+        // Swap takes this by ref, and C# requires a ref argument to be definitely assigned before
         // the call, so it has to start as an empty string.
         string reply = string.Empty;
-        // reply only receives what ttb writes into it and is then dropped. Only the possibly
+        // reply only receives what Swap writes into it and is then dropped. Only the possibly
         // rewritten returnString reaches the caller.
-        ReferenceSwapper.ttb(returnString, ref reply, ref returnString);
+        ReferenceSwapper.Swap(returnString, ref reply, ref returnString);
         return returnString;
     }
 
@@ -325,13 +325,13 @@ internal static partial class LicenseExtensions
     public static string RequestWithOutValue(this QlmLicense Server, string username, string value, string secondValue, bool trial, string thirdValue, out string reply)
     {
         // The out value is assigned first so it is definitely assigned before being passed by ref
-        // to ttb. If zvy throws, the method exits without the caller seeing a value.
+        // to Swap. If Query throws, the method exits without the caller seeing a value.
         reply = string.Empty;
         // This uses a different set of table entries from RequestWithTrialFlag, so changing one
         // method's flag texts does not affect the other.
         string flagText = trial ? StringTable.ouz(85813) : StringTable.ouz(85801);
         string returnString;
-        returnString = LicenseServiceClient.zvy(Server, username, StringTable.ouz(85955), new (string, object)[]
+        returnString = LicenseServiceClient.Query(Server, username, StringTable.ouz(85955), new (string, object)[]
         {
             (StringTable.ouz(85974), value),
             (StringTable.ouz(85991), secondValue),
@@ -339,7 +339,7 @@ internal static partial class LicenseExtensions
             (StringTable.ouz(86009), thirdValue),
             (StringTable.ouz(86014), StringTable.ouz(85899))
         });
-        ReferenceSwapper.ttb(returnString, ref reply, ref returnString);
+        ReferenceSwapper.Swap(returnString, ref reply, ref returnString);
         return returnString;
     }
 }

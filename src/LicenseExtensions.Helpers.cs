@@ -18,28 +18,23 @@ internal static partial class LicenseExtensions
 {
     private static class LicenseServiceClient
     {
-        public static string zvy(QlmLicense license, string endpoint, string operation, params (string Name, object Value)[] parameters) => license.RequestLicenseValue(endpoint, operation, parameters);
         public static string Query(QlmLicense license, string endpoint, string operation, params (string Name, object Value)[] parameters) => license.RequestLicenseValue(endpoint, operation, parameters);
     }
 
     private static class RequestBuilder
     {
-        public static Task<string> ttl(QlmLicense license, string endpoint, string operation, IDictionary<string, object> arguments, CancellationToken cancellationToken)
-            => new LicenseRequests2.LicenseClient(license).GetLicenseAsync(license, endpoint, operation, arguments, cancellationToken);
         public static Task<string> Send(QlmLicense license, string endpoint, string operation, IDictionary<string, object> arguments, CancellationToken cancellationToken)
-            => ttl(license, endpoint, operation, arguments, cancellationToken);
+            => new LicenseRequests2.LicenseClient(license).GetLicenseAsync(license, endpoint, operation, arguments, cancellationToken);
     }
 
     private static class LicenseXmlLoader
     {
         public static XElement Load(string fn) => LoadXmlElement(fn);
-        public static XElement zum(string fn) => LoadXmlElement(fn);
     }
 
     private static class ElementFinder
     {
         public static XElement Find(XElement e, params string[] fields) => FindElementByPath(e, fields);
-        public static XElement zuo(XElement e, params string[] fields) => FindElementByPath(e, fields);
     }
 
     // The parsers of this class under their proxy names.
@@ -50,61 +45,58 @@ internal static partial class LicenseExtensions
 
     private static class ReferenceSwapper
     {
-        public static void ttb(string xml, ref string key, ref string message) => TryReadLicenseStatus(xml, ref key, out message);
         public static void Swap(string xml, ref string key, ref string message) => TryReadLicenseStatus(xml, ref key, out message);
     }
 
     private static class LicenseFieldFiller
     {
-        public static void zwe(string xml, string field, ref DateTime date, ref string key, ref string message) => TryReadLicenseDate(xml, field, ref date, ref key, out message);
+        public static void ReadLicenseDate(string xml, string field, ref DateTime date, ref string key, ref string message) => TryReadLicenseDate(xml, field, ref date, ref key, out message);
     }
 
     private static class DateParser2
     {
-        public static void zxq(string xml, string field, ref DateTime date, ref string value) => TryReadLicenseTimestamp(xml, field, ref date, out value);
+        public static void ReadLicenseTimestamp(string xml, string field, ref DateTime date, ref string value) => TryReadLicenseTimestamp(xml, field, ref date, out value);
     }
 
     private static class CompareResultChecker
     {
         public static bool Check(string xml, string name, ref string value, ref string extra) => TryGetString(xml, name, out value, out extra);
-        public static bool zxg(string xml, string name, ref string value, ref string extra) => TryGetString(xml, name, out value, out extra);
     }
 
-    private static class fob
+    private static class LicenseIntFieldReader
     {
-        public static bool zxs(string xml, string name, ref int value, ref string extra) => TryGetInt(xml, name, out value, out extra);
+        public static bool GetInt(string xml, string name, ref int value, ref string extra) => TryGetInt(xml, name, out value, out extra);
     }
 
     private static class LicenseFileReader3
     {
-        public static bool zvw(string xml, string name, ref byte[] value, ref string extra) => TryGetBytes(xml, name, out value, out extra);
+        public static bool GetBytes(string xml, string name, ref byte[] value, ref string extra) => TryGetBytes(xml, name, out value, out extra);
     }
 
-    private static class fnw
+    private static class LicenseBytesReader
     {
-        public static bool zxi(string source, out byte[] data, out string message) => TryReadLicenseBytes(source, out data, out message);
+        public static bool ReadLicenseBytes(string source, out byte[] data, out string message) => TryReadLicenseBytes(source, out data, out message);
     }
 
-    private static class fnx
+    private static class LicenseDateRangeReader
     {
-        public static bool zxk(string xml, out string text, out DateTime start, out DateTime end) => TryGetDateRange(xml, out text, out start, out end);
+        public static bool GetDateRange(string xml, out string text, out DateTime start, out DateTime end) => TryGetDateRange(xml, out text, out start, out end);
     }
 
-    private static class fny
+    private static class LicenseDateRangePairReader
     {
-        public static bool zxm(string xml, out string firstText, out string secondText, out DateTime start, out DateTime end) => TryGetDateRangePair(xml, out firstText, out secondText, out start, out end);
+        public static bool GetDateRangePair(string xml, out string firstText, out string secondText, out DateTime start, out DateTime end) => TryGetDateRangePair(xml, out firstText, out secondText, out start, out end);
     }
 
     private static class FieldExtractor
     {
-        public static bool zxo(string xml, ref string first, ref string second, ref string third, ref string fourth) => ReadLicenseFields(xml, out first, out second, out third, out fourth);
+        public static bool ExtractFields(string xml, ref string first, ref string second, ref string third, ref string fourth) => ReadLicenseFields(xml, out first, out second, out third, out fourth);
     }
 
     // XML and text steps.
     private static class XmlValueReader3
     {
         public static string Read(XElement element) => element.Value;
-        public static string yrr(XElement element) => element.Value;
     }
 
     private static class CharTransformer { public static char Transform(char c) => char.ToUpper(c); }
@@ -122,7 +114,6 @@ internal static partial class LicenseExtensions
     private static class XNameFactory
     {
         public static XName Get(string name) => XName.Get(name);
-        public static XName yrn(string name) => XName.Get(name);
     }
 
     private static class ElementsAccessor { public static IEnumerable<XElement> Elements(XElement element, XName name) => element.Elements(name); }
@@ -137,32 +128,30 @@ internal static partial class LicenseExtensions
     private static class DateParser
     {
         public static bool TryParse(string text, ref DateTime value) => DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out value);
-        public static bool zvi(string text, out DateTime value) => DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out value);
+        public static bool TryParseDate(string text, out DateTime value) => DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out value);
     }
 
-    private static class BoolValueReader { public static bool tvb(string text, ref bool value) => bool.TryParse(text, out value); }
+    private static class BoolValueReader { public static bool TryParse(string text, ref bool value) => bool.TryParse(text, out value); }
 
-    private static class XmlLoader2 { public static XDocument zne(string path) => XDocument.Load(path); }
+    private static class XmlLoader2 { public static XDocument Load(string path) => XDocument.Load(path); }
 
-    private static class RootElementFinder { public static XElement zng(XDocument document) => document.Root; }
+    private static class RootElementFinder { public static XElement GetRoot(XDocument document) => document.Root; }
 
-    private static class AttributeFinder { public static XAttribute zty(XElement element) => element.FirstAttribute; }
+    private static class AttributeFinder { public static XAttribute GetFirstAttribute(XElement element) => element.FirstAttribute; }
 
     private static class AttributeValueReader
     {
-        public static string zua(XAttribute attribute) => attribute == null ? null : attribute.Value;
         public static string Read(XAttribute attribute) => attribute == null ? null : attribute.Value;
     }
 
     private static class ElementAttributeSelector { public static XAttribute Select(XElement element) => element.FirstAttribute; }
 
-    private static class ElementQuery { public static IEnumerable<XElement> zuc(XDocument document, XName name) => document.Descendants(name); }
+    private static class ElementQuery { public static IEnumerable<XElement> Descendants(XDocument document, XName name) => document.Descendants(name); }
 
-    private static class ChildElementFinder { public static XElement yrp(XElement parent, XName name) => parent.Element(name); }
+    private static class ChildElementFinder { public static XElement Element(XElement parent, XName name) => parent.Element(name); }
 
     private static class ElementValueReader
     {
-        public static string zwa(XElement element) => element.Value;
         public static string Read(XElement element) => element.Value;
     }
 
@@ -184,15 +173,15 @@ internal static partial class LicenseExtensions
     private static class TaskResultReader { public static string GetResult(ref TaskAwaiter<string> awaiter) => awaiter.GetResult(); }
 
     // Records the parsers fill.
-    private static class SingletonHolder508 { public static QlmOrganizationInfo wtm() => new QlmOrganizationInfo(); }
-    private static class IntegerFieldSetterA { public static void zvk(QlmOrganizationInfo info, int value) => info.OrganizationID = value; }
-    private static class SingletonHolder496 { public static void wso(QlmOrganizationInfo info, string value) => info.OrganizationNotes = value; }
-    private static class OrganizationNameSetter { public static void zvm(QlmOrganizationInfo info, string value) => info.OrganizationName = value; }
-    private static class IntegerFieldSetterB { public static void zvo(QlmOrganizationInfo info, int value) => info.PrimaryContactID = value; }
-    private static class IntegerFieldSetterC { public static void zvq(QlmOrganizationInfo info, int value) => info.SecondaryContactID = value; }
-    private static class OrganizationValueSetter { public static void zvs(QlmOrganizationInfo info, string value) => info.Domains = value; }
-    private static class OrganizationTextSetter { public static void zvu(QlmOrganizationInfo info, string value) => info.UserGroupID = value; }
-    private static class BooleanFieldSetter { public static void zwc(QlmOrganizationInfo info, bool value) => info.AllowOrganizationUsersToAcquireLicenses = value; }
+    private static class OrganizationInfoFactory { public static QlmOrganizationInfo Create() => new QlmOrganizationInfo(); }
+    private static class IntegerFieldSetterA { public static void SetOrganizationId(QlmOrganizationInfo info, int value) => info.OrganizationID = value; }
+    private static class OrganizationNotesSetter { public static void SetOrganizationNotes(QlmOrganizationInfo info, string value) => info.OrganizationNotes = value; }
+    private static class OrganizationNameSetter { public static void SetOrganizationName(QlmOrganizationInfo info, string value) => info.OrganizationName = value; }
+    private static class IntegerFieldSetterB { public static void SetPrimaryContactId(QlmOrganizationInfo info, int value) => info.PrimaryContactID = value; }
+    private static class IntegerFieldSetterC { public static void SetSecondaryContactId(QlmOrganizationInfo info, int value) => info.SecondaryContactID = value; }
+    private static class OrganizationValueSetter { public static void SetDomains(QlmOrganizationInfo info, string value) => info.Domains = value; }
+    private static class OrganizationTextSetter { public static void SetUserGroupId(QlmOrganizationInfo info, string value) => info.UserGroupID = value; }
+    private static class BooleanFieldSetter { public static void SetAllowOrganizationUsersToAcquireLicenses(QlmOrganizationInfo info, bool value) => info.AllowOrganizationUsersToAcquireLicenses = value; }
 
     private static class LicenseRecordFactory2 { public static ProductInfo Create() => new ProductInfo(); }
     private static class RecordIdWriter { public static void Write(ProductInfo product, int value) => product.ProductID = value; }
@@ -206,13 +195,13 @@ internal static partial class LicenseExtensions
     private static class RecordStampWriter { public static void Write(ProductInfo product, string value) => product.ProductData = value; }
     private static class RecordStore { public static void Write(ProductInfo product, DateTime value) => product.ReleaseDate = value; }
 
-    private static class SingletonHolder519 { public static void wui(LicenseInfo info, string value) => info.ActivationKey = value; }
-    private static class SingletonHolder527 { public static void wuy(LicenseInfo info, string value) => info.ComputerKey = value; }
-    private static class SingletonHolder529 { public static void wvc(LicenseInfo info, string value) => info.ComputerID = value; }
-    private static class SingletonHolder531 { public static void wvg(LicenseInfo info, string value) => info.ComputerName = value; }
+    private static class LicenseInfoActivationKeySetter { public static void SetActivationKey(LicenseInfo info, string value) => info.ActivationKey = value; }
+    private static class LicenseInfoComputerKeySetter { public static void SetComputerKey(LicenseInfo info, string value) => info.ComputerKey = value; }
+    private static class LicenseInfoComputerIdSetter { public static void SetComputerId(LicenseInfo info, string value) => info.ComputerID = value; }
+    private static class LicenseInfoComputerNameSetter { public static void SetComputerName(LicenseInfo info, string value) => info.ComputerName = value; }
 }
 
-internal static partial class ValueComparer { public static bool sri(string first, string second) => !string.Equals(first, second); }
-internal static partial class IntParser { public static bool reo(string text, ref int value) => int.TryParse(text, out value); }
+internal static partial class ValueComparer { public static bool AreNotEqual(string first, string second) => !string.Equals(first, second); }
+internal static partial class IntParser {  }
 internal static partial class SubstringHelper { public static string From(string text, int start) => text.Substring(start); }
 internal static partial class StringConverter { public static string FromElement(XElement element) => element.ToString(); }

@@ -20,7 +20,7 @@ internal static partial class LicenseExtensions
         }
         // Blocks the calling thread until the request completes, and the request cannot be
         // cancelled.
-        return RequestBuilder.ttl(license, endpoint, operation, arguments, CancellationToken.None).GetAwaiter().GetResult();
+        return RequestBuilder.Send(license, endpoint, operation, arguments, CancellationToken.None).GetAwaiter().GetResult();
     }
 
     /// <summary>

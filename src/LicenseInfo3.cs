@@ -154,7 +154,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 		this.isEvaluation = false;
 		this.licensePrefix = LicenseInfo3.ELicenseTypePrefix.PrefixPermanentGeneric;
 		this.expiryDate = expiryDate;
-		SharedInstanceHolder293.acvq(this);
+		LicenseInfoPrefixUpdater.UpdatePrefix(this);
 		return;
 	}
 
@@ -178,7 +178,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 		this.activated = false;
 		this.isEvaluation = false;
 		this.licensePrefix = LicenseInfo3.ELicenseTypePrefix.PrefixPermanentGeneric;
-		SharedInstanceHolder293.acvq(this);
+		LicenseInfoPrefixUpdater.UpdatePrefix(this);
 		return;
 	}
 
@@ -196,7 +196,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 		this.licenseType = IsLicenseNet.ELicenseType.PermanentGeneric;
 		this.isEvaluation = false;
 		this.licensePrefix = LicenseInfo3.ELicenseTypePrefix.PrefixPermanentGeneric;
-		SharedInstanceHolder294.acvs(this, key, "", "", IsLicenseNet.ELicenseType.PermanentGeneric);
+		LicenseInfoKeyDecoder.Decode(this, key, "", "", IsLicenseNet.ELicenseType.PermanentGeneric);
 		return;
 	}
 
@@ -206,40 +206,40 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// the type and evaluation state read from the prefix.
 	/// </summary>
 	public override bool VerifyActivation(string licenseKey, string computerKey) {
-		if (StringChecker.pfo(licenseKey))
+		if (StringChecker.IsNullOrEmpty(licenseKey))
 			return false;
 		string key = licenseKey;
-		key = StringReplacer.rlw(key, StringTable.ouz(51550), "");
-		SharedInstanceHolder257.acsw(this.licenceManager, MessageFormatter.pgw(StringTable.ouz(51842), licenseKey));
+		key = StringReplacer.Replace(key, StringTable.ouz(51550), "");
+		LicenceManagerTracer.Trace(this.licenceManager, MessageFormatter.Format(StringTable.ouz(51842), licenseKey));
 		IsLicenseNet.ELicenseType type = IsLicenseNet.ELicenseType.PermanentGeneric;
 		bool evaluation = false;
-		SharedInstanceHolder295.acvu(licenseKey, ref type, ref evaluation);
-		char prefix = CharAccessor.sgq(key, 0);
-		string prefixText = SharedInstanceHolder259.acta(ref prefix);
+		LicenseInfoTypeParser.ParseLicenseType(licenseKey, ref type, ref evaluation);
+		char prefix = CharAccessor.GetChar(key, 0);
+		string prefixText = CharTextConverter.ToString(ref prefix);
 		if (type == IsLicenseNet.ELicenseType.PermanentComputerName)
-			ComputerIdProvider2.rhc();
+			ComputerIdProvider2.GetComputerId();
 		string decoded = key;
-		System.Text.StringBuilder builder = caw.sxf(key);
-		SharedInstanceHolder257.acsw(this.licenceManager, MessageFormatter.pgw(StringTable.ouz(51552), decoded));
-		int length = Measure.ran(key);
+		System.Text.StringBuilder builder = SeededStringBuilderFactory.Create(key);
+		LicenceManagerTracer.Trace(this.licenceManager, MessageFormatter.Format(StringTable.ouz(51552), decoded));
+		int length = Measure.Length(key);
 		// Keys shorter than 24 characters are decoded without unscrambling.
 		if (length >= 24) {
 			for (int i = 0; i < 25; i++) {
-				if (i >= Measure.ran(key))
+				if (i >= Measure.Length(key))
 					continue;
-				char c = CharAccessor.sgq(key, i);
+				char c = CharAccessor.GetChar(key, i);
 				int position = this.scrambleOrder[i];
 				if (position >= length)
 					continue;
 				// This is the inverse of SignHeader: key character i goes back to position
 				// scrambleOrder[i]. Positions beyond the key length are skipped.
-				SharedInstanceHolder260.actc(builder, position, c);
+				StringBuilderCharSetter.SetChar(builder, position, c);
 			}
-			decoded = StringConverter.pjs(builder);
+			decoded = StringConverter.ConvertToString(builder);
 		}
-		SharedInstanceHolder257.acsw(this.licenceManager, MessageFormatter.pgw(StringTable.ouz(51472), decoded));
-		SharedInstanceHolder296.acvw(this, evaluation);
-		return SharedInstanceHolder294.acvs(this, decoded, computerKey, prefixText, type);
+		LicenceManagerTracer.Trace(this.licenceManager, MessageFormatter.Format(StringTable.ouz(51472), decoded));
+		LicenseInfoEvaluationSetter.SetEvaluation(this, evaluation);
+		return LicenseInfoKeyDecoder.Decode(this, decoded, computerKey, prefixText, type);
 	}
 
 
@@ -248,16 +248,16 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// building and signing until each entry is non-empty.
 	/// </summary>
 	internal System.Collections.ArrayList ReadStrings(int count) {
-		System.Collections.ArrayList list = SingletonHolder1283.aaru();
-		if (StringChecker.pfo(PrivateKeyReader.yvn(this.licenceManager)))
+		System.Collections.ArrayList list = KeyListFactory.Create();
+		if (StringChecker.IsNullOrEmpty(PrivateKeyReader.GetPrivateKey(this.licenceManager)))
 			return list;
 		string key = string.Empty;
 		for (int i = 0; i < count; i++) {
-			while (Measure.ran(key) == 0) {
-				string header = SharedInstanceHolder297.acvy(this);
-				key = SharedInstanceHolder298.acwa(this, header);
+			while (Measure.Length(key) == 0) {
+				string header = LicenseInfoHeaderBuilder.BuildHeader(this);
+				key = LicenseInfoHeaderSigner.SignHeader(this, header);
 			}
-			SingletonHolder1293.aarw(list, key);
+			KeyListAppender.Add(list, key);
 			key = string.Empty;
 		}
 		return list;
@@ -272,7 +272,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 		LicenseInfo3.ELicenseTypePrefix prefix = LicenseInfo3.ELicenseTypePrefix.PrefixPermanentGeneric;
 		try {
 			// On an empty key the exception is swallowed, and the prefix stays permanent generic.
-			prefix = (LicenseInfo3.ELicenseTypePrefix)CharAccessor.sgq(key, 0);
+			prefix = (LicenseInfo3.ELicenseTypePrefix)CharAccessor.GetChar(key, 0);
 		} catch {
 		}
 		switch (prefix) {
@@ -326,10 +326,10 @@ internal class LicenseInfo3 : LicenseInfo2 {
 		if (seed != 0u) {
 			this.seed = seed;
 		} else {
-			System.DateTime now = Clock.skw();
-			this.seed = (uint)SingletonHolder0533.aama(ref now);
+			System.DateTime now = Clock.Now();
+			this.seed = (uint)DateTimeTicksGetter.GetTicks(ref now);
 		}
-		SharedInstanceHolder299.acwc(this, machineId, userCount, productCode, majorVersion, features, customerName, expiryDate, trialDays, graceDays, licenseType, licenseKey);
+		LicenseInfoInitializer.Initialize(this, machineId, userCount, productCode, majorVersion, features, customerName, expiryDate, trialDays, graceDays, licenseType, licenseKey);
 		return true;
 	}
 
@@ -341,64 +341,64 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// </summary>
 	internal string BuildHeader() {
 		int flags = 0;
-		System.Text.StringBuilder stringBuilder = StringBuilderFactory.rpn();
-		Appender.rpp(stringBuilder, SharedInstanceHolder300.acwe(this, SharedInstanceHolder265.actm(this), StringTable.ouz(51241)));
-		Appender.rpp(stringBuilder, SharedInstanceHolder300.acwe(this, SharedInstanceHolder267.actq(this), StringTable.ouz(51241)));
-		Appender.rpp(stringBuilder, SharedInstanceHolder300.acwe(this, SharedInstanceHolder268.acts(this), StringTable.ouz(51241)));
+		System.Text.StringBuilder stringBuilder = StringBuilderFactory.Create();
+		Appender.Append(stringBuilder, LicenseInfoNumberFormatter.FormatNumber(this, LicenseInfoUserCountReader.GetUserCount(this), StringTable.ouz(51241)));
+		Appender.Append(stringBuilder, LicenseInfoNumberFormatter.FormatNumber(this, LicenseInfoProductCodeReader.GetProductCode(this), StringTable.ouz(51241)));
+		Appender.Append(stringBuilder, LicenseInfoNumberFormatter.FormatNumber(this, LicenseInfoMajorVersionReader.GetMajorVersion(this), StringTable.ouz(51241)));
 		int count = this.graceDays;
 		// Grace days are written only above 1. Decode falls back to its default otherwise, so 1
 		// never needs storing.
 		if (count > 1) {
-			string text = SharedInstanceHolder300.acwe(this, count, StringTable.ouz(51417));
-			Appender.rpp(stringBuilder, SharedInstanceHolder301.acwg(this, text));
+			string text = LicenseInfoNumberFormatter.FormatNumber(this, count, StringTable.ouz(51417));
+			Appender.Append(stringBuilder, LicenseInfoZeroSubstituter.SubstituteZeros(this, text));
 			flags |= 2;
 		}
-		bool evaluation = SharedInstanceHolder270.actw(this);
-		if (evaluation && SharedInstanceHolder271.acty(this) > 0) {
-			int days = SharedInstanceHolder271.acty(this);
+		bool evaluation = LicenseInfoPerpetualChecker.IsPerpetual(this);
+		if (evaluation && LicenseInfoTrialDaysReader.GetTrialDays(this) > 0) {
+			int days = LicenseInfoTrialDaysReader.GetTrialDays(this);
 			// The cap of 4095 is the largest value that three hex digits can hold (FFF), matching
 			// the 3-character trial field.
 			if (days > 4095)
 				days = 4095;
-			string text = SharedInstanceHolder300.acwe(this, days, StringTable.ouz(51335));
-			Appender.rpp(stringBuilder, SharedInstanceHolder301.acwg(this, text));
+			string text = LicenseInfoNumberFormatter.FormatNumber(this, days, StringTable.ouz(51335));
+			Appender.Append(stringBuilder, LicenseInfoZeroSubstituter.SubstituteZeros(this, text));
 			flags |= 4;
 		}
 		// The features flag is set if any of the four values is nonzero. When it is set, all four
 		// are written so that Decode can read a fixed 8 characters.
 		for (int i = 0; i < 4; i++)
-			if (SharedInstanceHolder272.acua(this.licenceManager, i) != 0)
+			if (LicenceFeatureReader.GetFeatures(this.licenceManager, i) != 0)
 				flags |= 1;
 		if ((flags & 1) == 1) {
 			for (int i = 0; i < 4; i++) {
-				string text = SharedInstanceHolder300.acwe(this, SharedInstanceHolder272.acua(this.licenceManager, i), StringTable.ouz(50512));
-				Appender.rpp(stringBuilder, SharedInstanceHolder301.acwg(this, text));
+				string text = LicenseInfoNumberFormatter.FormatNumber(this, LicenceFeatureReader.GetFeatures(this.licenceManager, i), StringTable.ouz(50512));
+				Appender.Append(stringBuilder, LicenseInfoZeroSubstituter.SubstituteZeros(this, text));
 			}
 		}
 		if (evaluation) {
-			System.DateTime dateTime = SharedInstanceHolder273.acuc(this);
+			System.DateTime dateTime = LicenseInfoExpiryDateReader.GetExpiryDate(this);
 			// Expiry is written only for evaluations with a set date whose year lies strictly
 			// between 2000 and 3000.
-			if (DateComparer.rim(dateTime, System.DateTime.MinValue) && SharedInstanceHolder274.acue(ref dateTime) > 2000 && SharedInstanceHolder274.acue(ref dateTime) < 3000) {
+			if (DateComparer.Differs(dateTime, System.DateTime.MinValue) && DateTimeYearGetter.GetYear(ref dateTime) > 2000 && DateTimeYearGetter.GetYear(ref dateTime) < 3000) {
 				flags |= 8;
-				int day = SharedInstanceHolder275.acug(this);
-				int month = SharedInstanceHolder276.acui(this);
-				int year = SharedInstanceHolder277.acuk(this);
+				int day = LicenseInfoExpiryDayReader.GetExpiryDay(this);
+				int month = LicenseInfoExpiryMonthReader.GetExpiryMonth(this);
+				int year = LicenseInfoExpiryYearReader.GetExpiryYear(this);
 				year -= 2000;
 				// The year is stored in two hex digits, so the offset from 2000 is capped at 255.
 				if (year > 255)
 					year = 255;
-				Appender.rpp(stringBuilder, SharedInstanceHolder300.acwe(this, month, StringTable.ouz(57123)));
-				Appender.rpp(stringBuilder, SharedInstanceHolder301.acwg(this, SharedInstanceHolder300.acwe(this, day, StringTable.ouz(50512))));
-				Appender.rpp(stringBuilder, SharedInstanceHolder301.acwg(this, SharedInstanceHolder300.acwe(this, year, StringTable.ouz(50512))));
+				Appender.Append(stringBuilder, LicenseInfoNumberFormatter.FormatNumber(this, month, StringTable.ouz(57123)));
+				Appender.Append(stringBuilder, LicenseInfoZeroSubstituter.SubstituteZeros(this, LicenseInfoNumberFormatter.FormatNumber(this, day, StringTable.ouz(50512))));
+				Appender.Append(stringBuilder, LicenseInfoZeroSubstituter.SubstituteZeros(this, LicenseInfoNumberFormatter.FormatNumber(this, year, StringTable.ouz(50512))));
 			}
 		}
 		// The flags go in only after every optional field has been appended, because the appends
 		// decide which bits are set.
-		SharedInstanceHolder278.acum(stringBuilder, 0, SharedInstanceHolder301.acwg(this, SharedInstanceHolder300.acwe(this, flags, StringTable.ouz(50512))));
-		SharedInstanceHolder278.acum(stringBuilder, 0, SharedInstanceHolder300.acwe(this, 8, StringTable.ouz(57123)));
-		SharedInstanceHolder279.acuo(stringBuilder, 0, (char)this.licensePrefix);
-		return StringConverter.pjs(stringBuilder);
+		StringBuilderTextInserter.Insert(stringBuilder, 0, LicenseInfoZeroSubstituter.SubstituteZeros(this, LicenseInfoNumberFormatter.FormatNumber(this, flags, StringTable.ouz(50512))));
+		StringBuilderTextInserter.Insert(stringBuilder, 0, LicenseInfoNumberFormatter.FormatNumber(this, 8, StringTable.ouz(57123)));
+		StringBuilderCharInserter.Insert(stringBuilder, 0, (char)this.licensePrefix);
+		return StringConverter.ConvertToString(stringBuilder);
 	}
 
 
@@ -407,37 +407,37 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// characters. On an empty signature it returns an empty string.
 	/// </summary>
 	internal string SignHeader(string header) {
-		StringBuilderFactory.rpn();
+		StringBuilderFactory.Create();
 		string result = string.Empty;
-		string key = SharedInstanceHolder280.acuq(this);
-		SharedInstanceHolder257.acsw(this.licenceManager, StringAppender.pgy(StringTable.ouz(57077), PublicKeyReader.yvr(this.licenceManager)));
-		IsLicenseNet.ELicenseType type = SharedInstanceHolder281.acus(this);
+		string key = LicenseInfoKeyReader.GetLicenseKey(this);
+		LicenceManagerTracer.Trace(this.licenceManager, StringAppender.Append(StringTable.ouz(57077), PublicKeyReader.GetPublicKey(this.licenceManager)));
+		IsLicenseNet.ELicenseType type = LicenseInfoTypeReader.GetLicenseType(this);
 		string data = header;
 		// A type-specific key is mixed into the signed data but not into the key text. The
 		// verifier has to supply it again, as Decode does.
-		if (type != IsLicenseNet.ELicenseType.PermanentGeneric && type != IsLicenseNet.ELicenseType.PermanentActivation && !StringChecker.pfo(key)) {
-			key = SharedInstanceHolder282.acuu(key);
-			data = StringAppender.pgy(data, key);
+		if (type != IsLicenseNet.ELicenseType.PermanentGeneric && type != IsLicenseNet.ELicenseType.PermanentActivation && !StringChecker.IsNullOrEmpty(key)) {
+			key = LicenseKeyUppercaser.ToUpperInvariant(key);
+			data = StringAppender.Append(data, key);
 		}
-		string signature = SharedInstanceHolder283.acuw(this.cipher, data, PrivateKeyReader.yvn(this.licenceManager));
-		if (!StringChecker.pfo(signature)) {
-			header = StringAppender.pgy(header, signature);
-			System.Text.StringBuilder stringBuilder = IntMapper.rwp(Measure.ran(header));
-			int length = Measure.ran(header);
+		string signature = CipherDataSigner.SignData(this.cipher, data, PrivateKeyReader.GetPrivateKey(this.licenceManager));
+		if (!StringChecker.IsNullOrEmpty(signature)) {
+			header = StringAppender.Append(header, signature);
+			System.Text.StringBuilder stringBuilder = IntMapper.Create(Measure.Length(header));
+			int length = Measure.Length(header);
 			// Output position i takes the header character at scrambleOrder[i], so scrambleOrder
 			// must hold valid indices for the first 25 positions. Characters from 25 onward are
 			// copied unchanged.
 			for (int i = 0; i < 25; i++) {
-				char c = CharAccessor.sgq(header, this.scrambleOrder[i]);
-				SharedInstanceHolder278.acum(stringBuilder, i, SharedInstanceHolder259.acta(ref c));
+				char c = CharAccessor.GetChar(header, this.scrambleOrder[i]);
+				StringBuilderTextInserter.Insert(stringBuilder, i, CharTextConverter.ToString(ref c));
 			}
 			for (int i = 25; i < length; i++) {
-				char c = CharAccessor.sgq(header, i);
-				SharedInstanceHolder278.acum(stringBuilder, i, SharedInstanceHolder259.acta(ref c));
+				char c = CharAccessor.GetChar(header, i);
+				StringBuilderTextInserter.Insert(stringBuilder, i, CharTextConverter.ToString(ref c));
 			}
-			result = StringConverter.pjs(stringBuilder);
+			result = StringConverter.ConvertToString(stringBuilder);
 		}
-		SharedInstanceHolder257.acsw(this.licenceManager, StringAppender.pgy(StringTable.ouz(56713), result));
+		LicenceManagerTracer.Trace(this.licenceManager, StringAppender.Append(StringTable.ouz(56713), result));
 		return result;
 	}
 
@@ -448,15 +448,15 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// </summary>
 	private string EncodeBlocks(string text, int blockCount, int width, int blockSize) {
 		string result = string.Empty;
-		Measure.ran(text);
+		Measure.Length(text);
 		int offset = 0;
 		for (int i = 0; i < blockCount; i++) {
-			string block = ContentTruncator.rap(text, offset, blockSize);
-			if (Measure.ran(block) != 0) {
-				ulong value = SingletonHolder1213.aarg(block);
-				string encoded = MessageFormatter.pgw(MessageFormatter.pgw(StringTable.ouz(56345), (object)Measure.ran(block)), (object)value);
-				encoded = SingletonHolder1743.aavi(encoded);
-				result = StringAppender.pgy(result, encoded);
+			string block = ContentTruncator.SafeSubstring(text, offset, blockSize);
+			if (Measure.Length(block) != 0) {
+				ulong value = UInt64TextParser.Parse(block);
+				string encoded = MessageFormatter.Format(MessageFormatter.Format(StringTable.ouz(56345), (object)Measure.Length(block)), (object)value);
+				encoded = EncodedBlockUppercaser.ToUpperInvariant(encoded);
+				result = StringAppender.Append(result, encoded);
 			}
 			offset += blockSize;
 		}
@@ -468,14 +468,14 @@ internal class LicenseInfo3 : LicenseInfo2 {
 		string result = string.Empty;
 		// ConvertHexBlocks uses integer division for the block size, so any remainder characters
 		// past blockCount blocks are ignored.
-		int blockSize = Measure.ran(text) / blockCount;
+		int blockSize = Measure.Length(text) / blockCount;
 		int offset = 0;
 		for (int i = 0; i < blockCount; i++) {
-			string block = ContentTruncator.rap(text, offset, blockSize);
-			if (Measure.ran(block) != 0) {
-				uint value = SharedInstanceHolder284.acuy(block, 16);
-				string converted = MessageFormatter.pgw(MessageFormatter.pgw(StringTable.ouz(55804), (object)width), (object)value);
-				result = StringAppender.pgy(result, converted);
+			string block = ContentTruncator.SafeSubstring(text, offset, blockSize);
+			if (Measure.Length(block) != 0) {
+				uint value = UInt32BaseParser.ToUInt32(block, 16);
+				string converted = MessageFormatter.Format(MessageFormatter.Format(StringTable.ouz(55804), (object)width), (object)value);
+				result = StringAppender.Append(result, converted);
 			}
 			offset += blockSize;
 		}
@@ -493,12 +493,12 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// Two-digit years below 96 map to 20xx, 96 to 99 map to 19xx, and "95" becomes 2095.
 	/// </summary>
 	private int ParseYear(string text) {
-		int num = CharParser.sdn(text);
+		int num = CharParser.ParseOrMinusOne(text);
 		if (num < 0)
 			return num;
-		if (Measure.ran(text) == 4)
+		if (Measure.Length(text) == 4)
 			return num;
-		if (Measure.ran(text) == 2) {
+		if (Measure.Length(text) == 2) {
 			if (num < 96)
 				num += 2000;
 			else if (num <= 99)
@@ -511,7 +511,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 
 
 	internal string FormatNumber(int value, string format) {
-		return SingletonHolder3083.abfq(ref value, format);
+		return Int32TextFormatter.ToString(ref value, format);
 	}
 
 
@@ -521,11 +521,11 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// "AGBH".
 	/// </summary>
 	internal string SubstituteZeros(string text) {
-		System.Text.StringBuilder stringBuilder = StringBuilderFactory.rpn();
-		for (int i = 0; i < Measure.ran(text); i++) {
-			char c = CharAccessor.sgq(text, i);
+		System.Text.StringBuilder stringBuilder = StringBuilderFactory.Create();
+		for (int i = 0; i < Measure.Length(text); i++) {
+			char c = CharAccessor.GetChar(text, i);
 			if (c == '0') {
-				StringBuilderWriter.sxj(stringBuilder, (char)this.nextLetter);
+				StringBuilderWriter.Append(stringBuilder, (char)this.nextLetter);
 				this.nextLetter++;
 				// The rotation state lives in nextLetter and is carried across calls, so identical
 				// inputs can produce different text.
@@ -534,10 +534,10 @@ internal class LicenseInfo3 : LicenseInfo2 {
 				else if (this.nextLetter == 73 || this.nextLetter == 76 || this.nextLetter == 79)
 					this.nextLetter++;
 			} else {
-				StringBuilderWriter.sxj(stringBuilder, c);
+				StringBuilderWriter.Append(stringBuilder, c);
 			}
 		}
-		return StringConverter.pjs(stringBuilder);
+		return StringConverter.ConvertToString(stringBuilder);
 	}
 
 
@@ -546,15 +546,15 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// and 'A' to 'F' all sort below 'G'.
 	/// </summary>
 	internal string RestoreZeros(string text) {
-		System.Text.StringBuilder stringBuilder = StringBuilderFactory.rpn();
-		for (int i = 0; i < Measure.ran(text); i++) {
-			char c = CharAccessor.sgq(text, i);
+		System.Text.StringBuilder stringBuilder = StringBuilderFactory.Create();
+		for (int i = 0; i < Measure.Length(text); i++) {
+			char c = CharAccessor.GetChar(text, i);
 			if (c < 'G')
-				StringBuilderWriter.sxj(stringBuilder, c);
+				StringBuilderWriter.Append(stringBuilder, c);
 			else
-				StringBuilderWriter.sxj(stringBuilder, '0');
+				StringBuilderWriter.Append(stringBuilder, '0');
 		}
-		return StringConverter.pjs(stringBuilder);
+		return StringConverter.ConvertToString(stringBuilder);
 	}
 
 
@@ -563,7 +563,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// trial count forces the evaluation variant, even when isEvaluation was false.
 	/// </summary>
 	internal void UpdatePrefix() {
-		if (DateComparer.rim(this.expiryDate, System.DateTime.MinValue))
+		if (DateComparer.Differs(this.expiryDate, System.DateTime.MinValue))
 			this.isEvaluation = true;
 		if (this.trialDays > 0)
 			this.isEvaluation = true;
@@ -616,9 +616,9 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// past the end of the text.
 	/// </summary>
 	internal string ReadField(string text, int length, ref int position) {
-		if (position + length > Measure.ran(text))
+		if (position + length > Measure.Length(text))
 			return string.Empty;
-		string result = ContentTruncator.rap(text, position, length);
+		string result = ContentTruncator.SafeSubstring(text, position, length);
 		position = position + length;
 		return result;
 	}
@@ -632,22 +632,22 @@ internal class LicenseInfo3 : LicenseInfo2 {
 			// Decode checks the signature and then reads the header fields back. An empty key, one
 			// under 17 characters, or a missing public key fails before any parsing. Any exception
 			// is logged and returns false with activated cleared.
-			int length = Measure.ran(key);
+			int length = Measure.Length(key);
 			if (length == 0) {
-				SharedInstanceHolder257.acsw(this.licenceManager, FormatHelper.rko(StringTable.ouz(55152)));
+				LicenceManagerTracer.Trace(this.licenceManager, FormatHelper.Format(StringTable.ouz(55152)));
 				return false;
 			}
 			if (length < 17) {
-				SharedInstanceHolder257.acsw(this.licenceManager, FormatHelper.rko(StringTable.ouz(54613)));
+				LicenceManagerTracer.Trace(this.licenceManager, FormatHelper.Format(StringTable.ouz(54613)));
 				return false;
 			}
-			if (StringChecker.pfo(PublicKeyReader.yvr(this.licenceManager))) {
-				SharedInstanceHolder257.acsw(this.licenceManager, FormatHelper.rko(StringTable.ouz(54548)));
+			if (StringChecker.IsNullOrEmpty(PublicKeyReader.GetPublicKey(this.licenceManager))) {
+				LicenceManagerTracer.Trace(this.licenceManager, FormatHelper.Format(StringTable.ouz(54548)));
 				return false;
 			}
 			// The two characters at offset 2 hold the flag bits in hex. They pass through the same
 			// character mapping that was applied when they were written, so they parse as hex.
-			long flags = cbj.syf(SharedInstanceHolder302.acwi(this, ContentTruncator.rap(key, 2, 2)), 16);
+			long flags = Int64BaseParser.ToInt64(LicenseInfoZeroRestorer.RestoreZeros(this, ContentTruncator.SafeSubstring(key, 2, 2)), 16);
 			// The unsigned part is 10 characters, plus 4 for grace days, 8 for features, 3 for
 			// trial days and 5 for expiry. With flags 0x0F that is 10+4+8+3+5 = 30 characters.
 			int dataLength = 10;
@@ -659,110 +659,110 @@ internal class LicenseInfo3 : LicenseInfo2 {
 				dataLength += 3;
 			if ((flags & 8L) == 8L)
 				dataLength += 5;
-			if (Measure.ran(key) < dataLength) {
-				SharedInstanceHolder257.acsw(this.licenceManager, FormatHelper.rko(StringTable.ouz(54589)));
+			if (Measure.Length(key) < dataLength) {
+				LicenceManagerTracer.Trace(this.licenceManager, FormatHelper.Format(StringTable.ouz(54589)));
 				return false;
 			}
-			string data = ContentTruncator.rap(key, 0, dataLength);
+			string data = ContentTruncator.SafeSubstring(key, 0, dataLength);
 			// The signature is always the last 16 characters, whatever the flags say.
-			string signature = ContentTruncator.rap(key, length - 16, 16);
+			string signature = ContentTruncator.SafeSubstring(key, length - 16, 16);
 			// For types other than generic and activation, the stored license key is appended to
 			// the signed data. SignHeader appends the same value, so the two must stay in step or
 			// every such key fails.
-			if (Measure.ran(this.licenseKey) > 0 && type != IsLicenseNet.ELicenseType.PermanentGeneric && type != IsLicenseNet.ELicenseType.PermanentActivation) {
-				this.licenseKey = SharedInstanceHolder282.acuu(this.licenseKey);
-				data = StringAppender.pgy(data, this.licenseKey);
+			if (Measure.Length(this.licenseKey) > 0 && type != IsLicenseNet.ELicenseType.PermanentGeneric && type != IsLicenseNet.ELicenseType.PermanentActivation) {
+				this.licenseKey = LicenseKeyUppercaser.ToUpperInvariant(this.licenseKey);
+				data = StringAppender.Append(data, this.licenseKey);
 			}
-			if (Measure.ran(signature) != 16)
+			if (Measure.Length(signature) != 16)
 				return false;
-			SharedInstanceHolder257.acsw(this.licenceManager, MessageFormatter.pgw(StringTable.ouz(54773), data));
+			LicenceManagerTracer.Trace(this.licenceManager, MessageFormatter.Format(StringTable.ouz(54773), data));
 			try {
-				if (!SharedInstanceHolder286.acvc(this.cipher, signature, data, PublicKeyReader.yvr(this.licenceManager))) {
-					SharedInstanceHolder257.acsw(this.licenceManager, MessageFormatter.pgw(StringTable.ouz(54689), PublicKeyReader.yvr(this.licenceManager)));
+				if (!CipherSignatureVerifier.VerifySignature(this.cipher, signature, data, PublicKeyReader.GetPublicKey(this.licenceManager))) {
+					LicenceManagerTracer.Trace(this.licenceManager, MessageFormatter.Format(StringTable.ouz(54689), PublicKeyReader.GetPublicKey(this.licenceManager)));
 					return false;
 				}
 			} catch {
 				return false;
 			}
-			SharedInstanceHolder257.acsw(this.licenceManager, FormatHelper.rko(StringTable.ouz(54368)));
-			SubstringHelper.ytx(key, dataLength, 16);
+			LicenceManagerTracer.Trace(this.licenceManager, FormatHelper.Format(StringTable.ouz(54368)));
+			SubstringHelper.Substring(key, dataLength, 16);
 			string text = key;
-			SharedInstanceHolder257.acsw(this.licenceManager, MessageFormatter.pgw(StringTable.ouz(54469), text));
-			Measure.ran(text);
+			LicenceManagerTracer.Trace(this.licenceManager, MessageFormatter.Format(StringTable.ouz(54469), text));
+			Measure.Length(text);
 			int position = 0;
 			// The fields are read in the order BuildHeader wrote them: prefix, format version,
 			// flags, three two-character counts, then grace, trial, features and expiry. Each
 			// field is present only when its flag bit is set.
-			SharedInstanceHolder303.acwk(this, text, 1, ref position);
-			string version = SharedInstanceHolder304.acwm(this, SharedInstanceHolder303.acwk(this, text, 1, ref position), 1, 4);
-			SharedInstanceHolder257.acsw(this.licenceManager, MessageFormatter.pgw(StringTable.ouz(54288), version));
-			SharedInstanceHolder303.acwk(this, text, 2, ref position);
-			string userCountText = SharedInstanceHolder303.acwk(this, text, 2, ref position);
-			this.userCount = CharParser.sdn(userCountText);
-			string productCodeText = SharedInstanceHolder303.acwk(this, text, 2, ref position);
-			this.productCode = CharParser.sdn(productCodeText);
-			string majorVersionText = SharedInstanceHolder303.acwk(this, text, 2, ref position);
-			this.majorVersion = CharParser.sdn(majorVersionText);
+			LicenseInfoFieldReader.ReadField(this, text, 1, ref position);
+			string version = LicenseInfoHexBlockConverter.ConvertHexBlocks(this, LicenseInfoFieldReader.ReadField(this, text, 1, ref position), 1, 4);
+			LicenceManagerTracer.Trace(this.licenceManager, MessageFormatter.Format(StringTable.ouz(54288), version));
+			LicenseInfoFieldReader.ReadField(this, text, 2, ref position);
+			string userCountText = LicenseInfoFieldReader.ReadField(this, text, 2, ref position);
+			this.userCount = CharParser.ParseOrMinusOne(userCountText);
+			string productCodeText = LicenseInfoFieldReader.ReadField(this, text, 2, ref position);
+			this.productCode = CharParser.ParseOrMinusOne(productCodeText);
+			string majorVersionText = LicenseInfoFieldReader.ReadField(this, text, 2, ref position);
+			this.majorVersion = CharParser.ParseOrMinusOne(majorVersionText);
 			// When the grace flag is absent, grace days come from a fixed default text instead of
 			// the key.
 			string graceDaysText = StringTable.ouz(54325);
 			if ((flags & 2L) == 2L) {
-				string field = SharedInstanceHolder302.acwi(this, SharedInstanceHolder303.acwk(this, text, 4, ref position));
-				graceDaysText = SharedInstanceHolder304.acwm(this, field, 1, 4);
+				string field = LicenseInfoZeroRestorer.RestoreZeros(this, LicenseInfoFieldReader.ReadField(this, text, 4, ref position));
+				graceDaysText = LicenseInfoHexBlockConverter.ConvertHexBlocks(this, field, 1, 4);
 			}
-			this.graceDays = CharParser.sdn(graceDaysText);
+			this.graceDays = CharParser.ParseOrMinusOne(graceDaysText);
 			if ((flags & 4L) == 4L) {
-				string field = SharedInstanceHolder302.acwi(this, SharedInstanceHolder303.acwk(this, text, 3, ref position));
-				string trialDaysText = SharedInstanceHolder304.acwm(this, field, 1, 3);
+				string field = LicenseInfoZeroRestorer.RestoreZeros(this, LicenseInfoFieldReader.ReadField(this, text, 3, ref position));
+				string trialDaysText = LicenseInfoHexBlockConverter.ConvertHexBlocks(this, field, 1, 3);
 				// A trial field that decodes to fewer than three digits leaves the method
 				// returning true, but with activated false.
-				if (Measure.ran(trialDaysText) < 3)
+				if (Measure.Length(trialDaysText) < 3)
 					valid = false;
-				this.trialDays = CharParser.sdn(trialDaysText);
+				this.trialDays = CharParser.ParseOrMinusOne(trialDaysText);
 			}
 			if ((flags & 1L) == 1L) {
-				string field = SharedInstanceHolder303.acwk(this, text, 8, ref position);
+				string field = LicenseInfoFieldReader.ReadField(this, text, 8, ref position);
 				string[] values = new string[4];
 				for (int i = 0; i < 4; i++) {
-					string part = SharedInstanceHolder302.acwi(this, ContentTruncator.rap(field, i * 2, 2));
-					values[i] = SharedInstanceHolder304.acwm(this, part, 1, 4);
+					string part = LicenseInfoZeroRestorer.RestoreZeros(this, ContentTruncator.SafeSubstring(field, i * 2, 2));
+					values[i] = LicenseInfoHexBlockConverter.ConvertHexBlocks(this, part, 1, 4);
 				}
 				// All four feature values are written back to the licence manager, including
 				// zeros.
 				for (long feature = 0L; feature < 4L; feature++) {
-					int value = CharParser.sdn(values[feature]);
-					SharedInstanceHolder289.acvi(this.licenceManager, feature, value);
+					int value = CharParser.ParseOrMinusOne(values[feature]);
+					LicenceFeatureWriter.SetFeature(this.licenceManager, feature, value);
 				}
 			}
 			if ((flags & 8L) == 8L) {
-				string field = SharedInstanceHolder303.acwk(this, text, 5, ref position);
-				if (!StringChecker.pfo(field)) {
+				string field = LicenseInfoFieldReader.ReadField(this, text, 5, ref position);
+				if (!StringChecker.IsNullOrEmpty(field)) {
 					int offset = 0;
-					string monthText = SharedInstanceHolder304.acwm(this, ContentTruncator.rap(field, offset, 1), 1, 1);
+					string monthText = LicenseInfoHexBlockConverter.ConvertHexBlocks(this, ContentTruncator.SafeSubstring(field, offset, 1), 1, 1);
 					offset += 1;
-					string dayPart = SharedInstanceHolder302.acwi(this, ContentTruncator.rap(field, offset, 2));
-					string dayText = SharedInstanceHolder304.acwm(this, dayPart, 1, 2);
+					string dayPart = LicenseInfoZeroRestorer.RestoreZeros(this, ContentTruncator.SafeSubstring(field, offset, 2));
+					string dayText = LicenseInfoHexBlockConverter.ConvertHexBlocks(this, dayPart, 1, 2);
 					offset += 2;
-					string yearPart = SharedInstanceHolder302.acwi(this, ContentTruncator.rap(field, offset, 2));
-					string yearText = SharedInstanceHolder304.acwm(this, yearPart, 1, 2);
-					int day = CharParser.sdn(dayText);
-					int month = CharParser.sdn(monthText);
+					string yearPart = LicenseInfoZeroRestorer.RestoreZeros(this, ContentTruncator.SafeSubstring(field, offset, 2));
+					string yearText = LicenseInfoHexBlockConverter.ConvertHexBlocks(this, yearPart, 1, 2);
+					int day = CharParser.ParseOrMinusOne(dayText);
+					int month = CharParser.ParseOrMinusOne(monthText);
 					// The year is stored as an offset from 2000. A date outside the accepted
 					// ranges leaves the earlier expiry value unchanged.
-					int year = CharParser.sdn(yearText) + 2000;
+					int year = CharParser.ParseOrMinusOne(yearText) + 2000;
 					if (day >= 1 && day <= 31 && month >= 1 && month <= 12 && year >= 1999 && year < 3000)
 						this.expiryDate = new System.DateTime(year, month, day, 23, 59, 59);
 				}
 			}
 			if (!valid)
-				SharedInstanceHolder257.acsw(this.licenceManager, FormatHelper.rko(StringTable.ouz(54518)));
+				LicenceManagerTracer.Trace(this.licenceManager, FormatHelper.Format(StringTable.ouz(54518)));
 			else
-				SharedInstanceHolder257.acsw(this.licenceManager, FormatHelper.rko(StringTable.ouz(54445)));
+				LicenceManagerTracer.Trace(this.licenceManager, FormatHelper.Format(StringTable.ouz(54445)));
 			// activated reflects field validity. The return value only reports that the signature
 			// and parsing succeeded.
 			this.activated = valid;
 		} catch (System.Exception exception) {
-			SharedInstanceHolder257.acsw(this.licenceManager, FormatHelper.rko(StringAppender.pgy(StringTable.ouz(54113), ExceptionMessageFormatter.phu(exception))));
+			LicenceManagerTracer.Trace(this.licenceManager, FormatHelper.Format(StringAppender.Append(StringTable.ouz(54113), ExceptionMessageFormatter.GetMessage(exception))));
 			this.activated = false;
 			return false;
 		}
@@ -813,7 +813,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 
 
 	public override int GetStatusCode(int code) {
-		return SingletonHolder226.vxu(this.licenceManager, code);
+		return LicenceStatusMasker.GetStatusCode(this.licenceManager, code);
 	}
 
 
@@ -824,8 +824,8 @@ internal class LicenseInfo3 : LicenseInfo2 {
 	/// </summary>
 	public override int MinorVersion {
 		get {
-			if (DateComparer.rim(this.expiryDate, System.DateTime.MinValue))
-				return SharedInstanceHolder290.acvk(ref this.expiryDate);
+			if (DateComparer.Differs(this.expiryDate, System.DateTime.MinValue))
+				return DateTimeMonthGetter.GetMonth(ref this.expiryDate);
 			return -1;
 		}
 	}
@@ -834,8 +834,8 @@ internal class LicenseInfo3 : LicenseInfo2 {
 
 	public override int BuildNumber {
 		get {
-			if (DateComparer.rim(this.expiryDate, System.DateTime.MinValue))
-				return SharedInstanceHolder274.acue(ref this.expiryDate);
+			if (DateComparer.Differs(this.expiryDate, System.DateTime.MinValue))
+				return DateTimeYearGetter.GetYear(ref this.expiryDate);
 			return -1;
 		}
 	}
@@ -844,8 +844,8 @@ internal class LicenseInfo3 : LicenseInfo2 {
 
 	public override int RevisionNumber {
 		get {
-			if (DateComparer.rim(this.expiryDate, System.DateTime.MinValue))
-				return SharedInstanceHolder291.acvm(ref this.expiryDate);
+			if (DateComparer.Differs(this.expiryDate, System.DateTime.MinValue))
+				return DateTimeDayGetter.GetDay(ref this.expiryDate);
 			return -1;
 		}
 	}

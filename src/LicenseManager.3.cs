@@ -19,27 +19,27 @@ internal partial class LicenseManager
         keyDate = default(DateTime);
 
         // With no stored key the method returns false before anything else runs.
-        keyMissing = ! LicenseDateChecker.rjk (license, string.Empty, ref storedKey, ref keyDate);
+        keyMissing = ! LicenseDateChecker.Check (license, string.Empty, ref storedKey, ref keyDate);
 
         if (keyMissing)
             return false;
 
         // The key is cleared before binding so that it holds only what the binder writes back.
         storedKey = string.Empty;
-        LicenseBinder.rjm (license, MachineIdProvider.rgk (license), CustomerName, computerId, ref storedKey);
+        LicenseBinder.ReactivateLicense (license, MachineIdProvider.Read (license), CustomerName, computerId, ref storedKey);
 
-        licenseInfo = LicenseInfoFactory.qzn ();
+        licenseInfo = LicenseInfoFactory.Create ();
         readError = string.Empty;
-        infoLoaded = LicenseFileReader.rey (license, storedKey, ref licenseInfo, ref readError);
+        infoLoaded = LicenseFileReader.ParseResults (license, storedKey, ref licenseInfo, ref readError);
 
         if (! infoLoaded)
             return result;
 
-        licenseKey = LicenseCountReader.rjo (licenseInfo);
-        lastServerError = ServerErrorReader.rjq (licenseInfo);
+        licenseKey = LicenseCountReader.GetComputerKey (licenseInfo);
+        lastServerError = ServerErrorReader.GetServerErrorCode (licenseInfo);
         // When the first formatted value is empty, the display form is used for the server message
         // instead.
-        serverMessage = StringChecker.pfo (LicenseKeyFormatter.rjg (licenseInfo)) ? LicenseDisplayFormatter.rjs (licenseInfo) : LicenseKeyFormatter.rjg (licenseInfo);
+        serverMessage = StringChecker.IsNullOrEmpty (LicenseKeyFormatter.Format (licenseInfo)) ? LicenseDisplayFormatter.GetInfoMessage (licenseInfo) : LicenseKeyFormatter.Format (licenseInfo);
 
         needsOffline = false;
         result = ProcessKeyInput (customerName, licenseKey, ref computerId, ELicenseBinding.UserDefined, ref needsOffline, ref message);
@@ -48,7 +48,7 @@ internal partial class LicenseManager
         // attempt leaves both as they were.
         if (result)
         {
-            LicenseCacheCleaner.rdp (license, customerName, licenseKey);
+            LicenseCacheCleaner.Clean (license, customerName, licenseKey);
             customerEmail = licenseKey;
         }
 
@@ -73,15 +73,15 @@ internal partial class LicenseManager
 
         if (userDefined)
         {
-            boundValue = LicenseNameResolver.rju (license, computerId, computerKey);
+            boundValue = LicenseNameResolver.Resolve (license, computerId, computerKey);
         }
         else
         {
-            boundValue = BindingValueProvider.rjw (license, computerId, binding, false, false);
-            computerKey = BindingKeyProvider.rjy (license, binding);
+            boundValue = BindingValueProvider.ValidateLicenseEx3 (license, computerId, binding, false, false);
+            computerKey = BindingKeyProvider.GetComputerId (license, binding);
         }
 
-        return (int)HardwareCodeReader.rfu (license);
+        return (int)HardwareCodeReader.GetStatus (license);
     }
 
     private int ValidateComponents( string computerId, ref string computerKey, ELicenseBinding binding, out string boundValue )
@@ -96,14 +96,14 @@ internal partial class LicenseManager
 
         // Alternates are tried only when the first check returned flag 8 and the license holds a
         // non-empty list of other keys.
-        tryOtherKeys = HasFlags (status, 8) && ! StringChecker.pfo (LicenseKeyProvider.rke (license));
+        tryOtherKeys = HasFlags (status, 8) && ! StringChecker.IsNullOrEmpty (LicenseKeyProvider.GetPreviousPublicKeys (license));
 
         if (tryOtherKeys)
         {
             // The list is ';'-separated with empty entries dropped, so "a;;b;" yields the two keys
             // "a" and "b".
-            keys = StringSplitter.rkg (LicenseKeyProvider.rke (license), new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-            originalKey = KeyTokenProvider.rki (license);
+            keys = StringSplitter.Split (LicenseKeyProvider.GetPreviousPublicKeys (license), new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            originalKey = KeyTokenProvider.GetPublicKey (license);
 
             try
             {
@@ -111,11 +111,11 @@ internal partial class LicenseManager
                 {
                     string key = keys[index];
 
-                    LicenseKeyApplier.rbd (license, key);
+                    LicenseKeyApplier.Apply (license, key);
                     // The status returned by this call is not used; the status is reread from the
                     // license right after.
                     CheckBinding (computerId, ref computerKey, binding, out boundValue);
-                    status = (int)HardwareCodeReader.rfu (license);
+                    status = (int)HardwareCodeReader.GetStatus (license);
 
                     // Any of the flags 8, 16, 256 or 128 counts as failure here, the same set
                     // ProcessKeyInput treats as failed; the first key that clears all four ends
@@ -136,7 +136,7 @@ internal partial class LicenseManager
 
             // The original key is put back whether the loop breaks, runs out or throws, so trying
             // the alternates never leaves a different key applied to the license.
-            LicenseKeyApplier.rbd (license, originalKey);
+            LicenseKeyApplier.Apply (license, originalKey);
         }
 
         return status;
@@ -167,11 +167,11 @@ internal partial class LicenseManager
 
         // An empty license key falls back to the computer id as the key to validate; with both
         // empty the call fails before any check or log entry.
-        if (StringChecker.pfo (key))
+        if (StringChecker.IsNullOrEmpty (key))
         {
             key = computerId;
 
-            if (StringChecker.pfo (key))
+            if (StringChecker.IsNullOrEmpty (key))
                 return false;
         }
 
@@ -183,7 +183,7 @@ internal partial class LicenseManager
 
         status = ValidateComponents (key, ref computerKey, binding, out message);
 
-        EventLogger.rab (4, 40, StringTable.ouz (12964), FormatHelper.rko (StringTable.ouz (12542), key, computerKey, status, message));
+        EventLogger.Log (4, 40, StringTable.ouz (12964), FormatHelper.Format (StringTable.ouz (12542), key, computerKey, status, message));
 
         // The failure flags are checked first, so a status carrying both a failure flag and 32 or
         // 4 is still a failure.
@@ -203,12 +203,12 @@ internal partial class LicenseManager
         }
         else if (HasFlags (status, 4))
         {
-            if (LicenseFileChecker.rkq (license, key))
+            if (LicenseFileChecker.IsLicenseKeyATrialLicense (license, key))
             {
                 allowOffline = true;
                 isTrial = false;
             }
-            else if (ServerValidator.rks (license, key))
+            else if (ServerValidator.IsLicenseKeyAPermanentLicense (license, key))
             {
                 allowOffline = false;
                 isTrial = true;
@@ -222,7 +222,7 @@ internal partial class LicenseManager
             else
             {
                 result = true;
-                pendingStatus = ServerRegistry.rku (license);
+                pendingStatus = ServerRegistry.GetDaysLeft (license);
             }
         }
         else if (HasFlags (status, 2))
@@ -233,22 +233,22 @@ internal partial class LicenseManager
         {
             result = false;
 
-            if (StringChecker.pfo (message))
-                message = ErrorMessageFormatter.pju (ServiceLocator.rkw (), StringTable.ouz (53202), (object)ServerCodeProvider.rky (license));
+            if (StringChecker.IsNullOrEmpty (message))
+                message = ErrorMessageFormatter.Format (ServiceLocator.GetCurrentCulture (), StringTable.ouz (53202), (object)ServerCodeProvider.GetNumberOfLicenses (license));
         }
 
         // Even after a successful check, a component mismatch turns the result into a reactivation
         // request rather than success.
         if (result)
         {
-            if (ComponentChecker.rlc (license, ComponentIdProvider.rla (license)))
+            if (ComponentChecker.NeedsReactivation (license, ComponentIdProvider.GetComputerIdentifier (license)))
             {
                 needsReactivation = true;
                 result = false;
             }
             else if (allowOffline2)
             {
-                LicenseCacheCleaner.rdp (license, computerId, licenseKey);
+                LicenseCacheCleaner.Clean (license, computerId, licenseKey);
             }
         }
 
@@ -271,36 +271,36 @@ internal partial class LicenseManager
             storedKey = string.Empty;
 
             ReadLicenseKeyFromRegistry (out message);
-            hasCustomer = ! StringChecker.pfo (customerName);
+            hasCustomer = ! StringChecker.IsNullOrEmpty (customerName);
 
             if (hasCustomer)
             {
                 // The result reflects only whether the license file loaded; a failed activation
                 // code check appends details to the message but does not change it.
-                LicenseEventWriter.rew (license, computerId, customerName, ClockSource.rbb (), ref storedKey);
+                LicenseEventWriter.ActivateLicense (license, computerId, customerName, ClockSource.Get (), ref storedKey);
 
-                info = LicenseInfoFactory.qzn ();
-                loaded = LicenseFileReader.rey (license, storedKey, ref info, ref message);
+                info = LicenseInfoFactory.Create ();
+                loaded = LicenseFileReader.ParseResults (license, storedKey, ref info, ref message);
 
                 if (loaded)
                     result = true;
 
                 details = string.Empty;
-                client = LicenseDataReader.rfc (license);
-                activationCode = KeyDecoder.rfe (this, client, ref details);
-                codeValid = LicenseInfoLoader.rfg (client, activationCode, ref details);
+                client = LicenseDataReader.CreateClient (license);
+                activationCode = KeyDecoder.GetActivationKey (this, client, ref details);
+                codeValid = LicenseInfoLoader.ValidateLicense (client, activationCode, ref details);
 
                 if (! codeValid)
-                    message = StringAppender.pgy (message, details);
+                    message = StringAppender.Append (message, details);
             }
-            else if (StringChecker.pfo (message))
+            else if (StringChecker.IsNullOrEmpty (message))
             {
                 message = StringTable.ouz (51685);
             }
         }
         catch (Exception ex)
         {
-            message = ExceptionMessageFormatter.phu (ex);
+            message = ExceptionMessageFormatter.GetMessage (ex);
         }
 
         return result;
@@ -345,7 +345,7 @@ internal partial class LicenseManager
         string logText;
         bool keepTrying = false;
         bool sent = false;
-        bool noEmail = StringChecker.pfo (customerEmail);
+        bool noEmail = StringChecker.IsNullOrEmpty (customerEmail);
 
         // Without an email the stored key is used, then the customer name; if all are empty the
         // attempt is logged and abandoned.
@@ -353,16 +353,16 @@ internal partial class LicenseManager
         {
             activeKey = ReadLicenseKeyFromRegistry (out message);
 
-            if (StringChecker.pfo (activeKey))
+            if (StringChecker.IsNullOrEmpty (activeKey))
             {
                 activeKey = customerName;
 
-                if (StringChecker.pfo (activeKey))
+                if (StringChecker.IsNullOrEmpty (activeKey))
                     activeKey = customerEmail;
 
-                if (StringChecker.pfo (activeKey))
+                if (StringChecker.IsNullOrEmpty (activeKey))
                 {
-                    EventLogger.rab (1, 55, StringTable.ouz (51016), StringTable.ouz (51116));
+                    EventLogger.Log (1, 55, StringTable.ouz (51016), StringTable.ouz (51116));
                     return false;
                 }
             }
@@ -375,24 +375,24 @@ internal partial class LicenseManager
         // A key that fails the consistency check is logged and not sent.
         if (TryMatchKey (activeKey, string.Empty))
         {
-            message = MessageFormatter.pgw (StringTable.ouz (49636), activeKey);
-            EventLogger.rab (1, 60, StringTable.ouz (51016), message);
+            message = MessageFormatter.Format (StringTable.ouz (49636), activeKey);
+            EventLogger.Log (1, 60, StringTable.ouz (51016), message);
             return false;
         }
 
-        logText = MessageFormatter.pgw (StringTable.ouz (49563), activeKey);
-        EventLogger.rab (4, 65, StringTable.ouz (51016), logText);
+        logText = MessageFormatter.Format (StringTable.ouz (49563), activeKey);
+        EventLogger.Log (4, 65, StringTable.ouz (51016), logText);
 
         sent = RequestActivation (activeKey, ELicenseBinding.UserDefined, ref keepTrying, ref message);
 
         if (! sent)
         {
-            EventLogger.rab (1, 70, StringTable.ouz (51016), message);
+            EventLogger.Log (1, 70, StringTable.ouz (51016), message);
         }
         else
         {
-            logText = MessageFormatter.pgw (StringTable.ouz (55782), activeKey);
-            EventLogger.rab (4, 75, StringTable.ouz (51016), logText);
+            logText = MessageFormatter.Format (StringTable.ouz (55782), activeKey);
+            EventLogger.Log (4, 75, StringTable.ouz (51016), logText);
         }
 
         return sent;

@@ -17,30 +17,30 @@ internal partial class LicenseManager
         try
         {
             QlmLicense cLicense;
-            cLicense = LicenseFactory.rar(false);
+            cLicense = LicenseFactory.Create(false);
             SaveLicense(cLicense);
-            EngineSetter.rat(cLicense, ELicenseEngineLibrary.DotNet);
-            ProductCodeSetter.rax(cLicense, productCode);
-            ActivationRequester.raz(cLicense, 11, StringTable.ouz(40290), 20, 0, "", StringTable.ouz(40193));
-            LicenseKeyApplier.rbd(cLicense, StringTable.ouz(40230));
-            OfflineFlagSetter.rav(cLicense, false);
-            KeyStoreWriter.phm(cLicense, EStoreKeysTo.EFileCommonData);
-            ProductKeySetter.rcf(cLicense, productKey);
-            LicenseNameSetter.rdl(cLicense, StringTable.ouz(40673));
-            LicenseFlagSetter.rcj(cLicense, true);
-            EncryptionSetter.rbp(cLicense, QlmEncryptionAlgorigthm.None);
-            TrialFlagSetter.rct(cLicense, false);
-            ComputerBinder.qzr(cLicense, GetMachineCode());
+            EngineSetter.Set(cLicense, ELicenseEngineLibrary.DotNet);
+            ProductCodeSetter.Set(cLicense, productCode);
+            ActivationRequester.Request(cLicense, 11, StringTable.ouz(40290), 20, 0, "", StringTable.ouz(40193));
+            LicenseKeyApplier.Apply(cLicense, StringTable.ouz(40230));
+            OfflineFlagSetter.Set(cLicense, false);
+            KeyStoreWriter.Set(cLicense, EStoreKeysTo.EFileCommonData);
+            ProductKeySetter.Set(cLicense, productKey);
+            LicenseNameSetter.Set(cLicense, StringTable.ouz(40673));
+            LicenseFlagSetter.Set(cLicense, true);
+            EncryptionSetter.Set(cLicense, QlmEncryptionAlgorigthm.None);
+            TrialFlagSetter.Set(cLicense, false);
+            ComputerBinder.Bind(cLicense, GetMachineCode());
 
             sComputerKey = string.Empty;
             // sComputerKey is filled by reference here and then passed to the reader, so the
             // activation key and computer id reach the reader only through it.
-            LicenseEventWriter.rew(cLicense, string.Empty, pActivationKey, pComputerId, ref sComputerKey);
+            LicenseEventWriter.ActivateLicense(cLicense, string.Empty, pActivationKey, pComputerId, ref sComputerKey);
 
-            pLicenseInfo = LicenseInfoFactory.qzn();
+            pLicenseInfo = LicenseInfoFactory.Create();
 
             bool bSuccess;
-            bSuccess = LicenseFileReader.rey(cLicense, sComputerKey, ref pLicenseInfo, ref sReturnMessage);
+            bSuccess = LicenseFileReader.ParseResults(cLicense, sComputerKey, ref pLicenseInfo, ref sReturnMessage);
 
             if (bSuccess)
             {
@@ -71,28 +71,28 @@ internal partial class LicenseManager
         try
         {
             QlmLicense cLicense;
-            cLicense = LicenseFactory.rar(false);
+            cLicense = LicenseFactory.Create(false);
             SaveLicense(cLicense);
-            EngineSetter.rat(cLicense, ELicenseEngineLibrary.DotNet);
-            ProductCodeSetter.rax(cLicense, productCode);
-            ActivationRequester.raz(cLicense, 12, StringTable.ouz(39792), 20, 0, "", StringTable.ouz(39713));
-            LicenseKeyApplier.rbd(cLicense, StringTable.ouz(39887));
-            OfflineFlagSetter.rav(cLicense, false);
-            KeyStoreWriter.phm(cLicense, EStoreKeysTo.EFileCommonData);
-            ProductKeySetter.rcf(cLicense, productKey);
-            LicenseNameSetter.rdl(cLicense, StringTable.ouz(40086));
-            LicenseFlagSetter.rcj(cLicense, true);
-            EncryptionSetter.rbp(cLicense, QlmEncryptionAlgorigthm.None);
-            TrialFlagSetter.rct(cLicense, false);
-            ComputerBinder.qzr(cLicense, GetMachineCode());
+            EngineSetter.Set(cLicense, ELicenseEngineLibrary.DotNet);
+            ProductCodeSetter.Set(cLicense, productCode);
+            ActivationRequester.Request(cLicense, 12, StringTable.ouz(39792), 20, 0, "", StringTable.ouz(39713));
+            LicenseKeyApplier.Apply(cLicense, StringTable.ouz(39887));
+            OfflineFlagSetter.Set(cLicense, false);
+            KeyStoreWriter.Set(cLicense, EStoreKeysTo.EFileCommonData);
+            ProductKeySetter.Set(cLicense, productKey);
+            LicenseNameSetter.Set(cLicense, StringTable.ouz(40086));
+            LicenseFlagSetter.Set(cLicense, true);
+            EncryptionSetter.Set(cLicense, QlmEncryptionAlgorigthm.None);
+            TrialFlagSetter.Set(cLicense, false);
+            ComputerBinder.Bind(cLicense, GetMachineCode());
 
             sComputerKey = string.Empty;
-            LicenseEventWriter.rew(cLicense, string.Empty, pActivationKey, pComputerId, ref sComputerKey);
+            LicenseEventWriter.ActivateLicense(cLicense, string.Empty, pActivationKey, pComputerId, ref sComputerKey);
 
-            pLicenseInfo = LicenseInfoFactory.qzn();
+            pLicenseInfo = LicenseInfoFactory.Create();
 
             bool bSuccess;
-            bSuccess = LicenseFileReader.rey(cLicense, sComputerKey, ref pLicenseInfo, ref sReturnMessage);
+            bSuccess = LicenseFileReader.ParseResults(cLicense, sComputerKey, ref pLicenseInfo, ref sReturnMessage);
 
             if (bSuccess)
             {
@@ -121,7 +121,7 @@ internal partial class LicenseManager
 
         char[] cSeparators = { '|' };
 
-        if (StringComparer2.ros(sLine, StringTable.ouz(39492)))
+        if (StringComparer2.Matches(sLine, StringTable.ouz(39492)))
         {
             string[] sSplitted;
             sSplitted = sLine.Split(cSeparators);
@@ -132,7 +132,7 @@ internal partial class LicenseManager
 
                 // If the second field is empty and a third field exists, the third field is used
                 // as the license id, so "a@b||K" yields the id "K".
-                if ((sSplitted.Length > 2) && StringChecker.pfo(sLicenseId))
+                if ((sSplitted.Length > 2) && StringChecker.IsNullOrEmpty(sLicenseId))
                 {
                     sLicenseId = sSplitted[2].Trim();
                 }
@@ -151,7 +151,7 @@ internal partial class LicenseManager
         // then split on '|' by ParseLicenseLine.
         char[] cSeparators = { ',', ';' };
         string[] sLines;
-        sLines = StringSplitter.rkg(sText, cSeparators, StringSplitOptions.RemoveEmptyEntries);
+        sLines = StringSplitter.Split(sText, cSeparators, StringSplitOptions.RemoveEmptyEntries);
 
         string sEmail;
         string sLicenseId;
@@ -161,9 +161,9 @@ internal partial class LicenseManager
             string sLine = sLines[i];
             ParseLicenseLine(sLine, out sEmail, out sLicenseId);
 
-            ILicenseInfo cLicenseInfo = LicenseInfoFactory.qzn();
-            LicenseEmailSetter.rny(cLicenseInfo, sEmail);
-            LicenseIdWriter.roa(cLicenseInfo, sLicenseId);
+            ILicenseInfo cLicenseInfo = LicenseInfoFactory.Create();
+            LicenseEmailSetter.SetActivationKey(cLicenseInfo, sEmail);
+            LicenseIdWriter.SetComputerKey(cLicenseInfo, sLicenseId);
             rLicenses.Add(cLicenseInfo);
         }
 
@@ -178,12 +178,12 @@ internal partial class LicenseManager
         {
             // When pSkipErrors is true, licenses whose status is Error are left out; otherwise
             // every license is formatted into the summary.
-            if (pSkipErrors && LicenseStatusReader.rje(cLicenseInfo) == ReturnStatus.Error)
+            if (pSkipErrors && LicenseStatusReader.Read(cLicenseInfo) == ReturnStatus.Error)
             {
                 continue;
             }
 
-            sSummary = StringAppender.pgy(sSummary, ErrorMessageFormatter.pju(StringTable.ouz(39628), ActivationKeyReader.rph(cLicenseInfo), LicenseCountReader.rjo(cLicenseInfo)));
+            sSummary = StringAppender.Append(sSummary, ErrorMessageFormatter.Format(StringTable.ouz(39628), ActivationKeyReader.Read(cLicenseInfo), LicenseCountReader.GetComputerKey(cLicenseInfo)));
         }
 
         return sSummary;
@@ -209,24 +209,24 @@ internal partial class LicenseManager
         try
         {
             QlmLicense cLicense;
-            cLicense = LicenseFactory.rar(false);
+            cLicense = LicenseFactory.Create(false);
             SaveLicense(cLicense);
-            EngineSetter.rat(cLicense, ELicenseEngineLibrary.DotNet);
-            ProductCodeSetter.rax(cLicense, productCode);
-            ActivationRequester.raz(cLicense, 12, StringTable.ouz(39225), 20, 0, "", StringTable.ouz(39387));
-            LicenseKeyApplier.rbd(cLicense, StringTable.ouz(39296));
-            OfflineFlagSetter.rav(cLicense, false);
-            KeyStoreWriter.phm(cLicense, EStoreKeysTo.EFileCommonData);
-            ProductKeySetter.rcf(cLicense, productKey);
-            LicenseNameSetter.rdl(cLicense, StringTable.ouz(39251));
-            LicenseFlagSetter.rcj(cLicense, true);
-            EncryptionSetter.rbp(cLicense, QlmEncryptionAlgorigthm.None);
-            TrialFlagSetter.rct(cLicense, false);
+            EngineSetter.Set(cLicense, ELicenseEngineLibrary.DotNet);
+            ProductCodeSetter.Set(cLicense, productCode);
+            ActivationRequester.Request(cLicense, 12, StringTable.ouz(39225), 20, 0, "", StringTable.ouz(39387));
+            LicenseKeyApplier.Apply(cLicense, StringTable.ouz(39296));
+            OfflineFlagSetter.Set(cLicense, false);
+            KeyStoreWriter.Set(cLicense, EStoreKeysTo.EFileCommonData);
+            ProductKeySetter.Set(cLicense, productKey);
+            LicenseNameSetter.Set(cLicense, StringTable.ouz(39251));
+            LicenseFlagSetter.Set(cLicense, true);
+            EncryptionSetter.Set(cLicense, QlmEncryptionAlgorigthm.None);
+            TrialFlagSetter.Set(cLicense, false);
             // Unlike the activation methods, this setup also sets a validity period of 720 and
             // initialises the hardware binding before any key is validated.
-            LicenseSettings.rcp(cLicense, true);
-            ValidityPeriodSetter.rcr(cLicense, 720);
-            ComputerBinder.qzr(cLicense, GetMachineCode());
+            LicenseSettings.Apply(cLicense, true);
+            ValidityPeriodSetter.Set(cLicense, 720);
+            ComputerBinder.Bind(cLicense, GetMachineCode());
             RefreshLicense(cLicense);
 
             // The batch starts as passing after setup; any single license below can turn it false,
@@ -238,21 +238,21 @@ internal partial class LicenseManager
                 string sKey;
                 // When the count field is empty the activation key is validated; otherwise the
                 // count field's value is used as the key.
-                if (StringChecker.pfo(LicenseCountReader.rjo(cLicenseInfo)))
+                if (StringChecker.IsNullOrEmpty(LicenseCountReader.GetComputerKey(cLicenseInfo)))
                 {
-                    sKey = ActivationKeyReader.rph(cLicenseInfo);
+                    sKey = ActivationKeyReader.Read(cLicenseInfo);
                 }
                 else
                 {
-                    sKey = LicenseCountReader.rjo(cLicenseInfo);
+                    sKey = LicenseCountReader.GetComputerKey(cLicenseInfo);
                 }
 
                 bCheckOnServer = false;
 
                 // sMessage is overwritten for every license, so on return it reflects only the
                 // last license checked, or the last server message.
-                sMessage = LicenseFileReader2.rmm(cLicense, sKey, pComputerId, true, true);
-                int iStatus = (int)HardwareCodeReader.rfu(cLicense);
+                sMessage = LicenseFileReader2.Read(cLicense, sKey, pComputerId, true, true);
+                int iStatus = (int)HardwareCodeReader.GetStatus(cLicense);
                 bool bFlag512 = HasFlags(iStatus, 512);
 
                 // Any of bits 8, 16, 256 or 128 marks the whole batch as failed, but the loop
@@ -273,10 +273,10 @@ internal partial class LicenseManager
                         // and under 24 hours still counts this key's server codes; a larger
                         // remainder fails the batch. In both cases the key is queued for removal
                         // below.
-                        TimeSpan tsRemaining = DayCounter.rng(TimeSourceProvider.rne(), ExpiryReader.rfo(cLicense));
-                        if (DurationConverter.rni(ref tsRemaining) < 24d)
+                        TimeSpan tsRemaining = DayCounter.Subtract(TimeSourceProvider.GetNow(), ExpiryReader.GetExpiryDate(cLicense));
+                        if (DurationConverter.TotalHours(ref tsRemaining) < 24d)
                         {
-                            iServerCodes = iServerCodes + ServerCodeProvider.rky(cLicense);
+                            iServerCodes = iServerCodes + ServerCodeProvider.GetNumberOfLicenses(cLicense);
                         }
                         else
                         {
@@ -284,7 +284,7 @@ internal partial class LicenseManager
                         }
 
                         bKeysToRemove = true;
-                        sKeysToRemove = CustomerQueryBuilder.pgk(sKeysToRemove, ActivationKeyReader.rph(cLicenseInfo), StringTable.ouz(39315));
+                        sKeysToRemove = CustomerQueryBuilder.Build(sKeysToRemove, ActivationKeyReader.Read(cLicenseInfo), StringTable.ouz(39315));
                     }
                     else
                     {
@@ -293,11 +293,11 @@ internal partial class LicenseManager
                         if (bFlag512)
                         {
                             bKeysToRemove = true;
-                            sKeysToRemove = CustomerQueryBuilder.pgk(sKeysToRemove, ActivationKeyReader.rph(cLicenseInfo), StringTable.ouz(39315));
+                            sKeysToRemove = CustomerQueryBuilder.Build(sKeysToRemove, ActivationKeyReader.Read(cLicenseInfo), StringTable.ouz(39315));
                         }
                         else
                         {
-                            iServerCodes = iServerCodes + ServerCodeProvider.rky(cLicense);
+                            iServerCodes = iServerCodes + ServerCodeProvider.GetNumberOfLicenses(cLicense);
                             bCheckOnServer = true;
                         }
                     }
@@ -308,7 +308,7 @@ internal partial class LicenseManager
                     {
                         rReturnValue = false;
                         bKeysToRemove = true;
-                        sKeysToRemove = CustomerQueryBuilder.pgk(sKeysToRemove, ActivationKeyReader.rph(cLicenseInfo), StringTable.ouz(39315));
+                        sKeysToRemove = CustomerQueryBuilder.Build(sKeysToRemove, ActivationKeyReader.Read(cLicenseInfo), StringTable.ouz(39315));
                     }
                     else if (bFlag512)
                     {
@@ -317,12 +317,12 @@ internal partial class LicenseManager
                         // Unlike the other removal paths, this appends the bare activation key
                         // without the query suffix, so sKeysToRemove can hold entries in two
                         // shapes.
-                        sKeysToRemove = StringAppender.pgy(sKeysToRemove, ActivationKeyReader.rph(cLicenseInfo));
+                        sKeysToRemove = StringAppender.Append(sKeysToRemove, ActivationKeyReader.Read(cLicenseInfo));
                     }
                     else if (HasFlags(iStatus, 2))
                     {
                         bCheckOnServer = true;
-                        iServerCodes = iServerCodes + ServerCodeProvider.rky(cLicense);
+                        iServerCodes = iServerCodes + ServerCodeProvider.GetNumberOfLicenses(cLicense);
                     }
                 }
 
@@ -330,10 +330,10 @@ internal partial class LicenseManager
                 // bCheckOnServer; keys already queued for removal locally are never sent.
                 if (bCheckOnServer)
                 {
-                    ILicenseInfo cServerLicenseInfo = LicenseInfoFactory.qzn();
+                    ILicenseInfo cServerLicenseInfo = LicenseInfoFactory.Create();
                     // lastServerError and serverMessage are instance fields passed by ref, so
                     // after the loop they keep whatever the last server check left in them.
-                    bool bFailed = !ServerClient.rii(cLicense, string.Empty, ActivationKeyReader.rph(cLicenseInfo), LicenseCountReader.rjo(cLicenseInfo), pComputerId, ComputerIdProvider2.rhc(), false, ref cServerLicenseInfo, ref lastServerError, ref serverMessage);
+                    bool bFailed = !ServerClient.Send(cLicense, string.Empty, ActivationKeyReader.Read(cLicenseInfo), LicenseCountReader.GetComputerKey(cLicenseInfo), pComputerId, ComputerIdProvider2.GetComputerId(), false, ref cServerLicenseInfo, ref lastServerError, ref serverMessage);
 
                     if (bFailed)
                     {
@@ -343,7 +343,7 @@ internal partial class LicenseManager
                         if ((lastServerError == EServerErrorCode.License_ComputerKeyMismatch) || (lastServerError == EServerErrorCode.License_NotActivatedOnServer))
                         {
                             bKeysToRemove = true;
-                            sKeysToRemove = CustomerQueryBuilder.pgk(sKeysToRemove, ActivationKeyReader.rph(cLicenseInfo), StringTable.ouz(39315));
+                            sKeysToRemove = CustomerQueryBuilder.Build(sKeysToRemove, ActivationKeyReader.Read(cLicenseInfo), StringTable.ouz(39315));
                         }
 
                         sMessage = serverMessage;
@@ -355,9 +355,9 @@ internal partial class LicenseManager
                         // The server record counts as changed when it has an expiry date other
                         // than DateTime.MinValue, a non-empty license type, or a state other than
                         // -1.
-                        bool bServerChanged = DateComparer.rim(ExpiryDateReader.rik(cServerLicenseInfo), DateTime.MinValue)
-                            || !StringChecker.pfo(LicenseTypeReader.rio(cServerLicenseInfo))
-                            || (LicenseStateReader.riq(cServerLicenseInfo) != -1);
+                        bool bServerChanged = DateComparer.Differs(ExpiryDateReader.Read(cServerLicenseInfo), DateTime.MinValue)
+                            || !StringChecker.IsNullOrEmpty(LicenseTypeReader.Read(cServerLicenseInfo))
+                            || (LicenseStateReader.Read(cServerLicenseInfo) != -1);
 
                         // bKeysToRemove is cumulative over the whole loop, so once any earlier key
                         // set it, every later key that gets a clean server answer is appended as
@@ -366,7 +366,7 @@ internal partial class LicenseManager
 
                         if (bKeysToRemove)
                         {
-                            sKeysToRemove = CustomerQueryBuilder.pgk(sKeysToRemove, ActivationKeyReader.rph(cLicenseInfo), StringTable.ouz(39315));
+                            sKeysToRemove = CustomerQueryBuilder.Build(sKeysToRemove, ActivationKeyReader.Read(cLicenseInfo), StringTable.ouz(39315));
                         }
                     }
                 }
@@ -387,20 +387,20 @@ internal partial class LicenseManager
             return string.Empty;
         }
 
-        StringBuilder sbKeys = StringBuilderFactory.rpn();
+        StringBuilder sbKeys = StringBuilderFactory.Create();
 
         foreach (ILicenseInfo cLicenseInfo in pLicenses)
         {
             // Licenses whose formatted key is empty are skipped, so the result can have fewer
             // entries than the list, and an empty list gives the converter's output for an empty
             // builder.
-            bool bHasKey = !StringChecker.pfo(LicenseKeyFormatter.rjg(cLicenseInfo));
+            bool bHasKey = !StringChecker.IsNullOrEmpty(LicenseKeyFormatter.Format(cLicenseInfo));
             if (bHasKey)
             {
-                Appender.rpp(sbKeys, LicenseKeyFormatter.rjg(cLicenseInfo));
+                Appender.Append(sbKeys, LicenseKeyFormatter.Format(cLicenseInfo));
             }
         }
 
-        return StringConverter.pjs(sbKeys);
+        return StringConverter.ConvertToString(sbKeys);
     }
 }

@@ -3,7 +3,7 @@ internal partial class LicenseManager
     public bool TryCheckLicense(out string message)
     {
         message = string.Empty;
-        string clock = ClockSource.rbb();
+        string clock = ClockSource.Get();
         return TryActivate(clock, true, out message);
     }
 
@@ -15,41 +15,41 @@ internal partial class LicenseManager
 
         try
         {
-            LicenseEventWriter.rew(license, string.Empty, CustomerName, key, ref computerKey);
+            LicenseEventWriter.ActivateLicense(license, string.Empty, CustomerName, key, ref computerKey);
 
-            QlmLicenseLib.ILicenseInfo info = LicenseInfoFactory.qzn();
+            QlmLicenseLib.ILicenseInfo info = LicenseInfoFactory.Create();
             string detail = string.Empty;
-            bool found = LicenseFileReader.rey(license, computerKey, ref info, ref detail);
+            bool found = LicenseFileReader.ParseResults(license, computerKey, ref info, ref detail);
             if (found)
             {
-                message = StringAppender.pgy(message, detail);
+                message = StringAppender.Append(message, detail);
                 result = true;
             }
             else
             {
-                message = StringAppender.pgy(message, detail);
+                message = StringAppender.Append(message, detail);
                 result = false;
             }
 
-            result &= ValidationChecker.pgs(license, false, true, false, false, ref detail);
-            message = StringAppender.pgy(message, detail);
+            result &= ValidationChecker.Check(license, false, true, false, false, ref detail);
+            message = StringAppender.Append(message, detail);
             ApplyLicenseKey(string.Empty);
 
             if (loadDetails)
             {
                 string infoMessage = string.Empty;
-                LicenseComClient client = LicenseDataReader.rfc(license);
-                activationCode = KeyDecoder.rfe(this, client, ref infoMessage);
-                bool loaded = LicenseInfoLoader.rfg(client, activationCode, ref infoMessage);
+                LicenseComClient client = LicenseDataReader.CreateClient(license);
+                activationCode = KeyDecoder.GetActivationKey(this, client, ref infoMessage);
+                bool loaded = LicenseInfoLoader.ValidateLicense(client, activationCode, ref infoMessage);
                 if (!loaded)
                 {
-                    message = StringAppender.pgy(message, infoMessage);
+                    message = StringAppender.Append(message, infoMessage);
                 }
             }
         }
         catch (System.Exception ex)
         {
-            message = StringAppender.pgy(message, ExceptionMessageFormatter.phu(ex));
+            message = StringAppender.Append(message, ExceptionMessageFormatter.GetMessage(ex));
         }
 
         return result;
@@ -57,12 +57,12 @@ internal partial class LicenseManager
 
     public bool ValidateKey(string key)
     {
-        if (!StringChecker.pfo(key))
+        if (!StringChecker.IsNullOrEmpty(key))
         {
-            QlmLicenseLib.IQlmCustomerInfo customerInfo = KeyValidator.rfi(license, string.Empty, key);
+            QlmLicenseLib.IQlmCustomerInfo customerInfo = KeyValidator.GetCustomerInfo(license, string.Empty, key);
             if (customerInfo != null)
             {
-                return CustomerInfoSerializer.rfk(customerInfo);
+                return CustomerInfoSerializer.HasCustomer(customerInfo);
             }
         }
 
@@ -107,7 +107,7 @@ internal partial class LicenseManager
         {
             if (license != null)
             {
-                return ProductVersionReader.rfm(license);
+                return ProductVersionReader.GetDaysLeft(license);
             }
 
             return -1;
@@ -120,7 +120,7 @@ internal partial class LicenseManager
         {
             if (license != null)
             {
-                return ExpiryReader.rfo(license);
+                return ExpiryReader.GetExpiryDate(license);
             }
 
             return System.DateTime.MinValue;
@@ -138,7 +138,7 @@ internal partial class LicenseManager
         {
             if (license != null)
             {
-                AutoRenewSetter.rbj(license, value);
+                AutoRenewSetter.Set(license, value);
             }
         }
     }
@@ -149,7 +149,7 @@ internal partial class LicenseManager
         {
             if (license != null)
             {
-                TelemetrySetter.rfq(license, value);
+                TelemetrySetter.Set(license, value);
             }
         }
     }
@@ -158,7 +158,7 @@ internal partial class LicenseManager
     {
         if (license != null)
         {
-            return FeatureChecker.rfs(license, feature);
+            return FeatureChecker.IsFeatureEnabled(license, feature);
         }
 
         return false;
@@ -170,7 +170,7 @@ internal partial class LicenseManager
         {
             if (license != null)
             {
-                return HardwareCodeReader.rfu(license);
+                return HardwareCodeReader.GetStatus(license);
             }
 
             return QlmLicenseLib.ELicenseStatus.EKeyNotSet;

@@ -18,19 +18,16 @@ using QlmLicenseLib;
 internal static class EngineSetter
 {
     public static void Set(QlmLicense license, ELicenseEngineLibrary engine) => license.LicenseEngineLibrary = engine;
-    public static void rat(QlmLicense license, ELicenseEngineLibrary engine) => Set(license, engine);
 }
 
 internal static class OfflineFlagSetter
 {
     public static void Set(QlmLicense license, bool value) => license.SimulateNoConnectivity = value;
-    public static void rav(QlmLicense license, bool value) => Set(license, value);
 }
 
 internal static class ProductCodeSetter
 {
     public static void Set(QlmLicense license, string value) => license.GUID = value;
-    public static void rax(QlmLicense license, string value) => Set(license, value);
 }
 
 /// <summary>
@@ -40,9 +37,6 @@ internal static class ActivationRequester
 {
     public static bool Request(QlmLicense license, int productId, string productName, int majorVersion, int minorVersion, string encryptionKey, string persistenceKey)
         => license.DefineProduct(productId, productName, majorVersion, minorVersion, encryptionKey, persistenceKey);
-
-    public static bool raz(QlmLicense license, int productId, string productName, int majorVersion, int minorVersion, string encryptionKey, string persistenceKey)
-        => Request(license, productId, productName, majorVersion, minorVersion, encryptionKey, persistenceKey);
 }
 
 /// <summary>
@@ -52,12 +46,11 @@ internal static class ActivationRequester
 internal static class LicenseKeyApplier
 {
     public static void Apply(QlmLicense license, string publicKey) => license.PublicKey = publicKey;
-    public static void rbd(QlmLicense license, string publicKey) => Apply(license, publicKey);
 }
 
-internal static class KeyTokenProvider { public static string rki(QlmLicense license) => license.PublicKey; }
+internal static class KeyTokenProvider { public static string GetPublicKey(QlmLicense license) => license.PublicKey; }
 
-internal static class LicenseKeyProvider { public static string rke(QlmLicense license) => license.PreviousPublicKeys; }
+internal static class LicenseKeyProvider { public static string GetPreviousPublicKeys(QlmLicense license) => license.PreviousPublicKeys; }
 
 internal static class DecodedKeyApplier { public static void Apply(QlmLicense license, string publicKeys) => license.PreviousPublicKeys = publicKeys; }
 
@@ -68,13 +61,11 @@ internal static class LicenseSwitchSetter { public static void Set(QlmLicense li
 internal static class AutoRenewSetter
 {
     public static void Set(QlmLicense license, bool value) => license.EvaluationPerUser = value;
-    public static void rbj(QlmLicense license, bool value) => Set(license, value);
 }
 
 internal static class KeyStoreWriter
 {
     public static void Set(QlmLicense license, EStoreKeysTo location) => license.StoreKeysLocation = location;
-    public static void phm(QlmLicense license, EStoreKeysTo location) => Set(license, location);
 }
 
 internal static class KeyStoreReader { public static EStoreKeysTo Get(QlmLicense license) => license.StoreKeysLocation; }
@@ -100,7 +91,6 @@ internal static class LicenseFolderReader { public static string Read(QlmLicense
 internal static class EncryptionSetter
 {
     public static void Set(QlmLicense license, QlmEncryptionAlgorigthm algorithm) => license.EncryptionAlgorithm = algorithm;
-    public static void rbp(QlmLicense license, QlmEncryptionAlgorigthm algorithm) => Set(license, algorithm);
 }
 
 internal static class LicenseOptionSetter { public static void Set(QlmLicense license, bool value) => license.ReadKeysTryDecryptFirst = value; }
@@ -110,7 +100,6 @@ internal static class LicenseModeSetter { public static void Set(QlmLicense lice
 internal static class LicenseFlagSetter
 {
     public static void Set(QlmLicense license, bool value) => license.BackwardCompatible = value;
-    public static void rcj(QlmLicense license, bool value) => Set(license, value);
 }
 
 /// <summary>
@@ -126,7 +115,6 @@ internal static class LicenseIntervalSetter { public static void Set(QlmLicense 
 internal static class LicenseSettings
 {
     public static void Apply(QlmLicense license, bool value) => license.ValidateOnServer = value;
-    public static void rcp(QlmLicense license, bool value) => Apply(license, value);
     public static void SetValidationFlag(QlmLicense license, bool value) => Apply(license, value);
 }
 
@@ -135,7 +123,6 @@ internal static class ValidationFlagReader { public static bool Read(QlmLicense 
 internal static class ValidityPeriodSetter
 {
     public static void Set(QlmLicense license, int value) => license.MaxDaysOffline = value;
-    public static void rcr(QlmLicense license, int value) => Set(license, value);
 }
 
 internal static class LicenseCountSetter { public static void Set(QlmLicense license, int value) => license.MaxDaysOfflineDuringTrial = value; }
@@ -143,7 +130,6 @@ internal static class LicenseCountSetter { public static void Set(QlmLicense lic
 internal static class TrialFlagSetter
 {
     public static void Set(QlmLicense license, bool value) => license.LimitTerminalServerInstances = value;
-    public static void rct(QlmLicense license, bool value) => Set(license, value);
 }
 
 internal static class OfflineActionSetter { public static void Set(QlmLicense license, EOfflinePeriodExceededAction action) => license.OfflinePeriodExceededAction = action; }
@@ -159,10 +145,9 @@ internal static class LicenseCheckSetter { public static void Set(QlmLicense lic
 internal static class ComputerBinder
 {
     public static void Bind(QlmLicense license, string computerId) => license.ComputerIdentifier = computerId;
-    public static void qzr(QlmLicense license, string computerId) => Bind(license, computerId);
 }
 
-internal static class TelemetrySetter { public static void rfq(QlmLicense license, bool value) => license.PublishAnalytics = value; }
+internal static class TelemetrySetter { public static void Set(QlmLicense license, bool value) => license.PublishAnalytics = value; }
 
 /// <summary>
 /// Selects the protocol the next server call (LicenseDateChecker's ping) uses.
@@ -231,7 +216,7 @@ internal static class LicenseIdReader { public static string Read(QlmLicense lic
 internal static class LicenseIdWriter
 {
     public static void Write(QlmLicense license, string value) => license.ProxyUser = value;
-    public static void roa(ILicenseInfo info, string computerKey) => info.ComputerKey = computerKey;
+    public static void SetComputerKey(ILicenseInfo info, string computerKey) => info.ComputerKey = computerKey;
 }
 
 internal static class LicenseDataReader3 { public static string Read(QlmLicense license) => license.ProxyPassword; }
@@ -252,21 +237,19 @@ internal static class LicenseKeyWriter2 { public static void Write(QlmLicense li
 /// </summary>
 internal static class HardwareCodeReader
 {
-    public static ELicenseStatus rfu(QlmLicense license) => (ELicenseStatus)license.GetStatus();
-    public static ELicenseStatus Read(QlmLicense license) => rfu(license);
-    public static ELicenseStatus ReadStatus(QlmLicense license) => rfu(license);
-    public static ELicenseStatus GetStatus(QlmLicense license) => rfu(license);
+    public static ELicenseStatus GetStatus(QlmLicense license) => (ELicenseStatus)license.GetStatus();
+    public static ELicenseStatus Read(QlmLicense license) => GetStatus(license);
+    public static ELicenseStatus ReadStatus(QlmLicense license) => GetStatus(license);
 }
 
 internal static class LicenseNameResolver
 {
-    public static string rju(QlmLicense license, string key, string computerId) => license.ValidateLicenseEx(key, computerId);
-    public static string Resolve(QlmLicense license, string key, string computerId) => rju(license, key, computerId);
+    public static string Resolve(QlmLicense license, string key, string computerId) => license.ValidateLicenseEx(key, computerId);
 }
 
 internal static class BindingValueProvider
 {
-    public static string rjw(QlmLicense license, string key, ELicenseBinding binding, bool skipWrites, bool skipExpiryValidation)
+    public static string ValidateLicenseEx3(QlmLicense license, string key, ELicenseBinding binding, bool skipWrites, bool skipExpiryValidation)
         => license.ValidateLicenseEx3(key, binding, skipWrites, skipExpiryValidation);
 }
 
@@ -274,46 +257,43 @@ internal static class LicenseFileReader2
 {
     public static string Read(QlmLicense license, string key, string computerId, bool skipWrites, bool skipExpiryValidation)
         => license.ValidateLicenseEx2(key, computerId, skipWrites, skipExpiryValidation);
-
-    public static string rmm(QlmLicense license, string key, string computerId, bool skipWrites, bool skipExpiryValidation)
-        => Read(license, key, computerId, skipWrites, skipExpiryValidation);
 }
 
-internal static class LicenseFileChecker { public static bool rkq(QlmLicense license, string key) => license.IsLicenseKeyATrialLicense(key); }
+internal static class LicenseFileChecker { public static bool IsLicenseKeyATrialLicense(QlmLicense license, string key) => license.IsLicenseKeyATrialLicense(key); }
 
-internal static class ServerValidator { public static bool rks(QlmLicense license, string key) => license.IsLicenseKeyAPermanentLicense(key); }
+internal static class ServerValidator { public static bool IsLicenseKeyAPermanentLicense(QlmLicense license, string key) => license.IsLicenseKeyAPermanentLicense(key); }
 
-internal static class ServerRegistry { public static int rku(QlmLicense license) => license.DaysLeft; }
+internal static class ServerRegistry { public static int GetDaysLeft(QlmLicense license) => license.DaysLeft; }
 
-internal static class ProductVersionReader { public static int rfm(QlmLicense license) => license.DaysLeft; }
+internal static class ProductVersionReader { public static int GetDaysLeft(QlmLicense license) => license.DaysLeft; }
 
-internal static class ExpiryReader { public static DateTime rfo(QlmLicense license) => license.ExpiryDate; }
+internal static class ExpiryReader { public static DateTime GetExpiryDate(QlmLicense license) => license.ExpiryDate; }
 
-internal static class FeatureChecker { public static bool rfs(QlmLicense license, int feature) => license.IsFeatureEnabled(feature); }
+internal static class FeatureChecker { public static bool IsFeatureEnabled(QlmLicense license, int feature) => license.IsFeatureEnabled(feature); }
 
 internal static class LicenseFeatureChecker { public static bool IsEnabled(QlmLicense license, int featureSet, int feature) => license.IsFeatureEnabledEx(featureSet, feature); }
 
 /// <summary>
 /// The value ComponentChecker compares: the computer identifier the licence is bound to.
 /// </summary>
-internal static class ComponentIdProvider { public static string rla(QlmLicense license) => license.ComputerIdentifier; }
+internal static class ComponentIdProvider { public static string GetComputerIdentifier(QlmLicense license) => license.ComputerIdentifier; }
 
 /// <summary>
 /// Whether a bound component calls for a new activation. The tree keeps no record of a component
 /// to compare against, so no component ever calls for one.
 /// </summary>
-internal static class ComponentChecker { public static bool rlc(QlmLicense license, string componentId) => false; }
+internal static class ComponentChecker { public static bool NeedsReactivation(QlmLicense license, string componentId) => false; }
 
-internal static class bkf { public static int rpv(QlmLicense license) => license.MajorVersion; }
+internal static class LicenseMajorVersionReader { public static int GetMajorVersion(QlmLicense license) => license.MajorVersion; }
 
-internal static class bkg { public static int rpx(QlmLicense license) => license.MinorVersion; }
+internal static class LicenseMinorVersionReader { public static int GetMinorVersion(QlmLicense license) => license.MinorVersion; }
 
 /// <summary>
 /// A licence version passes when it is at least the required one.
 /// </summary>
-internal static class cbn { public static bool syn(Version licenseVersion, Version requiredVersion) => licenseVersion >= requiredVersion; }
+internal static class MinimumVersionChecker { public static bool IsAtLeast(Version licenseVersion, Version requiredVersion) => licenseVersion >= requiredVersion; }
 
-internal static class bfx { public static void rhe(QlmLicense license) => license.Dispose(); }
+internal static class LicenseDisposer { public static void Dispose(QlmLicense license) => license.Dispose(); }
 
 // ---- keys and server calls ----
 internal static class LicenseDetailsReader
@@ -347,15 +327,11 @@ internal static class ServerClient
     public static bool Send(QlmLicense license, string webServiceUrl, string activationKey, string computerKey, string computerId, string computerName, bool autoReactivate,
         ref ILicenseInfo licenseInfo, ref EServerErrorCode errorCode, ref string message)
         => license.ValidateLicenseOnServerEx2(webServiceUrl, activationKey, computerKey, computerId, computerName, autoReactivate, ref licenseInfo, out errorCode, out message);
-
-    public static bool rii(QlmLicense license, string webServiceUrl, string activationKey, string computerKey, string computerId, string computerName, bool autoReactivate,
-        ref ILicenseInfo licenseInfo, ref EServerErrorCode errorCode, ref string message)
-        => Send(license, webServiceUrl, activationKey, computerKey, computerId, computerName, autoReactivate, ref licenseInfo, ref errorCode, ref message);
 }
 
 internal static class LicenseBinder
 {
-    public static void rjm(QlmLicense license, string webServiceUrl, string activationKey, string computerId, ref string response)
+    public static void ReactivateLicense(QlmLicense license, string webServiceUrl, string activationKey, string computerId, ref string response)
         => license.ReactivateLicense(webServiceUrl, activationKey, computerId, out response);
 }
 
@@ -364,7 +340,7 @@ internal static class LicenseBinder
 /// </summary>
 internal static class LicenseEventWriter
 {
-    public static void rew(QlmLicense license, string webServiceUrl, string activationKey, string computerId, ref string response)
+    public static void ActivateLicense(QlmLicense license, string webServiceUrl, string activationKey, string computerId, ref string response)
         => license.ActivateLicense(webServiceUrl, activationKey, computerId, ComputerIdProvider2.GetComputerId(), string.Empty, string.Empty, out response);
 }
 
@@ -372,9 +348,6 @@ internal static class ValidationChecker
 {
     public static bool Check(QlmLicense license, bool deleteActivationKey, bool deleteComputerKey, bool deleteProxySettings, bool deleteFloatingSettings, ref string errorMessage)
         => license.DeleteKeysEx(deleteActivationKey, deleteComputerKey, deleteProxySettings, deleteFloatingSettings, out errorMessage);
-
-    public static bool pgs(QlmLicense license, bool deleteActivationKey, bool deleteComputerKey, bool deleteProxySettings, bool deleteFloatingSettings, ref string errorMessage)
-        => Check(license, deleteActivationKey, deleteComputerKey, deleteProxySettings, deleteFloatingSettings, ref errorMessage);
 }
 
 /// <summary>
@@ -409,12 +382,12 @@ internal static class KeyInfoReader
         => license.GetLicenseInfo(webServiceUrl, activationKey, historyTable, out dataSet, out response);
 }
 
-internal static class KeyValidator { public static IQlmCustomerInfo rfi(QlmLicense license, string webServiceUrl, string activationKey) => license.GetCustomerInfo(webServiceUrl, activationKey); }
+internal static class KeyValidator { public static IQlmCustomerInfo GetCustomerInfo(QlmLicense license, string webServiceUrl, string activationKey) => license.GetCustomerInfo(webServiceUrl, activationKey); }
 
 /// <summary>
 /// Whether a customer record came back with a customer in it.
 /// </summary>
-internal static class CustomerInfoSerializer { public static bool rfk(IQlmCustomerInfo customerInfo) => !StringChecker.IsNullOrEmpty(customerInfo.Email); }
+internal static class CustomerInfoSerializer { public static bool HasCustomer(IQlmCustomerInfo customerInfo) => !StringChecker.IsNullOrEmpty(customerInfo.Email); }
 
 internal static class ProductPropertiesReader
 {
@@ -431,15 +404,13 @@ internal static class ProductPropertyValueReader { public static object Read(IQl
 internal static class LicenseStatusReader
 {
     public static ReturnStatus Read(ILicenseInfo info) => info.Status;
-    public static ReturnStatus rje(ILicenseInfo info) => Read(info);
 }
 
-internal static class ServerErrorReader { public static EServerErrorCode rjq(ILicenseInfo info) => info.ServerErrorCode; }
+internal static class ServerErrorReader { public static EServerErrorCode GetServerErrorCode(ILicenseInfo info) => info.ServerErrorCode; }
 
 internal static class ExpiryDateReader
 {
     public static DateTime Read(ILicenseInfo info) => info.ExpiryDate;
-    public static DateTime rik(ILicenseInfo info) => Read(info);
 }
 
 /// <summary>
@@ -448,18 +419,16 @@ internal static class ExpiryDateReader
 internal static class LicenseTypeReader
 {
     public static string Read(ILicenseInfo info) => info is LicenseInfo record && record.LicenseModel != ELicenseModel.none ? record.LicenseModel.ToString() : string.Empty;
-    public static string rio(ILicenseInfo info) => Read(info);
 }
 
 internal static class LicenseStateReader
 {
     public static int Read(ILicenseInfo info) => info.LicenseStatus;
-    public static int riq(ILicenseInfo info) => Read(info);
 }
 
-internal static class LicenseDisplayFormatter { public static string rjs(ILicenseInfo info) => info is LicenseInfo record ? record.InfoMessage : string.Empty; }
+internal static class LicenseDisplayFormatter { public static string GetInfoMessage(ILicenseInfo info) => info is LicenseInfo record ? record.InfoMessage : string.Empty; }
 
-internal static class LicenseEmailSetter { public static void rny(ILicenseInfo info, string activationKey) => info.ActivationKey = activationKey; }
+internal static class LicenseEmailSetter { public static void SetActivationKey(ILicenseInfo info, string activationKey) => info.ActivationKey = activationKey; }
 
 // ---- the manager and its own members ----
 
@@ -467,7 +436,7 @@ internal static class LicenseEmailSetter { public static void rny(ILicenseInfo i
 /// The one manager QlmLicense checks its own licence with (EnsureLicensed, TryActivate,
 /// TryDeactivate), made on first use.
 /// </summary>
-internal static class SingletonHolder3522
+internal static class LicenseManagerSingleton
 {
     private static LicenseManager instance;
 
@@ -488,7 +457,7 @@ internal static class SingletonHolder3522
 /// </summary>
 internal static class KeyDecoder
 {
-    public static string rfe(LicenseManager manager, LicenseComClient client, ref string details) => manager.CustomerName;
+    public static string GetActivationKey(LicenseManager manager, LicenseComClient client, ref string details) => manager.CustomerName;
 
     /// <summary>
     /// The previous public keys arrive as one hidden value; it is handed on as it is.
@@ -496,9 +465,9 @@ internal static class KeyDecoder
     public static string Decode(string value, ref string details) => value;
 }
 
-internal static class LicenseDataReader { public static LicenseComClient rfc(QlmLicense license) => new LicenseComClient(license); }
+internal static class LicenseDataReader { public static LicenseComClient CreateClient(QlmLicense license) => new LicenseComClient(license); }
 
-internal static class LicenseInfoLoader { public static bool rfg(LicenseComClient client, string licenseKey, ref string response) => client.ValidateLicense(licenseKey, out response); }
+internal static class LicenseInfoLoader { public static bool ValidateLicense(LicenseComClient client, string licenseKey, ref string response) => client.ValidateLicense(licenseKey, out response); }
 
 /// <summary>
 /// Runs one activation request against a product (11, then 10) defined for it. The tree holds no
@@ -524,7 +493,7 @@ internal static class ErrorCategoryProvider { public static string GetMessage() 
 /// <summary>
 /// The culture a server-code message is formatted with.
 /// </summary>
-internal static class ServiceLocator { public static IFormatProvider rkw() => CultureInfo.CurrentCulture; }
+internal static class ServiceLocator { public static IFormatProvider GetCurrentCulture() => CultureInfo.CurrentCulture; }
 
 /// <summary>
 /// LicenseManager.7 RefreshLicense: a set expiry date moves the licence's clock to it.
@@ -557,27 +526,27 @@ internal static class FileWriter { public static void Write(string path, string 
 internal static class ProductKeyReader { public static QlmWebServiceUtils Read(QlmLicense license) => license.WebServiceUtils; }
 
 // ---- AES and SecureString work (CryptoHelper, SecretCache, the secret builders) ----
-internal static class MemoryStreamFactory { public static MemoryStream sim() => new MemoryStream(); }
-internal static class AesFactory { public static Aes sio() => Aes.Create(); }
-internal static class AesKeySetter { public static void siq(Aes aes, byte[] key) => aes.Key = key; }
-internal static class AesIvSetter { public static void sis(Aes aes, byte[] iv) => aes.IV = iv; }
-internal static class EncryptorFactory { public static ICryptoTransform siu(Aes aes) => aes.CreateEncryptor(); }
-internal static class DecryptorFactory { public static ICryptoTransform ska(Aes aes) => aes.CreateDecryptor(); }
-internal static class CryptoStreamFactory { public static CryptoStream siw(Stream stream, ICryptoTransform transform, CryptoStreamMode mode) => new CryptoStream(stream, transform, mode); }
-internal static class CryptoStreamCloser { public static void sja(CryptoStream stream) => stream.FlushFinalBlock(); }
-internal static class StreamBytesReader { public static byte[] sjc(MemoryStream stream) => stream.ToArray(); }
+internal static class MemoryStreamFactory { public static MemoryStream Create() => new MemoryStream(); }
+internal static class AesFactory { public static Aes Create() => Aes.Create(); }
+internal static class AesKeySetter { public static void SetKey(Aes aes, byte[] key) => aes.Key = key; }
+internal static class AesIvSetter { public static void SetIV(Aes aes, byte[] iv) => aes.IV = iv; }
+internal static class EncryptorFactory { public static ICryptoTransform CreateEncryptor(Aes aes) => aes.CreateEncryptor(); }
+internal static class DecryptorFactory { public static ICryptoTransform CreateDecryptor(Aes aes) => aes.CreateDecryptor(); }
+internal static class CryptoStreamFactory { public static CryptoStream Create(Stream stream, ICryptoTransform transform, CryptoStreamMode mode) => new CryptoStream(stream, transform, mode); }
+internal static class CryptoStreamCloser { public static void FlushFinalBlock(CryptoStream stream) => stream.FlushFinalBlock(); }
+internal static class StreamBytesReader { public static byte[] ToArray(MemoryStream stream) => stream.ToArray(); }
 
 /// <summary>
 /// CryptoHelper.DecryptToStream, which runs the AES decryptor into a memory stream.
 /// </summary>
-internal static class DecryptionStreamFactory { public static MemoryStream sjs(byte[] data, byte[] key, byte[] iv) => CryptoHelper.DecryptToStream(data, key, iv); }
+internal static class DecryptionStreamFactory { public static MemoryStream DecryptToStream(byte[] data, byte[] key, byte[] iv) => CryptoHelper.DecryptToStream(data, key, iv); }
 
-internal static class CharEncoder { public static char[] sjw(Encoding encoding, byte[] bytes) => encoding.GetChars(bytes); }
-internal static class StringCharsReader { public static char[] sku(string value) => value.ToCharArray(); }
-internal static class SecureStringPointer { public static IntPtr skq(SecureString value) => System.Runtime.InteropServices.Marshal.SecureStringToGlobalAllocUnicode(value); }
-internal static class PointerStringReader { public static string sks(IntPtr pointer) => System.Runtime.InteropServices.Marshal.PtrToStringUni(pointer); }
+internal static class CharEncoder { public static char[] GetChars(Encoding encoding, byte[] bytes) => encoding.GetChars(bytes); }
+internal static class StringCharsReader { public static char[] ToCharArray(string value) => value.ToCharArray(); }
+internal static class SecureStringPointer { public static IntPtr SecureStringToGlobalAllocUnicode(SecureString value) => System.Runtime.InteropServices.Marshal.SecureStringToGlobalAllocUnicode(value); }
+internal static class PointerStringReader { public static string PtrToStringUni(IntPtr pointer) => System.Runtime.InteropServices.Marshal.PtrToStringUni(pointer); }
 
-internal static class SingletonHolder066
+internal static class SecureStringDecryptor
 {
     public static SecureString Decrypt(string value, string key, Encoding encoding) => CryptoHelper.StringToSecureString(DecryptValue.Decrypt(value, key, encoding));
 }
@@ -586,14 +555,14 @@ internal static class SingletonHolder066
 /// The three parts the registry key's protection is built from. No value for them exists in the
 /// tree.
 /// </summary>
-internal static class SingletonHolder063 { public static string GetInstance() => string.Empty; }
-internal static class SingletonHolder064 { public static string GetInstance() => string.Empty; }
-internal static class SingletonHolder065 { public static string GetInstance() => string.Empty; }
+internal static class ProtectedRegKeyFirstPart { public static string GetInstance() => string.Empty; }
+internal static class ProtectedRegKeySecondPart { public static string GetInstance() => string.Empty; }
+internal static class ProtectedRegKeyThirdPart { public static string GetInstance() => string.Empty; }
 
-internal static class SingletonHolder067 { public static IntPtr Allocate(SecureString value) => System.Runtime.InteropServices.Marshal.SecureStringToGlobalAllocUnicode(value); }
-internal static class SingletonHolder068 { public static string Read(IntPtr pointer) => System.Runtime.InteropServices.Marshal.PtrToStringUni(pointer); }
+internal static class SecureStringGlobalAllocator { public static IntPtr Allocate(SecureString value) => System.Runtime.InteropServices.Marshal.SecureStringToGlobalAllocUnicode(value); }
+internal static class GlobalUnicodeStringReader { public static string Read(IntPtr pointer) => System.Runtime.InteropServices.Marshal.PtrToStringUni(pointer); }
 
-internal static class SingletonHolder069
+internal static class GlobalUnicodeMemoryFreer
 {
     public static void Free(IntPtr pointer)
     {
@@ -605,19 +574,19 @@ internal static class SingletonHolder069
 }
 
 // ---- GlobalProtection ----
-internal static class GetElementHandle { public static XmlAttributeCollection sen(XmlNode node) => node.Attributes; }
-internal static class FindAttribute { public static XmlAttribute sep(XmlAttributeCollection attributes, string name) => attributes[name]; }
-internal static class XmlNodeSerializerOutput { public static string ser(XmlAttribute attribute) => attribute.Value; }
+internal static class GetElementHandle { public static XmlAttributeCollection GetAttributes(XmlNode node) => node.Attributes; }
+internal static class FindAttribute { public static XmlAttribute Find(XmlAttributeCollection attributes, string name) => attributes[name]; }
+internal static class XmlNodeSerializerOutput { public static string GetValue(XmlAttribute attribute) => attribute.Value; }
 
 // ---- BraraVio.LicenseData ----
 
 /// <summary>
 /// LicenseData raises no change event and nothing listens for one, so a change is not signalled.
 /// </summary>
-internal static class ChangeNotifier { public static void zym(BraraVio.LicenseData data) { } }
-internal static class SourceAdapter { public static string zyg(BraraVio.LicenseData data) => data.ProductName; }
-internal static class TargetAdapter { public static string zyi(IQlmProductProperty property) => property.Name; }
-internal static class PropertyComparer { public static int zyk(string first, string second) => string.Compare(first, second); }
+internal static class ChangeNotifier { public static void NotifyChanged(BraraVio.LicenseData data) { } }
+internal static class SourceAdapter { public static string GetProductName(BraraVio.LicenseData data) => data.ProductName; }
+internal static class TargetAdapter { public static string GetName(IQlmProductProperty property) => property.Name; }
+internal static class PropertyComparer { public static int Compare(string first, string second) => string.Compare(first, second); }
 
 // ---- WinTrust (TrustVerifier, SignatureChecker2, WinTrustData): the values of wintrust.h ----
 

@@ -13,12 +13,11 @@ using QlmLicenseLib;
 
 internal static partial class ActivationKeyReader
 {
-    public static string rph(ILicenseInfo info) => info.ActivationKey;
 }
 
 internal static partial class BindingKeyProvider
 {
-    public static string rjy(QlmLicense license, ELicenseBinding binding) => license.GetComputerID(binding);
+    public static string GetComputerId(QlmLicense license, ELicenseBinding binding) => license.GetComputerID(binding);
 }
 
 internal static partial class ComputerIdProvider2
@@ -30,23 +29,22 @@ internal static partial class ComputerIdProvider2
 internal static partial class CustomerQueryBuilder
 {
     public static string Build(string first, string second, string third) => string.Concat(first, second, third);
-    public static string pgk(string first, string second, string third) => string.Concat(first, second, third);
     public static string GetProtectedRegKeyString(string first, string second, string third) => string.Concat(first, second, third);
 }
 
-internal static partial class CustomerReader { public static string tjk(BraraVio.LicenseData data) => data.CustomerName; }
-internal static partial class KeyReader { public static string tji(BraraVio.LicenseData data) => data.LicenseKey; }
-internal static partial class ProductReader { public static string tjg(BraraVio.LicenseData data) => data.ProductName; }
-internal static partial class SeatReader { public static int tjs(BraraVio.LicenseData data) => data.SeatCount; }
+internal static partial class CustomerReader {  }
+internal static partial class KeyReader {  }
+internal static partial class ProductReader {  }
+internal static partial class SeatReader {  }
 
 internal static partial class DayCounter
 {
-    public static TimeSpan rng(DateTime later, DateTime earlier) => later - earlier;
+    public static TimeSpan Subtract(DateTime later, DateTime earlier) => later - earlier;
 }
 
 internal static partial class DurationConverter
 {
-    public static double rni(ref TimeSpan span) => span.TotalHours;
+    public static double TotalHours(ref TimeSpan span) => span.TotalHours;
 }
 
 internal static partial class DecryptValue
@@ -56,14 +54,13 @@ internal static partial class DecryptValue
 
 internal static partial class EncryptValue
 {
-    public static string skk(string value, string key, Encoding encoding) => new QlmWebServiceUtils().DecryptString(value, key, encoding);
+    public static string DecryptString(string value, string key, Encoding encoding) => new QlmWebServiceUtils().DecryptString(value, key, encoding);
 }
 
 internal static partial class EncodingProvider
 {
     public static Encoding Get() => Encoding.UTF8;
     public static Encoding GetEncoding() => Encoding.UTF8;
-    public static Encoding rbv() => Encoding.UTF8;
 }
 
 internal static partial class EncryptionKeyProvider
@@ -83,7 +80,7 @@ internal static partial class EntryAssemblyProvider
 
 internal static partial class ExceptionLogger
 {
-    public static void pjy(string message) => System.Diagnostics.Trace.WriteLine(message);
+    public static void WriteLine(string message) => System.Diagnostics.Trace.WriteLine(message);
 }
 
 internal static partial class FileCopier
@@ -123,54 +120,46 @@ internal static partial class IntParser
 internal static partial class LicenseCacheCleaner
 {
     public static void Clean(QlmLicense license, string activationKey, string computerKey) => license.StoreKeys(activationKey, computerKey);
-    public static void rdp(QlmLicense license, string activationKey, string computerKey) => Clean(license, activationKey, computerKey);
 }
 
 internal static partial class LicenseCountReader
 {
-    public static string rjo(ILicenseInfo info) => info.ComputerKey;
 }
 
 internal static partial class LicenseDateChecker
 {
     public static bool Check(QlmLicense license, string webServiceUrl, ref string response, ref DateTime serverDate) => license.Ping(webServiceUrl, out response, out serverDate);
-    public static bool rjk(QlmLicense license, string webServiceUrl, ref string response, ref DateTime serverDate) => Check(license, webServiceUrl, ref response, ref serverDate);
 }
 
 internal static partial class LicenseFactory
 {
     public static QlmLicense Create(bool initialize) => new QlmLicense();
-    public static QlmLicense rar(bool initialize) => Create(initialize);
 }
 
 internal static partial class LicenseFileReader
 {
-    public static bool rey(QlmLicense license, string response, ref ILicenseInfo info, ref string message) => license.ParseResults(response, ref info, ref message);
+    public static bool ParseResults(QlmLicense license, string response, ref ILicenseInfo info, ref string message) => license.ParseResults(response, ref info, ref message);
 }
 
 internal static partial class LicenseInfoFactory
 {
     public static ILicenseInfo Create() => new LicenseInfo();
-    public static ILicenseInfo qzn() => Create();
 }
 
 internal static partial class LicenseKeyFormatter
 {
     public static string Format(ILicenseInfo info) => info is LicenseInfo record ? record.ErrorMessage : string.Empty;
-    public static string rjg(ILicenseInfo info) => Format(info);
 }
 
 internal static partial class LicenseNameSetter
 {
     public static void Set(QlmLicense license, string url) => license.DefaultWebServiceUrl = url;
     public static void Apply(QlmLicense license, string url) => Set(license, url);
-    public static void rdl(QlmLicense license, string url) => Set(license, url);
 }
 
 internal static partial class MachineIdProvider
 {
     public static string Read(QlmLicense license) => license.DefaultWebServiceUrl;
-    public static string rgk(QlmLicense license) => Read(license);
 }
 
 internal static partial class PlatformChecker
@@ -181,7 +170,6 @@ internal static partial class PlatformChecker
 internal static partial class ProductKeySetter
 {
     public static void Set(QlmLicense license, string key) => license.CommunicationEncryptionKey = key;
-    public static void rcf(QlmLicense license, string key) => Set(license, key);
 }
 
 internal static partial class ProductNameReader
@@ -192,28 +180,25 @@ internal static partial class ProductNameReader
 internal static partial class SecureStringAllocator
 {
     public static SecureString Create() => new SecureString();
-    public static SecureString sju() => new SecureString();
 }
 
 internal static partial class SecureStringBytes
 {
-    public static string ski(SecureString value) => CryptoHelper.SecureStringToString(value);
+    public static string SecureStringToString(SecureString value) => CryptoHelper.SecureStringToString(value);
 }
 
 internal static partial class SecureStringWriter
 {
     public static void AppendChar(SecureString value, char c) => value.AppendChar(c);
-    public static void sjy(SecureString value, char c) => value.AppendChar(c);
 }
 
 internal static partial class ServerCodeProvider
 {
-    public static int rky(QlmLicense license) => license.NumberOfLicenses;
+    public static int GetNumberOfLicenses(QlmLicense license) => license.NumberOfLicenses;
 }
 
 internal static partial class StringComparer2
 {
-    public static bool ros(string text, string value) => text.Contains(value);
     public static bool Matches(string text, string value) => text.Contains(value);
 }
 
@@ -224,12 +209,12 @@ internal static partial class StringMerger
 
 internal static partial class StringSplitter
 {
-    public static string[] rkg(string text, char[] separators, StringSplitOptions options) => text.Split(separators, options);
+    public static string[] Split(string text, char[] separators, StringSplitOptions options) => text.Split(separators, options);
 }
 
 internal static partial class TimeSourceProvider
 {
-    public static DateTime rne() => DateTime.Now;
+    public static DateTime GetNow() => DateTime.Now;
 }
 
 internal static partial class UrlChecker
@@ -240,10 +225,9 @@ internal static partial class UrlChecker
 internal static partial class UserInfoLoader
 {
     public static bool Load(QlmLicense license, ref string activationKey, ref string computerKey) => license.ReadKeys(ref activationKey, ref computerKey);
-    public static bool pfy(QlmLicense license, ref string activationKey, ref string computerKey) => Load(license, ref activationKey, ref computerKey);
 }
 
-internal static partial class SingletonHolder015
+internal static partial class AssemblyLocationReader
 {
     public static string GetLocation(Assembly assembly) => assembly.Location;
 }

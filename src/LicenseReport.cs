@@ -87,17 +87,17 @@ class LicenseReport
                 // Returns -1 when the divisor value is zero, 0 when the numerator value is zero,
                 // otherwise their quotient; any exception thrown while reading them also leaves
                 // -1.
-                if (SingletonHolder0183.aaji(this) == 0)
+                if (ReportTotalCountReader.GetTotalCount(this) == 0)
                 {
                     return -1;
                 }
-                if (SingletonHolder0193.aajk(this) == 0)
+                if (ReportValidCountReader.GetValidCount(this) == 0)
                 {
                     return 0;
                 }
                 // Both operands are cast to double first so the quotient keeps its fraction; with
                 // values 3 and 4 this gives 0.75 rather than 0.
-                totalkeys = (double)SingletonHolder0193.aajk(this) / (double)SingletonHolder0183.aaji(this);
+                totalkeys = (double)ReportValidCountReader.GetValidCount(this) / (double)ReportTotalCountReader.GetTotalCount(this);
             }
             catch
             {
@@ -238,16 +238,16 @@ class LicenseReport
         firstRow = this.FindRow(groupRows, true, out firstCount, out error);
         // A failed search still counts as skipped and is logged, but the group is processed with
         // whatever row was found, so one group can add up to two to skippedCount.
-        if (!StringChecker.pfo(error))
+        if (!StringChecker.IsNullOrEmpty(error))
         {
             this.skippedCount++;
-            ExceptionLogger.pjy(error);
+            ExceptionLogger.WriteLine(error);
         }
         secondRow = this.FindRow(groupRows, false, out secondCount, out error);
-        if (!StringChecker.pfo(error))
+        if (!StringChecker.IsNullOrEmpty(error))
         {
             this.skippedCount++;
-            ExceptionLogger.pjy(error);
+            ExceptionLogger.WriteLine(error);
         }
         // Only a group holding both kinds of row is compared by date; a group with only one kind
         // goes to expiredRows or renewedRows below, and a group with neither adds nothing.
@@ -257,10 +257,10 @@ class LicenseReport
                                 StringTable.ouz(30507));
             secondDate = this.GetDateValue(secondRow,
                                 StringTable.ouz(30507));
-            span = DayCounter.rng(secondDate, firstDate);
+            span = DayCounter.Subtract(secondDate, firstDate);
             // A negative span sends the whole group to renewedRows and skips the days-left
             // statistics, so only the else branch feeds licenseInfos and totalDays.
-            if (fsn.aago(ref span) < 0d)
+            if (TimeSpanTotalDaysReader.GetTotalDays(ref span) < 0d)
             {
                 this.expiredCount += firstCount;
                 this.updatedCount += secondCount;
@@ -273,12 +273,12 @@ class LicenseReport
                 this.renewedCount += secondCount;
                 this.CopyRowsToTable(this.activeRows,
                                 groupRows);
-                customerInfo = fmd.ztw(secondRow);
-                licenseInfo = SingletonHolder0233.aajs(customerInfo,
+                customerInfo = CustomerInfoRowFactory.Create(secondRow);
+                licenseInfo = ReportLicenseInfoFactory.Create(customerInfo,
                                 firstDate,
                                 secondDate);
                 licenseInfos.Add(licenseInfo);
-                daysLeft = SingletonHolder0253.aajw(licenseInfo);
+                daysLeft = ReportLicenseDurationReader.GetDurationDays(licenseInfo);
                 // A value of -1 marks no usable days-left figure; such licenses stay in
                 // licenseInfos but are left out of the min, max and total.
                 if (daysLeft != -1)
@@ -368,11 +368,11 @@ class LicenseReport
         {
             bool startGroup;
 
-            // In key mode a new group starts only when the key compares by ValueComparer.sri
+            // In key mode a new group starts only when the key compares by ValueComparer.AreNotEqual
             // against a non-empty previous key.
             if (isLast == false)
             {
-                startGroup = ValueComparer.sri(key, previousKey) && !StringChecker.pfo(previousKey);
+                startGroup = ValueComparer.AreNotEqual(key, previousKey) && !StringChecker.IsNullOrEmpty(previousKey);
             }
             else
             {
@@ -402,18 +402,18 @@ class LicenseReport
         string dataXml = string.Empty;
         string message = string.Empty;
         string query = StringTable.ouz(30156);
-        if (StringChecker.pfo(filter) == false)
+        if (StringChecker.IsNullOrEmpty(filter) == false)
         {
-            query = StringAppender.pgy(query,
+            query = StringAppender.Append(query,
                             StringTable.ouz(30083));
-            query = StringAppender.pgy(query,
+            query = StringAppender.Append(query,
                             filter);
         }
-        query = StringAppender.pgy(query,
+        query = StringAppender.Append(query,
                         StringTable.ouz(29722));
         // The server reply is written into dataXml and message by reference; message is never
         // read, so a failed query shows up only as a null or empty DataSet.
-        SingletonHolder0363.aaks(license,
+        ReportDataSetFetcher.GetDataSetEx2(license,
                 string.Empty,
                 StringTable.ouz(3688),
                 query,
@@ -422,7 +422,7 @@ class LicenseReport
                 string.Empty,
                 ref dataXml,
                 ref message);
-        this.licenseData = DataSetParser.tii(dataXml);
+        this.licenseData = DataSetParser.Parse(dataXml);
         if (this.licenseData != null)
         {
             if (this.licenseData.Tables.Count > 0 && this.licenseData.Tables[0].Rows.Count > 0)
@@ -430,12 +430,12 @@ class LicenseReport
                 table = this.licenseData.Tables[0];
                 // Each result table starts as a separate table derived from the source, so the
                 // rows imported later fit its schema.
-                this.activeRows = SingletonHolder0373.aaku(table);
-                this.expiredRows = SingletonHolder0373.aaku(table);
-                this.renewedRows = SingletonHolder0373.aaku(table);
+                this.activeRows = DataTableCloner.Clone(table);
+                this.expiredRows = DataTableCloner.Clone(table);
+                this.renewedRows = DataTableCloner.Clone(table);
                 rows = this.licenseData.Tables[0].Rows;
-                this.report = StringAppender.pgy(this.report,
-                                    MessageFormatter.pgw(StringTable.ouz(3588), (object)this.licenseData.Tables[0].Rows.Count));
+                this.report = StringAppender.Append(this.report,
+                                    MessageFormatter.Format(StringTable.ouz(3588), (object)this.licenseData.Tables[0].Rows.Count));
                 if (rows != null)
                 {
                     List<DataRow> groupRows = new List<DataRow>();
@@ -458,13 +458,13 @@ class LicenseReport
                                             StringTable.ouz(3839));
                         // Rows with no readable date are counted as skipped and never grouped or
                         // counted as valid or invalid.
-                        if (DateChecker.yur(rowDate, DateTime.MinValue))
+                        if (DateChecker.AreEqual(rowDate, DateTime.MinValue))
                         {
                             this.skippedCount++;
                         }
                         else
                         {
-                            if (EmptyStringChecker.phe(status,
+                            if (EmptyStringChecker.AreEqual(status,
                                                 StringTable.ouz(3740)))
                             {
                                 this.validCount++;
@@ -503,41 +503,41 @@ class LicenseReport
                         // Example: totalDays 90 over totalCount 3 gives an average of 30.0 before
                         // the conversion below.
                         double average = (double)totalDays / (double)this.totalCount;
-                        this.percentComplete = (int)SingletonHolder0423.aale(average);
+                        this.percentComplete = (int)ReportAverageRounder.Round(average);
                     }
                     else
                     {
                         this.percentComplete = 0;
                     }
-                    this.report = StringAppender.pgy(this.report,
-                                        ErrorMessageFormatter.pju(StringTable.ouz(1640),
+                    this.report = StringAppender.Append(this.report,
+                                        ErrorMessageFormatter.Format(StringTable.ouz(1640),
                                                 (object)this.validCount,
                                                 (object)this.invalidCount));
-                    this.report = StringAppender.pgy(this.report,
-                                        LogMessageFormatter.rnk(StringTable.ouz(304),
+                    this.report = StringAppender.Append(this.report,
+                                        LogMessageFormatter.Format(StringTable.ouz(304),
                                                 (object)this.totalCount,
                                                 (object)this.addedCount,
                                                 (object)this.updatedCount));
-                    this.report = StringAppender.pgy(this.report,
-                                        MessageFormatter.pgw(StringTable.ouz(274),
+                    this.report = StringAppender.Append(this.report,
+                                        MessageFormatter.Format(StringTable.ouz(274),
                                                 (object)this.skippedCount));
                     foreach (LicenseInfo4 licenseInfo in licenseInfos)
                     {
                         // The span is computed with the end value first and the start value
                         // second, the same argument order used for the group comparison in
                         // ProcessGroup.
-                        TimeSpan remaining = DayCounter.rng(SingletonHolder0453.aalk(licenseInfo),
-                                                SingletonHolder0463.aalm(licenseInfo));
-                        DateTime startDate = SingletonHolder0463.aalm(licenseInfo);
-                        DateTime endDate = SingletonHolder0453.aalk(licenseInfo);
-                        this.report = StringAppender.pgy(this.report,
-                                            FormatHelper.rko(StringTable.ouz(108),
+                        TimeSpan remaining = DayCounter.Subtract(ReportLicenseValidUntilReader.GetValidUntil(licenseInfo),
+                                                ReportLicenseValidFromReader.GetValidFrom(licenseInfo));
+                        DateTime startDate = ReportLicenseValidFromReader.GetValidFrom(licenseInfo);
+                        DateTime endDate = ReportLicenseValidUntilReader.GetValidUntil(licenseInfo);
+                        this.report = StringAppender.Append(this.report,
+                                            FormatHelper.Format(StringTable.ouz(108),
                                                     new object[]
                                                     {
-                                                        SingletonHolder456.wpm(SingletonHolder0473.aalo(licenseInfo)),
-                                                        fhi.zkg(ref startDate),
-                                                        fhi.zkg(ref endDate),
-                                                        (object)fsn.aago(ref remaining)
+                                                        CustomerFullNameReader.GetFullName(ReportLicenseCustomerReader.GetCustomerInfo(licenseInfo)),
+                                                        ShortDateFormatter.ToShortDateString(ref startDate),
+                                                        ShortDateFormatter.ToShortDateString(ref endDate),
+                                                        (object)TimeSpanTotalDaysReader.GetTotalDays(ref remaining)
                                                     }));
                     }
                 }
@@ -553,7 +553,7 @@ class LicenseReport
         {
             if (row.IsNull(column) == false)
             {
-                value = StringConverter.pjs(row[column]);
+                value = StringConverter.GetStringValue(row[column]);
             }
         }
         catch
@@ -595,10 +595,10 @@ class LicenseReport
         matchCount = 0;
         foreach (DataRow row in groupRows)
         {
-            rowType = StringConverter.pjs(row[StringTable.ouz(7097)]);
+            rowType = StringConverter.GetStringValue(row[StringTable.ouz(7097)]);
             if (matchType)
             {
-                if (EmptyStringChecker.phe(rowType,
+                if (EmptyStringChecker.AreEqual(rowType,
                         StringTable.ouz(6760)))
                 {
                     try
@@ -608,7 +608,7 @@ class LicenseReport
                         matchCount = matchCount + 1;
                         rowDate = this.GetDateValue(row,
                                     StringTable.ouz(6716));
-                        if (SingletonHolder0493.aals(compareDate,
+                        if (ReportRowDateFilter.IsOnOrAfter(compareDate,
                                         rowDate))
                         {
                             foundRow = row;
@@ -616,13 +616,13 @@ class LicenseReport
                     }
                     catch (Exception ex)
                     {
-                        error = ExceptionMessageFormatter.phu(ex);
+                        error = ExceptionMessageFormatter.GetMessage(ex);
                     }
                 }
             }
             else
             {
-                if (ValueComparer.sri(rowType,
+                if (ValueComparer.AreNotEqual(rowType,
                         StringTable.ouz(6760)))
                 {
                     try
@@ -630,7 +630,7 @@ class LicenseReport
                         matchCount = matchCount + 1;
                         rowDate = this.GetDateValue(row,
                                     StringTable.ouz(6716));
-                        if (SingletonHolder0493.aals(compareDate,
+                        if (ReportRowDateFilter.IsOnOrAfter(compareDate,
                                         rowDate))
                         {
                             foundRow = row;
@@ -638,7 +638,7 @@ class LicenseReport
                     }
                     catch (Exception ex)
                     {
-                        error = ExceptionMessageFormatter.phu(ex);
+                        error = ExceptionMessageFormatter.GetMessage(ex);
                     }
                 }
             }

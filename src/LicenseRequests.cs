@@ -2,7 +2,7 @@ using QlmLicenseLib;
 
 /// <summary>
 /// Each method sends one named request with its (name, value) parameter pairs through
-/// LicenseServer.tsz and returns the reply. Request and parameter names come from StringTable.ouz
+/// LicenseServer.TransferLicense and returns the reply. Request and parameter names come from StringTable.ouz
 /// by index, so an index must not be changed on its own.
 /// </summary>
 internal static class LicenseRequests
@@ -15,7 +15,7 @@ internal static class LicenseRequests
         // The parameters are sent in the order listed, and each name is paired with the argument
         // beside it. Swapping two arguments of the same type, such as value1 and value2, still
         // compiles but sends the values under the wrong names.
-        string response = LicenseServer.tsz(license, webServiceUrl, StringTable.ouz(20984), new (string, object)[]
+        string response = LicenseServer.TransferLicense(license, webServiceUrl, StringTable.ouz(20984), new (string, object)[]
         {
             (StringTable.ouz(20889), value1),
             (StringTable.ouz(20920), value2),
@@ -38,7 +38,7 @@ internal static class LicenseRequests
     {
         // This call takes one more string than RequestRegistrationInfo, value7, and each name
         // index is paired with its value by position.
-        string response = LicenseServer.tsz(license, webServiceUrl, StringTable.ouz(32145), new (string, object)[]
+        string response = LicenseServer.TransferLicense(license, webServiceUrl, StringTable.ouz(32145), new (string, object)[]
         {
             (StringTable.ouz(31809), value1),
             (StringTable.ouz(31818), value2),
@@ -63,7 +63,7 @@ internal static class LicenseRequests
     /// </summary>
     public static string RequestFeatureStatus(QlmLicense license, string webServiceUrl, string key)
     {
-        string response = LicenseServer.tsz(license, webServiceUrl, StringTable.ouz(28777), new (string, object)[]
+        string response = LicenseServer.TransferLicense(license, webServiceUrl, StringTable.ouz(28777), new (string, object)[]
         {
             (StringTable.ouz(28900), key)
         });
@@ -72,7 +72,7 @@ internal static class LicenseRequests
 
     public static string RequestProductDetails(QlmLicense license, string webServiceUrl, string key)
     {
-        string response = LicenseServer.tsz(license, webServiceUrl, StringTable.ouz(28837), new (string, object)[]
+        string response = LicenseServer.TransferLicense(license, webServiceUrl, StringTable.ouz(28837), new (string, object)[]
         {
             (StringTable.ouz(1956), key)
         });
@@ -82,47 +82,47 @@ internal static class LicenseRequests
     public static string ReadLicenseField(QlmLicense license, string webServiceUrl, string key, out string message)
     {
         message = string.Empty;
-        string response = LicenseServer.tsz(license, webServiceUrl, StringTable.ouz(1554), new (string, object)[]
+        string response = LicenseServer.TransferLicense(license, webServiceUrl, StringTable.ouz(1554), new (string, object)[]
         {
             (StringTable.ouz(266), key)
         });
-        // ttb splits the raw reply into message and response by reference, so the value returned
-        // is no longer the raw reply. message starts as string.Empty, so it stays empty if ttb
+        // Swap splits the raw reply into message and response by reference, so the value returned
+        // is no longer the raw reply. message starts as string.Empty, so it stays empty if Swap
         // leaves it unset.
-        ReferenceSwapper.ttb(response, ref message, ref response);
+        ReferenceSwapper.Swap(response, ref message, ref response);
         return response;
     }
 
     public static string ReadLicenseValue(QlmLicense license, string webServiceUrl, string key, string option, out string message)
     {
         message = string.Empty;
-        string response = LicenseServer.tsz(license, webServiceUrl, StringTable.ouz(68), new (string, object)[]
+        string response = LicenseServer.TransferLicense(license, webServiceUrl, StringTable.ouz(68), new (string, object)[]
         {
             (StringTable.ouz(244), key),
             (StringTable.ouz(6437), option)
         });
         // The reply is split the same way as in ReadLicenseField. The caller gets the value, and
         // the status text comes through message.
-        ReferenceSwapper.ttb(response, ref message, ref response);
+        ReferenceSwapper.Swap(response, ref message, ref response);
         return response;
     }
 
     public static string ReadLicenseStatus(QlmLicense license, string webServiceUrl, string key, string option, out string message)
     {
         message = string.Empty;
-        string response = LicenseServer.tsz(license, webServiceUrl, StringTable.ouz(5683), new (string, object)[]
+        string response = LicenseServer.TransferLicense(license, webServiceUrl, StringTable.ouz(5683), new (string, object)[]
         {
             (StringTable.ouz(5036), key),
             (StringTable.ouz(4453), option)
         });
         // The reply is split in the same way here too.
-        ReferenceSwapper.ttb(response, ref message, ref response);
+        ReferenceSwapper.Swap(response, ref message, ref response);
         return response;
     }
 
     public static string RequestCustomerName(QlmLicense license, string webServiceUrl, string key)
     {
-        string response = LicenseServer.tsz(license, webServiceUrl, StringTable.ouz(4401), new (string, object)[]
+        string response = LicenseServer.TransferLicense(license, webServiceUrl, StringTable.ouz(4401), new (string, object)[]
         {
             (StringTable.ouz(4551), key)
         });
@@ -131,7 +131,7 @@ internal static class LicenseRequests
 
     public static string RequestExpiryDate(QlmLicense license, string webServiceUrl, string key)
     {
-        string response = LicenseServer.tsz(license, webServiceUrl, StringTable.ouz(4182), new (string, object)[]
+        string response = LicenseServer.TransferLicense(license, webServiceUrl, StringTable.ouz(4182), new (string, object)[]
         {
             (StringTable.ouz(4100), key)
         });
@@ -140,13 +140,13 @@ internal static class LicenseRequests
 
     public static LicenseRecord FetchLicenseRecord(QlmLicense license, string webServiceUrl, string userName, string key)
     {
-        string response = LicenseServer.tsz(license, webServiceUrl, StringTable.ouz(4147), new (string, object)[]
+        string response = LicenseServer.TransferLicense(license, webServiceUrl, StringTable.ouz(4147), new (string, object)[]
         {
             (StringTable.ouz(4329), userName),
             (StringTable.ouz(4228), key)
         });
-        // The reply is parsed into a LicenseRecord with ttd, unlike the other calls, which return
+        // The reply is parsed into a LicenseRecord with Parse, unlike the other calls, which return
         // a string.
-        return LicenseRecordParser.ttd(response);
+        return LicenseRecordParser.Parse(response);
     }
 }

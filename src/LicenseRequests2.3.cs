@@ -21,45 +21,45 @@ internal static partial class LicenseRequests2
         /// </summary>
         private Dictionary<string, string> BuildLicenseFields(QlmLicense license)
         {
-            Dictionary<string, string> fields = SingletonHolder1143.aaqs(ByteSource.rsf());
+            Dictionary<string, string> fields = StringMapFactory.Create(ByteSource.GetOrdinalIgnoreCase());
 
-            if (!StringChecker.pfo(ComputerIdReader.rno(license)))
+            if (!StringChecker.IsNullOrEmpty(ComputerIdReader.GetComputerIdentifier(license)))
             {
-                fields.Add(StringTable.ouz(11465), ComputerIdReader.rno(license));
+                fields.Add(StringTable.ouz(11465), ComputerIdReader.GetComputerIdentifier(license));
             }
 
-            if (!StringChecker.pfo(SingletonHolder2873.abea(license)))
+            if (!StringChecker.IsNullOrEmpty(ApplicationVersionReader.GetApplicationVersion(license)))
             {
-                fields.Add(StringTable.ouz(11484), SingletonHolder2873.abea(license));
+                fields.Add(StringTable.ouz(11484), ApplicationVersionReader.GetApplicationVersion(license));
             }
 
             // Both fields read from the same nested object, so they are only tried when it is
             // present.
-            if (SingletonHolder2883.abec(license) != null)
+            if (WebServiceCredentialsReader.GetCredentials(license) != null)
             {
-                if (!StringChecker.pfo(fla.zrq(SingletonHolder2883.abec(license))))
+                if (!StringChecker.IsNullOrEmpty(CredentialUserReader.GetUser(WebServiceCredentialsReader.GetCredentials(license))))
                 {
-                    fields.Add(StringTable.ouz(11444), fla.zrq(SingletonHolder2883.abec(license)));
+                    fields.Add(StringTable.ouz(11444), CredentialUserReader.GetUser(WebServiceCredentialsReader.GetCredentials(license)));
                 }
 
-                if (!StringChecker.pfo(flb.zrs(SingletonHolder2883.abec(license))))
+                if (!StringChecker.IsNullOrEmpty(CredentialDomainReader.GetDomain(WebServiceCredentialsReader.GetCredentials(license))))
                 {
-                    fields.Add(StringTable.ouz(11073), flb.zrs(SingletonHolder2883.abec(license)));
+                    fields.Add(StringTable.ouz(11073), CredentialDomainReader.GetDomain(WebServiceCredentialsReader.GetCredentials(license)));
                 }
             }
 
             // The day count is sent only when it is non-zero.
             DateTimeOffset now = DateTimeOffset.Now;
-            TimeSpan span = SingletonHolder1173.aaqy(ref now);
-            double amount = TimeSpanDaysReader.uxc(ref span);
+            TimeSpan span = UtcOffsetReader.GetOffset(ref now);
+            double amount = TimeSpanDaysReader.TotalDays(ref span);
             if (amount != 0d)
             {
                 fields.Add(StringTable.ouz(11099), amount.ToString(StringTable.ouz(10263)));
             }
 
-            if (!StringChecker.pfo(SingletonHolder2803.abdm(license)))
+            if (!StringChecker.IsNullOrEmpty(LicenseCultureNameReader.GetCultureName(license)))
             {
-                fields.Add(StringTable.ouz(10492), SingletonHolder2803.abdm(license));
+                fields.Add(StringTable.ouz(10492), LicenseCultureNameReader.GetCultureName(license));
             }
 
             return fields;
@@ -218,7 +218,7 @@ internal static partial class LicenseRequests2
 
             Type type = value.GetType();
 
-            if (SingletonHolder2923.abek(type) || type.IsPrimitive)
+            if (EnumTypeChecker.IsEnum(type) || type.IsPrimitive)
             {
                 return false;
             }
@@ -233,11 +233,11 @@ internal static partial class LicenseRequests2
                 return false;
             }
 
-            return SingletonHolder2943.abeo(type) && type.GetProperties(BindingFlags.Instance | BindingFlags.Public).Length != 0;
+            return ClassTypeChecker.IsClass(type) && type.GetProperties(BindingFlags.Instance | BindingFlags.Public).Length != 0;
         }
 
         /// <summary>
-        /// Writes each readable public property as "prefix&lt;sep&gt;Name=value". Nested composite
+        /// Writes each readable public property as "prefix&lt;Find&gt;Name=value". Nested composite
         /// properties recurse with the longer name. Null properties are skipped entirely, unlike
         /// null top-level values.
         /// </summary>
@@ -254,7 +254,7 @@ internal static partial class LicenseRequests2
             for (int i = 0; i < properties.Length; i++)
             {
                 PropertyInfo property = properties[i];
-                if (!SingletonHolder2963.abes(property))
+                if (!PropertyReadabilityChecker.CanRead(property))
                 {
                     continue;
                 }
@@ -277,9 +277,9 @@ internal static partial class LicenseRequests2
                 }
 
                 // Top-level expansion with an empty prefix uses the bare property name.
-                string name = StringChecker.pfo(prefix)
+                string name = StringChecker.IsNullOrEmpty(prefix)
                     ? property.Name
-                    : CustomerQueryBuilder.pgk(prefix, StringTable.ouz(15271), property.Name);
+                    : CustomerQueryBuilder.Build(prefix, StringTable.ouz(15271), property.Name);
 
                 if (IsSimpleValue(propertyValue))
                 {

@@ -29,7 +29,7 @@ internal static partial class LicenseRequests2
             string s24 = val as string;
             if (s24 != null)
             {
-                return CustomerQueryBuilder.pgk(StringTable.ouz(55323), SingletonHolder2983.abew(s24), StringTable.ouz(55323));
+                return CustomerQueryBuilder.Build(StringTable.ouz(55323), FormJsonStringEscaper.Escape(s24), StringTable.ouz(55323));
             }
 
             // Bool is tested before the numeric list, so true and false never reach the
@@ -43,19 +43,19 @@ internal static partial class LicenseRequests2
             // not depend on the machine's regional settings.
             if (val is int || val is long || val is short || val is byte || val is uint || val is ulong || val is decimal || val is double || val is float)
             {
-                return SingletonHolder3003.abfa(val, CultureProvider.tnw());
+                return FormatProviderStringConverter.ConvertToString(val, CultureProvider.GetInvariantCulture());
             }
 
             if (val is DateTime dt)
             {
                 // Dates are formatted with a fixed pattern and culture, then wrapped in the same
                 // delimiters as strings.
-                return CustomerQueryBuilder.pgk(StringTable.ouz(55323), DateFormatter.tny(ref dt, StringTable.ouz(55280), CultureProvider.tnw()), StringTable.ouz(55323));
+                return CustomerQueryBuilder.Build(StringTable.ouz(55323), DateFormatter.Format(ref dt, StringTable.ouz(55280), CultureProvider.GetInvariantCulture()), StringTable.ouz(55323));
             }
 
-            if (PrimitiveTypeChecker.twj(TypeGetter.srm(val)))
+            if (PrimitiveTypeChecker.IsPrimitive(TypeGetter.GetObjectType(val)))
             {
-                return SingletonHolder3023.abfe(SingletonHolder3013.abfc(val), CultureProvider.tnw());
+                return ConvertibleFormatter.ToFormattedString(ConvertibleCaster.AsConvertible(val), CultureProvider.GetInvariantCulture());
             }
 
             // Binary data must be caught before the IEnumerable branch, or each byte would be
@@ -63,7 +63,7 @@ internal static partial class LicenseRequests2
             byte[] bytes = val as byte[];
             if (bytes != null)
             {
-                return CustomerQueryBuilder.pgk(StringTable.ouz(55323), Decoder.sjm(bytes), StringTable.ouz(55323));
+                return CustomerQueryBuilder.Build(StringTable.ouz(55323), Decoder.ToBase64String(bytes), StringTable.ouz(55323));
             }
 
             int[] numbers = val as int[];
@@ -75,20 +75,20 @@ internal static partial class LicenseRequests2
                 {
                     return StringTable.ouz(54858);
                 }
-                StringBuilder sb = StringBuilderFactory.rpn();
-                StringBuilderWriter.sxj(sb, '[');
+                StringBuilder sb = StringBuilderFactory.Create();
+                StringBuilderWriter.Append(sb, '[');
                 for (int i = 0; i < numbers.Length; i++)
                 {
                     // The separator goes before every element except the first, so a three-element
                     // array gives "[a,b,c]" with no trailing comma.
                     if (i > 0)
                     {
-                        StringBuilderWriter.sxj(sb, ',');
+                        StringBuilderWriter.Append(sb, ',');
                     }
-                    SingletonHolder3033.abfg(sb, numbers[i]);
+                    StringBuilderIntAppender.Append(sb, numbers[i]);
                 }
-                StringBuilderWriter.sxj(sb, ']');
-                return StringConverter.pjs(sb);
+                StringBuilderWriter.Append(sb, ']');
+                return StringConverter.ToText(sb);
             }
 
             // The generic string-keyed dictionary is tested before the non-generic IDictionary, so
@@ -96,32 +96,32 @@ internal static partial class LicenseRequests2
             IDictionary<string, object> d = val as IDictionary<string, object>;
             if (d != null)
             {
-                return SingletonHolder3043.abfi(d);
+                return FormJsonConverter.Format(d);
             }
 
             IDictionary d2 = val as IDictionary;
             if (d2 != null)
             {
-                StringBuilder sb2 = StringBuilderFactory.rpn();
-                StringBuilderWriter.sxj(sb2, '{');
+                StringBuilder sb2 = StringBuilderFactory.Create();
+                StringBuilderWriter.Append(sb2, '{');
                 bool first = true;
                 // The enumerator is disposed in the finally block whenever it implements
                 // IDisposable, even if formatting an entry throws.
-                IDictionaryEnumerator enumerator = SingletonHolder2753.abdc(d2);
+                IDictionaryEnumerator enumerator = DictionaryEnumeratorFactory.GetEnumerator(d2);
                 try
                 {
-                    while (EnumeratorMoveNext.rur(enumerator))
+                    while (EnumeratorMoveNext.MoveNext(enumerator))
                     {
-                        DictionaryEntry dictionaryEntry = (DictionaryEntry)EnumeratorCurrent2.sfi(enumerator);
+                        DictionaryEntry dictionaryEntry = (DictionaryEntry)EnumeratorCurrent2.GetCurrent(enumerator);
                         if (!first)
                         {
-                            StringBuilderWriter.sxj(sb2, ',');
+                            StringBuilderWriter.Append(sb2, ',');
                         }
                         first = false;
                         // The text before the separator is escaped and quoted as the member name.
                         // The call on the next line writes the value part of the entry.
-                        Appender.rpp(Appender.rpp(StringBuilderWriter.sxj(sb2, '"'), SingletonHolder2983.abew(SingletonHolder2773.abdg(SingletonHolder2763.abde(ref dictionaryEntry)))), StringTable.ouz(54892));
-                        Appender.rpp(sb2, SingletonHolder2993.abey(dictionaryEntry.Value));
+                        Appender.Append(Appender.Append(StringBuilderWriter.Append(sb2, '"'), FormJsonStringEscaper.Escape(InvariantStringConverter.ToInvariantString(DictionaryEntryKeyReader.GetKey(ref dictionaryEntry)))), StringTable.ouz(54892));
+                        Appender.Append(sb2, FormJsonValueSerializer.Write(dictionaryEntry.Value));
                     }
                 }
                 finally
@@ -129,32 +129,32 @@ internal static partial class LicenseRequests2
                     IDisposable disposable = enumerator as IDisposable;
                     if (disposable != null)
                     {
-                        ResourceDisposer.pkc(disposable);
+                        ResourceDisposer.Dispose(disposable);
                     }
                 }
-                StringBuilderWriter.sxj(sb2, '}');
-                return StringConverter.pjs(sb2);
+                StringBuilderWriter.Append(sb2, '}');
+                return StringConverter.ToText(sb2);
             }
 
             IEnumerable e = val as IEnumerable;
             // The string exclusion is repeated here, though strings have already returned above.
             if (e != null && !(val is string))
             {
-                StringBuilder sb3 = StringBuilderFactory.rpn();
-                StringBuilderWriter.sxj(sb3, '[');
+                StringBuilder sb3 = StringBuilderFactory.Create();
+                StringBuilderWriter.Append(sb3, '[');
                 bool first = true;
-                IEnumerator enumerator2 = EnumerableEnumeratorFactory.uir(e);
+                IEnumerator enumerator2 = EnumerableEnumeratorFactory.GetEnumerator(e);
                 try
                 {
-                    while (EnumeratorMoveNext.rur(enumerator2))
+                    while (EnumeratorMoveNext.MoveNext(enumerator2))
                     {
-                        object current = EnumeratorCurrent2.sfi(enumerator2);
+                        object current = EnumeratorCurrent2.GetCurrent(enumerator2);
                         if (!first)
                         {
-                            StringBuilderWriter.sxj(sb3, ',');
+                            StringBuilderWriter.Append(sb3, ',');
                         }
                         first = false;
-                        Appender.rpp(sb3, SingletonHolder2993.abey(current));
+                        Appender.Append(sb3, FormJsonValueSerializer.Write(current));
                     }
                 }
                 finally
@@ -162,41 +162,41 @@ internal static partial class LicenseRequests2
                     IDisposable disposable2 = enumerator2 as IDisposable;
                     if (disposable2 != null)
                     {
-                        ResourceDisposer.pkc(disposable2);
+                        ResourceDisposer.Dispose(disposable2);
                     }
                 }
-                StringBuilderWriter.sxj(sb3, ']');
-                return StringConverter.pjs(sb3);
+                StringBuilderWriter.Append(sb3, ']');
+                return StringConverter.ToText(sb3);
             }
 
-            Type type = TypeGetter.srm(val);
+            Type type = TypeGetter.GetObjectType(val);
             // Only types that pass these type checks are written member by member. Any other type,
             // or one with no public instance properties, falls through to the quoted text at the
             // end.
-            if (SingletonHolder2943.abeo(type) && !SingletonHolder2923.abek(type) && SingletonHolder2933.abem(type, TypeHandleProvider.pdu(typeof(string).TypeHandle)))
+            if (ClassTypeChecker.IsClass(type) && !EnumTypeChecker.IsEnum(type) && TypeInequalityChecker.AreDifferent(type, TypeHandleProvider.GetTypeFromHandle(typeof(string).TypeHandle)))
             {
-                PropertyInfo[] array = SingletonHolder2953.abeq(type, BindingFlags.Instance | BindingFlags.Public);
+                PropertyInfo[] array = TypePropertyLister.GetProperties(type, BindingFlags.Instance | BindingFlags.Public);
                 if (array.Length != 0)
                 {
-                    StringBuilder sb4 = StringBuilderFactory.rpn();
-                    StringBuilderWriter.sxj(sb4, '{');
+                    StringBuilder sb4 = StringBuilderFactory.Create();
+                    StringBuilderWriter.Append(sb4, '{');
                     bool first = true;
                     for (int i = 0; i < array.Length; i++)
                     {
                         PropertyInfo propertyInfo = array[i];
-                        if (!SingletonHolder2963.abes(propertyInfo))
+                        if (!PropertyReadabilityChecker.CanRead(propertyInfo))
                         {
                             continue;
                         }
                         // The full variant skips properties that fail this check. The compact
                         // variant does not make it.
-                        if (SingletonHolder3063.abfm(SingletonHolder3053.abfk(propertyInfo)))
+                        if (IndexedPropertyChecker.HasIndexParameters(IndexParameterReader.GetIndexParameters(propertyInfo)))
                         {
                             continue;
                         }
                         // Properties marked with XmlIgnoreAttribute are left out, including ones
                         // where the attribute is inherited (inherit: true).
-                        if (SingletonHolder3073.abfo(propertyInfo, TypeHandleProvider.pdu(typeof(XmlIgnoreAttribute).TypeHandle), true).Length != 0)
+                        if (PropertyAttributeReader.GetCustomAttributes(propertyInfo, TypeHandleProvider.GetTypeFromHandle(typeof(XmlIgnoreAttribute).TypeHandle), true).Length != 0)
                         {
                             continue;
                         }
@@ -205,7 +205,7 @@ internal static partial class LicenseRequests2
                         {
                             // A getter that throws drops only that property. The object is still
                             // written without it.
-                            v = SingletonHolder2593.abbw(propertyInfo, val);
+                            v = ReflectedPropertyValueReader.GetValue(propertyInfo, val);
                         }
                         catch
                         {
@@ -215,20 +215,20 @@ internal static partial class LicenseRequests2
                         // skipped properties leave no stray comma.
                         if (!first)
                         {
-                            StringBuilderWriter.sxj(sb4, ',');
+                            StringBuilderWriter.Append(sb4, ',');
                         }
                         first = false;
-                        Appender.rpp(Appender.rpp(StringBuilderWriter.sxj(sb4, '"'), SingletonHolder2983.abew(SingletonHolder3802.ybb(propertyInfo))), StringTable.ouz(54892));
-                        Appender.rpp(sb4, SingletonHolder2993.abey(v));
+                        Appender.Append(Appender.Append(StringBuilderWriter.Append(sb4, '"'), FormJsonStringEscaper.Escape(PropertyNameReader.GetName(propertyInfo))), StringTable.ouz(54892));
+                        Appender.Append(sb4, FormJsonValueSerializer.Write(v));
                     }
-                    StringBuilderWriter.sxj(sb4, '}');
-                    return StringConverter.pjs(sb4);
+                    StringBuilderWriter.Append(sb4, '}');
+                    return StringConverter.ToText(sb4);
                 }
             }
 
             // Fallback for any value no branch above matched: its text form is escaped and quoted
             // like a string.
-            return CustomerQueryBuilder.pgk(StringTable.ouz(55323), SingletonHolder2983.abew(StringConverter.pjs(val)), StringTable.ouz(55323));
+            return CustomerQueryBuilder.Build(StringTable.ouz(55323), FormJsonStringEscaper.Escape(StringConverter.ToText(val)), StringTable.ouz(55323));
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ internal static partial class LicenseRequests2
             string s3 = val as string;
             if (s3 != null)
             {
-                return CustomerQueryBuilder.pgk(StringTable.ouz(59048), SingletonHolder2983.abew(s3), StringTable.ouz(59048));
+                return CustomerQueryBuilder.Build(StringTable.ouz(59048), FormJsonStringEscaper.Escape(s3), StringTable.ouz(59048));
             }
 
             if (val is bool b)
@@ -257,17 +257,17 @@ internal static partial class LicenseRequests2
 
             if (val is int || val is long || val is short || val is byte || val is uint || val is ulong || val is decimal || val is double || val is float)
             {
-                return SingletonHolder3003.abfa(val, CultureProvider.tnw());
+                return FormatProviderStringConverter.ConvertToString(val, CultureProvider.GetInvariantCulture());
             }
 
             if (val is DateTime dt)
             {
-                return CustomerQueryBuilder.pgk(StringTable.ouz(59048), DateFormatter.tny(ref dt, StringTable.ouz(58742), CultureProvider.tnw()), StringTable.ouz(59048));
+                return CustomerQueryBuilder.Build(StringTable.ouz(59048), DateFormatter.Format(ref dt, StringTable.ouz(58742), CultureProvider.GetInvariantCulture()), StringTable.ouz(59048));
             }
 
-            if (PrimitiveTypeChecker.twj(TypeGetter.srm(val)))
+            if (PrimitiveTypeChecker.IsPrimitive(TypeGetter.GetObjectType(val)))
             {
-                return SingletonHolder3023.abfe(SingletonHolder3013.abfc(val), CultureProvider.tnw());
+                return ConvertibleFormatter.ToFormattedString(ConvertibleCaster.AsConvertible(val), CultureProvider.GetInvariantCulture());
             }
 
             // Must stay ahead of the IEnumerable branch so that byte arrays are not written
@@ -275,13 +275,13 @@ internal static partial class LicenseRequests2
             byte[] bytes = val as byte[];
             if (bytes != null)
             {
-                return CustomerQueryBuilder.pgk(StringTable.ouz(59048), Decoder.sjm(bytes), StringTable.ouz(59048));
+                return CustomerQueryBuilder.Build(StringTable.ouz(59048), Decoder.ToBase64String(bytes), StringTable.ouz(59048));
             }
 
             IDictionary<string, object> d = val as IDictionary<string, object>;
             if (d != null)
             {
-                return SingletonHolder3043.abfi(d);
+                return FormJsonConverter.Format(d);
             }
 
             // Dictionaries are enumerable, so this must stay ahead of the sequence branch, or
@@ -289,22 +289,22 @@ internal static partial class LicenseRequests2
             IDictionary d2 = val as IDictionary;
             if (d2 != null)
             {
-                StringBuilder sb = StringBuilderFactory.rpn();
-                StringBuilderWriter.sxj(sb, '{');
+                StringBuilder sb = StringBuilderFactory.Create();
+                StringBuilderWriter.Append(sb, '{');
                 bool first = true;
-                IDictionaryEnumerator enumerator = SingletonHolder2753.abdc(d2);
+                IDictionaryEnumerator enumerator = DictionaryEnumeratorFactory.GetEnumerator(d2);
                 try
                 {
-                    while (EnumeratorMoveNext.rur(enumerator))
+                    while (EnumeratorMoveNext.MoveNext(enumerator))
                     {
-                        DictionaryEntry dictionaryEntry = (DictionaryEntry)EnumeratorCurrent2.sfi(enumerator);
+                        DictionaryEntry dictionaryEntry = (DictionaryEntry)EnumeratorCurrent2.GetCurrent(enumerator);
                         if (!first)
                         {
-                            StringBuilderWriter.sxj(sb, ',');
+                            StringBuilderWriter.Append(sb, ',');
                         }
                         first = false;
-                        Appender.rpp(Appender.rpp(StringBuilderWriter.sxj(sb, '"'), SingletonHolder2983.abew(SingletonHolder2773.abdg(SingletonHolder2763.abde(ref dictionaryEntry)))), StringTable.ouz(57481));
-                        Appender.rpp(sb, SingletonHolder2993.abey(dictionaryEntry.Value));
+                        Appender.Append(Appender.Append(StringBuilderWriter.Append(sb, '"'), FormJsonStringEscaper.Escape(InvariantStringConverter.ToInvariantString(DictionaryEntryKeyReader.GetKey(ref dictionaryEntry)))), StringTable.ouz(57481));
+                        Appender.Append(sb, FormJsonValueSerializer.Write(dictionaryEntry.Value));
                     }
                 }
                 finally
@@ -314,11 +314,11 @@ internal static partial class LicenseRequests2
                     IDisposable disposable = enumerator as IDisposable;
                     if (disposable != null)
                     {
-                        ResourceDisposer.pkc(disposable);
+                        ResourceDisposer.Dispose(disposable);
                     }
                 }
-                StringBuilderWriter.sxj(sb, '}');
-                return StringConverter.pjs(sb);
+                StringBuilderWriter.Append(sb, '}');
+                return StringConverter.ToText(sb);
             }
 
             // Empty sequences still produce the opening and closing brackets with nothing between
@@ -326,21 +326,21 @@ internal static partial class LicenseRequests2
             IEnumerable enumerable = val as IEnumerable;
             if (enumerable != null && !(val is string))
             {
-                StringBuilder sb2 = StringBuilderFactory.rpn();
-                StringBuilderWriter.sxj(sb2, '[');
+                StringBuilder sb2 = StringBuilderFactory.Create();
+                StringBuilderWriter.Append(sb2, '[');
                 bool first = true;
-                IEnumerator enumerator2 = EnumerableEnumeratorFactory.uir(enumerable);
+                IEnumerator enumerator2 = EnumerableEnumeratorFactory.GetEnumerator(enumerable);
                 try
                 {
-                    while (EnumeratorMoveNext.rur(enumerator2))
+                    while (EnumeratorMoveNext.MoveNext(enumerator2))
                     {
-                        object current = EnumeratorCurrent2.sfi(enumerator2);
+                        object current = EnumeratorCurrent2.GetCurrent(enumerator2);
                         if (!first)
                         {
-                            StringBuilderWriter.sxj(sb2, ',');
+                            StringBuilderWriter.Append(sb2, ',');
                         }
                         first = false;
-                        Appender.rpp(sb2, SingletonHolder2993.abey(current));
+                        Appender.Append(sb2, FormJsonValueSerializer.Write(current));
                     }
                 }
                 finally
@@ -348,28 +348,28 @@ internal static partial class LicenseRequests2
                     IDisposable disposable2 = enumerator2 as IDisposable;
                     if (disposable2 != null)
                     {
-                        ResourceDisposer.pkc(disposable2);
+                        ResourceDisposer.Dispose(disposable2);
                     }
                 }
-                StringBuilderWriter.sxj(sb2, ']');
-                return StringConverter.pjs(sb2);
+                StringBuilderWriter.Append(sb2, ']');
+                return StringConverter.ToText(sb2);
             }
 
-            Type type = TypeGetter.srm(val);
-            if (SingletonHolder2943.abeo(type) && !SingletonHolder2923.abek(type) && SingletonHolder2933.abem(type, TypeHandleProvider.pdu(typeof(string).TypeHandle)))
+            Type type = TypeGetter.GetObjectType(val);
+            if (ClassTypeChecker.IsClass(type) && !EnumTypeChecker.IsEnum(type) && TypeInequalityChecker.AreDifferent(type, TypeHandleProvider.GetTypeFromHandle(typeof(string).TypeHandle)))
             {
-                PropertyInfo[] array = SingletonHolder2953.abeq(type, BindingFlags.Instance | BindingFlags.Public);
+                PropertyInfo[] array = TypePropertyLister.GetProperties(type, BindingFlags.Instance | BindingFlags.Public);
                 if (array.Length != 0)
                 {
-                    StringBuilder sb3 = StringBuilderFactory.rpn();
-                    StringBuilderWriter.sxj(sb3, '{');
+                    StringBuilder sb3 = StringBuilderFactory.Create();
+                    StringBuilderWriter.Append(sb3, '{');
                     bool first = true;
                     for (int i = 0; i < array.Length; i++)
                     {
                         PropertyInfo propertyInfo = array[i];
                         // Only this check filters properties here. Indexed or ignore-marked
                         // properties that pass it are read and written.
-                        if (!SingletonHolder2963.abes(propertyInfo))
+                        if (!PropertyReadabilityChecker.CanRead(propertyInfo))
                         {
                             continue;
                         }
@@ -378,7 +378,7 @@ internal static partial class LicenseRequests2
                         {
                             // A throwing getter skips just this property. The comma logic below
                             // stays correct because "first" has not been touched yet.
-                            v = SingletonHolder2593.abbw(propertyInfo, val);
+                            v = ReflectedPropertyValueReader.GetValue(propertyInfo, val);
                         }
                         catch
                         {
@@ -386,20 +386,20 @@ internal static partial class LicenseRequests2
                         }
                         if (!first)
                         {
-                            StringBuilderWriter.sxj(sb3, ',');
+                            StringBuilderWriter.Append(sb3, ',');
                         }
                         first = false;
-                        Appender.rpp(Appender.rpp(StringBuilderWriter.sxj(sb3, '"'), SingletonHolder2983.abew(SingletonHolder3802.ybb(propertyInfo))), StringTable.ouz(57481));
-                        Appender.rpp(sb3, SingletonHolder2993.abey(v));
+                        Appender.Append(Appender.Append(StringBuilderWriter.Append(sb3, '"'), FormJsonStringEscaper.Escape(PropertyNameReader.GetName(propertyInfo))), StringTable.ouz(57481));
+                        Appender.Append(sb3, FormJsonValueSerializer.Write(v));
                     }
-                    StringBuilderWriter.sxj(sb3, '}');
-                    return StringConverter.pjs(sb3);
+                    StringBuilderWriter.Append(sb3, '}');
+                    return StringConverter.ToText(sb3);
                 }
             }
 
             // Fallback: the value's text form is escaped and wrapped in the compact string
             // delimiters.
-            return CustomerQueryBuilder.pgk(StringTable.ouz(59048), SingletonHolder2983.abew(StringConverter.pjs(val)), StringTable.ouz(59048));
+            return CustomerQueryBuilder.Build(StringTable.ouz(59048), FormJsonStringEscaper.Escape(StringConverter.ToText(val)), StringTable.ouz(59048));
         }
     }
 }

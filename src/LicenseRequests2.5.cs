@@ -16,26 +16,26 @@ internal static partial class LicenseRequests2 {
 
             // Text is escaped before quoting, so embedded quotes or control characters cannot end
             // the JSON string early.
-            if (e is string text) return "\"" + SingletonHolder2983.abew(text) + "\"";
+            if (e is string text) return "\"" + FormJsonStringEscaper.Escape(text) + "\"";
             if (e is bool flag) return flag ? "true" : "false";
-            // These number types are written unquoted, and the culture from tnw is passed so the
+            // These number types are written unquoted, and the culture from GetInvariantCulture is passed so the
             // output does not follow the machine's locale.
             if (e is int or long or short or byte or uint or ulong or decimal or double or float)
-                return SingletonHolder3003.abfa(e, CultureProvider.tnw());
+                return FormatProviderStringConverter.ConvertToString(e, CultureProvider.GetInvariantCulture());
             // The "o" round-trip format keeps the full precision and the Kind marker, and the
             // result is quoted because JSON has no date type.
-            if (e is DateTime date) return "\"" + date.ToString("o", CultureProvider.tnw()) + "\"";
+            if (e is DateTime date) return "\"" + date.ToString("o", CultureProvider.GetInvariantCulture()) + "\"";
 
             // This catches primitives the list above omits, such as sbyte, ushort and char. The
             // variant method has no such step, so there these values reach the quoted ToString
             // fallback.
             if (e.GetType().IsPrimitive)
-                return SingletonHolder3023.abfe(SingletonHolder3013.abfc(e), CultureProvider.tnw());
+                return ConvertibleFormatter.ToFormattedString(ConvertibleCaster.AsConvertible(e), CultureProvider.GetInvariantCulture());
 
             // The typed map is tested before the non-generic IDictionary, so it takes its own
             // path.
             if (e is IDictionary<string, object> typedDictionary)
-                return SingletonHolder3043.abfi(typedDictionary);
+                return FormJsonConverter.Format(typedDictionary);
 
             // Keys are converted to text and escaped, because JSON object keys must be strings. An
             // empty dictionary yields "{}".
@@ -48,13 +48,13 @@ internal static partial class LicenseRequests2 {
                     // has a trailing comma.
                     if (!first) builder.Append(",");
                     first = false;
-                    builder.Append("\"" + SingletonHolder2983.abew(SingletonHolder2773.abdg(entry.Key)) + "\":" + SingletonHolder2993.abey(entry.Value));
+                    builder.Append("\"" + FormJsonStringEscaper.Escape(InvariantStringConverter.ToInvariantString(entry.Key)) + "\":" + FormJsonValueSerializer.Write(entry.Value));
                 }
                 builder.Append("}");
                 return builder.ToString();
             }
 
-            // An empty sequence yields "[]". Each element is encoded through abey rather than this
+            // An empty sequence yields "[]". Each element is encoded through Serialize rather than this
             // method directly.
             if (e is IEnumerable items && !(e is string)) {
                 var builder = new StringBuilder();
@@ -63,7 +63,7 @@ internal static partial class LicenseRequests2 {
                 foreach (var item in items) {
                     if (!first) builder.Append(",");
                     first = false;
-                    builder.Append(SingletonHolder2993.abey(item));
+                    builder.Append(FormJsonValueSerializer.Write(item));
                 }
                 builder.Append("]");
                 return builder.ToString();
@@ -72,7 +72,7 @@ internal static partial class LicenseRequests2 {
             var type = e.GetType();
             // Only reference types get here. Structs such as Guid or TimeSpan always fall through
             // to the quoted ToString form.
-            if (type.IsClass && !SingletonHolder2923.abek(type) && type != typeof(string)) {
+            if (type.IsClass && !EnumTypeChecker.IsEnum(type) && type != typeof(string)) {
                 var properties = type.GetProperties(BindingFlags.Public | BindingFlags.Instance);
                 // A class with no public instance properties is written as its quoted ToString
                 // text, not as "{}".
@@ -98,7 +98,7 @@ internal static partial class LicenseRequests2 {
                         }
                         if (!first) builder.Append(",");
                         first = false;
-                        builder.Append($"\"{SingletonHolder2983.abew(property.Name)}\":{SingletonHolder2993.abey(value)}");
+                        builder.Append($"\"{FormJsonStringEscaper.Escape(property.Name)}\":{FormJsonValueSerializer.Write(value)}");
                         index++;
                     }
                     builder.Append("}");
@@ -106,19 +106,19 @@ internal static partial class LicenseRequests2 {
                 }
             }
 
-            return "\"" + SingletonHolder2983.abew(e.ToString()) + "\""; // fallback
+            return "\"" + FormJsonStringEscaper.Escape(e.ToString()) + "\""; // fallback
         }
         private static string SerializeToJsonVariant(object e) {
             if (e == null) return "null";
 
-            if (e is string text) return "\"" + SingletonHolder2983.abew(text) + "\"";
+            if (e is string text) return "\"" + FormJsonStringEscaper.Escape(text) + "\"";
             if (e is bool flag) return flag ? "true" : "false";
             if (e is int or long or short or byte or uint or ulong or decimal or double or float)
-                return SingletonHolder3003.abfa(e, CultureProvider.tnw());
-            if (e is DateTime date) return "\"" + date.ToString("o", CultureProvider.tnw()) + "\"";
+                return FormatProviderStringConverter.ConvertToString(e, CultureProvider.GetInvariantCulture());
+            if (e is DateTime date) return "\"" + date.ToString("o", CultureProvider.GetInvariantCulture()) + "\"";
 
             if (e is IDictionary<string, object> typedDictionary)
-                return SingletonHolder3043.abfi(typedDictionary);
+                return FormJsonConverter.Format(typedDictionary);
 
             if (e is IDictionary dictionary) {
                 var builder = new StringBuilder();
@@ -127,7 +127,7 @@ internal static partial class LicenseRequests2 {
                 foreach (DictionaryEntry entry in dictionary) {
                     if (!first) builder.Append(",");
                     first = false;
-                    builder.Append("\"" + SingletonHolder2983.abew(SingletonHolder2773.abdg(entry.Key)) + "\":" + SingletonHolder2993.abey(entry.Value));
+                    builder.Append("\"" + FormJsonStringEscaper.Escape(InvariantStringConverter.ToInvariantString(entry.Key)) + "\":" + FormJsonValueSerializer.Write(entry.Value));
                 }
                 builder.Append("}");
                 return builder.ToString();
@@ -140,14 +140,14 @@ internal static partial class LicenseRequests2 {
                 foreach (var item in items) {
                     if (!first) builder.Append(",");
                     first = false;
-                    builder.Append(SingletonHolder2993.abey(item));
+                    builder.Append(FormJsonValueSerializer.Write(item));
                 }
                 builder.Append("]");
                 return builder.ToString();
             }
 
             var type = e.GetType();
-            if (type.IsClass && !SingletonHolder2923.abek(type) && type != typeof(string)) {
+            if (type.IsClass && !EnumTypeChecker.IsEnum(type) && type != typeof(string)) {
                 var properties = type.GetProperties(BindingFlags.Public | BindingFlags.Instance);
                 if (properties.Length != 0) {
                     var builder = new StringBuilder();
@@ -167,7 +167,7 @@ internal static partial class LicenseRequests2 {
                         }
                         if (!first) builder.Append(",");
                         first = false;
-                        builder.Append($"\"{SingletonHolder2983.abew(property.Name)}\":{SingletonHolder2993.abey(value)}");
+                        builder.Append($"\"{FormJsonStringEscaper.Escape(property.Name)}\":{FormJsonValueSerializer.Write(value)}");
                         index++;
                     }
                     builder.Append("}");
@@ -175,7 +175,7 @@ internal static partial class LicenseRequests2 {
                 }
             }
 
-            return "\"" + SingletonHolder2983.abew(e.ToString()) + "\""; // fallback
+            return "\"" + FormJsonStringEscaper.Escape(e.ToString()) + "\""; // fallback
         }
     }
 }

@@ -24,7 +24,7 @@ internal static partial class LicenseRequests2
             // sequence of chars.
             if (value is string text)
             {
-                return string.Concat(StringTable.ouz(34536), SingletonHolder2983.abew(text), StringTable.ouz(34536));
+                return string.Concat(StringTable.ouz(34536), FormJsonStringEscaper.Escape(text), StringTable.ouz(34536));
             }
             if (value is bool flag)
             {
@@ -34,17 +34,17 @@ internal static partial class LicenseRequests2
             {
                 // Numbers are formatted with the culture from CultureProvider, so the decimal
                 // separator does not follow the user's locale.
-                return SingletonHolder3003.abfa(value, CultureProvider.tnw());
+                return FormatProviderStringConverter.ConvertToString(value, CultureProvider.GetInvariantCulture());
             }
             if (value is DateTime date)
             {
-                return string.Concat(StringTable.ouz(34536), date.ToString(StringTable.ouz(34460), CultureProvider.tnw()), StringTable.ouz(34536));
+                return string.Concat(StringTable.ouz(34536), date.ToString(StringTable.ouz(34460), CultureProvider.GetInvariantCulture()), StringTable.ouz(34536));
             }
             // This check must come before the non-generic IDictionary check, or a string-keyed
             // dictionary would take the general path.
             if (value is IDictionary<string, object> map)
             {
-                return SingletonHolder3043.abfi(map);
+                return FormJsonConverter.Format(map);
             }
             if (value is IDictionary dictionary)
             {
@@ -63,8 +63,8 @@ internal static partial class LicenseRequests2
                         builder.Append(',');
                     }
                     first = false;
-                    builder.Append('"').Append(SingletonHolder2983.abew(SingletonHolder2773.abdg(SingletonHolder2763.abde(ref pair)))).Append(StringTable.ouz(34477));
-                    builder.Append(SingletonHolder2993.abey(pair.Value));
+                    builder.Append('"').Append(FormJsonStringEscaper.Escape(InvariantStringConverter.ToInvariantString(DictionaryEntryKeyReader.GetKey(ref pair)))).Append(StringTable.ouz(34477));
+                    builder.Append(FormJsonValueSerializer.Write(pair.Value));
                 }
                 builder.Append('}');
                 return builder.ToString();
@@ -82,21 +82,21 @@ internal static partial class LicenseRequests2
                         builder.Append(',');
                     }
                     first = false;
-                    builder.Append(SingletonHolder2993.abey(item));
+                    builder.Append(FormJsonValueSerializer.Write(item));
                 }
                 builder.Append(']');
                 return builder.ToString();
             }
-            return string.Concat(StringTable.ouz(34536), SingletonHolder2983.abew(value.ToString()), StringTable.ouz(34536));
+            return string.Concat(StringTable.ouz(34536), FormJsonStringEscaper.Escape(value.ToString()), StringTable.ouz(34536));
         }
 
         /// <summary>
-        /// Returns an empty string when the input fails the pfo check. A null input therefore never
+        /// Returns an empty string when the input fails the IsNullOrEmpty check. A null input therefore never
         /// reaches the loop.
         /// </summary>
         private static string EscapeString(string value)
         {
-            if (StringChecker.pfo(value))
+            if (StringChecker.IsNullOrEmpty(value))
             {
                 return string.Empty;
             }
@@ -157,12 +157,12 @@ internal static partial class LicenseRequests2
         }
 
         /// <summary>
-        /// Builds the ReservedNames set once per type. It starts from the set returned by abfs, and
+        /// Builds the ReservedNames set once per type. It starts from the set returned by Create, and
         /// then the fixed names are added. Adding a name that is already present has no effect.
         /// </summary>
         static FormEncoder()
         {
-            HashSet<string> names = SingletonHolder3093.abfs(ByteSource.rsf());
+            HashSet<string> names = StringHashSetFactory.Create(ByteSource.GetOrdinalIgnoreCase());
             names.Add(StringTable.ouz(38012));
             names.Add(StringTable.ouz(37946));
             names.Add(StringTable.ouz(37712));
@@ -240,9 +240,9 @@ internal static partial class LicenseRequests2
                         // faults the task.
                         if (Serializer.License == null)
                         {
-                            throw ExceptionFactory.qzl(StringTable.ouz(36882));
+                            throw ExceptionFactory.CreateInvalidOperationException(StringTable.ouz(36882));
                         }
-                        pending = SingletonHolder2863.abdy(Serializer, Serializer.License, Product, Version, Values, Token).ConfigureAwait(false).GetAwaiter();
+                        pending = FormLicenseRequestForwarder.GetLicenseAsync(Serializer, Serializer.License, Product, Version, Values, Token).ConfigureAwait(false).GetAwaiter();
                         if (!pending.IsCompleted)
                         {
                             // Parks the awaiter in a field and returns. The builder calls MoveNext
@@ -348,14 +348,14 @@ internal static partial class LicenseRequests2
                     // enumerator partway through the walk.
                     if (state != 0 && state != 1)
                     {
-                        // When FileName fails the pgo check, the name is taken from the license
+                        // When FileName fails the IsNullOrWhiteSpace check, the name is taken from the license
                         // instead.
-                        string source = UrlChecker.pgo(FileName) ? MachineIdProvider.rgk(License) : FileName;
-                        path = source == null ? null : SingletonHolder2683.abco(source);
+                        string source = UrlChecker.IsNullOrWhiteSpace(FileName) ? MachineIdProvider.GetValue(License) : FileName;
+                        path = source == null ? null : RequestPathTrimmer.Trim(source);
 
-                        if (UrlChecker.pgo(path))
+                        if (UrlChecker.IsNullOrWhiteSpace(path))
                         {
-                            throw ArgumentErrorFactory.ryx(StringTable.ouz(37030));
+                            throw ArgumentErrorFactory.CreateArgumentException(StringTable.ouz(37030));
                         }
 
                         // A failure here is swallowed on purpose, and the path computed just above
@@ -363,7 +363,7 @@ internal static partial class LicenseRequests2
                         // leaves the untransformed path.
                         try
                         {
-                            path = SingletonHolder3113.abfw(LicenseInfoReader.rhu(License), path, LicenseOptionReader.pgm(License));
+                            path = DisasterRecoveryUrlResolver.ResolveUrl(LicenseInfoReader.IsDRSiteEnabled(License), path, LicenseOptionReader.GetRedirectorUrl(License));
                         }
                         catch
                         {
@@ -371,7 +371,7 @@ internal static partial class LicenseRequests2
 
                         // Ensures the path ends with the required suffix, adding it only when it
                         // is absent so the suffix is never doubled.
-                        if (!SuffixChecker.sgw(path, StringTable.ouz(44867)))
+                        if (!SuffixChecker.EndsWith(path, StringTable.ouz(44867)))
                         {
                             path = path + StringTable.ouz(44867);
                         }
@@ -391,9 +391,9 @@ internal static partial class LicenseRequests2
                             candidates.Add(path + Extension);
                         }
 
-                        lookup = SingletonHolder3133.abga(Serializer, License);
+                        lookup = FormLicenseFieldsBuilder.BuildLicenseFields(Serializer, License);
                         pendingError = null;
-                        hasExtension = SingletonHolder3143.abgc(Extension);
+                        hasExtension = FormReservedNameChecker.Check(Extension);
                         pathEnumerator = candidates.GetEnumerator();
                     }
 
@@ -430,11 +430,11 @@ internal static partial class LicenseRequests2
                                 {
                                     if (state != 0)
                                     {
-                                        name = SingletonHolder3153.abge(Properties);
+                                        name = FormQueryStringBuilder.Build(Properties);
                                         // The name is appended with a separator only when it is
                                         // non-empty, so no dangling separator is left at the end.
-                                        fullName = directory + (StringChecker.pfo(name) ? "" : StringTable.ouz(44890) + name);
-                                        pending = SingletonHolder3163.abgg(fullName, lookup, License, Token).ConfigureAwait(false).GetAwaiter();
+                                        fullName = directory + (StringChecker.IsNullOrEmpty(name) ? "" : StringTable.ouz(44890) + name);
+                                        pending = FormGetRequestSender.SendAsync(fullName, lookup, License, Token).ConfigureAwait(false).GetAwaiter();
                                         if (!pending.IsCompleted)
                                         {
                                             // State 0 tells the next MoveNext to resume inside the
@@ -458,7 +458,7 @@ internal static partial class LicenseRequests2
                                     fetched = null;
                                     // An empty or null reply counts as a miss, not a success, so
                                     // the walk goes on to the next candidate.
-                                    if (!StringChecker.pfo(content))
+                                    if (!StringChecker.IsNullOrEmpty(content))
                                     {
                                         value = content;
                                         found = true;
@@ -484,8 +484,8 @@ internal static partial class LicenseRequests2
                                 {
                                     if (state != 1)
                                     {
-                                        key = SingletonHolder3043.abfi(Properties);
-                                        pending = SingletonHolder2823.abdq(directory, key, StringTable.ouz(44892), lookup, License, Token).ConfigureAwait(false).GetAwaiter();
+                                        key = FormJsonConverter.Format(Properties);
+                                        pending = FormPostRequestSender.PostAsync(directory, key, StringTable.ouz(44892), lookup, License, Token).ConfigureAwait(false).GetAwaiter();
                                         if (!pending.IsCompleted)
                                         {
                                             // State 1 routes the resume into the posted branch.
@@ -505,7 +505,7 @@ internal static partial class LicenseRequests2
                                     posted = pending.GetResult();
                                     text = posted;
                                     posted = null;
-                                    if (!StringChecker.pfo(text))
+                                    if (!StringChecker.IsNullOrEmpty(text))
                                     {
                                         value = text;
                                         found = true;
@@ -540,7 +540,7 @@ internal static partial class LicenseRequests2
                         // pendingError is null when every candidate returned empty without
                         // throwing. In that case a new error is built so the task still faults
                         // instead of returning null.
-                        throw pendingError ?? SingletonHolder1622.xkg(StringTable.ouz(44924));
+                        throw pendingError ?? RequestFailureFactory.CreateInvalidOperationException(StringTable.ouz(44924));
                     }
                 }
                 catch (Exception ex)

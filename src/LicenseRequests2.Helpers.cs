@@ -19,7 +19,7 @@ using QlmLicenseLib;
 /// </summary>
 internal static partial class LicenseServer
 {
-    internal static string tsz(QlmLicense license, string webServiceUrl, string operation, (string Name, object Value)[] parameters)
+    internal static string TransferLicense(QlmLicense license, string webServiceUrl, string operation, (string Name, object Value)[] parameters)
     {
         Dictionary<string, object> arguments = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         foreach ((string name, object value) in parameters)
@@ -36,7 +36,7 @@ internal static partial class LicenseServer
 /// </summary>
 internal static partial class ReferenceSwapper
 {
-    internal static void ttb(string reply, ref string message, ref string response)
+    internal static void Swap(string reply, ref string message, ref string response)
     {
         string previous = message;
         message = reply;
@@ -49,7 +49,7 @@ internal static partial class ReferenceSwapper
 /// </summary>
 internal static partial class LicenseRecordParser
 {
-    internal static LicenseRecord ttd(string response)
+    internal static LicenseRecord Parse(string response)
     {
         if (string.IsNullOrEmpty(response))
         {
@@ -91,25 +91,25 @@ internal static partial class LicenseRequests2
 
     internal static class ExceptionFactory
     {
-        internal static Exception qzl(string message) { return new InvalidOperationException(message); }
+        internal static Exception CreateInvalidOperationException(string message) { return new InvalidOperationException(message); }
     }
 
     internal static class ArgumentErrorFactory
     {
-        internal static Exception ryx(string message) { return new ArgumentException(message); }
+        internal static Exception CreateArgumentException(string message) { return new ArgumentException(message); }
     }
 
-    internal static class SingletonHolder1622
+    internal static class RequestFailureFactory
     {
-        internal static Exception xkg(string message) { return new InvalidOperationException(message); }
+        internal static Exception CreateInvalidOperationException(string message) { return new InvalidOperationException(message); }
     }
 
     /// <summary>
     /// No method of the name was found: GetLicenseAsync then posts the request itself.
     /// </summary>
-    internal static class SingletonHolder2503
+    internal static class MissingMethodErrorFactory
     {
-        internal static Exception abbe(string message) { return new MissingMethodException(message); }
+        internal static Exception CreateMissingMethodException(string message) { return new MissingMethodException(message); }
     }
 
     /// <summary>
@@ -118,22 +118,21 @@ internal static partial class LicenseRequests2
     internal static class MachineIdProvider
     {
         internal static string GetValue(QlmLicense license) { return license?.DefaultWebServiceUrl; }
-        internal static string rgk(QlmLicense license) { return license?.DefaultWebServiceUrl; }
     }
 
-    internal static class SingletonHolder2683
+    internal static class RequestPathTrimmer
     {
-        internal static string abco(string value) { return value.Trim(); }
+        internal static string Trim(string value) { return value.Trim(); }
     }
 
     internal static class UrlChecker
     {
-        internal static bool pgo(string value) { return string.IsNullOrWhiteSpace(value); }
+        internal static bool IsNullOrWhiteSpace(string value) { return string.IsNullOrWhiteSpace(value); }
     }
 
     internal static class SuffixChecker
     {
-        internal static bool sgw(string value, string suffix) { return value.EndsWith(suffix, StringComparison.Ordinal); }
+        internal static bool EndsWith(string value, string suffix) { return value.EndsWith(suffix, StringComparison.Ordinal); }
     }
 
     /// <summary>
@@ -142,17 +141,17 @@ internal static partial class LicenseRequests2
     /// </summary>
     internal static class LicenseInfoReader
     {
-        internal static bool rhu(QlmLicense license) { return license.EnableDRSite; }
+        internal static bool IsDRSiteEnabled(QlmLicense license) { return license.EnableDRSite; }
     }
 
     internal static class LicenseOptionReader
     {
-        internal static string pgm(QlmLicense license) { return license.RedirectorUrl; }
+        internal static string GetRedirectorUrl(QlmLicense license) { return license.RedirectorUrl; }
     }
 
-    internal static class SingletonHolder3113
+    internal static class DisasterRecoveryUrlResolver
     {
-        internal static string abfw(bool enableDRSite, string url, string redirectorUrl)
+        internal static string ResolveUrl(bool enableDRSite, string url, string redirectorUrl)
         {
             if (!enableDRSite || string.IsNullOrEmpty(redirectorUrl))
             {
@@ -166,39 +165,39 @@ internal static partial class LicenseRequests2
     /// Builds the SOAP client for one reflected call: with the license's request header and, in
     /// the four-argument form, its soap-extension setting.
     /// </summary>
-    internal static class SingletonHolder2443
+    internal static class SoapEndpointClientFactory
     {
-        internal static LicenseServiceClient3 abas(QlmLicense license, string endpoint, string requestHeader, bool useSoapExtension)
+        internal static LicenseServiceClient3 CreateEndpointClient(QlmLicense license, string endpoint, string requestHeader, bool useSoapExtension)
         {
             return license.CreateEndpointClient(endpoint, requestHeader, useSoapExtension);
         }
     }
 
-    internal static class chx
+    internal static class SoapServiceClientFactory
     {
-        internal static LicenseServiceClient3 tli(QlmLicense license, string endpoint, string requestHeader)
+        internal static LicenseServiceClient3 CreateServiceClient(QlmLicense license, string endpoint, string requestHeader)
         {
             return license.CreateServiceClient(endpoint, requestHeader);
         }
     }
 
-    internal static class afo
+    internal static class SoapRequestHeaderReader
     {
-        internal static string pgm(QlmLicense license) { return license.GetRequestHeader(); }
+        internal static string GetRequestHeader(QlmLicense license) { return license.GetRequestHeader(); }
     }
 
-    internal static class SingletonHolder144
+    internal static class SoapExtensionSettingReader
     {
-        internal static bool vrm(QlmLicense license) { return license.EnableSoapExtension; }
+        internal static bool IsSoapExtensionEnabled(QlmLicense license) { return license.EnableSoapExtension; }
     }
 
     /// <summary>
     /// Converts a supplied argument to the parameter type of a reflected method; by-ref types
     /// convert to their element type, enums from their name or number.
     /// </summary>
-    internal static class SingletonHolder2213
+    internal static class ReflectedArgumentConverter
     {
-        internal static object aayy(object value, Type type)
+        internal static object ConvertToParameterType(object value, Type type)
         {
             Type target = type.IsByRef ? type.GetElementType() : type;
             target = Nullable.GetUnderlyingType(target) ?? target;
@@ -227,64 +226,64 @@ internal static partial class LicenseRequests2
         /// <summary>
         /// XML text escaping for the values written into the request body.
         /// </summary>
-        internal static class SingletonHolder2113
+        internal static class RequestXmlTextEscaper
         {
-            internal static string aaye(string value) { return SecurityElement.Escape(value); }
+            internal static string Escape(string value) { return SecurityElement.Escape(value); }
         }
     }
 
     internal sealed partial class FormEncoder : ConversionBase
     {
         // Forwarders to this class's own members.
-        internal static class SingletonHolder2863
+        internal static class FormLicenseRequestForwarder
         {
-            internal static Task<string> abdy(FormEncoder encoder, QlmLicense license, string product, string version, IDictionary<string, object> values, CancellationToken token)
+            internal static Task<string> GetLicenseAsync(FormEncoder encoder, QlmLicense license, string product, string version, IDictionary<string, object> values, CancellationToken token)
             {
                 return encoder.GetLicenseAsync(license, product, version, values, token);
             }
         }
 
-        internal static class SingletonHolder3133
+        internal static class FormLicenseFieldsBuilder
         {
-            internal static Dictionary<string, string> abga(FormEncoder encoder, QlmLicense license) { return encoder.BuildLicenseFields(license); }
+            internal static Dictionary<string, string> BuildLicenseFields(FormEncoder encoder, QlmLicense license) { return encoder.BuildLicenseFields(license); }
         }
 
-        internal static class SingletonHolder3143
+        internal static class FormReservedNameChecker
         {
-            internal static bool abgc(string name) { return IsReservedName(name); }
+            internal static bool Check(string name) { return IsReservedName(name); }
         }
 
-        internal static class SingletonHolder3153
+        internal static class FormQueryStringBuilder
         {
-            internal static string abge(IDictionary<string, object> values) { return BuildQueryString(values); }
+            internal static string Build(IDictionary<string, object> values) { return BuildQueryString(values); }
         }
 
-        internal static class SingletonHolder3043
+        internal static class FormJsonConverter
         {
-            internal static string abfi(IDictionary<string, object> values) { return ToJson(values); }
+            internal static string Format(IDictionary<string, object> values) { return ToJson(values); }
         }
 
-        internal static class SingletonHolder2983
+        internal static class FormJsonStringEscaper
         {
-            internal static string abew(string value) { return EscapeString(value); }
+            internal static string Escape(string value) { return EscapeString(value); }
         }
 
-        internal static class SingletonHolder2993
+        internal static class FormJsonValueSerializer
         {
-            internal static string abey(object value) { return Serialize(value); }
+            internal static string Write(object value) { return Serialize(value); }
         }
 
-        internal static class SingletonHolder3163
+        internal static class FormGetRequestSender
         {
-            internal static Task<string> abgg(string url, IDictionary<string, string> headers, QlmLicense license, CancellationToken token)
+            internal static Task<string> SendAsync(string url, IDictionary<string, string> headers, QlmLicense license, CancellationToken token)
             {
                 return FetchAsync(url, headers, license, token);
             }
         }
 
-        internal static class SingletonHolder2823
+        internal static class FormPostRequestSender
         {
-            internal static Task<string> abdq(string url, string body, string contentType, IDictionary<string, string> headers, QlmLicense license, CancellationToken token)
+            internal static Task<string> PostAsync(string url, string body, string contentType, IDictionary<string, string> headers, QlmLicense license, CancellationToken token)
             {
                 return FetchKeyAsync(url, body, contentType, headers, license, token);
             }
@@ -293,263 +292,263 @@ internal static partial class LicenseRequests2
         // What the license sends with every form request.
         internal static class ComputerIdReader
         {
-            internal static string rno(QlmLicense license) { return license.ComputerIdentifier; }
+            internal static string GetComputerIdentifier(QlmLicense license) { return license.ComputerIdentifier; }
         }
 
-        internal static class SingletonHolder2873
+        internal static class ApplicationVersionReader
         {
-            internal static string abea(QlmLicense license) { return license.ApplicationVersion; }
+            internal static string GetApplicationVersion(QlmLicense license) { return license.ApplicationVersion; }
         }
 
-        internal static class SingletonHolder2883
+        internal static class WebServiceCredentialsReader
         {
-            internal static WebServiceCredentials abec(QlmLicense license) { return license.WSCredentials; }
+            internal static WebServiceCredentials GetCredentials(QlmLicense license) { return license.WSCredentials; }
         }
 
-        internal static class fla
+        internal static class CredentialUserReader
         {
-            internal static string zrq(WebServiceCredentials credentials) { return credentials.User; }
+            internal static string GetUser(WebServiceCredentials credentials) { return credentials.User; }
         }
 
-        internal static class flb
+        internal static class CredentialDomainReader
         {
-            internal static string zrs(WebServiceCredentials credentials) { return credentials.Domain; }
+            internal static string GetDomain(WebServiceCredentials credentials) { return credentials.Domain; }
         }
 
-        internal static class SingletonHolder2803
+        internal static class LicenseCultureNameReader
         {
-            internal static string abdm(QlmLicense license) { return license.CultureName; }
+            internal static string GetCultureName(QlmLicense license) { return license.CultureName; }
         }
 
-        internal static class SingletonHolder1173
+        internal static class UtcOffsetReader
         {
-            internal static TimeSpan aaqy(ref DateTimeOffset now) { return now.Offset; }
+            internal static TimeSpan GetOffset(ref DateTimeOffset now) { return now.Offset; }
         }
 
         internal static class TimeSpanDaysReader
         {
-            internal static double uxc(ref TimeSpan span) { return span.TotalDays; }
+            internal static double TotalDays(ref TimeSpan span) { return span.TotalDays; }
         }
 
         // Collections, text and reflection.
         internal static class ByteSource
         {
-            internal static StringComparer rsf() { return StringComparer.OrdinalIgnoreCase; }
+            internal static StringComparer GetOrdinalIgnoreCase() { return StringComparer.OrdinalIgnoreCase; }
         }
 
-        internal static class SingletonHolder1143
+        internal static class StringMapFactory
         {
-            internal static Dictionary<string, string> aaqs(IEqualityComparer<string> comparer) { return new Dictionary<string, string>(comparer); }
+            internal static Dictionary<string, string> Create(IEqualityComparer<string> comparer) { return new Dictionary<string, string>(comparer); }
         }
 
         internal static class DictionaryFactory
         {
-            internal static Dictionary<string, object> ttf(IEqualityComparer<string> comparer) { return new Dictionary<string, object>(comparer); }
+            internal static Dictionary<string, object> Create(IEqualityComparer<string> comparer) { return new Dictionary<string, object>(comparer); }
         }
 
-        internal static class SingletonHolder3093
+        internal static class StringHashSetFactory
         {
-            internal static HashSet<string> abfs(IEqualityComparer<string> comparer) { return new HashSet<string>(comparer); }
+            internal static HashSet<string> Create(IEqualityComparer<string> comparer) { return new HashSet<string>(comparer); }
         }
 
-        internal static class SingletonHolder2793
+        internal static class StringMapWriter
         {
-            internal static void abdk(Dictionary<string, string> map, string key, string value) { map[key] = value; }
+            internal static void SetItem(Dictionary<string, string> map, string key, string value) { map[key] = value; }
         }
 
         internal static class ParameterAppender
         {
-            internal static void tth(Dictionary<string, object> map, string key, object value) { map[key] = value; }
+            internal static void SetItem(Dictionary<string, object> map, string key, object value) { map[key] = value; }
         }
 
-        internal static class SingletonHolder2973
+        internal static class StringMapLookup
         {
-            internal static bool abeu(Dictionary<string, string> map, string key, ref string value) { return map.TryGetValue(key, out value); }
+            internal static bool TryGetValue(Dictionary<string, string> map, string key, ref string value) { return map.TryGetValue(key, out value); }
         }
 
-        internal static class SingletonHolder2543
+        internal static class FormValueCounter
         {
-            internal static int abbm(IDictionary<string, object> values) { return values.Count; }
+            internal static int Count(IDictionary<string, object> values) { return values.Count; }
         }
 
-        internal static class SingletonHolder2083
+        internal static class FieldPairKeyReader
         {
-            internal static string aaxy(ref KeyValuePair<string, object> pair) { return pair.Key; }
+            internal static string GetKey(ref KeyValuePair<string, object> pair) { return pair.Key; }
         }
 
-        internal static class SingletonHolder2093
+        internal static class FieldPairValueReader
         {
-            internal static object aaya(ref KeyValuePair<string, object> pair) { return pair.Value; }
+            internal static object GetValue(ref KeyValuePair<string, object> pair) { return pair.Value; }
         }
 
-        internal static class SingletonHolder2753
+        internal static class DictionaryEnumeratorFactory
         {
-            internal static IDictionaryEnumerator abdc(IDictionary dictionary) { return dictionary.GetEnumerator(); }
+            internal static IDictionaryEnumerator GetEnumerator(IDictionary dictionary) { return dictionary.GetEnumerator(); }
         }
 
-        internal static class SingletonHolder2763
+        internal static class DictionaryEntryKeyReader
         {
-            internal static object abde(ref DictionaryEntry entry) { return entry.Key; }
+            internal static object GetKey(ref DictionaryEntry entry) { return entry.Key; }
         }
 
-        internal static class SingletonHolder2773
+        internal static class InvariantStringConverter
         {
-            internal static string abdg(object value) { return Convert.ToString(value, CultureInfo.InvariantCulture); }
+            internal static string ToInvariantString(object value) { return Convert.ToString(value, CultureInfo.InvariantCulture); }
         }
 
         internal static class EnumerableEnumeratorFactory
         {
-            internal static IEnumerator uir(IEnumerable items) { return items.GetEnumerator(); }
+            internal static IEnumerator GetEnumerator(IEnumerable items) { return items.GetEnumerator(); }
         }
 
         internal static class EnumeratorMoveNext
         {
-            internal static bool rur(IEnumerator enumerator) { return enumerator.MoveNext(); }
+            internal static bool MoveNext(IEnumerator enumerator) { return enumerator.MoveNext(); }
         }
 
         internal static class EnumeratorCurrent2
         {
-            internal static object sfi(IEnumerator enumerator) { return enumerator.Current; }
+            internal static object GetCurrent(IEnumerator enumerator) { return enumerator.Current; }
         }
 
         internal static class ListFactory
         {
-            internal static List<string> sfw() { return new List<string>(); }
+            internal static List<string> Create() { return new List<string>(); }
         }
 
         internal static class ListAppender
         {
-            internal static void sel(List<string> items, string item) { items.Add(item); }
+            internal static void Add(List<string> items, string item) { items.Add(item); }
         }
 
         internal static class ListCounter
         {
-            internal static int uxi(List<string> items) { return items.Count; }
+            internal static int Count(List<string> items) { return items.Count; }
         }
 
-        internal static class SingletonHolder2103
+        internal static class StringListJoiner
         {
-            internal static string aayc(string separator, List<string> items) { return string.Join(separator, items); }
+            internal static string Join(string separator, List<string> items) { return string.Join(separator, items); }
         }
 
         internal static class StringBuilderFactory
         {
-            internal static StringBuilder rpn() { return new StringBuilder(); }
+            internal static StringBuilder Create() { return new StringBuilder(); }
         }
 
         internal static class StringBuilderWriter
         {
-            internal static StringBuilder sxj(StringBuilder builder, char value) { return builder.Append(value); }
+            internal static StringBuilder Append(StringBuilder builder, char value) { return builder.Append(value); }
         }
 
         internal static class Appender
         {
-            internal static StringBuilder rpp(StringBuilder builder, string value) { return builder.Append(value); }
+            internal static StringBuilder Append(StringBuilder builder, string value) { return builder.Append(value); }
         }
 
-        internal static class SingletonHolder3033
+        internal static class StringBuilderIntAppender
         {
-            internal static StringBuilder abfg(StringBuilder builder, int value) { return builder.Append(value); }
+            internal static StringBuilder Append(StringBuilder builder, int value) { return builder.Append(value); }
         }
 
         internal static class StringConverter
         {
-            internal static string pjs(object value) { return value?.ToString(); }
+            internal static string ToText(object value) { return value?.ToString(); }
         }
 
         internal static class ByRefConverter
         {
-            internal static string teo(ref int value) { return value.ToString(CultureInfo.InvariantCulture); }
+            internal static string ToText(ref int value) { return value.ToString(CultureInfo.InvariantCulture); }
         }
 
-        internal static class cnz
+        internal static class StringComparisonChecker
         {
-            internal static bool txn(string first, string second, StringComparison comparison) { return string.Equals(first, second, comparison); }
+            internal static bool AreEqual(string first, string second, StringComparison comparison) { return string.Equals(first, second, comparison); }
         }
 
-        internal static class SingletonHolder2893
+        internal static class FormUrlEncoder
         {
-            internal static string abee(string value) { return WebUtility.UrlEncode(value); }
+            internal static string UrlEncode(string value) { return WebUtility.UrlEncode(value); }
         }
 
         internal static class CultureProvider
         {
-            internal static CultureInfo tnw() { return CultureInfo.InvariantCulture; }
+            internal static CultureInfo GetInvariantCulture() { return CultureInfo.InvariantCulture; }
         }
 
-        internal static class SingletonHolder3003
+        internal static class FormatProviderStringConverter
         {
-            internal static string abfa(object value, IFormatProvider provider) { return Convert.ToString(value, provider); }
+            internal static string ConvertToString(object value, IFormatProvider provider) { return Convert.ToString(value, provider); }
         }
 
-        internal static class SingletonHolder3013
+        internal static class ConvertibleCaster
         {
-            internal static IConvertible abfc(object value) { return (IConvertible)value; }
+            internal static IConvertible AsConvertible(object value) { return (IConvertible)value; }
         }
 
-        internal static class SingletonHolder3023
+        internal static class ConvertibleFormatter
         {
-            internal static string abfe(IConvertible value, IFormatProvider provider) { return value.ToString(provider); }
+            internal static string ToFormattedString(IConvertible value, IFormatProvider provider) { return value.ToString(provider); }
         }
 
         internal static class Decoder
         {
-            internal static string sjm(byte[] bytes) { return Convert.ToBase64String(bytes); }
+            internal static string ToBase64String(byte[] bytes) { return Convert.ToBase64String(bytes); }
         }
 
         internal static class PrimitiveTypeChecker
         {
-            internal static bool twj(Type type) { return type.IsPrimitive; }
+            internal static bool IsPrimitive(Type type) { return type.IsPrimitive; }
         }
 
-        internal static class SingletonHolder2923
+        internal static class EnumTypeChecker
         {
-            internal static bool abek(Type type) { return type.IsEnum; }
+            internal static bool IsEnum(Type type) { return type.IsEnum; }
         }
 
-        internal static class SingletonHolder2943
+        internal static class ClassTypeChecker
         {
-            internal static bool abeo(Type type) { return type.IsClass; }
+            internal static bool IsClass(Type type) { return type.IsClass; }
         }
 
-        internal static class SingletonHolder2933
+        internal static class TypeInequalityChecker
         {
-            internal static bool abem(Type first, Type second) { return first != second; }
+            internal static bool AreDifferent(Type first, Type second) { return first != second; }
         }
 
-        internal static class SingletonHolder2953
+        internal static class TypePropertyLister
         {
-            internal static PropertyInfo[] abeq(Type type, BindingFlags flags) { return type.GetProperties(flags); }
+            internal static PropertyInfo[] GetProperties(Type type, BindingFlags flags) { return type.GetProperties(flags); }
         }
 
-        internal static class SingletonHolder2963
+        internal static class PropertyReadabilityChecker
         {
-            internal static bool abes(PropertyInfo property) { return property.CanRead; }
+            internal static bool CanRead(PropertyInfo property) { return property.CanRead; }
         }
 
-        internal static class SingletonHolder3053
+        internal static class IndexParameterReader
         {
-            internal static ParameterInfo[] abfk(PropertyInfo property) { return property.GetIndexParameters(); }
+            internal static ParameterInfo[] GetIndexParameters(PropertyInfo property) { return property.GetIndexParameters(); }
         }
 
-        internal static class SingletonHolder3063
+        internal static class IndexedPropertyChecker
         {
-            internal static bool abfm(ParameterInfo[] indexParameters) { return indexParameters.Length != 0; }
+            internal static bool HasIndexParameters(ParameterInfo[] indexParameters) { return indexParameters.Length != 0; }
         }
 
-        internal static class SingletonHolder3073
+        internal static class PropertyAttributeReader
         {
-            internal static object[] abfo(PropertyInfo property, Type attributeType, bool inherit) { return property.GetCustomAttributes(attributeType, inherit); }
+            internal static object[] GetCustomAttributes(PropertyInfo property, Type attributeType, bool inherit) { return property.GetCustomAttributes(attributeType, inherit); }
         }
 
-        internal static class SingletonHolder2593
+        internal static class ReflectedPropertyValueReader
         {
-            internal static object abbw(PropertyInfo property, object target) { return property.GetValue(target); }
+            internal static object GetValue(PropertyInfo property, object target) { return property.GetValue(target); }
         }
 
-        internal static class SingletonHolder3802
+        internal static class PropertyNameReader
         {
-            internal static string ybb(PropertyInfo property) { return property.Name; }
+            internal static string GetName(PropertyInfo property) { return property.Name; }
         }
     }
 }

@@ -212,7 +212,7 @@ internal static partial class LicenseRequests2
             {
                 if (Owner.license is null)
                 {
-                    throw ExceptionFactory.qzl(StringTable.ouz(3183));
+                    throw ExceptionFactory.CreateInvalidOperationException(StringTable.ouz(3183));
                 }
                 return Owner.GetLicenseAsync(Owner.license, ServiceNamespace, OperationName, Arguments, CancellationToken);
             }

@@ -109,7 +109,7 @@ internal static partial class LicenseRequests2 {
     /// Uses the license given to the constructor; a client built with the parameterless constructor
     /// throws here.
     /// </summary>
-    public string GetLicense(string serviceNamespace, string operationName, IDictionary<string, object> arguments, int timeout){if(license is null){throw ExceptionFactory.qzl(StringTable.ouz(3183));}return GetLicense(license,serviceNamespace,operationName,arguments,timeout);}
+    public string GetLicense(string serviceNamespace, string operationName, IDictionary<string, object> arguments, int timeout){if(license is null){throw ExceptionFactory.CreateInvalidOperationException(StringTable.ouz(3183));}return GetLicense(license,serviceNamespace,operationName,arguments,timeout);}
 
     [AsyncStateMachine(typeof(InvokeAsyncStateMachine))]
     [DebuggerStepThrough]
@@ -184,6 +184,6 @@ internal static partial class LicenseRequests2 {
     /// <summary>
     /// Null is turned into an empty string before encoding, so callers may pass null.
     /// </summary>
-    private static string NormalizeText(string text){string value=text??string.Empty;return SingletonHolder2113.aaye(value);}
+    private static string NormalizeText(string text){string value=text??string.Empty;return RequestXmlTextEscaper.Escape(value);}
   }
 }

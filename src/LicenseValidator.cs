@@ -42,14 +42,14 @@ class LicenseValidator
         isVerified = false;
         string key = string.Empty;
         string code = string.Empty;
-        UserInfoLoader.pfy(this.license, ref key, ref code);
+        UserInfoLoader.Load(this.license, ref key, ref code);
         // Empty loaded values leave the previously stored key or code in place instead of clearing
         // it.
-        if (!StringChecker.pfo(key))
+        if (!StringChecker.IsNullOrEmpty(key))
         {
             this.licenseKey = key;
         }
-        if (!StringChecker.pfo(code))
+        if (!StringChecker.IsNullOrEmpty(code))
         {
             this.licenseCode = code;
         }
@@ -68,16 +68,16 @@ class LicenseValidator
         string code = licenseCodeTag;
         // Falls back to the key when no code is present. Fails at once when both are empty, and in
         // that case licenseName stays as the caller passed it.
-        if (StringChecker.pfo(code))
+        if (StringChecker.IsNullOrEmpty(code))
         {
             code = licenseKeyTag;
-            if (StringChecker.pfo(code))
+            if (StringChecker.IsNullOrEmpty(code))
             {
                 return false;
             }
         }
-        licenseName = LicenseNameResolver.rju(this.license, code, productName);
-        int type = (int)HardwareCodeReader.rfu(this.license);
+        licenseName = LicenseNameResolver.Resolve(this.license, code, productName);
+        int type = (int)HardwareCodeReader.GetStatus(this.license);
         // Branch order matters: the rejected types are tested first and the first match wins, so a
         // type carrying one of these bits never reaches the later branches.
         if (MatchesType(type, 8) || MatchesType(type, 0x10) || MatchesType(type, 0x100) || MatchesType(type, 0x80))
@@ -103,8 +103,8 @@ class LicenseValidator
                 else
                 {
                     System.Version requiredVersion = new System.Version(this.majorVersion, this.minorVersion);
-                    System.Version licenseVersion = new System.Version(bkf.rpv(this.license), bkg.rpx(this.license));
-                    result = cbn.syn(licenseVersion, requiredVersion);
+                    System.Version licenseVersion = new System.Version(LicenseMajorVersionReader.GetMajorVersion(this.license), LicenseMinorVersionReader.GetMinorVersion(this.license));
+                    result = MinimumVersionChecker.IsAtLeast(licenseVersion, requiredVersion);
                 }
             }
             else
@@ -125,7 +125,7 @@ class LicenseValidator
             else
             {
                 result = true;
-                this.daysRemaining = ServerRegistry.rku(this.license);
+                this.daysRemaining = ServerRegistry.GetDaysLeft(this.license);
             }
         }
         else if (MatchesType(type, 2))
@@ -136,7 +136,7 @@ class LicenseValidator
         // leaves isVerified false but does not clear result.
         if (result)
         {
-            if (ComponentChecker.rlc(this.license, ComponentIdProvider.rla(this.license)))
+            if (ComponentChecker.NeedsReactivation(this.license, ComponentIdProvider.GetComputerIdentifier(this.license)))
             {
                 isVerified = true;
                 result = true;
@@ -147,7 +147,7 @@ class LicenseValidator
 
     public void ReleaseLicense()
     {
-        bfx.rhe(this.license);
+        LicenseDisposer.Dispose(this.license);
     }
 
     // Properties

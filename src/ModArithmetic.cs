@@ -3,7 +3,7 @@ static class ModArithmetic
    static public BigNumber ModReduce(BigNumber value, BigNumber modulus)
    {
       int isValid;
-      if (SharedInstanceHolder194.acoa(modulus, 0L))
+      if (BigNumberAtMostCheck.IsLessThanOrEqual(modulus, 0L))
       {
          isValid = 0;
       }
@@ -13,19 +13,19 @@ static class ModArithmetic
       }
       if (isValid == 0)
       {
-         throw ArgumentErrorFactory.rsv(StringTable.ouz(62836), modulus, StringTable.ouz(62736));
+         throw ArgumentErrorFactory.Create(StringTable.ouz(62836), modulus, StringTable.ouz(62736));
       }
-      if (SharedInstanceHolder015.acag(ref value) < 0)
+      if (BigNumberSignReader.GetSign(ref value) < 0)
       {
-         return SharedInstanceHolder038.acca(SharedInstanceHolder034.acbs(SharedInstanceHolder038.acca(value, modulus), modulus), modulus);
+         return BigNumberRemainderCalculator.Remainder(BigNumberAdder.Add(BigNumberRemainderCalculator.Remainder(value, modulus), modulus), modulus);
       }
-      return SharedInstanceHolder038.acca(value, modulus);
+      return BigNumberRemainderCalculator.Remainder(value, modulus);
    }
 
    static public BigNumber ModPow(BigNumber value, BigNumber exponent, BigNumber modulus)
    {
       int isValidExponent;
-      if (SharedInstanceHolder225.acqk(exponent, 0L))
+      if (BigNumberBelowCheck.IsLessThan(exponent, 0L))
       {
          isValidExponent = 0;
       }
@@ -35,10 +35,10 @@ static class ModArithmetic
       }
       if (isValidExponent == 0)
       {
-         throw ArgumentErrorFactory.rsv(StringTable.ouz(62760), exponent, StringTable.ouz(62771));
+         throw ArgumentErrorFactory.Create(StringTable.ouz(62760), exponent, StringTable.ouz(62771));
       }
       int isValidModulus;
-      if (SharedInstanceHolder194.acoa(modulus, 0L))
+      if (BigNumberAtMostCheck.IsLessThanOrEqual(modulus, 0L))
       {
          isValidModulus = 0;
       }
@@ -48,10 +48,10 @@ static class ModArithmetic
       }
       if (isValidModulus == 0)
       {
-         throw ArgumentErrorFactory.rsv(StringTable.ouz(62927), modulus, StringTable.ouz(62935));
+         throw ArgumentErrorFactory.Create(StringTable.ouz(62927), modulus, StringTable.ouz(62935));
       }
       int isNonZeroExponent;
-      if (SharedInstanceHolder010.abzw(exponent, 0L))
+      if (BigNumberEqualityCheck.IsEqual(exponent, 0L))
       {
          isNonZeroExponent = 0;
       }
@@ -61,16 +61,16 @@ static class ModArithmetic
       }
       if (isNonZeroExponent == 0)
       {
-         return SharedInstanceHolder039.accc(1);
+         return Int32BigNumberFactory.Create(1);
       }
-      value = SharedInstanceHolder180.acmy(value, modulus);
-      return SharedInstanceHolder229.acqs(value, exponent, modulus);
+      value = ModArithmeticReducer.ModReduce(value, modulus);
+      return BigNumberModPowCalculator.ModPow(value, exponent, modulus);
    }
 
    static public BigNumber ModInverse(BigNumber value, BigNumber modulus)
    {
       int isValid;
-      if (SharedInstanceHolder194.acoa(modulus, 0L))
+      if (BigNumberAtMostCheck.IsLessThanOrEqual(modulus, 0L))
       {
          isValid = 0;
       }
@@ -80,8 +80,8 @@ static class ModArithmetic
       }
       if (isValid == 0)
       {
-         throw ArgumentErrorFactory.rsv(StringTable.ouz(62961), modulus, StringTable.ouz(62886));
+         throw ArgumentErrorFactory.Create(StringTable.ouz(62961), modulus, StringTable.ouz(62886));
       }
-      return SharedInstanceHolder230.acqu(value, SharedInstanceHolder035.acbu(modulus, SharedInstanceHolder039.accc(2)), modulus);
+      return ModArithmeticPowCalculator.ModPow(value, BigNumberSubtractor.Subtract(modulus, Int32BigNumberFactory.Create(2)), modulus);
    }
 }

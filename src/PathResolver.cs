@@ -134,12 +134,12 @@ internal class PathResolver
     public override string ToString()
     {
         string retVal = "";
-        // An empty or null base folder is replaced by the value from ComputerIdProvider2.rhc() in
+        // An empty or null base folder is replaced by the value from ComputerIdProvider2.GetComputerId() in
         // the combined path.
         if (null == basePath || "" == basePath)
-            retVal = ErrorMessageFormatter.pju(StringTable.ouz(38002), ComputerIdProvider2.rhc(), relativePath);
+            retVal = ErrorMessageFormatter.Format(StringTable.ouz(38002), ComputerIdProvider2.GetComputerId(), relativePath);
         else
-            retVal = ErrorMessageFormatter.pju(StringTable.ouz(38002), basePath, relativePath);
+            retVal = ErrorMessageFormatter.Format(StringTable.ouz(38002), basePath, relativePath);
 
         return retVal;
     }
@@ -159,7 +159,7 @@ internal class PathResolver
         if (null == path || "" == path)
             return true;
 
-        // Both paths pass through the same sgk step before they are compared.
-        return FilterMatcher.srg(PathNormalizer.sgk(path), PathNormalizer.sgk(fullPath));
+        // Both paths pass through the same PathNormalizer.Normalize step before they are compared.
+        return FilterMatcher.IsMatch(PathNormalizer.Normalize(path), PathNormalizer.Normalize(fullPath));
     }
 }

@@ -15,242 +15,242 @@ internal partial class ProviderGateway
 {
     private static class PathNormalizer
     {
-        public static string sgk(string text) { return text.ToLower(); }
+        public static string ToLower(string text) { return text.ToLower(); }
     }
 
-    private static class SingletonHolder4683
+    private static class SubstringIndexFinder
     {
-        public static int abry(string text, string value) { return text.IndexOf(value); }
+        public static int IndexOf(string text, string value) { return text.IndexOf(value); }
     }
 
-    private static class fbr
+    private static class ScriptRegexReplacer
     {
-        public static string yyx(string text, string pattern, string replacement, RegexOptions options) { return Regex.Replace(text, pattern, replacement, options); }
+        public static string Replace(string text, string pattern, string replacement, RegexOptions options) { return Regex.Replace(text, pattern, replacement, options); }
     }
 
     private static class LogMessageFormatter
     {
-        public static string rnk(string format, object arg0, object arg1, object arg2) { return string.Format(format, arg0, arg1, arg2); }
+        public static string Format(string format, object arg0, object arg1, object arg2) { return string.Format(format, arg0, arg1, arg2); }
     }
 
     private static class FormatHelper
     {
-        public static string rko(string format, object arg0, object arg1, object arg2, object arg3) { return string.Format(format, arg0, arg1, arg2, arg3); }
+        public static string Format(string format, object arg0, object arg1, object arg2, object arg3) { return string.Format(format, arg0, arg1, arg2, arg3); }
     }
 
-    private static class caw
+    private static class ScriptBuilderFactory
     {
-        public static StringBuilder sxf(string text) { return new StringBuilder(text); }
+        public static StringBuilder Create(string text) { return new StringBuilder(text); }
     }
 
     private static class Appender
     {
-        public static StringBuilder rpp(StringBuilder builder, string text) { return builder.Append(text); }
+        public static StringBuilder Append(StringBuilder builder, string text) { return builder.Append(text); }
     }
 
-    private static class SingletonHolder4933
+    private static class ScriptLineAppender
     {
-        public static StringBuilder abtw(StringBuilder builder, string line) { return builder.Append(line); }
+        public static StringBuilder Append(StringBuilder builder, string line) { return builder.Append(line); }
     }
 
     /// <summary>The connection string of a SQL Server connection in the builder's normal form.</summary>
-    private static class SingletonHolder4693
+    private static class SqlConnectionStringNormalizer
     {
-        public static string absa(string connectionString) { return new SqlConnectionStringBuilder(connectionString).ConnectionString; }
+        public static string Normalize(string connectionString) { return new SqlConnectionStringBuilder(connectionString).ConnectionString; }
     }
 
     /// <summary>Whether two connection strings differ.</summary>
     private static class ValueComparer
     {
-        public static bool sri(string first, string second) { return !string.Equals(first, second); }
+        public static bool AreDifferent(string first, string second) { return !string.Equals(first, second); }
     }
 
-    private static class deh
+    private static class ConnectionStringReader
     {
-        public static string veg(DbConnection connection) { return connection.ConnectionString; }
+        public static string GetConnectionString(DbConnection connection) { return connection.ConnectionString; }
     }
 
-    private static class ddr
+    private static class ConnectionStringWriter
     {
-        public static void vda(DbConnection connection, string connectionString) { connection.ConnectionString = connectionString; }
+        public static void SetConnectionString(DbConnection connection, string connectionString) { connection.ConnectionString = connectionString; }
     }
 
-    private static class SingletonHolder3993
+    private static class ConnectionStateReader
     {
-        public static ConnectionState abmq(DbConnection connection) { return connection.State; }
+        public static ConnectionState GetState(DbConnection connection) { return connection.State; }
     }
 
-    private static class dej
+    private static class DbConnectionOpener
     {
-        public static void vek(DbConnection connection) { connection.Open(); }
+        public static void Open(DbConnection connection) { connection.Open(); }
     }
 
-    private static class SingletonHolder4703
+    private static class SqlConnectionFactory
     {
-        public static SqlConnection absc(string connectionString) { return new SqlConnection(connectionString); }
+        public static SqlConnection Create(string connectionString) { return new SqlConnection(connectionString); }
     }
 
-    private static class SingletonHolder4713
+    private static class OleDbConnectionFactory
     {
-        public static OleDbConnection abse(string connectionString) { return new OleDbConnection(connectionString); }
+        public static OleDbConnection Create(string connectionString) { return new OleDbConnection(connectionString); }
     }
 
-    private static class SingletonHolder4723
+    private static class OdbcConnectionFactory
     {
-        public static OdbcConnection absg(string connectionString) { return new OdbcConnection(connectionString); }
+        public static OdbcConnection Create(string connectionString) { return new OdbcConnection(connectionString); }
     }
 
-    private static class SingletonHolder4733
+    private static class SqlConnectionOpener
     {
-        public static void absi(SqlConnection connection) { OpenConnection(connection); }
+        public static void Open(SqlConnection connection) { OpenConnection(connection); }
     }
 
-    private static class SingletonHolder4743
+    private static class SqlCommandFactory
     {
-        public static SqlCommand absk(SqlConnection connection) { return connection.CreateCommand(); }
+        public static SqlCommand CreateCommand(SqlConnection connection) { return connection.CreateCommand(); }
     }
 
-    private static class SingletonHolder4753
+    private static class OleDbCommandFactory
     {
-        public static OleDbCommand absm(OleDbConnection connection) { return connection.CreateCommand(); }
+        public static OleDbCommand CreateCommand(OleDbConnection connection) { return connection.CreateCommand(); }
     }
 
-    private static class SingletonHolder4763
+    private static class OdbcCommandFactory
     {
-        public static OdbcCommand abso(OdbcConnection connection) { return connection.CreateCommand(); }
+        public static OdbcCommand CreateCommand(OdbcConnection connection) { return connection.CreateCommand(); }
     }
 
-    private static class SingletonHolder4773
+    private static class SqlCommandConnectionReader
     {
-        public static SqlConnection absq(SqlCommand command) { return command.Connection; }
+        public static SqlConnection GetConnection(SqlCommand command) { return command.Connection; }
     }
 
-    private static class SingletonHolder3983
+    private static class OleDbCommandConnectionReader
     {
-        public static OleDbConnection abmo(OleDbCommand command) { return command.Connection; }
+        public static OleDbConnection GetConnection(OleDbCommand command) { return command.Connection; }
     }
 
-    private static class SingletonHolder4803
+    private static class OdbcCommandConnectionReader
     {
-        public static OdbcConnection absw(OdbcCommand command) { return command.Connection; }
+        public static OdbcConnection GetConnection(OdbcCommand command) { return command.Connection; }
     }
 
-    private static class SingletonHolder4783
+    private static class SqlQueryExecutor
     {
-        public static SqlDataReader abss(SqlCommand command) { return command.ExecuteReader(); }
+        public static SqlDataReader ExecuteReader(SqlCommand command) { return command.ExecuteReader(); }
     }
 
-    private static class SingletonHolder4793
+    private static class OleDbQueryExecutor
     {
-        public static OleDbDataReader absu(OleDbCommand command) { return command.ExecuteReader(); }
+        public static OleDbDataReader ExecuteReader(OleDbCommand command) { return command.ExecuteReader(); }
     }
 
-    private static class SingletonHolder4813
+    private static class OdbcQueryExecutor
     {
-        public static OdbcDataReader absy(OdbcCommand command) { return command.ExecuteReader(); }
+        public static OdbcDataReader ExecuteReader(OdbcCommand command) { return command.ExecuteReader(); }
     }
 
-    private static class SingletonHolder4003
+    private static class NonQueryExecutor
     {
-        public static int abms(DbCommand command) { return command.ExecuteNonQuery(); }
+        public static int ExecuteNonQuery(DbCommand command) { return command.ExecuteNonQuery(); }
     }
 
-    private static class SingletonHolder4013
+    private static class ScalarQueryExecutor
     {
-        public static object abmu(DbCommand command) { return command.ExecuteScalar(); }
+        public static object ExecuteScalar(DbCommand command) { return command.ExecuteScalar(); }
     }
 
-    private static class SingletonHolder3763
+    private static class CommandTextWriter
     {
-        public static void abkw(DbCommand command, string text) { command.CommandText = text; }
+        public static void SetCommandText(DbCommand command, string text) { command.CommandText = text; }
     }
 
-    private static class SingletonHolder4823
+    private static class SqlDataAdapterFactory
     {
-        public static SqlDataAdapter abta() { return new SqlDataAdapter(); }
+        public static SqlDataAdapter Create() { return new SqlDataAdapter(); }
     }
 
-    private static class SingletonHolder3653
+    private static class OleDbDataAdapterFactory
     {
-        public static OleDbDataAdapter abka() { return new OleDbDataAdapter(); }
+        public static OleDbDataAdapter Create() { return new OleDbDataAdapter(); }
     }
 
-    private static class SingletonHolder4833
+    private static class OdbcDataAdapterFactory
     {
-        public static OdbcDataAdapter abtc() { return new OdbcDataAdapter(); }
+        public static OdbcDataAdapter Create() { return new OdbcDataAdapter(); }
     }
 
-    private static class SingletonHolder4843
+    private static class SqlQueryAdapterFactory
     {
-        public static SqlDataAdapter abte(string commandText, string connectionString) { return new SqlDataAdapter(commandText, connectionString); }
+        public static SqlDataAdapter Create(string commandText, string connectionString) { return new SqlDataAdapter(commandText, connectionString); }
     }
 
-    private static class SingletonHolder4853
+    private static class OleDbQueryAdapterFactory
     {
-        public static OleDbDataAdapter abtg(string commandText, string connectionString) { return new OleDbDataAdapter(commandText, connectionString); }
+        public static OleDbDataAdapter Create(string commandText, string connectionString) { return new OleDbDataAdapter(commandText, connectionString); }
     }
 
-    private static class SingletonHolder4863
+    private static class OdbcQueryAdapterFactory
     {
-        public static OdbcDataAdapter abti(string commandText, string connectionString) { return new OdbcDataAdapter(commandText, connectionString); }
+        public static OdbcDataAdapter Create(string commandText, string connectionString) { return new OdbcDataAdapter(commandText, connectionString); }
     }
 
-    private static class SingletonHolder4873
+    private static class SqlSelectCommandReader
     {
-        public static SqlCommand abtk(SqlDataAdapter adapter) { return adapter.SelectCommand; }
+        public static SqlCommand GetSelectCommand(SqlDataAdapter adapter) { return adapter.SelectCommand; }
     }
 
-    private static class SingletonHolder4883
+    private static class SelectCommandConnectionReader
     {
-        public static SqlConnection abtm(SqlCommand command) { return command.Connection; }
+        public static SqlConnection GetConnection(SqlCommand command) { return command.Connection; }
     }
 
-    private static class SingletonHolder4893
+    private static class SqlCommandBuilderFactory
     {
-        public static SqlCommandBuilder abto(SqlDataAdapter adapter) { return new SqlCommandBuilder(adapter); }
+        public static SqlCommandBuilder Create(SqlDataAdapter adapter) { return new SqlCommandBuilder(adapter); }
     }
 
-    private static class SingletonHolder4903
+    private static class OleDbCommandBuilderFactory
     {
-        public static OleDbCommandBuilder abtq(OleDbDataAdapter adapter) { return new OleDbCommandBuilder(adapter); }
+        public static OleDbCommandBuilder Create(OleDbDataAdapter adapter) { return new OleDbCommandBuilder(adapter); }
     }
 
-    private static class SingletonHolder4913
+    private static class OdbcCommandBuilderFactory
     {
-        public static OdbcCommandBuilder abts(OdbcDataAdapter adapter) { return new OdbcCommandBuilder(adapter); }
+        public static OdbcCommandBuilder Create(OdbcDataAdapter adapter) { return new OdbcCommandBuilder(adapter); }
     }
 
-    private static class SingletonHolder4923
+    private static class GatewayCommandFactory
     {
-        public static DbCommand abtu(DbConnection connection) { return CreateCommand(connection); }
+        public static DbCommand Create(DbConnection connection) { return CreateCommand(connection); }
     }
 
-    private static class SingletonHolder4963
+    private static class GatewayReaderExecutor
     {
-        public static DbDataReader abuc(DbCommand command) { return ExecuteReader(command); }
+        public static DbDataReader Execute(DbCommand command) { return ExecuteReader(command); }
     }
 
-    private static class SingletonHolder4973
+    private static class DataReaderCloser
     {
-        public static void abue(DbDataReader reader) { reader.Close(); }
+        public static void Close(DbDataReader reader) { reader.Close(); }
     }
 
-    private static class SingletonHolder4953
+    private static class ScriptAdjuster
     {
-        public static string abua(ScriptMode scriptMode, string text) { return AdjustScript(scriptMode, text); }
+        public static string Adjust(ScriptMode scriptMode, string text) { return AdjustScript(scriptMode, text); }
     }
 
-    private static class SingletonHolder4943
+    private static class BatchScriptExecutor
     {
-        public static bool abty(DbConnection connection, string first, string second, string third, string fourth, string fifth, out string error)
+        public static bool TryExecute(DbConnection connection, string first, string second, string third, string fourth, string fifth, out string error)
         {
             return TryExecuteBatch(connection, first, second, third, fourth, fifth, out error);
         }
     }
 
-    private static class deo
+    private static class TransactionalBatchExecutor
     {
-        public static bool veu(DbConnection connection, string first, string second, string third, string fourth, string fifth, bool force, out string error)
+        public static bool TryExecute(DbConnection connection, string first, string second, string third, string fourth, string fifth, bool force, out string error)
         {
             return TryExecuteWithTransaction(connection, first, second, third, fourth, fifth, force, out error);
         }

@@ -23,13 +23,13 @@ internal partial class ProviderGateway
 
     public static void SetProviderFromName( string name )
     {
-        name = PathNormalizer.sgk( name );
+        name = PathNormalizer.ToLower( name );
 
-        if( SingletonHolder4683.abry( name, StringTable.ouz(6903) ) != -1 )
+        if( SubstringIndexFinder.IndexOf( name, StringTable.ouz(6903) ) != -1 )
         {
             provider = ProviderKind.SqlClient;
         }
-        else if( SingletonHolder4683.abry( name, StringTable.ouz(6822) ) != -1 )
+        else if( SubstringIndexFinder.IndexOf( name, StringTable.ouz(6822) ) != -1 )
         {
             provider = ProviderKind.Odbc;
         }
@@ -41,13 +41,13 @@ internal partial class ProviderGateway
 
     public static void SetModeFromName( string name )
     {
-        name = PathNormalizer.sgk( name );
+        name = PathNormalizer.ToLower( name );
 
-        if( SingletonHolder4683.abry( name, StringTable.ouz(6214) ) != -1 )
+        if( SubstringIndexFinder.IndexOf( name, StringTable.ouz(6214) ) != -1 )
         {
             mode = ScriptMode.Plain;
         }
-        else if( SingletonHolder4683.abry( name, StringTable.ouz(6355) ) != -1 )
+        else if( SubstringIndexFinder.IndexOf( name, StringTable.ouz(6355) ) != -1 )
         {
             mode = ScriptMode.Batched;
         }
@@ -64,18 +64,18 @@ internal partial class ProviderGateway
 
     public static string ReplaceIgnoreCase( string text )
     {
-        return fbr.yyx( text, StringTable.ouz(11727), "", System.Text.RegularExpressions.RegexOptions.IgnoreCase );
+        return ScriptRegexReplacer.Replace( text, StringTable.ouz(11727), "", System.Text.RegularExpressions.RegexOptions.IgnoreCase );
     }
 
     public static void OpenConnection( System.Data.SqlClient.SqlConnection connection )
     {
-        if( ( connection != null ) && ( SingletonHolder3993.abmq( connection ) == System.Data.ConnectionState.Closed ) )
+        if( ( connection != null ) && ( ConnectionStateReader.GetState( connection ) == System.Data.ConnectionState.Closed ) )
         {
-            string connectionString = SingletonHolder4693.absa( deh.veg( connection ) );
+            string connectionString = SqlConnectionStringNormalizer.Normalize( ConnectionStringReader.GetConnectionString( connection ) );
 
-            if( ValueComparer.sri( connectionString, deh.veg( connection ) ) )
+            if( ValueComparer.AreDifferent( connectionString, ConnectionStringReader.GetConnectionString( connection ) ) )
             {
-                ddr.vda( connection, connectionString );
+                ConnectionStringWriter.SetConnectionString( connection, connectionString );
             }
         }
     }
@@ -85,20 +85,20 @@ internal partial class ProviderGateway
         switch( provider )
         {
             case ProviderKind.SqlClient:
-                connectionString = SingletonHolder4693.absa( connectionString );
-                return SingletonHolder4703.absc( connectionString );
+                connectionString = SqlConnectionStringNormalizer.Normalize( connectionString );
+                return SqlConnectionFactory.Create( connectionString );
 
             case ProviderKind.OleDb:
-                if( !PlatformChecker.rlq() )
+                if( !PlatformChecker.IsSupported() )
                 {
                     return null;
                 }
 
-                return SingletonHolder4713.abse( connectionString );
+                return OleDbConnectionFactory.Create( connectionString );
 
             case ProviderKind.Odbc:
             default:
-                return SingletonHolder4723.absg( connectionString );
+                return OdbcConnectionFactory.Create( connectionString );
         }
     }
 
@@ -108,20 +108,20 @@ internal partial class ProviderGateway
         {
             case ProviderKind.SqlClient:
                 System.Data.SqlClient.SqlConnection sqlConnection = connection as System.Data.SqlClient.SqlConnection;
-                SingletonHolder4733.absi( sqlConnection );
-                return SingletonHolder4743.absk( sqlConnection );
+                SqlConnectionOpener.Open( sqlConnection );
+                return SqlCommandFactory.CreateCommand( sqlConnection );
 
             case ProviderKind.OleDb:
-                if( !PlatformChecker.rlq() )
+                if( !PlatformChecker.IsSupported() )
                 {
                     return null;
                 }
 
-                return SingletonHolder4753.absm( connection as System.Data.OleDb.OleDbConnection );
+                return OleDbCommandFactory.CreateCommand( connection as System.Data.OleDb.OleDbConnection );
 
             case ProviderKind.Odbc:
             default:
-                return SingletonHolder4763.abso( connection as System.Data.Odbc.OdbcConnection );
+                return OdbcCommandFactory.CreateCommand( connection as System.Data.Odbc.OdbcConnection );
         }
     }
 
@@ -131,36 +131,36 @@ internal partial class ProviderGateway
         {
             case ProviderKind.SqlClient:
                 System.Data.SqlClient.SqlCommand sqlCommand = command as System.Data.SqlClient.SqlCommand;
-                SingletonHolder4733.absi( SingletonHolder4773.absq( sqlCommand ) );
-                if( SingletonHolder3993.abmq( SingletonHolder4773.absq( sqlCommand ) ) == System.Data.ConnectionState.Closed )
+                SqlConnectionOpener.Open( SqlCommandConnectionReader.GetConnection( sqlCommand ) );
+                if( ConnectionStateReader.GetState( SqlCommandConnectionReader.GetConnection( sqlCommand ) ) == System.Data.ConnectionState.Closed )
                 {
-                    dej.vek( SingletonHolder4773.absq( sqlCommand ) );
+                    DbConnectionOpener.Open( SqlCommandConnectionReader.GetConnection( sqlCommand ) );
                 }
-                return SingletonHolder4783.abss( sqlCommand );
+                return SqlQueryExecutor.ExecuteReader( sqlCommand );
 
             case ProviderKind.OleDb:
-                if( !PlatformChecker.rlq() )
+                if( !PlatformChecker.IsSupported() )
                 {
                     return null;
                 }
 
                 System.Data.OleDb.OleDbCommand oleDbCommand = command as System.Data.OleDb.OleDbCommand;
-                if( SingletonHolder3993.abmq( SingletonHolder3983.abmo( oleDbCommand ) ) == System.Data.ConnectionState.Closed )
+                if( ConnectionStateReader.GetState( OleDbCommandConnectionReader.GetConnection( oleDbCommand ) ) == System.Data.ConnectionState.Closed )
                 {
-                    dej.vek( SingletonHolder3983.abmo( oleDbCommand ) );
+                    DbConnectionOpener.Open( OleDbCommandConnectionReader.GetConnection( oleDbCommand ) );
                 }
 
-                return SingletonHolder4793.absu( oleDbCommand );
+                return OleDbQueryExecutor.ExecuteReader( oleDbCommand );
 
             case ProviderKind.Odbc:
             default:
                 System.Data.Odbc.OdbcCommand odbcCommand = command as System.Data.Odbc.OdbcCommand;
-                if( SingletonHolder3993.abmq( SingletonHolder4803.absw( odbcCommand ) ) == System.Data.ConnectionState.Closed )
+                if( ConnectionStateReader.GetState( OdbcCommandConnectionReader.GetConnection( odbcCommand ) ) == System.Data.ConnectionState.Closed )
                 {
-                    dej.vek( SingletonHolder4803.absw( odbcCommand ) );
+                    DbConnectionOpener.Open( OdbcCommandConnectionReader.GetConnection( odbcCommand ) );
                 }
 
-                return SingletonHolder4813.absy( odbcCommand );
+                return OdbcQueryExecutor.ExecuteReader( odbcCommand );
         }
     }
 
@@ -170,23 +170,23 @@ internal partial class ProviderGateway
         {
             case ProviderKind.SqlClient:
                 System.Data.SqlClient.SqlCommand sqlCommand = command as System.Data.SqlClient.SqlCommand;
-                SingletonHolder4733.absi( SingletonHolder4773.absq( sqlCommand ) );
+                SqlConnectionOpener.Open( SqlCommandConnectionReader.GetConnection( sqlCommand ) );
 
-                return SingletonHolder4003.abms( sqlCommand );
+                return NonQueryExecutor.ExecuteNonQuery( sqlCommand );
 
             case ProviderKind.OleDb:
-                if( !PlatformChecker.rlq() )
+                if( !PlatformChecker.IsSupported() )
                 {
                     return -1;
                 }
 
                 System.Data.OleDb.OleDbCommand oleDbCommand = command as System.Data.OleDb.OleDbCommand;
-                return SingletonHolder4003.abms( oleDbCommand );
+                return NonQueryExecutor.ExecuteNonQuery( oleDbCommand );
 
             case ProviderKind.Odbc:
             default:
                 System.Data.Odbc.OdbcCommand odbcCommand = command as System.Data.Odbc.OdbcCommand;
-                return SingletonHolder4003.abms( odbcCommand );
+                return NonQueryExecutor.ExecuteNonQuery( odbcCommand );
         }
     }
 
@@ -196,23 +196,23 @@ internal partial class ProviderGateway
         {
             case ProviderKind.SqlClient:
                 System.Data.SqlClient.SqlCommand sqlCommand = command as System.Data.SqlClient.SqlCommand;
-                SingletonHolder4733.absi( SingletonHolder4773.absq( sqlCommand ) );
+                SqlConnectionOpener.Open( SqlCommandConnectionReader.GetConnection( sqlCommand ) );
 
-                return SingletonHolder4013.abmu( sqlCommand );
+                return ScalarQueryExecutor.ExecuteScalar( sqlCommand );
 
             case ProviderKind.OleDb:
-                if( !PlatformChecker.rlq() )
+                if( !PlatformChecker.IsSupported() )
                 {
                     return null;
                 }
 
                 System.Data.OleDb.OleDbCommand oleDbCommand = command as System.Data.OleDb.OleDbCommand;
-                return SingletonHolder4013.abmu( oleDbCommand );
+                return ScalarQueryExecutor.ExecuteScalar( oleDbCommand );
 
             case ProviderKind.Odbc:
             default:
                 System.Data.Odbc.OdbcCommand odbcCommand = command as System.Data.Odbc.OdbcCommand;
-                return SingletonHolder4013.abmu( odbcCommand );
+                return ScalarQueryExecutor.ExecuteScalar( odbcCommand );
         }
     }
 
@@ -221,19 +221,19 @@ internal partial class ProviderGateway
         switch( provider )
         {
             case ProviderKind.SqlClient:
-                return SingletonHolder4823.abta();
+                return SqlDataAdapterFactory.Create();
 
             case ProviderKind.OleDb:
-                if( !PlatformChecker.rlq() )
+                if( !PlatformChecker.IsSupported() )
                 {
                     return null;
                 }
 
-                return SingletonHolder3653.abka();
+                return OleDbDataAdapterFactory.Create();
 
             case ProviderKind.Odbc:
             default:
-                return SingletonHolder4833.abtc();
+                return OdbcDataAdapterFactory.Create();
         }
     }
 
@@ -242,20 +242,20 @@ internal partial class ProviderGateway
         switch( provider )
         {
             case ProviderKind.SqlClient:
-                connectionString = SingletonHolder4693.absa( connectionString );
-                return SingletonHolder4843.abte( commandText, connectionString );
+                connectionString = SqlConnectionStringNormalizer.Normalize( connectionString );
+                return SqlQueryAdapterFactory.Create( commandText, connectionString );
 
             case ProviderKind.OleDb:
-                if( !PlatformChecker.rlq() )
+                if( !PlatformChecker.IsSupported() )
                 {
                     return null;
                 }
 
-                return SingletonHolder4853.abtg( commandText, connectionString );
+                return OleDbQueryAdapterFactory.Create( commandText, connectionString );
 
             case ProviderKind.Odbc:
             default:
-                return SingletonHolder4863.abti( commandText, connectionString );
+                return OdbcQueryAdapterFactory.Create( commandText, connectionString );
         }
     }
 
@@ -265,58 +265,58 @@ internal partial class ProviderGateway
         {
             case ProviderKind.SqlClient:
                 System.Data.SqlClient.SqlDataAdapter sqlAdapter = adapter as System.Data.SqlClient.SqlDataAdapter;
-                System.Data.SqlClient.SqlCommand selectCommand = SingletonHolder4873.abtk( sqlAdapter );
-                System.Data.SqlClient.SqlConnection selectConnection = ( selectCommand == null ? null : SingletonHolder4883.abtm( selectCommand ) );
+                System.Data.SqlClient.SqlCommand selectCommand = SqlSelectCommandReader.GetSelectCommand( sqlAdapter );
+                System.Data.SqlClient.SqlConnection selectConnection = ( selectCommand == null ? null : SelectCommandConnectionReader.GetConnection( selectCommand ) );
                 if( selectConnection != null )
                 {
-                    SingletonHolder4733.absi( SingletonHolder4773.absq( SingletonHolder4873.abtk( sqlAdapter ) ) );
+                    SqlConnectionOpener.Open( SqlCommandConnectionReader.GetConnection( SqlSelectCommandReader.GetSelectCommand( sqlAdapter ) ) );
                 }
 
-                return SingletonHolder4893.abto( sqlAdapter );
+                return SqlCommandBuilderFactory.Create( sqlAdapter );
 
             case ProviderKind.OleDb:
-                if( !PlatformChecker.rlq() )
+                if( !PlatformChecker.IsSupported() )
                 {
                     return null;
                 }
 
-                return SingletonHolder4903.abtq( (System.Data.OleDb.OleDbDataAdapter)adapter );
+                return OleDbCommandBuilderFactory.Create( (System.Data.OleDb.OleDbDataAdapter)adapter );
 
             case ProviderKind.Odbc:
             default:
-                return SingletonHolder4913.abts( (System.Data.Odbc.OdbcDataAdapter)adapter );
+                return OdbcCommandBuilderFactory.Create( (System.Data.Odbc.OdbcDataAdapter)adapter );
         }
     }
 
     private static string AdjustScript( ScriptMode scriptMode, string text )
     {
-        text = PathNormalizer.sgk( text );
+        text = PathNormalizer.ToLower( text );
 
         if( scriptMode == ScriptMode.Plain )
         {
-            if( SingletonHolder4683.abry( text, StringTable.ouz(11418) ) != -1 )
+            if( SubstringIndexFinder.IndexOf( text, StringTable.ouz(11418) ) != -1 )
             {
-                return StringReplacer.rlw( text, StringTable.ouz(11418), StringTable.ouz(11437) );
+                return StringReplacer.Replace( text, StringTable.ouz(11418), StringTable.ouz(11437) );
             }
-            else if( SingletonHolder4683.abry( text, StringTable.ouz(11213) ) != -1 )
+            else if( SubstringIndexFinder.IndexOf( text, StringTable.ouz(11213) ) != -1 )
             {
-                return StringReplacer.rlw( text, StringTable.ouz(11213), StringTable.ouz(11216) );
+                return StringReplacer.Replace( text, StringTable.ouz(11213), StringTable.ouz(11216) );
             }
-            else if( SingletonHolder4683.abry( text, StringTable.ouz(11230) ) != -1 )
+            else if( SubstringIndexFinder.IndexOf( text, StringTable.ouz(11230) ) != -1 )
             {
-                return StringReplacer.rlw( text, StringTable.ouz(11230), StringTable.ouz(11239) );
+                return StringReplacer.Replace( text, StringTable.ouz(11230), StringTable.ouz(11239) );
             }
-            else if( SingletonHolder4683.abry( text, StringTable.ouz(10863) ) != -1 )
+            else if( SubstringIndexFinder.IndexOf( text, StringTable.ouz(10863) ) != -1 )
             {
-                return StringReplacer.rlw( text, StringTable.ouz(10863), StringTable.ouz(10075) );
+                return StringReplacer.Replace( text, StringTable.ouz(10863), StringTable.ouz(10075) );
             }
-            else if( SingletonHolder4683.abry( text, StringTable.ouz(11239) ) != -1 )
+            else if( SubstringIndexFinder.IndexOf( text, StringTable.ouz(11239) ) != -1 )
             {
-                return StringReplacer.rlw( text, StringTable.ouz(11239), StringTable.ouz(11239) );
+                return StringReplacer.Replace( text, StringTable.ouz(11239), StringTable.ouz(11239) );
             }
-            else if( SingletonHolder4683.abry( text, StringTable.ouz(15988) ) != -1 )
+            else if( SubstringIndexFinder.IndexOf( text, StringTable.ouz(15988) ) != -1 )
             {
-                return StringReplacer.rlw( text, StringTable.ouz(15988), StringTable.ouz(15914) );
+                return StringReplacer.Replace( text, StringTable.ouz(15988), StringTable.ouz(15914) );
             }
         }
 
@@ -332,38 +332,38 @@ internal partial class ProviderGateway
 
         if( provider == ProviderKind.SqlClient )
         {
-            SingletonHolder4733.absi( connection as System.Data.SqlClient.SqlConnection );
+            SqlConnectionOpener.Open( connection as System.Data.SqlClient.SqlConnection );
         }
 
-        System.Data.Common.DbCommand command = SingletonHolder4923.abtu( connection );
+        System.Data.Common.DbCommand command = GatewayCommandFactory.Create( connection );
 
-        System.Text.StringBuilder builder = caw.sxf( MessageFormatter.pgw( StringTable.ouz(16044), header ) );
+        System.Text.StringBuilder builder = ScriptBuilderFactory.Create( MessageFormatter.Format( StringTable.ouz(16044), header ) );
 
         for( int i = 0; i < lines.Length; i++ )
         {
             if( count > 0 )
             {
-                Appender.rpp( builder, StringTable.ouz(15734) );
+                Appender.Append( builder, StringTable.ouz(15734) );
             }
 
-            SingletonHolder4933.abtw( builder, lines[i] );
+            ScriptLineAppender.Append( builder, lines[i] );
 
             count++;
         }
 
-        Appender.rpp( builder, StringTable.ouz(15736) );
+        Appender.Append( builder, StringTable.ouz(15736) );
 
-        SingletonHolder3763.abkw( command, StringConverter.pjs( builder ) );
+        CommandTextWriter.SetCommandText( command, StringConverter.ConvertToString( builder ) );
 
         try
         {
-            SingletonHolder4003.abms( command );
+            NonQueryExecutor.ExecuteNonQuery( command );
 
             result = true;
         }
         catch( System.Exception exception )
         {
-            error = ExceptionMessageFormatter.phu( exception );
+            error = ExceptionMessageFormatter.GetMessage( exception );
         }
 
         return result;
@@ -371,12 +371,12 @@ internal partial class ProviderGateway
 
     public static bool TryExecuteStatement( System.Data.Common.DbConnection connection, string first, string second, string third, string fourth, out string error )
     {
-        return SingletonHolder4943.abty( connection, first, second, third, fourth, string.Empty, out error );
+        return BatchScriptExecutor.TryExecute( connection, first, second, third, fourth, string.Empty, out error );
     }
 
     public static bool TryExecuteBatch( System.Data.Common.DbConnection connection, string first, string second, string third, string fourth, string fifth, out string error )
     {
-        return deo.veu( connection, first, second, third, fourth, fifth, false, out error );
+        return TransactionalBatchExecutor.TryExecute( connection, first, second, third, fourth, fifth, false, out error );
     }
 
     public static bool TryExecuteWithTransaction( System.Data.Common.DbConnection connection, string first, string second, string third, string fourth, string fifth, bool force, out string error )
@@ -392,58 +392,58 @@ internal partial class ProviderGateway
         {
             if( provider == ProviderKind.SqlClient )
             {
-                SingletonHolder4733.absi( connection as System.Data.SqlClient.SqlConnection );
+                SqlConnectionOpener.Open( connection as System.Data.SqlClient.SqlConnection );
             }
 
-            System.Data.Common.DbCommand command = SingletonHolder4923.abtu( connection );
+            System.Data.Common.DbCommand command = GatewayCommandFactory.Create( connection );
 
             if( mode == ScriptMode.Plain )
             {
-                third = SingletonHolder4953.abua( mode, third );
+                third = ScriptAdjuster.Adjust( mode, third );
 
-                if( StringChecker.pfo( fourth ) || force )
+                if( StringChecker.IsNullOrEmpty( fourth ) || force )
                 {
-                    commandText = LogMessageFormatter.rnk( StringTable.ouz(15862), first, second, third );
+                    commandText = LogMessageFormatter.Format( StringTable.ouz(15862), first, second, third );
                 }
                 else
                 {
-                    commandText = FormatHelper.rko( StringTable.ouz(14294), first, second, third, fourth );
+                    commandText = FormatHelper.Format( StringTable.ouz(14294), first, second, third, fourth );
                 }
             }
             else
             {
-                commandText = LogMessageFormatter.rnk( StringTable.ouz(14222), first, second, third );
+                commandText = LogMessageFormatter.Format( StringTable.ouz(14222), first, second, third );
             }
 
-            SingletonHolder3763.abkw( command, commandText );
+            CommandTextWriter.SetCommandText( command, commandText );
 
             try
             {
-                reader = SingletonHolder4963.abuc( command );
+                reader = GatewayReaderExecutor.Execute( command );
             }
             finally
             {
                 if( reader != null )
                 {
-                    SingletonHolder4973.abue( reader );
+                    DataReaderCloser.Close( reader );
                 }
             }
 
-            if( mode == ScriptMode.Batched && !StringChecker.pfo( fourth ) )
+            if( mode == ScriptMode.Batched && !StringChecker.IsNullOrEmpty( fourth ) )
             {
-                commandText = LogMessageFormatter.rnk( StringTable.ouz(14259), first, second, fourth );
+                commandText = LogMessageFormatter.Format( StringTable.ouz(14259), first, second, fourth );
 
-                SingletonHolder3763.abkw( command, commandText );
+                CommandTextWriter.SetCommandText( command, commandText );
 
                 try
                 {
-                    reader = SingletonHolder4963.abuc( command );
+                    reader = GatewayReaderExecutor.Execute( command );
                 }
                 finally
                 {
                     if( reader != null )
                     {
-                        SingletonHolder4973.abue( reader );
+                        DataReaderCloser.Close( reader );
                     }
                 }
             }
@@ -452,7 +452,7 @@ internal partial class ProviderGateway
         }
         catch( System.Exception exception )
         {
-            error = ErrorMessageFormatter.pju( StringTable.ouz(13896), ExceptionMessageFormatter.phu( exception ), commandText );
+            error = ErrorMessageFormatter.Format( StringTable.ouz(13896), ExceptionMessageFormatter.GetMessage( exception ), commandText );
             result = false;
         }
 
@@ -467,22 +467,22 @@ internal partial class ProviderGateway
 
         if( provider == ProviderKind.SqlClient )
         {
-            SingletonHolder4733.absi( connection as System.Data.SqlClient.SqlConnection );
+            SqlConnectionOpener.Open( connection as System.Data.SqlClient.SqlConnection );
         }
 
-        System.Data.Common.DbCommand command = SingletonHolder4923.abtu( connection );
+        System.Data.Common.DbCommand command = GatewayCommandFactory.Create( connection );
 
-        SingletonHolder3763.abkw( command, MessageFormatter.pgw( StringTable.ouz(13371), text ) );
+        CommandTextWriter.SetCommandText( command, MessageFormatter.Format( StringTable.ouz(13371), text ) );
 
         try
         {
-            SingletonHolder4003.abms( command );
+            NonQueryExecutor.ExecuteNonQuery( command );
 
             result = true;
         }
         catch( System.Exception exception )
         {
-            error = ExceptionMessageFormatter.phu( exception );
+            error = ExceptionMessageFormatter.GetMessage( exception );
         }
 
         return result;

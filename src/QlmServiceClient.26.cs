@@ -13,7 +13,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         // Every field of the request is set from a parameter. Many parameters share a type
         // (strings, ints), so swapping two of them at a call site still compiles and sends wrong
         // values.
-        ActivateKeyForUserEx3Request request = ActivateKeyForUserRequestFactory2.quv();
+        ActivateKeyForUserEx3Request request = ActivateKeyForUserRequestFactory2.Create();
         request.AuthHeader = authHeader;
         request.LicenseKey = licenseKey;
         request.UserName = userName;
@@ -28,18 +28,18 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         request.Flags = flags;
         request.IsTrial = isTrial;
         request.Notes = notes;
-        return ActivateKeyForUserEx3Invoker.qut(this, request);
+        return ActivateKeyForUserEx3Invoker.Invoke(this, request);
     }
 
     /// <summary>
-    /// Explicit interface implementations pass ChannelProvider.poq(this) to the invoker, while the
+    /// Explicit interface implementations pass ChannelProvider.GetChannel(this) to the invoker, while the
     /// public wrappers pass the client itself. Keep that difference when adding operations.
     /// EditorBrowsable Advanced hides these members from normal IntelliSense listings.
     /// </summary>
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     Task<ActivateKeyForUserEx4Response> QlmAspService.QlmServiceSoap.ActivateKeyForUserEx4Async(ActivateKeyForUserEx4Request request)
     {
-        return ActivateKeyForUserExInvoker2.qux(ChannelProvider.poq(this), request);
+        return ActivateKeyForUserExInvoker2.Invoke(ChannelProvider.GetChannel(this), request);
     }
 
     /// <summary>
@@ -47,7 +47,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     public Task<ActivateKeyForUserEx4Response> ActivateKeyForUserEx5(LoginSettings authHeader, string licenseKey, string userName, string machineId, string email, int seatCount, int majorVersion, int minorVersion, string productCode, string productEdition, string comment, int flags, bool isTrial, string notes, bool isOffline)
     {
-        ActivateKeyForUserEx4Request request = ActivateKeyForUserExFactory.quz();
+        ActivateKeyForUserEx4Request request = ActivateKeyForUserExFactory.Create();
         request.AuthHeader = authHeader;
         request.LicenseKey = licenseKey;
         request.UserName = userName;
@@ -65,13 +65,13 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         // IsOffline is the only field this wrapper sets beyond the Ex4-named wrapper, so the two
         // differ in just this flag.
         request.IsOffline = isOffline;
-        return ActivateKeyForUserExInvoker2.qux(this, request);
+        return ActivateKeyForUserExInvoker2.Invoke(this, request);
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     Task<ActivateKeyForUserEx5Response> QlmAspService.QlmServiceSoap.ActivateKeyForUserEx5Async(ActivateKeyForUserEx5Request request)
     {
-        return ActivateKeyForUser5Invoker.qvb(ChannelProvider.poq(this), request);
+        return ActivateKeyForUser5Invoker.Invoke(ChannelProvider.GetChannel(this), request);
     }
 
     /// <summary>
@@ -80,7 +80,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     public Task<ActivateKeyForUserEx5Response> ActivateKeyForUserEx6(LoginSettings authHeader, string licenseKey, string userName, string machineId, string email, int seatCount, int majorVersion, int minorVersion, string productCode, string productEdition, string comment, int flags, bool isTrial, string notes, bool isOffline, string signature)
     {
-        ActivateKeyForUserEx5Request request = ActivateKeyForUser5Factory.qvd();
+        ActivateKeyForUserEx5Request request = ActivateKeyForUser5Factory.Create();
         request.AuthHeader = authHeader;
         request.LicenseKey = licenseKey;
         request.UserName = userName;
@@ -97,13 +97,13 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         request.Notes = notes;
         request.IsOffline = isOffline;
         request.Signature = signature;
-        return ActivateKeyForUser5Invoker.qvb(this, request);
+        return ActivateKeyForUser5Invoker.Invoke(this, request);
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     Task<ActivateLicenseKeyFromArgsResponse> QlmAspService.QlmServiceSoap.ActivateLicenseKeyFromArgsAsync(ActivateLicenseKeyFromArgsRequest request)
     {
-        return ActivateLicenseKeyFromArgsInvoker.qvf(ChannelProvider.poq(this), request);
+        return ActivateLicenseKeyFromArgsInvoker.Invoke(ChannelProvider.GetChannel(this), request);
     }
 
     /// <summary>
@@ -112,17 +112,17 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     public Task<ActivateLicenseKeyFromArgsResponse> ActivateLicenseKeyFromArgs(LoginSettings authHeader, string licenseKey, ArgumentEnvelope options)
     {
-        ActivateLicenseKeyFromArgsRequest request = ActivateLicenseKeyFromArgsFactory.qvh();
+        ActivateLicenseKeyFromArgsRequest request = ActivateLicenseKeyFromArgsFactory.Create();
         request.AuthHeader = authHeader;
         request.LicenseKey = licenseKey;
         request.Options = options;
-        return ActivateLicenseKeyFromArgsInvoker.qvf(this, request);
+        return ActivateLicenseKeyFromArgsInvoker.Invoke(this, request);
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     Task<ReactivateLicenseResponse> QlmAspService.QlmServiceSoap.ReactivateLicenseAsync(ReactivateLicenseRequest request)
     {
-        return ReactivateLicenseInvoker.qvj(ChannelProvider.poq(this), request);
+        return ReactivateLicenseInvoker.Invoke(ChannelProvider.GetChannel(this), request);
     }
 
     /// <summary>
@@ -131,7 +131,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     public Task<ReactivateLicenseResponse> ReactivateLicense(LoginSettings session, string licenseKey, string machineId, int majorVersion, int minorVersion, int buildNumber)
     {
-        ReactivateLicenseRequest request = ReactivateLicenseFactory.qvl();
+        ReactivateLicenseRequest request = ReactivateLicenseFactory.Create();
         request.Session = session;
         request.LicenseKey = licenseKey;
         request.MachineId = machineId;
@@ -140,13 +140,13 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         // The reactivation calls send BuildNumber as well as major and minor version. The
         // activation calls never send it.
         request.BuildNumber = buildNumber;
-        return ReactivateLicenseInvoker.qvj(this, request);
+        return ReactivateLicenseInvoker.Invoke(this, request);
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     Task<ReactivateLicenseExResponse> QlmAspService.QlmServiceSoap.ReactivateLicenseExAsync(ReactivateLicenseExRequest request)
     {
-        return ReactivateLicenseExInvoker.qvn(ChannelProvider.poq(this), request);
+        return ReactivateLicenseExInvoker.Invoke(ChannelProvider.GetChannel(this), request);
     }
 
     /// <summary>
@@ -155,7 +155,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     public Task<ReactivateLicenseExResponse> ReactivateLicenseEx(LoginSettings session, string productKey, string computerName, int majorVersion, int minorVersion, int buildNumber, string clientTag)
     {
-        ReactivateLicenseExRequest request = ReactivateLicenseExFactory.qvp();
+        ReactivateLicenseExRequest request = ReactivateLicenseExFactory.Create();
         request.Session = session;
         request.ProductKey = productKey;
         request.ComputerName = computerName;
@@ -163,13 +163,13 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         request.MinorVersion = minorVersion;
         request.BuildNumber = buildNumber;
         request.ClientTag = clientTag;
-        return ReactivateLicenseExInvoker.qvn(this, request);
+        return ReactivateLicenseExInvoker.Invoke(this, request);
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     Task<ReactivateLicenseEx2Response> QlmAspService.QlmServiceSoap.ReactivateLicenseEx2Async(ReactivateLicenseEx2Request request)
     {
-        return ReactivateLicenseEx2Invoker.qvr(ChannelProvider.poq(this), request);
+        return ReactivateLicenseEx2Invoker.Invoke(ChannelProvider.GetChannel(this), request);
     }
 
     /// <summary>
@@ -179,7 +179,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     public Task<ReactivateLicenseEx2Response> ReactivateLicenseEx2(LoginSettings session, string licenseKey, string machineId, string computerName, int majorVersion, int minorVersion, int buildNumber, string productKey, string email)
     {
-        ReactivateLicenseEx2Request request = ReactivateLicenseEx2Factory.qvt();
+        ReactivateLicenseEx2Request request = ReactivateLicenseEx2Factory.Create();
         request.Session = session;
         request.LicenseKey = licenseKey;
         request.MachineId = machineId;
@@ -189,6 +189,6 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         request.BuildNumber = buildNumber;
         request.ProductKey = productKey;
         request.Email = email;
-        return ReactivateLicenseEx2Invoker.qvr(this, request);
+        return ReactivateLicenseEx2Invoker.Invoke(this, request);
     }
 }

@@ -11,10 +11,6 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
         internal static QlmAspService.QlmServiceSoap GetChannel(QlmServiceClient client) {
             return client.Channel;
         }
-        
-        internal static QlmAspService.QlmServiceSoap poq(QlmServiceClient client) {
-            return client.Channel;
-        }
     }
 
     
@@ -23,7 +19,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ActivateKeyForUser5Factory {
         
-        internal static ActivateKeyForUserEx5Request qvd() {
+        internal static ActivateKeyForUserEx5Request Create() {
             return new ActivateKeyForUserEx5Request();
         }
     }
@@ -33,7 +29,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ActivateKeyForUser5Invoker {
         
-        internal static System.Threading.Tasks.Task<ActivateKeyForUserEx5Response> qvb(QlmAspService.QlmServiceSoap service, ActivateKeyForUserEx5Request request) {
+        internal static System.Threading.Tasks.Task<ActivateKeyForUserEx5Response> Invoke(QlmAspService.QlmServiceSoap service, ActivateKeyForUserEx5Request request) {
             return service.ActivateKeyForUserEx5Async(request);
         }
     }
@@ -43,7 +39,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ActivateKeyForUserEx3Invoker {
         
-        internal static System.Threading.Tasks.Task<ActivateKeyForUserEx3Response> qut(QlmAspService.QlmServiceSoap service, ActivateKeyForUserEx3Request request) {
+        internal static System.Threading.Tasks.Task<ActivateKeyForUserEx3Response> Invoke(QlmAspService.QlmServiceSoap service, ActivateKeyForUserEx3Request request) {
             return service.ActivateKeyForUserEx3Async(request);
         }
     }
@@ -53,7 +49,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ActivateKeyForUserExFactory {
         
-        internal static ActivateKeyForUserEx4Request quz() {
+        internal static ActivateKeyForUserEx4Request Create() {
             return new ActivateKeyForUserEx4Request();
         }
     }
@@ -63,7 +59,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ActivateKeyForUserExInvoker2 {
         
-        internal static System.Threading.Tasks.Task<ActivateKeyForUserEx4Response> qux(QlmAspService.QlmServiceSoap service, ActivateKeyForUserEx4Request request) {
+        internal static System.Threading.Tasks.Task<ActivateKeyForUserEx4Response> Invoke(QlmAspService.QlmServiceSoap service, ActivateKeyForUserEx4Request request) {
             return service.ActivateKeyForUserEx4Async(request);
         }
     }
@@ -73,7 +69,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ActivateKeyForUserRequestFactory2 {
         
-        internal static ActivateKeyForUserEx3Request quv() {
+        internal static ActivateKeyForUserEx3Request Create() {
             return new ActivateKeyForUserEx3Request();
         }
     }
@@ -93,7 +89,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ActivateLicenseKeyFromArgsFactory {
         
-        internal static ActivateLicenseKeyFromArgsRequest qvh() {
+        internal static ActivateLicenseKeyFromArgsRequest Create() {
             return new ActivateLicenseKeyFromArgsRequest();
         }
     }
@@ -103,7 +99,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ActivateLicenseKeyFromArgsInvoker {
         
-        internal static System.Threading.Tasks.Task<ActivateLicenseKeyFromArgsResponse> qvf(QlmAspService.QlmServiceSoap service, ActivateLicenseKeyFromArgsRequest request) {
+        internal static System.Threading.Tasks.Task<ActivateLicenseKeyFromArgsResponse> Invoke(QlmAspService.QlmServiceSoap service, ActivateLicenseKeyFromArgsRequest request) {
             return service.ActivateLicenseKeyFromArgsAsync(request);
         }
     }
@@ -283,7 +279,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ReactivateLicenseEx2Factory {
         
-        internal static ReactivateLicenseEx2Request qvt() {
+        internal static ReactivateLicenseEx2Request Create() {
             return new ReactivateLicenseEx2Request();
         }
     }
@@ -293,7 +289,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ReactivateLicenseEx2Invoker {
         
-        internal static System.Threading.Tasks.Task<ReactivateLicenseEx2Response> qvr(QlmAspService.QlmServiceSoap service, ReactivateLicenseEx2Request request) {
+        internal static System.Threading.Tasks.Task<ReactivateLicenseEx2Response> Invoke(QlmAspService.QlmServiceSoap service, ReactivateLicenseEx2Request request) {
             return service.ReactivateLicenseEx2Async(request);
         }
     }
@@ -303,7 +299,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ReactivateLicenseExFactory {
         
-        internal static ReactivateLicenseExRequest qvp() {
+        internal static ReactivateLicenseExRequest Create() {
             return new ReactivateLicenseExRequest();
         }
     }
@@ -313,7 +309,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ReactivateLicenseExInvoker {
         
-        internal static System.Threading.Tasks.Task<ReactivateLicenseExResponse> qvn(QlmAspService.QlmServiceSoap service, ReactivateLicenseExRequest request) {
+        internal static System.Threading.Tasks.Task<ReactivateLicenseExResponse> Invoke(QlmAspService.QlmServiceSoap service, ReactivateLicenseExRequest request) {
             return service.ReactivateLicenseExAsync(request);
         }
     }
@@ -323,7 +319,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ReactivateLicenseFactory {
         
-        internal static ReactivateLicenseRequest qvl() {
+        internal static ReactivateLicenseRequest Create() {
             return new ReactivateLicenseRequest();
         }
     }
@@ -333,7 +329,7 @@ public partial class QlmServiceClient : System.ServiceModel.ClientBase<QlmAspSer
     /// </summary>
     private static class ReactivateLicenseInvoker {
         
-        internal static System.Threading.Tasks.Task<ReactivateLicenseResponse> qvj(QlmAspService.QlmServiceSoap service, ReactivateLicenseRequest request) {
+        internal static System.Threading.Tasks.Task<ReactivateLicenseResponse> Invoke(QlmAspService.QlmServiceSoap service, ReactivateLicenseRequest request) {
             return service.ReactivateLicenseAsync(request);
         }
     }

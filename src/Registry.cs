@@ -14,8 +14,8 @@ internal static class ShellAssociations
     {
         string command = string.Empty;
         arguments = string.Empty;
-        string extension = PathBuilder.sgi(fileName);
-        string normalized = PathNormalizer.sgk(extension);
+        string extension = PathBuilder.GetExtension(fileName);
+        string normalized = PathNormalizer.Normalize(extension);
 
         if (normalized == StringTable.ouz(19959))
         {
@@ -81,9 +81,9 @@ internal static class ShellAssociations
         #endregion
 
         #region 2
-        if (!string.IsNullOrEmpty(value) && File.Exists(value) && !PathNormalizer.sgk(value).EndsWith(StringTable.ouz(17047)))
+        if (!string.IsNullOrEmpty(value) && File.Exists(value) && !PathNormalizer.Normalize(value).EndsWith(StringTable.ouz(17047)))
         {
-            if (PathNormalizer.sgk(value).EndsWith(StringTable.ouz(17050)))
+            if (PathNormalizer.Normalize(value).EndsWith(StringTable.ouz(17050)))
             {
                 return null;
             }
@@ -255,7 +255,7 @@ internal class DeviceRecord
                     }
                     else
                     {
-                        record.Model = KeyNormalizer.scj(processId.ToString()!);
+                        record.Model = KeyNormalizer.Trim(processId.ToString()!);
                     }
                     break;
                 }

@@ -18,9 +18,9 @@ class RegistryHelper
 		{
 			// The subkey is opened writable for the whole subtree because the value is written
 			// into it directly.
-			RegistryKey subKey = hds.adcw(key, subKeyName, RegistryKeyPermissionCheck.ReadWriteSubTree);
+			RegistryKey subKey = RegistrySubKeyPermissionOpener.OpenSubKey(key, subKeyName, RegistryKeyPermissionCheck.ReadWriteSubTree);
 			if (subKey != null)
-				return hdt.adcy(subKey, valueName, value);
+				return RegistryObjectValueSetter.TrySetObjectValue(subKey, valueName, value);
 		}
 		catch (System.Security.SecurityException)
 		{
@@ -59,7 +59,7 @@ class RegistryHelper
 				int isOtherType;
 				// Values of one specific type are converted to an int before writing, and all
 				// other types are stored as given.
-				if (EmptyStringChecker.phe(StringConverter.pjs(TypeGetter.srm(value)), StringTable.ouz(54535)))
+				if (EmptyStringChecker.AreEqual(StringConverter.GetStringValue(TypeGetter.GetObjectType(value)), StringTable.ouz(54535)))
 				{
 					isOtherType = 0;
 				}
@@ -69,12 +69,12 @@ class RegistryHelper
 				}
 				if (isOtherType != 0)
 				{
-					hdu.adda(key, valueName, value);
+					RegistryNamedValueWriter.SetValue(key, valueName, value);
 				}
 				else
 				{
-					converted = SingletonHolder3013.abfc(value);
-					hdu.adda(key, valueName, converted);
+					converted = Int32ValueConverter.ToInt32(value);
+					RegistryNamedValueWriter.SetValue(key, valueName, converted);
 				}
 				// Set only after the write returns, so any exception leaves the result false.
 				result = true;
@@ -95,7 +95,7 @@ class RegistryHelper
 	public static object GetObjectValue(RegistryKey key, string subKeyName, string valueName)
 	{
 		// Opened read-only (false), so reading never needs write access.
-		RegistryKey subKey = agi.pia(key, subKeyName, false);
+		RegistryKey subKey = RegistryWritableSubKeyOpener.OpenSubKey(key, subKeyName, false);
 		int missing;
 		if (subKey != null)
 		{
@@ -107,16 +107,16 @@ class RegistryHelper
 		}
 		if (missing == 0)
 		{
-			return hdv.addc(subKey, valueName);
+			return RegistryNamedValueGetter.GetValue(subKey, valueName);
 		}
 		return null;
 	}
 	[System.Runtime.Versioning.SupportedOSPlatform("windows")]
-	public static RegistryKey OpenSubKey(RegistryKey key, string subKeyName) => ahi.pka(key, subKeyName);
+	public static RegistryKey OpenSubKey(RegistryKey key, string subKeyName) => RegistryReadOnlySubKeyOpener.OpenSubKey(key, subKeyName);
 	[System.Runtime.Versioning.SupportedOSPlatform("windows")]
 	public static object GetKeyData(RegistryKey key, string subKeyName)
 	{
-		return bie.rls(key, subKeyName);
+		return RegistrySubKeyDefaultValueReader.GetObjectValue(key, subKeyName);
 	}
 	[System.Runtime.Versioning.SupportedOSPlatform("windows")]
 	public static string GetStringValue(RegistryKey key, string subKeyName, string valueName)
@@ -124,9 +124,9 @@ class RegistryHelper
 		// Any exception, not just access errors, turns into an empty string.
 		try
 		{
-			RegistryKey subKey = ahi.pka(key, subKeyName);
+			RegistryKey subKey = RegistryReadOnlySubKeyOpener.OpenSubKey(key, subKeyName);
 			if (subKey != null)
-				return hdw.adde(subKey, valueName);
+				return RegistryStringValueGetter.GetStringOrEmpty(subKey, valueName);
 		}
 		catch
 		{
@@ -139,7 +139,7 @@ class RegistryHelper
 		string text = string.Empty;
 		// The cast throws if the stored value exists but is not a string, and only a missing value
 		// becomes empty.
-		text = (string)hdv.addc(key, valueName);
+		text = (string)RegistryNamedValueGetter.GetValue(key, valueName);
 		if ((text == null ? 0 : 1) == 0)
 		{
 			text = string.Empty;
@@ -149,7 +149,7 @@ class RegistryHelper
 	[System.Runtime.Versioning.SupportedOSPlatform("windows")]
 	public static int GetIntValueAt(RegistryKey key, string subKeyName, string valueName, int defaultValue)
 	{
-		RegistryKey subKey = ahi.pka(key, subKeyName);
+		RegistryKey subKey = RegistryReadOnlySubKeyOpener.OpenSubKey(key, subKeyName);
 		int missing;
 		if (subKey != null)
 		{
@@ -161,7 +161,7 @@ class RegistryHelper
 		}
 		if (missing == 0)
 		{
-			return hdx.addg(subKey, valueName, defaultValue);
+			return RegistryIntValueGetter.GetIntOrDefault(subKey, valueName, defaultValue);
 		}
 		return defaultValue;
 	}
@@ -169,7 +169,7 @@ class RegistryHelper
 	public static int GetIntOrDefault(RegistryKey key, string valueName, int defaultValue)
 	{
 		int result = defaultValue;
-		object stored = hdv.addc(key, valueName);
+		object stored = RegistryNamedValueGetter.GetValue(key, valueName);
 		int missing;
 		if (stored != null)
 		{
@@ -194,12 +194,12 @@ class RegistryHelper
 	[System.Runtime.Versioning.SupportedOSPlatform("windows")]
 	public static int GetIntValue(RegistryKey key, string valueName)
 	{
-		return hdx.addg(key, valueName, 0);
+		return RegistryIntValueGetter.GetIntOrDefault(key, valueName, 0);
 	}
 	[System.Runtime.Versioning.SupportedOSPlatform("windows")]
 	public static bool GetBoolValueAt(RegistryKey key, string subKeyName, string valueName, bool defaultValue)
 	{
-		RegistryKey subKey = ahi.pka(key, subKeyName);
+		RegistryKey subKey = RegistryReadOnlySubKeyOpener.OpenSubKey(key, subKeyName);
 		int missing;
 		if (subKey != null)
 		{
@@ -211,7 +211,7 @@ class RegistryHelper
 		}
 		if (missing == 0)
 		{
-			return hdy.addi(subKey, valueName, defaultValue);
+			return RegistryBoolValueGetter.GetBoolOrDefault(subKey, valueName, defaultValue);
 		}
 		return defaultValue;
 	}
@@ -219,7 +219,7 @@ class RegistryHelper
 	public static bool GetBoolOrDefault(RegistryKey key, string valueName, bool defaultValue)
 	{
 		bool result = defaultValue;
-		object stored = hdv.addc(key, valueName);
+		object stored = RegistryNamedValueGetter.GetValue(key, valueName);
 		int missing;
 		if (stored != null)
 		{
@@ -233,7 +233,7 @@ class RegistryHelper
 		{
 			// The stored object goes through a conversion, so non-bool values can still produce a
 			// result.
-			result = hdz.addk(stored);
+			result = RegistryStoredBoolConverter.ToBoolean(stored);
 		}
 		return result;
 	}
@@ -241,7 +241,7 @@ class RegistryHelper
 	public static void SetStringValue(RegistryKey key, string subKeyName, string value)
 	{
 		// Opened writable because the value is written into this subkey.
-		RegistryKey subKey = agi.pia(key, subKeyName, true);
+		RegistryKey subKey = RegistryWritableSubKeyOpener.OpenSubKey(key, subKeyName, true);
 		int missing;
 		if (subKey != null)
 		{
@@ -253,7 +253,7 @@ class RegistryHelper
 		}
 		if (missing == 0)
 		{
-			hea.addm(subKey, value);
+			RegistryDefaultValueWriter.SetDefaultValue(subKey, value);
 		}
 	}
 	[System.Runtime.Versioning.SupportedOSPlatform("windows")]
@@ -272,7 +272,7 @@ class RegistryHelper
 		{
 			int subKeyMissing;
 			// The existence check makes deleting a missing subkey a no-op instead of an error.
-			if (agi.pia(key, subKeyName, false) != null)
+			if (RegistryWritableSubKeyOpener.OpenSubKey(key, subKeyName, false) != null)
 			{
 				subKeyMissing = 0;
 			}
@@ -282,7 +282,7 @@ class RegistryHelper
 			}
 			if (subKeyMissing == 0)
 			{
-				agj.pic(key, subKeyName);
+				RegistrySubKeyRemover.DeleteSubKey(key, subKeyName);
 			}
 		}
 	}
@@ -303,10 +303,10 @@ class RegistryHelper
 		}
 		if (isNull == 0)
 		{
-			typeName = StringConverter.pjs(TypeGetter.srm(value));
+			typeName = StringConverter.GetStringValue(TypeGetter.GetObjectType(value));
 		}
 		int isFirstType;
-		if (EmptyStringChecker.phe(typeName, StringTable.ouz(54507)))
+		if (EmptyStringChecker.AreEqual(typeName, StringTable.ouz(54507)))
 		{
 			isFirstType = 0;
 		}
@@ -329,13 +329,13 @@ class RegistryHelper
 			}
 			if (valueMissing == 0)
 			{
-				text = MessageFormatter.pgw(StringTable.ouz(60505), value);
+				text = MessageFormatter.Format(StringTable.ouz(60505), value);
 			}
 		}
 		else
 		{
 			int isSecondType;
-			if (EmptyStringChecker.phe(typeName, StringTable.ouz(54327)))
+			if (EmptyStringChecker.AreEqual(typeName, StringTable.ouz(54327)))
 			{
 				isSecondType = 0;
 			}
@@ -356,13 +356,13 @@ class RegistryHelper
 				}
 				if (valueMissing == 0)
 				{
-					text = StringConverter.pjs(value);
+					text = StringConverter.GetStringValue(value);
 				}
 			}
 			else
 			{
 				int isThirdType;
-				if (EmptyStringChecker.phe(typeName, StringTable.ouz(60516)))
+				if (EmptyStringChecker.AreEqual(typeName, StringTable.ouz(60516)))
 				{
 					isThirdType = 0;
 				}
@@ -372,12 +372,12 @@ class RegistryHelper
 				}
 				if (isThirdType == 0)
 				{
-					text = heb.addo(value);
+					text = RegistryBinaryHexFormatter.BytesToHexString(value);
 				}
 				else
 				{
 					int isFourthType;
-					if (EmptyStringChecker.phe(typeName, StringTable.ouz(60171)))
+					if (EmptyStringChecker.AreEqual(typeName, StringTable.ouz(60171)))
 					{
 						isFourthType = 0;
 					}
@@ -387,7 +387,7 @@ class RegistryHelper
 					}
 					if (isFourthType == 0)
 					{
-						text = hec.addq(value);
+						text = RegistryMultiStringFormatter.ArrayToString(value);
 					}
 				}
 			}
@@ -400,17 +400,17 @@ class RegistryHelper
 		byte[] bytes = (byte[])value;
 		// Each byte adds its own formatted text, so the output is built piece by piece in array
 		// order.
-		int length = ArrayCounter.sqi(bytes, 0);
+		int length = ArrayCounter.GetLength(bytes, 0);
 		for (int index = 0; index < length; index++)
 		{
-			string hex = MessageFormatter.pgw(StringTable.ouz(59908), fpm.aaam(ref bytes[index], StringTable.ouz(59951)));
-			text = StringAppender.pgy(text, hex);
+			string hex = MessageFormatter.Format(StringTable.ouz(59908), RegistryByteHexFormatter.Format(ref bytes[index], StringTable.ouz(59951)));
+			text = StringAppender.Append(text, hex);
 		}
 		return text;
 	}
 	public static byte[] HexStringToBytes(string hex)
 	{
-		int length = Measure.ran(hex);
+		int length = Measure.Length(hex);
 		// Input shorter than two characters returns null, not an empty array.
 		if (length < 2)
 		{
@@ -421,8 +421,8 @@ class RegistryHelper
 		// Each pair of characters becomes one byte, so "0AFF" gives two bytes.
 		for (int position = 0; position < length; position += 2)
 		{
-			int number = hed.adds(ContentTruncator.rap(hex, position, 2), System.Globalization.NumberStyles.AllowHexSpecifier);
-			bytes[index] = SharedInstanceHolder011.abzy(number);
+			int number = RegistryHexByteParser.Parse(ContentTruncator.SafeSubstring(hex, position, 2), System.Globalization.NumberStyles.AllowHexSpecifier);
+			bytes[index] = RegistryByteNarrower.ToByte(number);
 			index++;
 		}
 		return bytes;
@@ -431,10 +431,10 @@ class RegistryHelper
 	{
 		string text = string.Empty;
 		System.Array items = (System.Array)value;
-		for (int index = 0; index < hef.addw(items); index++)
+		for (int index = 0; index < RegistryArrayLengthGetter.GetLength(items); index++)
 		{
 			string previous = text;
-			object item = hee.addu(items, index);
+			object item = RegistryArrayItemGetter.GetValue(items, index);
 			string itemText;
 			if ((item == null ? 0 : 1) == 0)
 			{
@@ -442,12 +442,12 @@ class RegistryHelper
 			}
 			else
 			{
-				itemText = StringConverter.pjs(item);
+				itemText = StringConverter.GetStringValue(item);
 			}
-			text = StringAppender.pgy(previous, itemText);
+			text = StringAppender.Append(previous, itemText);
 			// The delimiter follows every item, including the last, and a null item adds only the
 			// delimiter.
-			text = StringAppender.pgy(text, StringTable.ouz(60036));
+			text = StringAppender.Append(text, StringTable.ouz(60036));
 		}
 		return text;
 	}
@@ -457,26 +457,26 @@ class RegistryHelper
 		int count = 0;
 		// The first pass only counts delimiters to size the array. Text after the last delimiter
 		// gets no slot.
-		while ((position = heg.addy(text, StringTable.ouz(59727), position)) != -1)
+		while ((position = RegistryOrdinalTextSearch.IndexOf(text, StringTable.ouz(59727), position)) != -1)
 		{
 			count++;
 			position++;
 		}
-		System.Array parts = SingletonHolder2183.aays(TypeHandleProvider.pdu(typeof(string).TypeHandle), count);
+		System.Array parts = RegistryStringArrayFactory.CreateInstance(TypeHandleProvider.GetTypeFromHandle(typeof(string).TypeHandle), count);
 		count = 0;
 		position = 0;
 		int start = 0;
-		while ((position = heg.addy(text, StringTable.ouz(59727), position)) != -1)
+		while ((position = RegistryOrdinalTextSearch.IndexOf(text, StringTable.ouz(59727), position)) != -1)
 		{
-			string part = ContentTruncator.rap(text, start, position - start);
+			string part = ContentTruncator.SafeSubstring(text, start, position - start);
 			// The step is the full delimiter length so that the next search starts after it.
-			position += heh.adea(StringTable.ouz(59727));
+			position += RegistryTextLengthGetter.GetLength(StringTable.ouz(59727));
 			start = position;
 			// Empty parts leave their slot null, but count still advances so each part keeps its
 			// position.
-			if (Measure.ran(part) > 0)
+			if (Measure.Length(part) > 0)
 			{
-				SingletonHolder1323.aasc(parts, part, count);
+				RegistryArrayItemSetter.SetValue(parts, part, count);
 			}
 			count++;
 		}

@@ -14,9 +14,9 @@ internal class SecretCache
         // the other.
         if (luc == null)
         {
-            luc = SingletonHolder066.Decrypt(StringTable.Get(23770),
-                CustomerQueryBuilder.GetProtectedRegKeyString(GetCipherIv.Resolve(SingletonHolder063.GetInstance()),
-                GetCipherIv.Resolve(SingletonHolder064.GetInstance()), GetCipherIv.Resolve(SingletonHolder065.GetInstance())),
+            luc = SecureStringDecryptor.Decrypt(StringTable.Get(23770),
+                CustomerQueryBuilder.GetProtectedRegKeyString(GetCipherIv.Resolve(ProtectedRegKeyFirstPart.GetInstance()),
+                GetCipherIv.Resolve(ProtectedRegKeySecondPart.GetInstance()), GetCipherIv.Resolve(ProtectedRegKeyThirdPart.GetInstance())),
                 EncodingProvider.GetEncoding());
         }
 
@@ -28,13 +28,13 @@ internal class SecretCache
         IntPtr ptr = IntPtr.Zero;
         try
         {
-            ptr = SingletonHolder067.Allocate(ss);
-            return SingletonHolder068.Read(ptr);
+            ptr = SecureStringGlobalAllocator.Allocate(ss);
+            return GlobalUnicodeStringReader.Read(ptr);
         }
         finally
         {
             // Runs even when Allocate throws, so Free must accept IntPtr.Zero.
-            SingletonHolder069.Free(ptr);
+            GlobalUnicodeMemoryFreer.Free(ptr);
         }
     }
 }

@@ -25,8 +25,8 @@ internal static partial class SessionInterop
     {
         IntPtr intPtr = IntPtr.Zero;
         uint num = default(uint);
-        WtsQueryNative.srs(IntPtr.Zero, currentSession, WtsInfoClass.ClientProtocolType, ref intPtr, ref num);
-        int protocol = SessionIdReader.soq(intPtr);
+        WtsQueryNative.QuerySessionInformation(IntPtr.Zero, currentSession, WtsInfoClass.ClientProtocolType, ref intPtr, ref num);
+        int protocol = SessionIdReader.ReadInt32(intPtr);
         // Protocol values 1 and 2 count as remote; any other value, including 0, means the session
         // is not remote.
         return protocol == 1 || protocol == 2;
@@ -36,8 +36,8 @@ internal static partial class SessionInterop
     {
         IntPtr intPtr = IntPtr.Zero;
         uint num = default(uint);
-        WtsQueryNative.srs(IntPtr.Zero, currentSession, WtsInfoClass.SessionIdInfo, ref intPtr, ref num);
-        return SessionIdReader.soq(intPtr);
+        WtsQueryNative.QuerySessionInformation(IntPtr.Zero, currentSession, WtsInfoClass.SessionIdInfo, ref intPtr, ref num);
+        return SessionIdReader.ReadInt32(intPtr);
     }
 
     public static string GetClientName()
@@ -45,53 +45,53 @@ internal static partial class SessionInterop
         uint num = default(uint);
         IntPtr intPtr = IntPtr.Zero;
         string text = "";
-        WtsQueryNative.srs(IntPtr.Zero, -1, WtsInfoClass.ClientName, ref intPtr, ref num);
-        text = ClientNameReader.soo(intPtr);
+        WtsQueryNative.QuerySessionInformation(IntPtr.Zero, -1, WtsInfoClass.ClientName, ref intPtr, ref num);
+        text = ClientNameReader.PtrToStringAnsi(intPtr);
         return text;
     }
 
     public static int LoadSessionTable(out Hashtable table)
     {
-        table = ServerHandleProvider.sru();
+        table = ServerHandleProvider.Create();
         // Only the first entry of the returned array is used as the current user.
-        string currentUser = ResolveSettingName.pjq(SessionArrayProvider.srw()[0]);
+        string currentUser = ResolveSettingName.Resolve(SessionArrayProvider.GetCurrentUserNames()[0]);
         // When the current user equals this fixed string, the table is left as it is and 1 is
         // returned without scanning processes.
-        if (Matcher.pjm(currentUser, StringTable.ouz(30436), true) == 0)
+        if (Matcher.Compare(currentUser, StringTable.ouz(30436), true) == 0)
         {
             return 1;
         }
-        ProcessInfo[] processes = CacheLoader.sry();
+        ProcessInfo[] processes = CacheLoader.LoadSessions();
         for (int i = 0; i < processes.Length; i++)
         {
             ProcessInfo process = processes[i];
             // Only entries whose account differs from the current user are added, so the table
             // holds other users' sessions.
-            if (Matcher.pjm(RecordSidSource.ssa(process), currentUser, true) != 0)
+            if (Matcher.Compare(RecordSidSource.GetParentAccount(process), currentUser, true) != 0)
             {
-                string key = ErrorMessageFormatter.pju(StringTable.ouz(30447), RecordNameSource.ssc(process), (object)RecordTagSource.sse(process));
+                string key = ErrorMessageFormatter.Format(StringTable.ouz(30447), RecordNameSource.GetProcessName(process), (object)RecordTagSource.GetProcessId(process));
                 // Entries whose key is already in the table are skipped, so the first entry with a
                 // given key is kept.
-                if (!KeyLookup.ssg(table, key))
+                if (!KeyLookup.ContainsKey(table, key))
                 {
-                    StoreWriter2.ssi(table, key, process);
+                    StoreWriter2.Add(table, key, process);
                 }
             }
         }
-        return CountReader.ssk(table);
+        return CountReader.GetCount(table);
     }
 
     [SecuritySafeCritical]
     public static ProcessInfo[] EnumerateSessions()
     {
-        List<ProcessInfo> list = ListBuilder.ssm();
+        List<ProcessInfo> list = ListBuilder.Create();
         IntPtr ptr = IntPtr.Zero;
         // Count starts at -1, so if the call leaves it unchanged the loop does not run.
         int count = -1;
         IntPtr buffer = IntPtr.Zero;
         try
         {
-            bool enumerated = WtsEnumerator.sso(0, 0, 1, ref ptr, ref count);
+            bool enumerated = WtsEnumerator.EnumerateProcesses(0, 0, 1, ref ptr, ref count);
             // Keeps the start of the block separately because ptr is moved forward in the loop,
             // and only the start may be passed to the release call.
             buffer = ptr;
@@ -99,18 +99,18 @@ internal static partial class SessionInterop
             {
                 for (int i = 0; i < count; i++)
                 {
-                    SessionInfo info = (SessionInfo)PtrConverter.ssq(ptr, TypeHandleProvider.pdu(typeof(SessionInfo).TypeHandle));
+                    SessionInfo info = (SessionInfo)PtrConverter.PtrToStructure(ptr, TypeHandleProvider.GetTypeFromHandle(typeof(SessionInfo).TypeHandle));
                     int sessionId = info.SessionId;
                     int state = info.State;
                     string userName = "";
                     string domainName = "";
                     SID_NAME_USE use = default(SID_NAME_USE);
-                    string stationName = StringFromPointer.sss(info.WinStationNamePointer);
-                    AccountLookup.ssu(info.SidPointer, ref userName, ref domainName, ref use);
-                    SessionWriter.ssy(list, RecordFormatter.ssw(sessionId, state, stationName, userName, domainName, use.ToString()));
+                    string stationName = StringFromPointer.PtrToStringUni(info.WinStationNamePointer);
+                    AccountLookup.Lookup(info.SidPointer, ref userName, ref domainName, ref use);
+                    SessionWriter.Add(list, RecordFormatter.Create(sessionId, state, stationName, userName, domainName, use.ToString()));
                     // Steps to the next entry by the size of SessionInfo, so the loop reads count
                     // entries laid out back to back from the first one.
-                    ptr = (IntPtr)(AddressGetter.sta(ref ptr) + TypeSizeProvider.rqx(TypeHandleProvider.pdu(typeof(SessionInfo).TypeHandle)));
+                    ptr = (IntPtr)(AddressGetter.ToInt64(ref ptr) + TypeSizeProvider.SizeOf(TypeHandleProvider.GetTypeFromHandle(typeof(SessionInfo).TypeHandle)));
                 }
             }
         }
@@ -123,14 +123,14 @@ internal static partial class SessionInterop
             // freed.
             if (buffer != IntPtr.Zero)
             {
-                MemoryReleaser.stc(buffer);
+                MemoryReleaser.FreeMemory(buffer);
             }
             // The cache is set even when enumeration fails or throws, so later lookups see the
             // list as loaded, possibly empty.
             sessions = list;
             sessionsLoaded = true;
         }
-        return ArrayBuilder.ste(list);
+        return ArrayBuilder.ToArray(list);
     }
 
     public static ProcessInfo FindSessionByUser(string userName)
@@ -138,51 +138,51 @@ internal static partial class SessionInterop
         // Loads the session cache on first use, so later lookups reuse it until it is refreshed.
         if (!sessionsLoaded)
         {
-            CacheLoader.sry();
+            CacheLoader.LoadSessions();
         }
         // The filter is held in a static field that the cached predicate reads, so calls from
         // several threads at once can see each other's filter.
         userFilter = userName;
-        return FirstMatchFinder.stg(sessions, Predicates.MatchUserPredicate ?? (Predicates.MatchUserPredicate = new Predicate<ProcessInfo>(MatchesUser)));
+        return FirstMatchFinder.Find(sessions, Predicates.MatchUserPredicate ?? (Predicates.MatchUserPredicate = new Predicate<ProcessInfo>(MatchesUser)));
     }
 
     public static ProcessInfo FindSessionById(int sessionId)
     {
         if (!sessionsLoaded)
         {
-            CacheLoader.sry();
+            CacheLoader.LoadSessions();
         }
         sessionIdFilter = sessionId;
-        return FirstMatchFinder.stg(sessions, Predicates.MatchSessionPredicate ?? (Predicates.MatchSessionPredicate = new Predicate<ProcessInfo>(MatchesSessionId)));
+        return FirstMatchFinder.Find(sessions, Predicates.MatchSessionPredicate ?? (Predicates.MatchSessionPredicate = new Predicate<ProcessInfo>(MatchesSessionId)));
     }
 
     private static bool MatchesUser(ProcessInfo sessionInfo)
     {
-        return StringMatcher.sti(RecordSidSource.ssa(sessionInfo), userFilter);
+        return StringMatcher.EqualsIgnoreCase(RecordSidSource.GetParentAccount(sessionInfo), userFilter);
     }
 
     private static bool MatchesSessionId(ProcessInfo sessionInfo)
     {
-        int sessionId = RecordSessionIdSource.stk(sessionInfo);
-        return IdComparer.stm(ref sessionId, sessionIdFilter);
+        int sessionId = RecordSessionIdSource.GetSessionId(sessionInfo);
+        return IdComparer.AreEqual(ref sessionId, sessionIdFilter);
     }
 
     [SecuritySafeCritical]
     private static void LookupAccount(IntPtr sid, ref string accountName, ref string domainName, ref SID_NAME_USE use)
     {
-        StringBuilder nameBuilder = StringBuilderFactory.rpn();
-        StringBuilder domainBuilder = StringBuilderFactory.rpn();
+        StringBuilder nameBuilder = StringBuilderFactory.Create();
+        StringBuilder domainBuilder = StringBuilderFactory.Create();
         int nameLength = 0;
         int domainLength = 0;
         SID_NAME_USE sidUse = default(SID_NAME_USE);
         // The first call is made with zero lengths so that it reports the buffer sizes the name
         // and domain need; the second call fills buffers made with those lengths.
-        AccountNameResolver.sto(null, sid, nameBuilder, ref nameLength, domainBuilder, ref domainLength, ref sidUse);
-        nameBuilder = IntMapper.rwp(nameLength);
-        domainBuilder = IntMapper.rwp(domainLength);
-        AccountNameResolver.sto(null, sid, nameBuilder, ref nameLength, domainBuilder, ref domainLength, ref sidUse);
-        accountName = StringConverter.pjs(nameBuilder);
-        domainName = StringConverter.pjs(domainBuilder);
+        AccountNameResolver.LookupSid(null, sid, nameBuilder, ref nameLength, domainBuilder, ref domainLength, ref sidUse);
+        nameBuilder = IntMapper.Create(nameLength);
+        domainBuilder = IntMapper.Create(domainLength);
+        AccountNameResolver.LookupSid(null, sid, nameBuilder, ref nameLength, domainBuilder, ref domainLength, ref sidUse);
+        accountName = StringConverter.ConvertToString(nameBuilder);
+        domainName = StringConverter.ConvertToString(domainBuilder);
         use = sidUse;
     }
 
@@ -198,7 +198,7 @@ internal static partial class SessionInterop
     /// </summary>
     private static int currentSession = -1;
 
-    private static List<ProcessInfo> sessions = ListBuilder.ssm();
+    private static List<ProcessInfo> sessions = ListBuilder.Create();
 
     /// <summary>
     /// The field order must match the native session record, since entries are read straight from

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Applies LicenseServiceClient3.TimeoutSeconds to the client's binding.
 /// </summary>
-internal static class SingletonHolder3533 {
+internal static class BindingTimeoutSetter {
 
     /// <summary>
     /// Sets how long a call through the client may take before it fails. The binding is read when

@@ -139,7 +139,7 @@ internal static partial class LicenseRequests2
                                     }
                                     else
                                     {
-                                        arguments[i] = SingletonHolder2213.aayy(value, parameter.ParameterType);
+                                        arguments[i] = ReflectedArgumentConverter.ConvertToParameterType(value, parameter.ParameterType);
                                     }
                                 }
                             }
@@ -174,15 +174,15 @@ internal static partial class LicenseRequests2
                 {
                     // If the four-argument factory is missing, the three-argument factory is used
                     // instead. Both get the same license and endpoint.
-                    client = SingletonHolder2443.abas(License, Endpoint, afo.pgm(License), SingletonHolder144.vrm(License));
+                    client = SoapEndpointClientFactory.CreateEndpointClient(License, Endpoint, SoapRequestHeaderReader.GetRequestHeader(License), SoapExtensionSettingReader.IsSoapExtensionEnabled(License));
                 }
                 catch (MissingMethodException)
                 {
-                    client = chx.tli(License, Endpoint, afo.pgm(License));
+                    client = SoapServiceClientFactory.CreateServiceClient(License, Endpoint, SoapRequestHeaderReader.GetRequestHeader(License));
                 }
                 if (client == null)
                 {
-                    throw ExceptionFactory.qzl(StringTable.ouz(10661));
+                    throw ExceptionFactory.CreateInvalidOperationException(StringTable.ouz(10661));
                 }
                 object target = client;
                 Type targetType = target.GetType();
@@ -204,7 +204,7 @@ internal static partial class LicenseRequests2
                 // The error text names Key twice, once for each form that was searched.
                 if (methods.Count == 0)
                 {
-                    throw SingletonHolder2503.abbe(StringTable.ouz(16140) + Key + StringTable.ouz(16324) + Key + StringTable.ouz(16188));
+                    throw MissingMethodErrorFactory.CreateMissingMethodException(StringTable.ouz(16140) + Key + StringTable.ouz(16324) + Key + StringTable.ouz(16188));
                 }
                 Exception lastError = null;
                 // Every overload with the matched name is tried in turn. The first one that
@@ -268,7 +268,7 @@ internal static partial class LicenseRequests2
                             {
                                 // Supplied values are converted to the parameter's type before the
                                 // call. A failed conversion counts as a failure of this candidate.
-                                arguments[i] = SingletonHolder2213.aayy(value, matcher.Parameter.ParameterType);
+                                arguments[i] = ReflectedArgumentConverter.ConvertToParameterType(value, matcher.Parameter.ParameterType);
                             }
                         }
                         // Reflection wraps exceptions thrown by the target in
@@ -341,7 +341,7 @@ internal static partial class LicenseRequests2
                 }
                 // The error from the last failing overload is rethrown. The generic message is
                 // used only when no candidate recorded an error.
-                throw lastError ?? SingletonHolder2503.abbe(StringTable.ouz(15955) + Key + StringTable.ouz(16067));
+                throw lastError ?? MissingMethodErrorFactory.CreateMissingMethodException(StringTable.ouz(15955) + Key + StringTable.ouz(16067));
             }
 
             /// <summary>

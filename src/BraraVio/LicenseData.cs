@@ -28,26 +28,26 @@ internal class LicenseData
     /// </summary>
     public LicenseData(LicenseData other)
     {
-        customerName = CustomerReader.tjk(other);
-        productName = ProductReader.tjg(other);
-        licenseKey = KeyReader.tji(other);
-        seatCount = SeatReader.tjs(other);
+        customerName = CustomerReader.Read(other);
+        productName = ProductReader.Read(other);
+        licenseKey = KeyReader.Read(other);
+        seatCount = SeatReader.Read(other);
     }
 
     public override string ToString()
     {
         // When the key check passes, only the product name is shown. Otherwise the key and product
         // name are put into a formatted string.
-        if (StringChecker.pfo(licenseKey))
+        if (StringChecker.IsNullOrEmpty(licenseKey))
         {
             return productName;
         }
-        return ErrorMessageFormatter.pju(StringTable.ouz(88126), licenseKey, productName);
+        return ErrorMessageFormatter.Format(StringTable.ouz(88126), licenseKey, productName);
     }
 
     public int CompareProperty(QlmLicenseLib.IQlmProductProperty property)
     {
-        return PropertyComparer.zyk(SourceAdapter.zyg(this), TargetAdapter.zyi(property));
+        return PropertyComparer.Compare(SourceAdapter.GetProductName(this), TargetAdapter.GetName(property));
     }
 
     public int SeatCount
@@ -61,7 +61,7 @@ internal class LicenseData
             // The field is stored before the change is signalled, so anything reacting to the
             // notification sees the new value.
             seatCount = value;
-            ChangeNotifier.zym(this);
+            ChangeNotifier.NotifyChanged(this);
         }
     }
 
@@ -74,7 +74,7 @@ internal class LicenseData
         set
         {
             productName = value;
-            ChangeNotifier.zym(this);
+            ChangeNotifier.NotifyChanged(this);
         }
     }
 
@@ -87,7 +87,7 @@ internal class LicenseData
         set
         {
             licenseKey = value;
-            ChangeNotifier.zym(this);
+            ChangeNotifier.NotifyChanged(this);
         }
     }
 
@@ -100,7 +100,7 @@ internal class LicenseData
         set
         {
             customerName = value;
-            ChangeNotifier.zym(this);
+            ChangeNotifier.NotifyChanged(this);
         }
     }
 }

@@ -11,12 +11,7 @@ internal static class EventLogger
         QlmLicenseLib.QlmLicense.LogEvent(level, eventId, module, message);
     }
 
-    public static void rab(int level, int eventId, string module, string message)
-    {
-        Log(level, eventId, module, message);
-    }
-
-    public static void rab(System.Enum level, int eventId, string module, string message)
+    public static void Log(System.Enum level, int eventId, string module, string message)
     {
         Log(System.Convert.ToInt32(level), eventId, module, message);
     }

@@ -3,10 +3,6 @@
 /// </summary>
 internal static class StringChecker
 {
-    public static bool pfo(string value)
-    {
-        return string.IsNullOrEmpty(value);
-    }
 
     public static bool IsEmpty(string value)
     {
@@ -29,10 +25,6 @@ internal static class StringChecker
 /// </summary>
 internal static class StringAppender
 {
-    public static string pgy(string first, string second)
-    {
-        return first + second;
-    }
 
     public static string Append(string first, string second)
     {
@@ -50,10 +42,6 @@ internal static class StringAppender
 /// </summary>
 internal static class MessageFormatter
 {
-    public static string pgw(string format, object arg)
-    {
-        return string.Format(format, arg);
-    }
 
     public static string Format(string format, object arg)
     {
@@ -71,17 +59,13 @@ internal static class MessageFormatter
 /// </summary>
 internal static class ErrorMessageFormatter
 {
-    public static string pju(string format, object arg0, object arg1)
-    {
-        return string.Format(format, arg0, arg1);
-    }
 
     public static string Format(string format, object arg0, object arg1)
     {
         return string.Format(format, arg0, arg1);
     }
 
-    public static string pju(System.IFormatProvider provider, string format, object arg0)
+    public static string Format(System.IFormatProvider provider, string format, object arg0)
     {
         return string.Format(provider, format, arg0);
     }
@@ -92,10 +76,6 @@ internal static class ErrorMessageFormatter
 /// </summary>
 internal static class ExceptionMessageFormatter
 {
-    public static string phu(System.Exception ex)
-    {
-        return ex.Message;
-    }
 
     public static string Format(System.Exception ex)
     {
@@ -134,10 +114,6 @@ internal static class ExceptionMessageFormatter
 /// </summary>
 internal static class ClockSource
 {
-    public static string rbb()
-    {
-        return string.Empty;
-    }
 
     public static string Get()
     {

@@ -7,10 +7,6 @@ using System.Security.Principal;
 /// </summary>
 internal static class KeyFormatChecker
 {
-    public static bool rtt(string path)
-    {
-        return Directory.Exists(path);
-    }
 
     public static bool Check(string path)
     {
@@ -23,10 +19,6 @@ internal static class KeyFormatChecker
 /// </summary>
 internal static class Base64Helper
 {
-    public static string upt(string path)
-    {
-        return Path.GetDirectoryName(path);
-    }
 
     public static string GetDirectory(string path)
     {
@@ -42,12 +34,8 @@ internal static class Base64Helper
 /// <summary>
 /// Creates a folder.
 /// </summary>
-internal static class SingletonHolder2012
+internal static class DirectoryCreator
 {
-    public static void xnh(string path)
-    {
-        Directory.CreateDirectory(path);
-    }
 
     public static void Create(string path)
     {
@@ -58,9 +46,9 @@ internal static class SingletonHolder2012
 /// <summary>
 /// Reads an environment variable (DynamicLoader writes the same name back).
 /// </summary>
-internal static class SingletonHolder052
+internal static class EnvironmentVariableReader
 {
-    public static string vkk(string name)
+    public static string GetEnvironmentVariable(string name)
     {
         return Environment.GetEnvironmentVariable(name);
     }
@@ -71,10 +59,6 @@ internal static class SingletonHolder052
 /// </summary>
 internal static class ArgumentQuoteFormatter
 {
-    public static string spy(string path)
-    {
-        return Environment.ExpandEnvironmentVariables(path);
-    }
 
     public static string Format(string path)
     {
@@ -97,19 +81,14 @@ internal static class ArgumentQuoteFormatter
 /// </summary>
 internal static class ElevationChecker
 {
-    public static bool ysv(WindowsIdentity identity)
+    public static bool IsElevated(WindowsIdentity identity)
     {
         return new WindowsPrincipal(identity).IsInRole(WindowsBuiltInRole.Administrator);
     }
 
-    public static bool IsElevated(WindowsIdentity identity)
-    {
-        return ysv(identity);
-    }
-
     public static bool Check(WindowsIdentity identity)
     {
-        return ysv(identity);
+        return IsElevated(identity);
     }
 }
 
@@ -118,10 +97,6 @@ internal static class ElevationChecker
 /// </summary>
 internal static class ElevationInfo
 {
-    public static WindowsIdentity yst()
-    {
-        return WindowsIdentity.GetCurrent();
-    }
 
     public static WindowsIdentity GetCurrent()
     {
@@ -134,10 +109,6 @@ internal static class ElevationInfo
 /// </summary>
 internal static class Measure
 {
-    public static int ran(string text)
-    {
-        return text.Length;
-    }
 
     public static int Length(string text)
     {
@@ -150,10 +121,6 @@ internal static class Measure
 /// </summary>
 internal static class CharAccessor
 {
-    public static char sgq(string text, int index)
-    {
-        return text[index];
-    }
 
     public static char GetChar(string text, int index)
     {

@@ -25,14 +25,14 @@ namespace QlmLicenseLib
                 {
                     // On this path success means only that the server sent back a non-empty
                     // string.
-                    response = SingletonHolder1702.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl));
+                    response = TestUrlRestCall.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl));
                     bReturnValue = !StringChecker.IsNullOrEmpty(response);
                     return bReturnValue;
                 }
                 else
                 {
                     svc = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
-                    response = ActivationResponseReader.Read(SingletonHolder1712.Invoke(svc));
+                    response = ActivationResponseReader.Read(TestUrlSoapCall.Invoke(svc));
                     bSuccess = !StringChecker.IsNullOrEmpty(response);
                 }
             }
@@ -80,12 +80,12 @@ namespace QlmLicenseLib
 
                 if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = SingletonHolder1722.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedQuery);
+                    response = IsOperationEnabledRestCall.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedQuery);
                 }
                 else
                 {
                     cs = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
-                    response = SingletonHolder1742.Invoke(SingletonHolder1732.Invoke(cs, QlmWebServiceUtils.soapExtension, encryptedQuery)).ResponseResult;
+                    response = IsOperationEnabledReplyReader.Invoke(IsOperationEnabledSoapCall.Invoke(cs, QlmWebServiceUtils.soapExtension, encryptedQuery)).ResponseResult;
                 }
             }
             catch (System.Net.WebException generatedExceptionName)
@@ -138,14 +138,14 @@ namespace QlmLicenseLib
 
                 if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = SingletonHolder1752.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedSecret, ref serverDate, ref modifiedDataSet);
+                    response = DownloadProductsRestCall.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedSecret, ref serverDate, ref modifiedDataSet);
                 }
                 else
                 {
                     cs = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
 
                     request = new DownloadProductsRequest(QlmWebServiceUtils.soapExtension, encryptedSecret, serverDate, modifiedDataSet);
-                    encrRequest = SingletonHolder1782.Invoke(SingletonHolder1772.Invoke(cs, request));
+                    encrRequest = DownloadProductsReplyReader.Invoke(DownloadProductsSoapCall.Invoke(cs, request));
                     response = encrRequest.Locale;
 
                     modifiedDataSet = encrRequest.NextToken;
@@ -163,7 +163,7 @@ namespace QlmLicenseLib
                 var errorMessage = string.Empty;
                 // Decryption runs even after a failed request; modifiedDataSet is then empty and
                 // dataSet keeps the decrypted or caller value accordingly.
-                SingletonHolder1792.Invoke(wsUtils, modifiedDataSet, KeyProvider.GetKey(wsUtils), encryptionEncoding, ref dataSet, ref errorMessage);
+                DataSetDecryptor.Invoke(wsUtils, modifiedDataSet, KeyProvider.GetKey(wsUtils), encryptionEncoding, ref dataSet, ref errorMessage);
                 // When decryption yields nothing, the raw returned text is passed through
                 // unchanged, so dataSet may hold still-encrypted data.
                 if (StringChecker.IsNullOrEmpty(dataSet))
@@ -206,7 +206,7 @@ namespace QlmLicenseLib
 
                 if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = SingletonHolder1812.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedProductName, productsXml,
+                    response = UploadProductsRestCall.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedProductName, productsXml,
                             updatedUtcDate, overwrite);
                 }
                 else
@@ -215,7 +215,7 @@ namespace QlmLicenseLib
 
                     try
                     {
-                        response = SingletonHolder1832.Invoke(SingletonHolder1822.Invoke(cs, QlmWebServiceUtils.soapExtension, encryptedProductName, productsXml,
+                        response = UploadProductsEx2ReplyReader.Invoke(UploadProductsEx2SoapCall.Invoke(cs, QlmWebServiceUtils.soapExtension, encryptedProductName, productsXml,
                                 updatedUtcDate, overwrite)).ResponseResult;
                     }
                     catch (AggregateException e)
@@ -230,7 +230,7 @@ namespace QlmLicenseLib
                         {
                             // The retry omits the overwrite argument, so the server's own default
                             // applies.
-                            response = SingletonHolder1852.Invoke(SingletonHolder1842.Invoke(cs, QlmWebServiceUtils.soapExtension, encryptedProductName, productsXml,
+                            response = UploadProductsExReplyReader.Invoke(UploadProductsExSoapCall.Invoke(cs, QlmWebServiceUtils.soapExtension, encryptedProductName, productsXml,
                                     updatedUtcDate)).ResponseResult;
                         }
                     }
@@ -279,14 +279,14 @@ namespace QlmLicenseLib
 
                 if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = SingletonHolder1862.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedVersionInformation, productID,
+                    response = UpdateProductLatestVersionInformationRestCall.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedVersionInformation, productID,
                         majorVersion, minorVersion);
                 }
                 else
                 {
                     cs = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
 
-                    query = SingletonHolder1882.Invoke(SingletonHolder1872.Invoke(cs, QlmWebServiceUtils.soapExtension, encryptedVersionInformation, productID,
+                    query = UpdateProductLatestVersionInformationReplyReader.Invoke(UpdateProductLatestVersionInformationSoapCall.Invoke(cs, QlmWebServiceUtils.soapExtension, encryptedVersionInformation, productID,
                         majorVersion, minorVersion));
                     response = query.ResultMessage;
                 }
@@ -331,7 +331,7 @@ namespace QlmLicenseLib
 
                 if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = SingletonHolder1892.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedSecret, ref lastAffiliateUpdate,
+                    response = DownloadAffiliatesRestCall.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedSecret, ref lastAffiliateUpdate,
                             ref responseDataSet);
                 }
                 else
@@ -339,7 +339,7 @@ namespace QlmLicenseLib
                     cs = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
 
                     var request = new DownloadAffiliatesRequest(QlmWebServiceUtils.soapExtension, encryptedSecret, lastAffiliateUpdate, responseDataSet);
-                    query = SingletonHolder1922.Invoke(SingletonHolder1912.Invoke(cs, request));
+                    query = DownloadAffiliatesReplyReader.Invoke(DownloadAffiliatesSoapCall.Invoke(cs, request));
                     response = query.Region;
                     responseDataSet = query.Domain;
                     lastAffiliateUpdate = query.Date;
@@ -353,7 +353,7 @@ namespace QlmLicenseLib
             var dummy = string.Empty;
             // The decryption error text is ignored; a failed decryption is visible only through
             // dataSet.
-            SingletonHolder1792.Invoke(wsUtils, responseDataSet, KeyProvider.GetKey(wsUtils), encryptionEncoding, ref dataSet, ref dummy);
+            DataSetDecryptor.Invoke(wsUtils, responseDataSet, KeyProvider.GetKey(wsUtils), encryptionEncoding, ref dataSet, ref dummy);
         }
 
 
@@ -380,14 +380,14 @@ namespace QlmLicenseLib
 
                 if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = SingletonHolder1932.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedSecret, ref responseDataSet);
+                    response = GetUserGroupRestCall.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedSecret, ref responseDataSet);
                 }
                 else
                 {
                     svc = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
 
                     var request = new GetUserGroupRequest(QlmWebServiceUtils.soapExtension, encryptedSecret, responseDataSet);
-                    query = SingletonHolder1962.Invoke(SingletonHolder1952.Invoke(svc, request));
+                    query = GetUserGroupReplyReader.Invoke(GetUserGroupSoapCall.Invoke(svc, request));
                     response = query.Message;
                     responseDataSet = query.Result;
                 }
@@ -398,7 +398,7 @@ namespace QlmLicenseLib
             }
 
             var dummy = string.Empty;
-            SingletonHolder1792.Invoke(wsUtils, responseDataSet, KeyProvider.GetKey(wsUtils), encryptionEncoding, ref dataSet, ref dummy);
+            DataSetDecryptor.Invoke(wsUtils, responseDataSet, KeyProvider.GetKey(wsUtils), encryptionEncoding, ref dataSet, ref dummy);
         }
 
         /// <summary>
@@ -422,7 +422,7 @@ namespace QlmLicenseLib
 
                 if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = SingletonHolder1972.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedSecret, ref responseDataSet);
+                    response = DownloadComputerPropertiesRestCall.Invoke(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedSecret, ref responseDataSet);
                 }
                 else
                 {
@@ -432,7 +432,7 @@ namespace QlmLicenseLib
 
                     try
                     {
-                        query = SingletonHolder2002.Invoke(SingletonHolder1992.Invoke(svc, request));
+                        query = DownloadComputerPropertiesReplyReader.Invoke(DownloadComputerPropertiesSoapCall.Invoke(svc, request));
                         response = query.ComputerPropertiesStatus;
                         responseDataSet = query.ComputerPropertiesResult;
                     }
@@ -445,7 +445,7 @@ namespace QlmLicenseLib
                         fail = (gg == -2146233088);
                         if (fail)
                         {
-                            response = SingletonHolder1212.Invoke("", aggex);
+                            response = ConnectionErrorReplyBuilder.Invoke("", aggex);
                         }
                         else
                         {
@@ -461,7 +461,7 @@ namespace QlmLicenseLib
             }
 
             var dummy = string.Empty;
-            SingletonHolder1792.Invoke(wsUtils, responseDataSet, KeyProvider.GetKey(wsUtils), encryptionEncoding, ref dataSet, ref dummy);
+            DataSetDecryptor.Invoke(wsUtils, responseDataSet, KeyProvider.GetKey(wsUtils), encryptionEncoding, ref dataSet, ref dummy);
         }
 
         #endregion 6.0

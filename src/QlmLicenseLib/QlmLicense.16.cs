@@ -20,7 +20,7 @@ namespace QlmLicenseLib
             if (string.IsNullOrEmpty(folder))
             {
                 Assembly assembly = Assembly.GetExecutingAssembly();
-                folder = Base64Helper.GetDirectory(SingletonHolder015.GetLocation(assembly));
+                folder = Base64Helper.GetDirectory(AssemblyLocationReader.GetLocation(assembly));
                 filePath = StringMerger.Merge(folder, filePath);
             }
 
@@ -28,7 +28,7 @@ namespace QlmLicenseLib
             {
                 try
                 {
-                    SingletonHolder2012.Create(folder);
+                    DirectoryCreator.Create(folder);
                 }
                 catch (Exception ex)
                 {

@@ -40,14 +40,14 @@ namespace QlmLicenseLib
                 bool ssl = ServiceAvailability.IsAvailable(this, webServiceUrl);
                 if (ssl)
                 {
-                    response = SingletonHolder4652.UpdateOrderStatus(this, EndpointResolver.Resolve(this, webServiceUrl), encOrdId, orderStatus);
+                    response = UpdateOrderStatusRestCall.UpdateOrderStatus(this, EndpointResolver.Resolve(this, webServiceUrl), encOrdId, orderStatus);
                 }
                 else
                 {
                     ws = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
                     // The SOAP call is asynchronous and is waited on through GetResult, which hands
                     // a fault back as the WebException handled below.
-                    response = SingletonHolder4672.GetResult(SingletonHolder4662.Invoke(ws, QlmWebServiceUtils.soapExtension, encOrdId, orderStatus)).UpdateOrderStatusResult;
+                    response = UpdateOrderStatusReplyReader.GetResult(UpdateOrderStatusSoapCall.Invoke(ws, QlmWebServiceUtils.soapExtension, encOrdId, orderStatus)).UpdateOrderStatusResult;
                 }
             }
             catch (System.Net.WebException webEx)
@@ -112,12 +112,12 @@ namespace QlmLicenseLib
                     ssl = ServiceAvailability.IsAvailable(this, webServiceUrl);
                     if (ssl)
                     {
-                        response = SingletonHolder4682.UpgradeLicense(this, EndpointResolver.Resolve(this, webServiceUrl), encKey, productID, majorVersion, minorVersion, qlmVersion, features, dtExpiry, expiryDuration, comment);
+                        response = UpgradeLicenseRestCall.UpgradeLicense(this, EndpointResolver.Resolve(this, webServiceUrl), encKey, productID, majorVersion, minorVersion, qlmVersion, features, dtExpiry, expiryDuration, comment);
                     }
                     else
                     {
                         ws = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
-                        response = SingletonHolder4702.GetResult(SingletonHolder4692.Invoke(ws, QlmWebServiceUtils.soapExtension, encKey, productID, majorVersion, minorVersion, qlmVersion, features, dtExpiry, expiryDuration, comment)).UpgradeLicenseResult;
+                        response = UpgradeLicenseExReplyReader.GetResult(UpgradeLicenseExSoapCall.Invoke(ws, QlmWebServiceUtils.soapExtension, encKey, productID, majorVersion, minorVersion, qlmVersion, features, dtExpiry, expiryDuration, comment)).UpgradeLicenseResult;
                     }
                 }
                 catch (System.Net.WebException webEx)
@@ -174,12 +174,12 @@ namespace QlmLicenseLib
                 {
                     // The feature string is converted to the integer array form first, so both
                     // transports send the same binary feature data as UpgradeLicense.
-                    var binfeatures = SingletonHolder342.ToFeatureArray(this, features);
+                    var binfeatures = FeatureArrayConverter.ToFeatureArray(this, features);
                     var encKey = Encryptor.Encrypt(wsUtils, activationKey, KeyProvider.GetKey(wsUtils), encryptionEncoding);
                     bool ssl = ServiceAvailability.IsAvailable(this, webServiceUrl);
                     if (ssl)
                     {
-                        response = SingletonHolder4712.UpgradeLicenseEx(this, EndpointResolver.Resolve(this, webServiceUrl), encKey, productID, majorVersion, minorVersion, qlmVersion, binfeatures, dtExpiry, expiryDuration, comment);
+                        response = UpgradeLicenseExRestCall.UpgradeLicenseEx(this, EndpointResolver.Resolve(this, webServiceUrl), encKey, productID, majorVersion, minorVersion, qlmVersion, binfeatures, dtExpiry, expiryDuration, comment);
                     }
                     else
                     {
@@ -187,7 +187,7 @@ namespace QlmLicenseLib
                         // The SOAP path reuses the UpgradeLicense request and result holders, so
                         // the feature array produced above must match the integer-array form that
                         // call expects.
-                        response = SingletonHolder4702.GetResult(SingletonHolder4692.Invoke(ws, QlmWebServiceUtils.soapExtension, encKey, productID, majorVersion, minorVersion, qlmVersion, binfeatures, dtExpiry, expiryDuration, comment)).UpgradeLicenseResult;
+                        response = UpgradeLicenseExReplyReader.GetResult(UpgradeLicenseExSoapCall.Invoke(ws, QlmWebServiceUtils.soapExtension, encKey, productID, majorVersion, minorVersion, qlmVersion, binfeatures, dtExpiry, expiryDuration, comment)).UpgradeLicenseResult;
                     }
 
 
@@ -243,12 +243,12 @@ namespace QlmLicenseLib
                 bool ssl = ServiceAvailability.IsAvailable(this, webServiceUrl);
                 if (ssl)
                 {
-                    response = SingletonHolder4722.CancelMaintenancePlanByFilter(this, EndpointResolver.Resolve(this, webServiceUrl), encFilter);
+                    response = CancelMaintenancePlanByFilterRestCall.CancelMaintenancePlanByFilter(this, EndpointResolver.Resolve(this, webServiceUrl), encFilter);
                 }
                 else
                 {
                     ws = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
-                    response = SingletonHolder4742.GetResult(SingletonHolder4732.Invoke(ws, QlmWebServiceUtils.soapExtension, encFilter)).CancelMaintenancePlanByFilterResult;
+                    response = CancelMaintenancePlanByFilterReplyReader.GetResult(CancelMaintenancePlanByFilterSoapCall.Invoke(ws, QlmWebServiceUtils.soapExtension, encFilter)).CancelMaintenancePlanByFilterResult;
                 }
             }
             catch (System.Net.WebException webEx)
@@ -327,8 +327,8 @@ namespace QlmLicenseLib
                 if (StringChecker.IsEmpty(activationKey))
                 {
                     // The exception argument is null because no WebException exists yet; the
-                    // message comes from the context provider in SingletonHolder4762.
-                    response = ErrorMessageBuilder.Build(this, SingletonHolder4762.Get(), null, webServiceUrl);
+                    // message comes from the context provider in MissingArgumentCodeReader.
+                    response = ErrorMessageBuilder.Build(this, MissingArgumentCodeReader.Get(), null, webServiceUrl);
                     return null;
                 }
 
@@ -351,7 +351,7 @@ namespace QlmLicenseLib
                         var encActivationKey = Encryptor.Encrypt(wsUtils, activationKey, EncryptionKeyProvider.GetKey(wsUtils), encryptionEncoding);
                         // dataSet is passed by ref and receives the server's license table XML,
                         // which GetLicenseInfoInternal parses later.
-                        response = SingletonHolder4772.GetLicenseKeyInformationEx(this, EndpointResolver.Resolve(this, webServiceUrl), encActivationKey, computerID, exLicenseInfo, ref dataSet);
+                        response = GetLicenseKeyInformationExRestCall.GetLicenseKeyInformationEx(this, EndpointResolver.Resolve(this, webServiceUrl), encActivationKey, computerID, exLicenseInfo, ref dataSet);
                     }
                 }
                 else
@@ -360,8 +360,8 @@ namespace QlmLicenseLib
                     if (historyTable)
                     {
                         Encryptor.Encrypt(wsUtils, requestArg1, EncryptionKeyProvider.GetKey(wsUtils), encryptionEncoding);
-                        licInfoRequest = SingletonHolder4782.Create(QlmWebServiceUtils.soapExtension, requestArg1, requestArg2, formattedKey, historyTable, dataSet);
-                        soaplicResult = SingletonHolder4802.GetResult(SingletonHolder4792.Invoke(ws, licInfoRequest));
+                        licInfoRequest = GetLicenseInfoRequestFactory.Create(QlmWebServiceUtils.soapExtension, requestArg1, requestArg2, formattedKey, historyTable, dataSet);
+                        soaplicResult = GetLicenseInfoReplyReader.GetResult(GetLicenseInfoSoapCall.Invoke(ws, licInfoRequest));
                         // In this reply Status holds the response text and LicenseKey carries the
                         // DataSet XML, not a key.
                         response = soaplicResult.Status;
@@ -374,8 +374,8 @@ namespace QlmLicenseLib
                         try
                         {
                             var encActivationKey = Encryptor.Encrypt(wsUtils, activationKey, EncryptionKeyProvider.GetKey(wsUtils), encryptionEncoding);
-                            keyInfoRequest = SingletonHolder4812.Create(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, (int)exLicenseInfo, dataSet);
-                            soaplicHisResult = SingletonHolder4832.GetResult(SingletonHolder4822.Invoke(ws, keyInfoRequest));
+                            keyInfoRequest = GetLicenseKeyInformationExRequestFactory.Create(QlmWebServiceUtils.soapExtension, encActivationKey, computerID, (int)exLicenseInfo, dataSet);
+                            soaplicHisResult = GetLicenseKeyInformationExReplyReader.GetResult(GetLicenseKeyInformationExSoapCall.Invoke(ws, keyInfoRequest));
                             response = soaplicHisResult.Status;
                             dataSet = soaplicHisResult.LicenseKey;
                         }
@@ -392,8 +392,8 @@ namespace QlmLicenseLib
                                 // one the history branch sends, with the unencrypted request
                                 // arguments and the formatted key. A server that rejects the
                                 // extended call can still return key data this way.
-                                licInfoRequest = SingletonHolder4782.Create(QlmWebServiceUtils.soapExtension, requestArg1, requestArg2, formattedKey, historyTable, dataSet);
-                                soaplicResult = SingletonHolder4802.GetResult(SingletonHolder4792.Invoke(ws, licInfoRequest));
+                                licInfoRequest = GetLicenseInfoRequestFactory.Create(QlmWebServiceUtils.soapExtension, requestArg1, requestArg2, formattedKey, historyTable, dataSet);
+                                soaplicResult = GetLicenseInfoReplyReader.GetResult(GetLicenseInfoSoapCall.Invoke(ws, licInfoRequest));
                                 response = soaplicResult.Status;
                                 dataSet = soaplicResult.LicenseKey;
                             }
@@ -402,7 +402,7 @@ namespace QlmLicenseLib
                         {
                             // Logged, and handed back in response as the outer handler does.
                             EventLogger.Log(1, 760, StringTable.Get(45332), MessageFormatter.Format(StringTable.Get(45470), ExceptionMessageFormatter.Format(ex)));
-                            response = SingletonHolder2122.Format(ErrorContextProvider.Get(), ex, webServiceUrl);
+                            response = ServiceErrorReplyFormatter.Format(ErrorContextProvider.Get(), ex, webServiceUrl);
                         }
                     }
                 }
@@ -418,7 +418,7 @@ namespace QlmLicenseLib
             catch (Exception ex)
             {
                 EventLogger.Log(1, 755, StringTable.Get(45332), MessageFormatter.Format(StringTable.Get(45470), ExceptionMessageFormatter.Format(ex)));
-                response = SingletonHolder2122.Format(ErrorContextProvider.Get(), ex, webServiceUrl);
+                response = ServiceErrorReplyFormatter.Format(ErrorContextProvider.Get(), ex, webServiceUrl);
             } // Eat the exceptions and make up an error message
 
             // This runs on the success path and on every handled failure path. When dataSet stayed
@@ -457,18 +457,18 @@ namespace QlmLicenseLib
                         {
                             var row = DataRowReader.GetRow(DataValueAccessor.GetRows(ColumnAccessor.GetItem(DataRowAccessor.GetTables(xml), 0)), 0);
                             rfunc = LicenseInfoFactory.Create();
-                            SingletonHolder4842.Fill(rfunc, row);
+                            LicenseInfoRowFiller.Fill(rfunc, row);
                             // Flag value 1 in exLicenseInfo asks for extra data taken from the
                             // response string. It is copied onto the result only when that
                             // response parses successfully; otherwise the row data is returned on
                             // its own.
-                            if (SingletonHolder042.HasFlag(1, (int)exLicenseInfo))
+                            if (BitFlagChecker.HasFlag(1, (int)exLicenseInfo))
                             {
                                 ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
                                 string ruleFileName = string.Empty;
                                 if (LicenseResponseParser.Parse(this, response, ref licenseInfo, ref ruleFileName))
                                 {
-                                    SingletonHolder4862.Set(rfunc, SingletonHolder4852.Get(licenseInfo));
+                                    LicenseInfoComputerKeySetter.Set(rfunc, LicenseInfoComputerKeyGetter.Get(licenseInfo));
                                 }
                             }
                         }

@@ -51,7 +51,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             activationKey = activationKey.Replace(ActivationKeySeparator, "");
             string key = wsUtils.Encrypt(activationKey, wsUtils.EncryptionKey, encryptionEncoding);
             // The encrypted path and the plain SOAP client path must fill response and dataSet in
-            // the same way, because the parsing below does not know which path ran.
+            // the same way, because the parsing below does not know which path Length.
             bool encrypt = IsEncryptionEnabled(webServiceUrl);
 
             if (encrypt)

@@ -65,7 +65,7 @@ namespace QlmLicenseLib
             {
                 // Every exception is caught here. The caller gets an empty string back, and the
                 // formatted error text is in response.
-                response = SingletonHolder2122.Format(ErrorContextProvider.GetContext(), lex, webServiceUrl);
+                response = ServiceErrorReplyFormatter.Format(ErrorContextProvider.GetContext(), lex, webServiceUrl);
             }
 
             // This is still the empty string set at the start when the call failed or the fetcher
@@ -131,7 +131,7 @@ namespace QlmLicenseLib
             {
                 // Every exception is caught here. The return value stays empty and the formatted
                 // error is handed back through response.
-                response = SingletonHolder2122.Format(ErrorContextProvider.GetContext(), lex, webServiceUrl);
+                response = ServiceErrorReplyFormatter.Format(ErrorContextProvider.GetContext(), lex, webServiceUrl);
             }
 
             return value;
@@ -201,7 +201,7 @@ namespace QlmLicenseLib
             {
                 // On any exception dataSet keeps the value the caller passed in, and only response
                 // carries the error.
-                response = SingletonHolder2122.Format(ErrorContextProvider.GetContext(), lex, webServiceUrl);
+                response = ServiceErrorReplyFormatter.Format(ErrorContextProvider.GetContext(), lex, webServiceUrl);
             }
         }
 
@@ -426,7 +426,7 @@ namespace QlmLicenseLib
             ServiceUrlSetter.SetUrl(this, webServiceUrl);
 
             // This holds the raw server reply or the error text from the catch below. Either way
-            // it is fed to the parser.
+            // it is UnarchiveLicensesResponseReader to the parser.
             string returnValue = string.Empty;
 
             try
@@ -608,7 +608,7 @@ namespace QlmLicenseLib
 
             // errorCode and returnMsg are out parameters assigned by this call and returned to the
             // caller unchanged.
-            bool retValue = SingletonHolder339.Validate(this, webServiceUrl, activationKey,
+            bool retValue = ValidateOnServerEx2Service.Validate(this, webServiceUrl, activationKey,
                 computerKey, computerID, computerName, autoReactivate,
                 ref licInfo, out errorCode, out returnMsg);
 

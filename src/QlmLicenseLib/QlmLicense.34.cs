@@ -49,30 +49,30 @@ namespace QlmLicenseLib
             response = string.Empty;
             // Client state is reset and the service URL is applied before the request, so that
             // each call starts from this URL.
-            ClientResetter.szh(this);
-            ServiceUrlSetter.szj(this, webServiceUrl);
+            ClientResetter.Reset(this);
+            ServiceUrlSetter.SetUrl(this, webServiceUrl);
             try
             {
                 // The key list is encrypted once and the result is reused by whichever transport
                 // is chosen below.
-                string encryptedProducts = Encryptor.rhy(wsUtils, activationKeys, KeyProvider.tca(wsUtils), encryptionEncoding);
-                // When ServiceAvailability.szl succeeds, the call goes through the endpoint from
-                // EndpointResolver.szn; otherwise it falls back to the SOAP client.
-                if (ServiceAvailability.szl(this, webServiceUrl))
+                string encryptedProducts = Encryptor.Encrypt(wsUtils, activationKeys, KeyProvider.GetKey(wsUtils), encryptionEncoding);
+                // When ServiceAvailability.IsAvailable succeeds, the call goes through the endpoint from
+                // EndpointResolver.Resolve; otherwise it falls back to the SOAP client.
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = fdy.zdl(this, EndpointResolver.szn(this, webServiceUrl), encryptedProducts, revoked, expiredTrials, expiredDays, from, to, simulate);
+                    response = ArchiveLicensesRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedProducts, revoked, expiredTrials, expiredDays, from, to, simulate);
                 }
                 else
                 {
-                    LicenseServiceClient3 ws = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    response = fea.zdp(fdz.zdn(ws, QlmWebServiceUtils.soapExtension, encryptedProducts, revoked, expiredTrials, expiredDays, from, to, simulate)).ArchiveLicensesResult;
+                    LicenseServiceClient3 ws = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
+                    response = ArchiveLicensesResponseReader.Receive(ArchiveLicensesSoapSender.Send(ws, QlmWebServiceUtils.soapExtension, encryptedProducts, revoked, expiredTrials, expiredDays, from, to, simulate)).ArchiveLicensesResult;
                 }
             }
             catch (System.Net.WebException ex)
             {
                 // Only a WebException is turned into response text; any other exception reaches
                 // the caller.
-                response = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), ex, webServiceUrl);
+                response = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), ex, webServiceUrl);
                 return;
             }
         }
@@ -88,26 +88,26 @@ namespace QlmLicenseLib
         public void UnarchiveLicenses(string webServiceUrl, string activationKeys, out string response)
 		{
 			response = string.Empty;
-            ClientResetter.szh(this);
-            ServiceUrlSetter.szj(this, webServiceUrl);
+            ClientResetter.Reset(this);
+            ServiceUrlSetter.SetUrl(this, webServiceUrl);
 			try
 			{
 				// Same encryption as when archiving, so the server must apply the matching key to
 				// both operations.
-				string encryptedProducts = Encryptor.rhy(wsUtils, activationKeys, KeyProvider.tca(wsUtils), encryptionEncoding);
-                if (ServiceAvailability.szl(this, webServiceUrl))
+				string encryptedProducts = Encryptor.Encrypt(wsUtils, activationKeys, KeyProvider.GetKey(wsUtils), encryptionEncoding);
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = feb.zdr(this, EndpointResolver.szn(this, webServiceUrl), encryptedProducts);
+                    response = UnarchiveLicensesRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedProducts);
                 }
                 else
                 {
-                    LicenseServiceClient3 ws = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    response = fed.zdv(fec.zdt(ws, QlmWebServiceUtils.soapExtension, encryptedProducts)).UnarchiveLicensesResult;
+                    LicenseServiceClient3 ws = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
+                    response = UnarchiveLicensesResponseReader.Receive(UnarchiveLicensesSoapSender.Send(ws, QlmWebServiceUtils.soapExtension, encryptedProducts)).UnarchiveLicensesResult;
                 }
 			}
 			catch (System.Net.WebException ex)
 			{
-                response = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), ex, webServiceUrl);
+                response = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), ex, webServiceUrl);
                 return;
             }
 		}
@@ -128,26 +128,26 @@ namespace QlmLicenseLib
                 // The REST path fills the provider array through the ref parameter, while the SOAP
                 // path reads it from the response object. Both paths then feed the same collection
                 // below.
-                if (ServiceAvailability.szl(this, webServiceUrl))
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    queryResult = fef.zdz(this, EndpointResolver.szn(this, webServiceUrl), ref genericEmailProviders);
+                    queryResult = GenericEmailProvidersRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), ref genericEmailProviders);
                 }
                 else
                 {
-                    LicenseServiceClient3 ws = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    GetGenericEmailProvidersRequest request = feg.zeb(QlmWebServiceUtils.soapExtension, genericEmailProviders);
-                    GetGenericEmailProvidersResponse listResult = fei.zef(feh.zed(ws, request));
+                    LicenseServiceClient3 ws = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
+                    GetGenericEmailProvidersRequest request = GenericEmailProvidersRequestFactory.Create(QlmWebServiceUtils.soapExtension, genericEmailProviders);
+                    GetGenericEmailProvidersResponse listResult = GenericEmailProvidersResponseReader.Receive(GenericEmailProvidersSoapSender.Send(ws, request));
                     genericEmailProviders = listResult.Providers;
                     queryResult = listResult.Source;
                 }
 				// A null provider list leaves the collection empty rather than failing.
-				if (genericEmailProviders != null) fej.zeh(sc, genericEmailProviders);
+				if (genericEmailProviders != null) EmailProviderCollectionAppender.AddRange(sc, genericEmailProviders);
             }
             catch (System.Net.WebException ex)
 			{
                 // The error text is kept only locally; callers see an empty collection on a
                 // network failure and cannot tell it apart from an empty list.
-                queryResult = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), ex, webServiceUrl);
+                queryResult = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), ex, webServiceUrl);
             }
 			return (sc);
 		}
@@ -165,23 +165,23 @@ namespace QlmLicenseLib
             try
 			{
 				string[] banedEmailProviders = null;
-                if (ServiceAvailability.szl(this, webServiceUrl))
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    queryResult = fek.zej(this, EndpointResolver.szn(this, webServiceUrl), ref banedEmailProviders);
+                    queryResult = BannedEmailProvidersRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), ref banedEmailProviders);
                 }
                 else
                 {
-                    LicenseServiceClient3 ws = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    GetBannedEmailProvidersRequest request = fel.zel(QlmWebServiceUtils.soapExtension, banedEmailProviders);
-                    GetBannedEmailProvidersResponse listResult = fen.zep(fem.zen(ws, request));
+                    LicenseServiceClient3 ws = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
+                    GetBannedEmailProvidersRequest request = BannedEmailProvidersRequestFactory.Create(QlmWebServiceUtils.soapExtension, banedEmailProviders);
+                    GetBannedEmailProvidersResponse listResult = BannedEmailProvidersResponseReader.Receive(BannedEmailProvidersSoapSender.Send(ws, request));
                     banedEmailProviders = listResult.Providers;
                     queryResult = listResult.Source;
                 }
-                if (banedEmailProviders != null) fej.zeh(sc, banedEmailProviders);
+                if (banedEmailProviders != null) EmailProviderCollectionAppender.AddRange(sc, banedEmailProviders);
             }
             catch (System.Net.WebException ex)
 			{
-                queryResult = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), ex, webServiceUrl);
+                queryResult = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), ex, webServiceUrl);
             }
 			// Returns an empty collection, never null, when the call fails with a WebException.
 			return (sc);
@@ -213,32 +213,32 @@ namespace QlmLicenseLib
 			string queryResult = string.Empty;
 			try
 			{
-                ClientResetter.szh(this);
-                // Unlike the archive methods, this uses SingletonHolder267.way rather than
-                // ServiceUrlSetter.szj to apply the URL.
-                SingletonHolder267.way(this, webServiceUrl);
+                ClientResetter.Reset(this);
+                // Unlike the archive methods, this uses ArchiveServiceUrlSetter.way rather than
+                // ServiceUrlSetter.SetUrl to apply the URL.
+                ArchiveServiceUrlSetter.SetServiceUrl(this, webServiceUrl);
                 // The filter is encrypted before it is sent, so the server receives the same
                 // encrypted form on both the REST and SOAP paths.
-                string encryptedFilter = Encryptor.rhy(wsUtils, filter, KeyProvider.tca(wsUtils), encryptionEncoding);
-                if (ServiceAvailability.szl(this, webServiceUrl))
+                string encryptedFilter = Encryptor.Encrypt(wsUtils, filter, KeyProvider.GetKey(wsUtils), encryptionEncoding);
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    queryResult = feo.zer(this, EndpointResolver.szn(this, webServiceUrl), encryptedFilter, ref returnValue);
+                    queryResult = NonInstalledOrdersCountExRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedFilter, ref returnValue);
                 }
                 else
                 {
-                    LicenseServiceClient3 ws = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    queryResult = feq.zev(fep.zet(ws, QlmWebServiceUtils.soapExtension, encryptedFilter)).GetNonInstalledOrdersCountExResult;
+                    LicenseServiceClient3 ws = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
+                    queryResult = NonInstalledOrdersCountExResponseReader.Receive(NonInstalledOrdersCountExSoapSender.Send(ws, QlmWebServiceUtils.soapExtension, encryptedFilter)).GetNonInstalledOrdersCountExResult;
                 }
 			}
 			catch (System.Net.WebException ex)
 			{
-                queryResult = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), ex, webServiceUrl);
+                queryResult = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), ex, webServiceUrl);
             }
-            ILicenseInfo li = LicenseInfoFactory.qzn();
+            ILicenseInfo li = LicenseInfoFactory.Create();
             string message = string.Empty;
 			// Runs on both the success and the error path. An error message from the exception
 			// handler normally fails parsing, which leaves returnValue at its earlier value.
-			if (LicenseResponseParser.tbu(this, queryResult, ref li, ref message)) returnValue = fer.zex(li);
+			if (LicenseResponseParser.Parse(this, queryResult, ref li, ref message)) returnValue = NonInstalledOrdersCountReader.GetNonInstalledOrdersCount(li);
             return (returnValue);
 		}
 		#endregion
@@ -262,27 +262,27 @@ namespace QlmLicenseLib
             string queryResult = string.Empty;
 			try
 			{
-                ClientResetter.szh(this);
-                SingletonHolder267.way(this, webServiceUrl);
-                if (ServiceAvailability.szl(this, webServiceUrl))
+                ClientResetter.Reset(this);
+                ArchiveServiceUrlSetter.SetServiceUrl(this, webServiceUrl);
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
                     // The REST path may set returnValue directly; the parsed response below
                     // overrides it when parsing succeeds.
-                    queryResult = fes.zez(this, EndpointResolver.szn(this, webServiceUrl), (int)licenseModel, minDate, maxDate, ref returnValue);
+                    queryResult = NonInstalledOrdersCountRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), (int)licenseModel, minDate, maxDate, ref returnValue);
                 }
                 else
                 {
-                    LicenseServiceClient3 ws = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    queryResult = feu.zfd(fet.zfb(ws, QlmWebServiceUtils.soapExtension, (LicenseModelCode)licenseModel, minDate, maxDate)).NonInstalledOrdersCountResult;
+                    LicenseServiceClient3 ws = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
+                    queryResult = NonInstalledOrdersCountResponseReader.Receive(NonInstalledOrdersCountSoapSender.Send(ws, QlmWebServiceUtils.soapExtension, (LicenseModelCode)licenseModel, minDate, maxDate)).NonInstalledOrdersCountResult;
                 }
             }
             catch (System.Net.WebException ex)
 			{
-                queryResult = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), ex, webServiceUrl);
+                queryResult = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), ex, webServiceUrl);
             }
-            ILicenseInfo li = LicenseInfoFactory.qzn();
+            ILicenseInfo li = LicenseInfoFactory.Create();
             string message = string.Empty;
-			if (LicenseResponseParser.tbu(this, queryResult, ref li, ref message)) returnValue = fer.zex(li);
+			if (LicenseResponseParser.Parse(this, queryResult, ref li, ref message)) returnValue = NonInstalledOrdersCountReader.GetNonInstalledOrdersCount(li);
 			return (returnValue);
 		}
 		#endregion
@@ -335,19 +335,19 @@ namespace QlmLicenseLib
             int returnValue = 0;
             // Starts as the current clock value, so with no stored validation date both dates
             // match and the elapsed span is zero.
-            DateTime cookieValidationDate = Clock.skw();
+            DateTime cookieValidationDate = Clock.Now();
             bool cookieMissing = false;
             DateTime lastValidationDate;
             // The stored last-validation date is used only when the comparison against
             // DateTime.MinValue succeeds; otherwise the current clock value stands in for it.
-            if (DateComparer.rim(LastSuccessfulServerSideValidation, DateTime.MinValue))
+            if (DateComparer.Differs(LastSuccessfulServerSideValidation, DateTime.MinValue))
             {
                 lastValidationDate = LastSuccessfulServerSideValidation;
                 cookieValidationDate = lastValidationDate;
             }
             else lastValidationDate = cookieValidationDate;
 
-            EventLogger.rab(LogLevel.Information, 540, StringTable.ouz(90381), MessageFormatter.pgw(StringTable.ouz(90395), DateFormatter.tny(ref lastValidationDate, StringTable.ouz(90585), CultureProvider.tnw())));
+            EventLogger.Log(LogLevel.Information, 540, StringTable.ouz(90381), MessageFormatter.Format(StringTable.ouz(90395), DateFormatter.Format(ref lastValidationDate, StringTable.ouz(90585), CultureProvider.GetInvariantCulture())));
 
 	        string lastSessionValidationDate = string.Empty;
             // Cookie slot 0 holds the running offline day count. If this slot is absent,
@@ -359,11 +359,11 @@ namespace QlmLicenseLib
 		        {
 			        // A value that cannot be parsed is logged and leaves the count at 0; it does
 			        // not mark the cookie as missing.
-			        returnValue = CharParser.sdn(lastSessionValidationDate);
+			        returnValue = CharParser.ParseOrMinusOne(lastSessionValidationDate);
 		        }
 		        catch (Exception ex)
 		        {
-					EventLogger.rab(LogLevel.Fatal, 541, StringTable.ouz(90381), ErrorMessageFormatter.pju(StringTable.ouz(90618), lastSessionValidationDate, ExceptionMessageFormatter.phu(ex)));
+					EventLogger.Log(LogLevel.Fatal, 541, StringTable.ouz(90381), ErrorMessageFormatter.Format(StringTable.ouz(90618), lastSessionValidationDate, ExceptionMessageFormatter.GetMessage(ex)));
 				}
 			}
 	        else
@@ -383,43 +383,43 @@ namespace QlmLicenseLib
                     // Parsing tries the primary date format first and falls back to a second
                     // format. If both fail, the outer handler logs the error and
                     // cookieValidationDate keeps its earlier value.
-                    try { cookieValidationDate = NumericConverter.tsn(lastSessionValidationDate, StringTable.ouz(90585), CultureProvider.tnw()); }
+                    try { cookieValidationDate = NumericConverter.ParseExact(lastSessionValidationDate, StringTable.ouz(90585), CultureProvider.GetInvariantCulture()); }
                     catch
                     {
-                        cookieValidationDate = NumericConverter.tsn(lastSessionValidationDate, StringTable.ouz(90554), CultureProvider.tnw());
+                        cookieValidationDate = NumericConverter.ParseExact(lastSessionValidationDate, StringTable.ouz(90554), CultureProvider.GetInvariantCulture());
                     }
                 }
                 catch (Exception ex)
 		        {
-					EventLogger.rab(LogLevel.Fatal, 542, StringTable.ouz(90381), ErrorMessageFormatter.pju(StringTable.ouz(90183), lastSessionValidationDate, ExceptionMessageFormatter.phu(ex)));
+					EventLogger.Log(LogLevel.Fatal, 542, StringTable.ouz(90381), ErrorMessageFormatter.Format(StringTable.ouz(90183), lastSessionValidationDate, ExceptionMessageFormatter.GetMessage(ex)));
 				}
 			}
-            EventLogger.rab(LogLevel.Information, 545, StringTable.ouz(90381), ErrorMessageFormatter.pju(StringTable.ouz(90114), returnValue, DateFormatter.tny(ref cookieValidationDate, StringTable.ouz(90585), CultureProvider.tnw())));
+            EventLogger.Log(LogLevel.Information, 545, StringTable.ouz(90381), ErrorMessageFormatter.Format(StringTable.ouz(90114), returnValue, DateFormatter.Format(ref cookieValidationDate, StringTable.ouz(90585), CultureProvider.GetInvariantCulture())));
 
             // The span is measured between the stored validation date and the cookie date, which
             // is the current clock value unless slot 1 of the cookie was read and parsed.
-            TimeSpan timespanSinceLastValidation = DayCounter.rng(lastValidationDate, cookieValidationDate);
+            TimeSpan timespanSinceLastValidation = DayCounter.Subtract(lastValidationDate, cookieValidationDate);
 			// A negative span means the cookie date lies before the stored validation date. The
 			// result is then forced one day past the larger of MaxDaysOffline and
 			// MaxDaysOfflineDuringTrial, and the cookie is not flagged for update. For example, if
 			// those values are 7 and 30, the method returns 31.
-			if (few.zfh(ref timespanSinceLastValidation) < 0L)
+			if (QlmTimeSpanTicksReader.GetTicks(ref timespanSinceLastValidation) < 0L)
 			{
                 int nowDays = MaxDaysOffline > MaxDaysOfflineDuringTrial ? MaxDaysOffline : MaxDaysOfflineDuringTrial;
                 returnValue = nowDays + 1;
-				EventLogger.rab(LogLevel.Error, 550, StringTable.ouz(90381), MessageFormatter.pgw(StringTable.ouz(90306), returnValue));
+				EventLogger.Log(LogLevel.Error, 550, StringTable.ouz(90381), MessageFormatter.Format(StringTable.ouz(90306), returnValue));
 				return (returnValue);
 			}
 
             // Days are added when the cookie was missing or when at least one whole day has
             // elapsed. A span under one day leaves the count read from the cookie as it is.
-            if (cookieMissing || !(fez.zfn(ref timespanSinceLastValidation) < 1))
+            if (cookieMissing || !(QlmTimeSpanDaysReader.GetDays(ref timespanSinceLastValidation) < 1))
             {
                 updateCookie = true;
                 // Adds the elapsed days to the count read from cookie slot 0. For example, a
                 // stored count of 3 plus 2 elapsed days gives 5.
-                returnValue += fez.zfn(ref timespanSinceLastValidation);
-                EventLogger.rab(LogLevel.Information, 555, StringTable.ouz(90381), MessageFormatter.pgw(StringTable.ouz(90243), returnValue));
+                returnValue += QlmTimeSpanDaysReader.GetDays(ref timespanSinceLastValidation);
+                EventLogger.Log(LogLevel.Information, 555, StringTable.ouz(90381), MessageFormatter.Format(StringTable.ouz(90243), returnValue));
             }
             return (returnValue);
         }
@@ -430,7 +430,7 @@ namespace QlmLicenseLib
             // recorded, and lastValidationDate is then DateTime.MinValue. Callers must test for
             // this value before doing arithmetic on it, because adding to it overflows.
             TimeSpan returnValue = new TimeSpan();
-            if (DateChecker.yur(lastSuccessfulServerSideValidation, DateTime.MinValue))
+            if (DateChecker.AreEqual(lastSuccessfulServerSideValidation, DateTime.MinValue))
             {
                 lastValidationDate = DateTime.MinValue;
                 returnValue = TimeSpan.MaxValue;
@@ -440,7 +440,7 @@ namespace QlmLicenseLib
 				lastValidationDate = lastSuccessfulServerSideValidation;
 				// Elapsed span between the current clock value and the last successful server-side
 				// validation.
-				TimeSpan timespanSinceLastValidation = DayCounter.rng(Clock.skw(), lastSuccessfulServerSideValidation);
+				TimeSpan timespanSinceLastValidation = DayCounter.Subtract(Clock.Now(), lastSuccessfulServerSideValidation);
 				returnValue = timespanSinceLastValidation;
             }
             return (returnValue);

@@ -145,7 +145,7 @@ namespace QlmLicenseLib
         /// Stores data in the cookie, either as a whole or at one slot of a separator-joined list.
         /// index -1 replaces the entire value; any other index keeps the other slots and pads with
         /// empty slots. For example, with a stored value "a" and index 2, the stored value becomes
-        /// "a" + sep + "" + sep + data.
+        /// "a" + Find + "" + Find + data.
         /// </summary>
         public bool StoreCookie(string data, string cookieName, int index, out bool userLevelResult, out bool machineLevelResult, out string errorMessage)
 		{

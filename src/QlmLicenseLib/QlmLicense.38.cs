@@ -59,7 +59,7 @@ namespace QlmLicenseLib
             if (IsDevelopmentToolRunning())
             {
                 errorMessage = string.Empty;
-                manager = SingletonHolder3522.GetInstance();
+                manager = LicenseManagerSingleton.GetInstance();
                 if (!manager.ValidateLicense(ref threadAborted, ref errorMessage))
                 {
                     throw new QlmException(errorMessage);
@@ -87,7 +87,7 @@ namespace QlmLicenseLib
             // true with an empty message.
             if (IsDevelopmentToolRunning())
             {
-                manager = SingletonHolder3522.GetInstance();
+                manager = LicenseManagerSingleton.GetInstance();
                 if (StringChecker.IsNullOrEmpty(sdkLicense))
                 {
                     if (manager.ValidateLicense(ref threadAborted, ref errorMessage))
@@ -202,7 +202,7 @@ namespace QlmLicenseLib
             // strings.
             if (IsDevelopmentToolRunning())
             {
-                manager = SingletonHolder3522.GetInstance();
+                manager = LicenseManagerSingleton.GetInstance();
                 if (StringChecker.IsNullOrEmpty(sdkLicense))
                 {
                     if (manager.ValidateLicense(ref threadAborted, ref errorMessage))
@@ -275,13 +275,13 @@ namespace QlmLicenseLib
                 assembly = Assembly.GetExecutingAssembly();
                 // When there is no assembly location to check, verification is skipped and true is
                 // returned.
-                if (assembly != null && !StringChecker.IsNullOrEmpty(SingletonHolder015.GetLocation(assembly)))
+                if (assembly != null && !StringChecker.IsNullOrEmpty(AssemblyLocationReader.GetLocation(assembly)))
                 {
                     EventLogger.Log(4, 655, StringTable.Get(94964),
-                                    MessageFormatter.Format(StringTable.Get(94850), SingletonHolder015.GetLocation(assembly)));
+                                    MessageFormatter.Format(StringTable.Get(94850), AssemblyLocationReader.GetLocation(assembly)));
                     // verifyTrust is passed on so that the verifier can also demand a trusted
                     // signature.
-                    return SignatureChecker2.IsSignedByAuthority(SingletonHolder015.GetLocation(assembly), verifyTrust, ref errorMsg);
+                    return SignatureChecker2.IsSignedByAuthority(AssemblyLocationReader.GetLocation(assembly), verifyTrust, ref errorMsg);
                 }
 
                 EventLogger.Log(4, 650, StringTable.Get(94964), FormatHelper.Format(StringTable.Get(94889)));

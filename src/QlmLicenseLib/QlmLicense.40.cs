@@ -11,8 +11,8 @@ namespace QlmLicenseLib
                 return str;
             }
 
-            byte[] bytes = Encoder.sje(DefaultEncodingProvider.skm(), str);
-            bool isBytes = (bytes.Length == Measure.ran(str));
+            byte[] bytes = Encoder.GetBytes(DefaultEncodingProvider.GetDefault(), str);
+            bool isBytes = (bytes.Length == Measure.Length(str));
             string result;
             if (isBytes)
             {
@@ -20,7 +20,7 @@ namespace QlmLicenseLib
             }
             else
             {
-                result = Decoder.sjm(bytes);
+                result = Decoder.EncodeBase32(bytes);
             }
             return result;
         }
@@ -55,7 +55,7 @@ namespace QlmLicenseLib
         {
             get
             {
-                bool flagSet = SingletonHolder042.vjq(Status.zog(netLicenseMgr), 8);
+                bool flagSet = BitFlagChecker.HasAnyFlag(Status.GetStatus(netLicenseMgr), 8);
                 return !flagSet;
             }
         }
@@ -88,9 +88,9 @@ namespace QlmLicenseLib
         {
             set
             {
-                if (!StringChecker.pfo(value))
+                if (!StringChecker.IsNullOrEmpty(value))
                 {
-                    sdkLicense = StringReplacer.rlw(value, StringTable.ouz(94351), "");
+                    sdkLicense = StringReplacer.Replace(value, StringTable.ouz(94351), "");
                 }
                 else
                 {
@@ -170,7 +170,7 @@ namespace QlmLicenseLib
                 if (validateOnServer != value)
                 {
                     validateOnServer = value;
-                    Notifier.zoi(this);
+                    Notifier.NotifyTimerSettingsChanged(this);
                 }
             }
         }

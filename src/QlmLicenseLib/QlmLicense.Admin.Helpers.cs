@@ -176,24 +176,24 @@ namespace QlmLicenseLib
 }
 
 // The dashboard counters (DashboardInfo): the first six codes are set through their properties.
-internal static class ValueAssignerOne { public static void sdp(DashboardInfo info, int value) => info.FirstCode = value; }
+internal static class ValueAssignerOne { public static void SetFirstCode(DashboardInfo info, int value) => info.FirstCode = value; }
 
-internal static class ValueAssignerTwo { public static void sdr(DashboardInfo info, int value) => info.SecondCode = value; }
+internal static class ValueAssignerTwo { public static void SetSecondCode(DashboardInfo info, int value) => info.SecondCode = value; }
 
-internal static class ValueAssignerThree { public static void sdt(DashboardInfo info, int value) => info.ThirdCode = value; }
+internal static class ValueAssignerThree { public static void SetThirdCode(DashboardInfo info, int value) => info.ThirdCode = value; }
 
-internal static class ValueAssignerFour { public static void sdv(DashboardInfo info, int value) => info.FourthCode = value; }
+internal static class ValueAssignerFour { public static void SetFourthCode(DashboardInfo info, int value) => info.FourthCode = value; }
 
-internal static class ValueAssignerFive { public static void sdx(DashboardInfo info, int value) => info.FifthCode = value; }
+internal static class ValueAssignerFive { public static void SetFifthCode(DashboardInfo info, int value) => info.FifthCode = value; }
 
-internal static class ValueAssignerSix { public static void sdz(DashboardInfo info, int value) => info.SixthCode = value; }
+internal static class ValueAssignerSix { public static void SetSixthCode(DashboardInfo info, int value) => info.SixthCode = value; }
 
 /// <summary>
 /// The format of a settings load error: the exception message, then the settings text.
 /// </summary>
-internal static class ReporterContext { public static string seb() => "{0} {1}"; }
+internal static class ReporterContext { public static string GetSettingsLoadErrorFormat() => "{0} {1}"; }
 
-internal static class ItemListFactory { public static System.Collections.Generic.List<DatabaseProfile> sed() => new System.Collections.Generic.List<DatabaseProfile>(); }
+internal static class ItemListFactory { public static System.Collections.Generic.List<DatabaseProfile> CreateDatabaseProfileList() => new System.Collections.Generic.List<DatabaseProfile>(); }
 
 internal static partial class StringConverter
 {
@@ -261,7 +261,7 @@ internal static partial class ActivationKeyReader
     public static string Read(ILicenseInfo info) => info.ActivationKey;
 }
 
-internal static partial class SingletonHolder042
+internal static partial class BitFlagChecker
 {
     public static bool HasFlag(int flag, int flags) => (flags & flag) == flag;
 }
@@ -285,14 +285,14 @@ internal static partial class RowCounter
 /// <summary>
 /// Fills a licence info from a row of the licence table.
 /// </summary>
-internal static partial class SingletonHolder4842 { public static void Fill(ILicenseInfo info, System.Data.DataRow row) => ((LicenseInfo)info).Initialize(row); }
+internal static partial class LicenseInfoRowFiller { public static void Fill(ILicenseInfo info, System.Data.DataRow row) => ((LicenseInfo)info).Initialize(row); }
 
 /// <summary>
 /// The extra information a licence reply carries for the computer asked about: its computer key.
 /// </summary>
-internal static partial class SingletonHolder4852 { public static string Get(ILicenseInfo info) => info.ComputerKey; }
+internal static partial class LicenseInfoComputerKeyGetter { public static string Get(ILicenseInfo info) => info.ComputerKey; }
 
-internal static partial class SingletonHolder4862 { public static void Set(ILicenseInfo info, string computerKey) => info.ComputerKey = computerKey; }
+internal static partial class LicenseInfoComputerKeySetter { public static void Set(ILicenseInfo info, string computerKey) => info.ComputerKey = computerKey; }
 
 /// <summary>
 /// A log entry of labelled values: each label followed by its value.

@@ -25,36 +25,36 @@ namespace QlmLicenseLib
         }
 
         // TestUrl
-        private static class SingletonHolder1702
+        private static class TestUrlRestCall
         {
             public static string Invoke(QlmLicense license, string endpointUrl) => license.Rest(endpointUrl, "TestUrl", new Dictionary<string, object>());
         }
 
-        private static class SingletonHolder1712
+        private static class TestUrlSoapCall
         {
             public static Task<string> Invoke(LicenseServiceClient3 client) => QlmWebServiceUtils.Send(() => client.TestUrlAsync());
         }
 
         // IsOperationEnabled
-        private static class SingletonHolder1722
+        private static class IsOperationEnabledRestCall
         {
             public static string Invoke(QlmLicense license, string endpointUrl, string operation)
                 => license.Rest(endpointUrl, "IsOperationEnabled", new Dictionary<string, object> { { "operation", operation } });
         }
 
-        private static class SingletonHolder1732
+        private static class IsOperationEnabledSoapCall
         {
             public static Task<IsOperationEnabledResponse> Invoke(LicenseServiceClient3 client, LoginSettings header, string operation)
                 => QlmWebServiceUtils.Send(() => client.CheckOperationEnabledAsync(header, operation));
         }
 
-        private static class SingletonHolder1742
+        private static class IsOperationEnabledReplyReader
         {
             public static CatalogueReply Invoke(Task<IsOperationEnabledResponse> call) => new CatalogueReply(QlmWebServiceUtils.Receive(call).IsEnabled);
         }
 
         // DownloadProducts: the REST reply is the (encrypted) data set.
-        private static class SingletonHolder1752
+        private static class DownloadProductsRestCall
         {
             public static string Invoke(QlmLicense license, string endpointUrl, string secret, ref DateTime serverDate, ref string dataSet)
             {
@@ -63,13 +63,13 @@ namespace QlmLicenseLib
             }
         }
 
-        private static class SingletonHolder1772
+        private static class DownloadProductsSoapCall
         {
             public static Task<DownloadProductsResponse> Invoke(LicenseServiceClient3 client, DownloadProductsRequest request)
                 => QlmWebServiceUtils.Send(() => client.DownloadProductsAsync(request));
         }
 
-        private static class SingletonHolder1782
+        private static class DownloadProductsReplyReader
         {
             public static DownloadProductsResponse Invoke(Task<DownloadProductsResponse> call) => QlmWebServiceUtils.Receive(call);
         }
@@ -77,14 +77,14 @@ namespace QlmLicenseLib
         /// <summary>
         /// Decrypts a downloaded data set.
         /// </summary>
-        private static class SingletonHolder1792
+        private static class DataSetDecryptor
         {
             public static bool Invoke(QlmWebServiceUtils utils, string data, string key, System.Text.Encoding encoding, ref string dataSet, ref string errorMessage)
                 => utils.ReadEncryptedData(data, key, encoding, ref dataSet, ref errorMessage);
         }
 
         // UploadProducts (with and without the overwrite flag)
-        private static class SingletonHolder1812
+        private static class UploadProductsRestCall
         {
             public static string Invoke(QlmLicense license, string endpointUrl, string productName, string productsXml, DateTime updatedUtcDate, bool overwrite)
             {
@@ -95,30 +95,30 @@ namespace QlmLicenseLib
             }
         }
 
-        private static class SingletonHolder1822
+        private static class UploadProductsEx2SoapCall
         {
             public static Task<UploadProductsEx2ResponseMessage> Invoke(LicenseServiceClient3 client, LoginSettings header, string productName, string productsXml, DateTime updatedUtcDate, bool overwrite)
                 => QlmWebServiceUtils.Send(() => client.UploadProductsDetailedAsync(header, productName, productsXml, updatedUtcDate, overwrite));
         }
 
-        private static class SingletonHolder1832
+        private static class UploadProductsEx2ReplyReader
         {
             public static CatalogueReply Invoke(Task<UploadProductsEx2ResponseMessage> call) => new CatalogueReply(QlmWebServiceUtils.Receive(call).UploadResult);
         }
 
-        private static class SingletonHolder1842
+        private static class UploadProductsExSoapCall
         {
             public static Task<UploadProductsExResponseMessage> Invoke(LicenseServiceClient3 client, LoginSettings header, string productName, string productsXml, DateTime updatedUtcDate)
                 => QlmWebServiceUtils.Send(() => client.UploadProductsSimpleAsync(header, productName, productsXml, updatedUtcDate));
         }
 
-        private static class SingletonHolder1852
+        private static class UploadProductsExReplyReader
         {
             public static CatalogueReply Invoke(Task<UploadProductsExResponseMessage> call) => new CatalogueReply(QlmWebServiceUtils.Receive(call).UploadStatus);
         }
 
         // UpdateProductLatestVersionInformation
-        private static class SingletonHolder1862
+        private static class UpdateProductLatestVersionInformationRestCall
         {
             public static string Invoke(QlmLicense license, string endpointUrl, string versionInformation, int productID, int majorVersion, int minorVersion)
             {
@@ -129,19 +129,19 @@ namespace QlmLicenseLib
             }
         }
 
-        private static class SingletonHolder1872
+        private static class UpdateProductLatestVersionInformationSoapCall
         {
             public static Task<UpdateProductLatestVersionInformationResponseMessage> Invoke(LicenseServiceClient3 client, LoginSettings header, string versionInformation, int productID, int majorVersion, int minorVersion)
                 => QlmWebServiceUtils.Send(() => client.QueryProductsAsync(header, versionInformation, productID, majorVersion, minorVersion));
         }
 
-        private static class SingletonHolder1882
+        private static class UpdateProductLatestVersionInformationReplyReader
         {
             public static UpdateProductLatestVersionInformationResponseMessage Invoke(Task<UpdateProductLatestVersionInformationResponseMessage> call) => QlmWebServiceUtils.Receive(call);
         }
 
         // DownloadAffiliates: the REST reply is the (encrypted) data set.
-        private static class SingletonHolder1892
+        private static class DownloadAffiliatesRestCall
         {
             public static string Invoke(QlmLicense license, string endpointUrl, string secret, ref DateTime lastUpdate, ref string dataSet)
             {
@@ -150,19 +150,19 @@ namespace QlmLicenseLib
             }
         }
 
-        private static class SingletonHolder1912
+        private static class DownloadAffiliatesSoapCall
         {
             public static Task<DownloadAffiliatesResponse> Invoke(LicenseServiceClient3 client, DownloadAffiliatesRequest request)
                 => QlmWebServiceUtils.Send(() => client.DownloadAffiliatesAsync(request));
         }
 
-        private static class SingletonHolder1922
+        private static class DownloadAffiliatesReplyReader
         {
             public static DownloadAffiliatesResponse Invoke(Task<DownloadAffiliatesResponse> call) => QlmWebServiceUtils.Receive(call);
         }
 
         // GetUserGroup
-        private static class SingletonHolder1932
+        private static class GetUserGroupRestCall
         {
             public static string Invoke(QlmLicense license, string endpointUrl, string userGroup, ref string dataSet)
             {
@@ -171,19 +171,19 @@ namespace QlmLicenseLib
             }
         }
 
-        private static class SingletonHolder1952
+        private static class GetUserGroupSoapCall
         {
             public static Task<GetUserGroupResponse> Invoke(LicenseServiceClient3 client, GetUserGroupRequest request)
                 => QlmWebServiceUtils.Send(() => client.GetUserGroupAsync(request));
         }
 
-        private static class SingletonHolder1962
+        private static class GetUserGroupReplyReader
         {
             public static GetUserGroupResponse Invoke(Task<GetUserGroupResponse> call) => QlmWebServiceUtils.Receive(call);
         }
 
         // DownloadComputerProperties
-        private static class SingletonHolder1972
+        private static class DownloadComputerPropertiesRestCall
         {
             public static string Invoke(QlmLicense license, string endpointUrl, string activationKey, ref string dataSet)
             {
@@ -192,13 +192,13 @@ namespace QlmLicenseLib
             }
         }
 
-        private static class SingletonHolder1992
+        private static class DownloadComputerPropertiesSoapCall
         {
             public static Task<DownloadComputerPropertiesResponse> Invoke(LicenseServiceClient3 client, DownloadComputerPropertiesRequest request)
                 => QlmWebServiceUtils.Send(() => ((QlmAspService.QlmServiceSoap)client).DownloadComputerPropertiesAsync(request));
         }
 
-        private static class SingletonHolder2002
+        private static class DownloadComputerPropertiesReplyReader
         {
             public static DownloadComputerPropertiesResponse Invoke(Task<DownloadComputerPropertiesResponse> call) => QlmWebServiceUtils.Receive(call);
         }
@@ -206,38 +206,38 @@ namespace QlmLicenseLib
         /// <summary>
         /// The error reply for a call that failed: where, and why.
         /// </summary>
-        private static class SingletonHolder1212
+        private static class ConnectionErrorReplyBuilder
         {
             public static string Invoke(string location, Exception exception)
                 => ErrorReply(QLM_WEBSERVICENOCONNECTION, QlmWebServiceUtils.GetErrorMsg(location, WebServiceExceptionType.Exception, exception, string.Empty));
         }
 
         // UpdateOrderStatus
-        private static class SingletonHolder4652
+        private static class UpdateOrderStatusRestCall
         {
             public static string UpdateOrderStatus(QlmLicense license, string endpointUrl, string orderID, int orderStatus)
                 => license.Rest(endpointUrl, "UpdateOrderStatus", new Dictionary<string, object> { { "orderID", orderID }, { "orderStatus", orderStatus } });
         }
 
-        private static class SingletonHolder4662
+        private static class UpdateOrderStatusSoapCall
         {
             public static Task<UpdateOrderStatusResponse> Invoke(LicenseServiceClient3 client, LoginSettings header, string orderID, int orderStatus)
                 => QlmWebServiceUtils.Send(() => client.UpdateOrderStatus(header, orderID, orderStatus));
         }
 
-        private static class SingletonHolder4672
+        private static class UpdateOrderStatusReplyReader
         {
             public static UpdateOrderStatusResponse GetResult(Task<UpdateOrderStatusResponse> call) => QlmWebServiceUtils.Receive(call);
         }
 
         // UpgradeLicense / UpgradeLicenseEx (the features as an integer array)
-        private static class SingletonHolder4682
+        private static class UpgradeLicenseRestCall
         {
             public static string UpgradeLicense(QlmLicense license, string endpointUrl, string activationKey, int productID, int majorVersion, int minorVersion, string qlmVersion, int[] features, DateTime expiryDate, int expiryDuration, string comment)
                 => UpgradeRequest(license, endpointUrl, "UpgradeLicense", activationKey, productID, majorVersion, minorVersion, qlmVersion, features, expiryDate, expiryDuration, comment);
         }
 
-        private static class SingletonHolder4712
+        private static class UpgradeLicenseExRestCall
         {
             public static string UpgradeLicenseEx(QlmLicense license, string endpointUrl, string activationKey, int productID, int majorVersion, int minorVersion, string qlmVersion, int[] features, DateTime expiryDate, int expiryDuration, string comment)
                 => UpgradeRequest(license, endpointUrl, "UpgradeLicenseEx", activationKey, productID, majorVersion, minorVersion, qlmVersion, features, expiryDate, expiryDuration, comment);
@@ -256,13 +256,13 @@ namespace QlmLicenseLib
         /// <summary>
         /// The service's UpgradeLicense takes no arguments; the upgrade goes through UpgradeLicenseEx.
         /// </summary>
-        private static class SingletonHolder4692
+        private static class UpgradeLicenseExSoapCall
         {
             public static Task<UpgradeLicenseExResponse> Invoke(LicenseServiceClient3 client, LoginSettings header, string activationKey, int productID, int majorVersion, int minorVersion, string qlmVersion, int[] features, DateTime expiryDate, int expiryDuration, string comment)
                 => QlmWebServiceUtils.Send(() => client.UpgradeLicenseAsync2(header, activationKey, productID, majorVersion, minorVersion, qlmVersion, features, expiryDate, expiryDuration, comment));
         }
 
-        private static class SingletonHolder4702
+        private static class UpgradeLicenseExReplyReader
         {
             public static UpgradeReply GetResult(Task<UpgradeLicenseExResponse> call) => new UpgradeReply(QlmWebServiceUtils.Receive(call).UpgradedLicense);
         }
@@ -280,25 +280,25 @@ namespace QlmLicenseLib
         /// <summary>
         /// The features text as the integer array of the upgrade requests.
         /// </summary>
-        private static class SingletonHolder342
+        private static class FeatureArrayConverter
         {
             public static int[] ToFeatureArray(QlmLicense license, string features) => license.ConvertFeaturesToArray(features);
         }
 
         // CancelMaintenancePlanByFilter
-        private static class SingletonHolder4722
+        private static class CancelMaintenancePlanByFilterRestCall
         {
             public static string CancelMaintenancePlanByFilter(QlmLicense license, string endpointUrl, string filter)
                 => license.Rest(endpointUrl, "CancelMaintenancePlanByFilter", new Dictionary<string, object> { { "filter", filter } });
         }
 
-        private static class SingletonHolder4732
+        private static class CancelMaintenancePlanByFilterSoapCall
         {
             public static Task<CancelMaintenancePlanByFilterResponse> Invoke(LicenseServiceClient3 client, LoginSettings header, string filter)
                 => QlmWebServiceUtils.Send(() => client.CancelMaintenancePlanByFilterKeyAsync(header, filter));
         }
 
-        private static class SingletonHolder4742
+        private static class CancelMaintenancePlanByFilterReplyReader
         {
             public static CancelReply GetResult(Task<CancelMaintenancePlanByFilterResponse> call) => new CancelReply(QlmWebServiceUtils.Receive(call).Result);
         }
@@ -316,13 +316,13 @@ namespace QlmLicenseLib
         /// <summary>
         /// The error code of a request refused before it is sent: an argument is missing.
         /// </summary>
-        private static class SingletonHolder4762
+        private static class MissingArgumentCodeReader
         {
             public static int Get() => (int)EServerErrorCode.License_MissingArgument;
         }
 
         // GetLicenseInfo / GetLicenseKeyInformationEx
-        private static class SingletonHolder4772
+        private static class GetLicenseKeyInformationExRestCall
         {
             public static string GetLicenseKeyInformationEx(QlmLicense license, string endpointUrl, string activationKey, string computerID, LicenseMode exLicenseInfo, ref string dataSet)
             {
@@ -334,36 +334,36 @@ namespace QlmLicenseLib
             }
         }
 
-        private static class SingletonHolder4782
+        private static class GetLicenseInfoRequestFactory
         {
             public static GetLicenseInfo Create(LoginSettings header, string argument1, string argument2, string activationKey, bool historyTable, string dataSet)
                 => new GetLicenseInfo(header, argument1, argument2, activationKey, historyTable, dataSet);
         }
 
-        private static class SingletonHolder4792
+        private static class GetLicenseInfoSoapCall
         {
             public static Task<GetLicenseInfoResponse> Invoke(LicenseServiceClient3 client, GetLicenseInfo request)
                 => QlmWebServiceUtils.Send(() => client.GetLicenseInfoAsync(request));
         }
 
-        private static class SingletonHolder4802
+        private static class GetLicenseInfoReplyReader
         {
             public static GetLicenseInfoResponse GetResult(Task<GetLicenseInfoResponse> call) => QlmWebServiceUtils.Receive(call);
         }
 
-        private static class SingletonHolder4812
+        private static class GetLicenseKeyInformationExRequestFactory
         {
             public static GetLicenseKeyInformationEx Create(LoginSettings header, string activationKey, string computerID, int exLicenseInfo, string dataSet)
                 => new GetLicenseKeyInformationEx(header, activationKey, computerID, exLicenseInfo, dataSet);
         }
 
-        private static class SingletonHolder4822
+        private static class GetLicenseKeyInformationExSoapCall
         {
             public static Task<GetLicenseKeyInformationExResponse> Invoke(LicenseServiceClient3 client, GetLicenseKeyInformationEx request)
                 => QlmWebServiceUtils.Send(() => client.GetLicenseKeyInformationExAsync(request));
         }
 
-        private static class SingletonHolder4832
+        private static class GetLicenseKeyInformationExReplyReader
         {
             public static GetLicenseKeyInformationExResponse GetResult(Task<GetLicenseKeyInformationExResponse> call) => QlmWebServiceUtils.Receive(call);
         }

@@ -72,7 +72,7 @@ namespace QlmLicenseLib
         /// </summary>
         public int GetStatus()
         {
-            return Status.zog(netLicenseMgr);
+            return Status.GetStatus(netLicenseMgr);
         }
 
         public int GetLastError()
@@ -344,7 +344,6 @@ namespace QlmLicenseLib
         // ---- timer settings (QlmTimerFrequency, QlmTimerDelayStart, ValidateOnServer) ----
         private static class Notifier
         {
-            public static void zoi(QlmLicense license) => license.ResetTimer();
 
             public static void NotifyTimerSettingsChanged(QlmLicense license) => license.ResetTimer();
         }
@@ -364,7 +363,7 @@ namespace QlmLicenseLib
             public static System.Threading.Timer Create(System.Threading.TimerCallback callback, object state, int dueTime, int period) => new System.Threading.Timer(callback, state, dueTime, period);
         }
 
-        private static class SingletonHolder178
+        private static class TimerDisposer
         {
             public static void DisposeTimer(System.Threading.Timer timer) => timer.Dispose();
         }

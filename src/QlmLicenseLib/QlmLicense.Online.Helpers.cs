@@ -12,31 +12,26 @@ internal static partial class ClientResetter
 {
     public static void LogBeginOfMethod(QlmLicense license) => EventLogger.Log(4, 0, "QlmLicense", "Begin of a server request.");
     public static void Reset(QlmLicense license) => license.ResetClient();
-    public static void szh(QlmLicense license) => license.ResetClient();
 }
 
 internal static partial class ServiceUrlSetter
 {
     public static void SetProxy(QlmLicense license, string webServiceUrl) => license.SetServiceUrl(webServiceUrl);
     public static void SetUrl(QlmLicense license, string webServiceUrl) => license.SetServiceUrl(webServiceUrl);
-    public static void szj(QlmLicense license, string webServiceUrl) => license.SetServiceUrl(webServiceUrl);
 }
 
 internal static partial class Encryptor
 {
-    public static string rhy(QlmWebServiceUtils utils, string text, string key, Encoding encoding) => utils.EncryptString(text, key, encoding);
 }
 
 internal static partial class EncryptionKeyProvider
 {
     public static string GetEncryptionKey(QlmWebServiceUtils utils) => utils.GetEncryptionKey();
-    public static string rhw(QlmWebServiceUtils utils) => utils.GetEncryptionKey();
 }
 
 internal static partial class KeyProvider
 {
     public static string GetKey(QlmWebServiceUtils utils) => utils.GetKey();
-    public static string tca(QlmWebServiceUtils utils) => utils.GetKey();
 }
 
 /// <summary>
@@ -46,28 +41,24 @@ internal static partial class ServiceAvailability
 {
     public static bool IsLicenseActivationJsonServicesUrl(QlmLicense license, string webServiceUrl) => license.IsExtensionPendingDownload(webServiceUrl);
     public static bool IsAvailable(QlmLicense license, string webServiceUrl) => license.IsExtensionPendingDownload(webServiceUrl);
-    public static bool szl(QlmLicense license, string webServiceUrl) => license.IsExtensionPendingDownload(webServiceUrl);
 }
 
 internal static partial class EndpointResolver
 {
     public static string ToLicenseActivationJsonServicesUrl(QlmLicense license, string webServiceUrl) => license.GetEndpointUrl(webServiceUrl);
     public static string Resolve(QlmLicense license, string webServiceUrl) => license.GetEndpointUrl(webServiceUrl);
-    public static string szn(QlmLicense license, string webServiceUrl) => license.GetEndpointUrl(webServiceUrl);
 }
 
 internal static partial class SoapExtensionFactory
 {
     public static string GetAuthHeader(QlmLicense license) => license.GetRequestHeader();
     public static string Create(QlmLicense license) => license.GetRequestHeader();
-    public static string szr(QlmLicense license) => license.GetRequestHeader();
 }
 
 internal static partial class SoapClientFactory
 {
     public static LicenseServiceClient3 GetWebServiceClient(QlmLicense license, string webServiceUrl, string requestHeader, bool useSoapExtension) => license.CreateCallClient(webServiceUrl, requestHeader, useSoapExtension);
     public static LicenseServiceClient3 Create(QlmLicense license, string webServiceUrl, string requestHeader, bool useSoapExtension) => license.CreateCallClient(webServiceUrl, requestHeader, useSoapExtension);
-    public static LicenseServiceClient3 szt(QlmLicense license, string webServiceUrl, string requestHeader, bool useSoapExtension) => license.CreateCallClient(webServiceUrl, requestHeader, useSoapExtension);
 }
 
 /// <summary>
@@ -77,7 +68,6 @@ internal static partial class ErrorContextProvider
 {
     public static int GetEncryptor() => QlmLicense.QLM_WEBSERVICENOCONNECTION;
     public static int GetContext() => QlmLicense.QLM_WEBSERVICENOCONNECTION;
-    public static int tbw() => QlmLicense.QLM_WEBSERVICENOCONNECTION;
 }
 
 /// <summary>
@@ -86,11 +76,10 @@ internal static partial class ErrorContextProvider
 internal static partial class ErrorMessageBuilder
 {
     public static string Build(QlmLicense license, int code, WebException exception, string webServiceUrl) => license.GenerateResponse(code, null, QlmWebServiceUtils.CatchWebException("QlmLicense", exception, webServiceUrl));
-    public static string tby(QlmLicense license, int code, WebException exception, string webServiceUrl) => Build(license, code, exception, webServiceUrl);
     public static string GetServerInformationFromWebException(QlmLicense license, int code, WebException exception, string webServiceUrl) => Build(license, code, exception, webServiceUrl);
 }
 
-internal static partial class SingletonHolder2122
+internal static partial class ServiceErrorReplyFormatter
 {
     public static string Format(int code, Exception exception, string webServiceUrl) => QlmLicense.ErrorReply(code, QlmWebServiceUtils.GetErrorMsg("QlmLicense", exception is WebException ? WebServiceExceptionType.WebException : WebServiceExceptionType.Exception, exception, webServiceUrl));
 }
@@ -98,7 +87,6 @@ internal static partial class SingletonHolder2122
 internal static partial class LicenseResponseParser
 {
     public static bool Parse(QlmLicense license, string response, ref ILicenseInfo licenseInfo, ref string message) => license.ParseResults(response, ref licenseInfo, ref message);
-    public static bool tbu(QlmLicense license, string response, ref ILicenseInfo licenseInfo, ref string message) => license.ParseResults(response, ref licenseInfo, ref message);
 
     /// <summary>
     /// As Parse; a reply that is not the server's XML (the text of a failed request) is the
@@ -123,8 +111,7 @@ internal static partial class ExceptionHelper
     /// <summary>
     /// The HRESULT of the AggregateException, as the other handlers read it (ae.HResult).
     /// </summary>
-    public static int tec(AggregateException exception) => exception.HResult;
-    public static int GetHResultFromAggregateException(AggregateException exception) => tec(exception);
+    public static int GetHResultFromAggregateException(AggregateException exception) => exception.HResult;
 }
 
 internal static partial class LicenseInfoFactory
@@ -189,7 +176,7 @@ internal static partial class ValidateOnServerService
         => license.ValidateLicenseOnServerEx(webServiceUrl, activationKey, computerKey, computerID, computerName, autoReactivate, out errorCode, out returnMsg);
 }
 
-internal static partial class SingletonHolder339
+internal static partial class ValidateOnServerEx2Service
 {
     public static bool Validate(QlmLicense license, string webServiceUrl, string activationKey, string computerKey, string computerID, string computerName, bool autoReactivate, ref ILicenseInfo licenseInfo, out EServerErrorCode errorCode, out string returnMsg)
         => license.ValidateLicenseOnServerEx2(webServiceUrl, activationKey, computerKey, computerID, computerName, autoReactivate, ref licenseInfo, out errorCode, out returnMsg);
@@ -352,133 +339,133 @@ namespace QlmLicenseLib
 
         // Release, delete and validate-and-activate (QlmLicense.ServerOperations): the REST
         // request, or the SOAP request and its reply.
-        private static class SingletonHolder421
+        private static class ReleaseKeyRestFetcher
         {
-            public static string wmu(QlmLicense license, string endpointUrl, string action, string activationKey, string computerID, string computerKey, bool logRelease, bool useActivationCount, bool adminMode)
+            public static string Fetch(QlmLicense license, string endpointUrl, string action, string activationKey, string computerID, string computerKey, bool logRelease, bool useActivationCount, bool adminMode)
                 => license.Rest(endpointUrl, action, new Dictionary<string, object> { { "activationKey", activationKey }, { "computerID", computerID }, { "computerKey", computerKey }, { "logRelease", logRelease }, { "useActivationCount", useActivationCount }, { "adminMode", adminMode } });
         }
 
-        private static class SingletonHolder422
+        private static class ReleaseKeyEx4SoapSender
         {
-            public static Task<ReleaseKeyEx4Response> wmw(LicenseServiceClient3 client, LoginSettings header, string action, string activationKey, string computerID, string computerKey, bool logRelease, bool useActivationCount, bool adminMode)
+            public static Task<ReleaseKeyEx4Response> Send(LicenseServiceClient3 client, LoginSettings header, string action, string activationKey, string computerID, string computerKey, bool logRelease, bool useActivationCount, bool adminMode)
                 => QlmWebServiceUtils.Send(() => ((QlmAspService.QlmServiceSoap)client).ReleaseKeyEx4Async(new ReleaseKeyEx4(header, action, activationKey, computerID, computerKey, logRelease, useActivationCount, adminMode)));
         }
 
-        private static class SingletonHolder423
+        private static class ReleaseKeyEx4ResponseReader
         {
-            public static ReleaseKeyEx4Response wmy(Task<ReleaseKeyEx4Response> call) => QlmWebServiceUtils.Receive(call);
+            public static ReleaseKeyEx4Response Receive(Task<ReleaseKeyEx4Response> call) => QlmWebServiceUtils.Receive(call);
         }
 
-        private static class SingletonHolder424
+        private static class ReleaseKeyEx2SoapSender
         {
-            public static Task<ReleaseKeyEx2Response> wna(LicenseServiceClient3 client, LoginSettings header, string action, string activationKey, string computerID, string computerKey, bool logRelease)
+            public static Task<ReleaseKeyEx2Response> Send(LicenseServiceClient3 client, LoginSettings header, string action, string activationKey, string computerID, string computerKey, bool logRelease)
                 => QlmWebServiceUtils.Send(() => ((QlmAspService.QlmServiceSoap)client).ReleaseKeyEx2Async(new ReleaseKeyEx2Request(header, action, activationKey, computerID, computerKey, logRelease)));
         }
 
-        private static class SingletonHolder425
+        private static class ReleaseKeyEx2ResponseReader
         {
-            public static ReleaseKeyEx2Response wnc(Task<ReleaseKeyEx2Response> call) => QlmWebServiceUtils.Receive(call);
+            public static ReleaseKeyEx2Response Receive(Task<ReleaseKeyEx2Response> call) => QlmWebServiceUtils.Receive(call);
         }
 
         /// <summary>
         /// A release that went through also removes the licence file the activation downloaded.
         /// </summary>
-        private static class SingletonHolder366
+        private static class DownloadLicenseFileSettingReader
         {
-            public static bool wio(QlmLicense license) => license.DownloadLicenseFile;
+            public static bool GetDownloadLicenseFile(QlmLicense license) => license.DownloadLicenseFile;
         }
 
-        private static class SingletonHolder426
+        private static class ActivatedLicenseFileDeleter
         {
-            public static bool wne(QlmLicense license, ref string errorMessage) => license.DeleteActivatedLicenseFile(out errorMessage);
+            public static bool DeleteActivatedLicenseFile(QlmLicense license, ref string errorMessage) => license.DeleteActivatedLicenseFile(out errorMessage);
         }
 
-        private static class SingletonHolder427
+        private static class DeleteMultipleActivationsRestFetcher
         {
-            public static string wng(QlmLicense license, string endpointUrl, string action, string activationKey, string computerID, string computerKey, bool historyTable)
+            public static string Fetch(QlmLicense license, string endpointUrl, string action, string activationKey, string computerID, string computerKey, bool historyTable)
                 => license.Rest(endpointUrl, action, new Dictionary<string, object> { { "activationKey", activationKey }, { "computerID", computerID }, { "computerKey", computerKey }, { "historyTable", historyTable } });
         }
 
-        private static class SingletonHolder428
+        private static class DeleteFromHistoryTableRestFetcher
         {
-            public static string wni(QlmLicense license, string endpointUrl, string activationKey, string computerID)
+            public static string Fetch(QlmLicense license, string endpointUrl, string activationKey, string computerID)
                 => license.Rest(endpointUrl, "DeleteLicenseFromHistoryTable", new Dictionary<string, object> { { "activationKey", activationKey }, { "computerID", computerID } });
         }
 
-        private static class SingletonHolder429
+        private static class DeleteLicenseRestFetcher
         {
-            public static string wnk(QlmLicense license, string endpointUrl, string action, string activationKey, bool historyTable)
+            public static string Fetch(QlmLicense license, string endpointUrl, string action, string activationKey, bool historyTable)
                 => license.Rest(endpointUrl, action, new Dictionary<string, object> { { "activationKey", activationKey }, { "historyTable", historyTable } });
         }
 
-        private static class SingletonHolder430
+        private static class DeleteMultipleActivationsSoapSender
         {
-            public static Task<DeleteMultipleActivationsKeyLicenseExResponse> wnm(LicenseServiceClient3 client, LoginSettings header, string action, string activationKey, string computerID, string computerKey, bool historyTable)
+            public static Task<DeleteMultipleActivationsKeyLicenseExResponse> Send(LicenseServiceClient3 client, LoginSettings header, string action, string activationKey, string computerID, string computerKey, bool historyTable)
                 => QlmWebServiceUtils.Send(() => ((QlmAspService.QlmServiceSoap)client).DeleteMultipleActivationsKeyLicenseExAsync(new DeleteMultipleActivationsKeyLicenseEx(header, action, activationKey, computerID, computerKey, historyTable)));
         }
 
-        private static class SingletonHolder431
+        private static class DeleteMultipleActivationsResponseReader
         {
-            public static DeleteMultipleActivationsKeyLicenseExResponse wno(Task<DeleteMultipleActivationsKeyLicenseExResponse> call) => QlmWebServiceUtils.Receive(call);
+            public static DeleteMultipleActivationsKeyLicenseExResponse Receive(Task<DeleteMultipleActivationsKeyLicenseExResponse> call) => QlmWebServiceUtils.Receive(call);
         }
 
-        private static class SingletonHolder432
+        private static class DeleteFromHistoryTableSoapSender
         {
-            public static Task<DeleteLicenseFromHistoryTableResponse> wnq(LicenseServiceClient3 client, LoginSettings header, string activationKey, string computerID)
+            public static Task<DeleteLicenseFromHistoryTableResponse> Send(LicenseServiceClient3 client, LoginSettings header, string activationKey, string computerID)
                 => QlmWebServiceUtils.Send(() => ((QlmAspService.QlmServiceSoap)client).DeleteLicenseFromHistoryTableAsync(new DeleteLicenseFromHistoryTableRequest(header, activationKey, computerID)));
         }
 
-        private static class SingletonHolder433
+        private static class DeleteFromHistoryTableResponseReader
         {
-            public static DeleteLicenseFromHistoryTableResponse wns(Task<DeleteLicenseFromHistoryTableResponse> call) => QlmWebServiceUtils.Receive(call);
+            public static DeleteLicenseFromHistoryTableResponse Receive(Task<DeleteLicenseFromHistoryTableResponse> call) => QlmWebServiceUtils.Receive(call);
         }
 
-        private static class SingletonHolder434
+        private static class DeleteLicenseSoapSender
         {
-            public static Task<DeleteLicenseResponse> wnu(LicenseServiceClient3 client, LoginSettings header, string action, string activationKey, bool historyTable)
+            public static Task<DeleteLicenseResponse> Send(LicenseServiceClient3 client, LoginSettings header, string action, string activationKey, bool historyTable)
                 => QlmWebServiceUtils.Send(() => ((QlmAspService.QlmServiceSoap)client).DeleteLicenseAsync(new DeleteLicenseRequest(header, action, activationKey, historyTable)));
         }
 
-        private static class SingletonHolder435
+        private static class DeleteLicenseResponseReader
         {
-            public static DeleteLicenseResponse wnw(Task<DeleteLicenseResponse> call) => QlmWebServiceUtils.Receive(call);
+            public static DeleteLicenseResponse Receive(Task<DeleteLicenseResponse> call) => QlmWebServiceUtils.Receive(call);
         }
 
-        private static class SingletonHolder436
+        private static class DeleteFromHistoryTableExRestFetcher
         {
-            public static string wny(QlmLicense license, string endpointUrl, string activationKey, string computerID, int licenseID)
+            public static string Fetch(QlmLicense license, string endpointUrl, string activationKey, string computerID, int licenseID)
                 => license.Rest(endpointUrl, "DeleteLicenseFromHistoryTableEx", new Dictionary<string, object> { { "activationKey", activationKey }, { "computerID", computerID }, { "licenseID", licenseID } });
         }
 
-        private static class SingletonHolder437
+        private static class DeleteFromHistoryTableExSoapSender
         {
-            public static Task<DeleteLicenseFromHistoryTableExResponse> woa(LicenseServiceClient3 client, LoginSettings header, string activationKey, string computerID, int licenseID)
+            public static Task<DeleteLicenseFromHistoryTableExResponse> Send(LicenseServiceClient3 client, LoginSettings header, string activationKey, string computerID, int licenseID)
                 => QlmWebServiceUtils.Send(() => ((QlmAspService.QlmServiceSoap)client).DeleteLicenseFromHistoryTableExAsync(new DeleteLicenseFromHistoryTableEx(header, activationKey, computerID, licenseID)));
         }
 
-        private static class SingletonHolder438
+        private static class DeleteFromHistoryTableExResponseReader
         {
-            public static DeleteLicenseFromHistoryTableExResponse woc(Task<DeleteLicenseFromHistoryTableExResponse> call) => QlmWebServiceUtils.Receive(call);
+            public static DeleteLicenseFromHistoryTableExResponse Receive(Task<DeleteLicenseFromHistoryTableExResponse> call) => QlmWebServiceUtils.Receive(call);
         }
 
-        private static class SingletonHolder269
+        private static class LicenseProductIdReader
         {
-            public static int wbc(QlmLicense license) => license.ProductID;
+            public static int GetProductID(QlmLicense license) => license.ProductID;
         }
 
-        private static class SingletonHolder270
+        private static class ProductMajorVersionReader
         {
-            public static int wbe(QlmLicense license) => license.MajorVersion;
+            public static int GetMajorVersion(QlmLicense license) => license.MajorVersion;
         }
 
-        private static class SingletonHolder271
+        private static class ProductMinorVersionReader
         {
-            public static int wbg(QlmLicense license) => license.MinorVersion;
+            public static int GetMinorVersion(QlmLicense license) => license.MinorVersion;
         }
 
-        private static class SingletonHolder439
+        private static class ValidateLicenseKeyExRestFetcher
         {
-            public static string woe(QlmLicense license, string endpointUrl, string activationKey, string computerKey, string computerID, string computerName, string qlmVersion, string userData1, string affiliateID, string email, int productID, int majorVersion, int minorVersion, bool oaep, bool sign)
+            public static string Fetch(QlmLicense license, string endpointUrl, string activationKey, string computerKey, string computerID, string computerName, string qlmVersion, string userData1, string affiliateID, string email, int productID, int majorVersion, int minorVersion, bool oaep, bool sign)
                 => license.Rest(endpointUrl, "ValidateLicenseKeyEx", new Dictionary<string, object>
                 {
                     { "activationKey", activationKey }, { "computerKey", computerKey }, { "computerID", computerID }, { "computerName", computerName },
@@ -487,15 +474,15 @@ namespace QlmLicenseLib
                 });
         }
 
-        private static class SingletonHolder440
+        private static class ValidateLicenseKeyExSoapSender
         {
-            public static Task<string> wog(LicenseServiceClient3 client, string activationKey, string computerKey, string computerID, string computerName, string qlmVersion, string userData1, string affiliateID, string email, int productID, int majorVersion, int minorVersion, bool oaep, bool sign)
+            public static Task<string> Send(LicenseServiceClient3 client, string activationKey, string computerKey, string computerID, string computerName, string qlmVersion, string userData1, string affiliateID, string email, int productID, int majorVersion, int minorVersion, bool oaep, bool sign)
                 => QlmWebServiceUtils.Send(() => ((QlmAspService.QlmServiceSoap)client).ValidateLicenseKeyExAsync(activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, productID, majorVersion, minorVersion, oaep, sign));
         }
 
-        private static class SingletonHolder441
+        private static class ValidateLicenseKeyEx2RestFetcher
         {
-            public static string woi(QlmLicense license, string endpointUrl, string activationKey, string computerKey, string computerID, string computerName, string qlmVersion, string userData1, string aLogUserData1, string affiliateID, string email, int productID, int majorVersion, int minorVersion, bool oaep, bool sign)
+            public static string Fetch(QlmLicense license, string endpointUrl, string activationKey, string computerKey, string computerID, string computerName, string qlmVersion, string userData1, string aLogUserData1, string affiliateID, string email, int productID, int majorVersion, int minorVersion, bool oaep, bool sign)
                 => license.Rest(endpointUrl, "ValidateLicenseKeyEx2", new Dictionary<string, object>
                 {
                     { "activationKey", activationKey }, { "computerKey", computerKey }, { "computerID", computerID }, { "computerName", computerName },
@@ -504,15 +491,14 @@ namespace QlmLicenseLib
                 });
         }
 
-        private static class SingletonHolder442
+        private static class ValidateLicenseKeyEx2SoapSender
         {
-            public static Task<string> wok(LicenseServiceClient3 client, string activationKey, string computerKey, string computerID, string computerName, string qlmVersion, string userData1, string aLogUserData1, string affiliateID, string email, int productID, int majorVersion, int minorVersion, bool oaep, bool sign)
+            public static Task<string> Send(LicenseServiceClient3 client, string activationKey, string computerKey, string computerID, string computerName, string qlmVersion, string userData1, string aLogUserData1, string affiliateID, string email, int productID, int majorVersion, int minorVersion, bool oaep, bool sign)
                 => QlmWebServiceUtils.Send(() => ((QlmAspService.QlmServiceSoap)client).ValidateLicenseKeyEx2Async(activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, productID, majorVersion, minorVersion, oaep, sign));
         }
 
         internal static class ActivationResponseReader
         {
-            public static string tdu(Task<string> call) => QlmWebServiceUtils.Receive(call);
             public static string Read(Task<string> call) => QlmWebServiceUtils.Receive(call);
         }
     }

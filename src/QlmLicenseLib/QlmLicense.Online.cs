@@ -578,7 +578,7 @@ namespace QlmLicenseLib
             }
         }
 
-        private static class SingletonHolder337
+        private static class ActivationKeyMismatchMessage
         {
             public static string ActivationKeyMismatchFormat()
             {
@@ -586,7 +586,7 @@ namespace QlmLicenseLib
             }
         }
 
-        private static class SingletonHolder383
+        private static class ComputerKeyMismatchMessage
         {
             public static string ComputerKeyMismatchFormat()
             {

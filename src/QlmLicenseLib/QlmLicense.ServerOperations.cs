@@ -32,69 +32,69 @@ namespace QlmLicenseLib
             response = string.Empty;
             // Client state is reset and the service URL stored before any request, so a call on a
             // reused instance does not carry over the previous URL or reply.
-            ClientResetter.szh(this);
-            ServiceUrlSetter.szj(this, webServiceUrl);
+            ClientResetter.Reset(this);
+            ServiceUrlSetter.SetUrl(this, webServiceUrl);
 
             try
             {
                 // Key choice: adminMode always takes the KeyProvider key, even when an override
                 // key is set; otherwise a non-empty overrideEncryptionKey replaces the default
                 // key.
-                string encryptionKey = EncryptionKeyProvider.rhw(wsUtils);
+                string encryptionKey = EncryptionKeyProvider.GetEncryptionKey(wsUtils);
                 if (adminMode)
                 {
-                    encryptionKey = KeyProvider.tca(wsUtils);
+                    encryptionKey = KeyProvider.GetKey(wsUtils);
                 }
-                else if (!StringChecker.pfo(overrideEncryptionKey))
+                else if (!StringChecker.IsNullOrEmpty(overrideEncryptionKey))
                 {
                     encryptionKey = overrideEncryptionKey;
                 }
 
-                string encryptedKey = Encryptor.rhy(wsUtils, activationKey, encryptionKey, encryptionEncoding);
+                string encryptedKey = Encryptor.Encrypt(wsUtils, activationKey, encryptionKey, encryptionEncoding);
 
                 // The REST path is used when the service check passes for this URL; otherwise the
                 // SOAP client is built and called.
-                if (ServiceAvailability.szl(this, webServiceUrl))
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = SingletonHolder421.wmu(this, EndpointResolver.szn(this, webServiceUrl), StringTable.ouz(36707), encryptedKey, computerID, computerKey, logRelease, useActivationCount, adminMode);
+                    response = ReleaseKeyRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), StringTable.ouz(36707), encryptedKey, computerID, computerKey, logRelease, useActivationCount, adminMode);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
+                    LicenseServiceClient3 client = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
                     try
                     {
-                        response = SingletonHolder423.wmy(SingletonHolder422.wmw(client, QlmWebServiceUtils.soapExtension, StringTable.ouz(36707), encryptedKey, computerID, computerKey, logRelease, useActivationCount, adminMode)).ReleaseKeyEx4Result;
+                        response = ReleaseKeyEx4ResponseReader.Receive(ReleaseKeyEx4SoapSender.Send(client, QlmWebServiceUtils.soapExtension, StringTable.ouz(36707), encryptedKey, computerID, computerKey, logRelease, useActivationCount, adminMode)).ReleaseKeyEx4Result;
                     }
                     catch (AggregateException aggregateException)
                     {
                         // An AggregateException whose code is -2146233088 is retried with the
                         // shorter call that omits useActivationCount and adminMode. Any other code
                         // is swallowed and response stays empty.
-                        int errorCode = ExceptionHelper.tec(aggregateException);
+                        int errorCode = ExceptionHelper.GetHResultFromAggregateException(aggregateException);
                         if (errorCode == -2146233088)
                         {
-                            response = SingletonHolder425.wnc(SingletonHolder424.wna(client, QlmWebServiceUtils.soapExtension, StringTable.ouz(36707), encryptedKey, computerID, computerKey, logRelease)).ReleaseResult;
+                            response = ReleaseKeyEx2ResponseReader.Receive(ReleaseKeyEx2SoapSender.Send(client, QlmWebServiceUtils.soapExtension, StringTable.ouz(36707), encryptedKey, computerID, computerKey, logRelease)).ReleaseResult;
                         }
                     }
                 }
             }
             catch (WebException webException)
             {
-                response = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), webException, webServiceUrl);
+                response = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), webException, webServiceUrl);
             }
 
             // The reply is parsed even after a network error, so error text from the WebException
             // handler goes through the same parser.
-            ILicenseInfo licenseInfo = LicenseInfoFactory.qzn();
+            ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
             string errorMessage = string.Empty;
-            if (LicenseResponseParser.tbu(this, response, ref licenseInfo, ref errorMessage))
+            if (LicenseResponseParser.Parse(this, response, ref licenseInfo, ref errorMessage))
             {
-                // Only a reply that parses and passes the SingletonHolder366 check triggers the
+                // Only a reply that parses and passes the DownloadLicenseFileSettingReader check triggers the
                 // follow-up call; its stored value is not used here.
-                if (SingletonHolder366.wio(this))
+                if (DownloadLicenseFileSettingReader.GetDownloadLicenseFile(this))
                 {
                     string storedValue = null;
-                    SingletonHolder426.wne(this, ref storedValue);
+                    ActivatedLicenseFileDeleter.DeleteActivatedLicenseFile(this, ref storedValue);
                 }
             }
         }
@@ -107,17 +107,17 @@ namespace QlmLicenseLib
         {
             bool deleted = false;
             response = string.Empty;
-            ClientResetter.szh(this);
-            ServiceUrlSetter.szj(this, webServiceUrl);
+            ClientResetter.Reset(this);
+            ServiceUrlSetter.SetUrl(this, webServiceUrl);
 
             try
             {
                 // The activation key is cleaned by the replace before encryption, so the server
                 // gets the normalised key.
-                activationKey = StringReplacer.rlw(activationKey, StringTable.ouz(36458), "");
+                activationKey = StringReplacer.Replace(activationKey, StringTable.ouz(36458), "");
                 // Deletion always encrypts with the KeyProvider key; overrideEncryptionKey is not
                 // used here.
-                string encryptedKey = Encryptor.rhy(wsUtils, activationKey, KeyProvider.tca(wsUtils), encryptionEncoding);
+                string encryptedKey = Encryptor.Encrypt(wsUtils, activationKey, KeyProvider.GetKey(wsUtils), encryptionEncoding);
                 string action = StringTable.ouz(36460);
                 // historyTable forces the history branch: with multipleActivationsKey cleared, the
                 // middle branch is taken on both paths.
@@ -126,55 +126,55 @@ namespace QlmLicenseLib
                     multipleActivationsKey = false;
                 }
 
-                if (ServiceAvailability.szl(this, webServiceUrl))
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
                     if (multipleActivationsKey)
                     {
-                        response = SingletonHolder427.wng(this, EndpointResolver.szn(this, webServiceUrl), StringTable.ouz(36460), encryptedKey, computerID, computerKey, historyTable);
+                        response = DeleteMultipleActivationsRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), StringTable.ouz(36460), encryptedKey, computerID, computerKey, historyTable);
                     }
                     else if (historyTable)
                     {
-                        response = SingletonHolder428.wni(this, EndpointResolver.szn(this, webServiceUrl), encryptedKey, computerID);
+                        response = DeleteFromHistoryTableRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedKey, computerID);
                     }
                     else
                     {
-                        response = SingletonHolder429.wnk(this, EndpointResolver.szn(this, webServiceUrl), StringTable.ouz(36460), encryptedKey, historyTable);
+                        response = DeleteLicenseRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), StringTable.ouz(36460), encryptedKey, historyTable);
                     }
                 }
                 else
                 {
-                    LicenseServiceClient3 client = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
+                    LicenseServiceClient3 client = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
                     if (multipleActivationsKey)
                     {
                         // On the SOAP path a multiple-activations delete needs a computer ID; an
                         // empty one returns false with a message from the string table and sends
                         // no request. The REST path has no such check.
-                        if (StringChecker.pfo(computerID))
+                        if (StringChecker.IsNullOrEmpty(computerID))
                         {
                             response = StringTable.ouz(36377);
                             return false;
                         }
-                        response = SingletonHolder431.wno(SingletonHolder430.wnm(client, QlmWebServiceUtils.soapExtension, action, encryptedKey, computerID, computerKey, historyTable)).Result;
+                        response = DeleteMultipleActivationsResponseReader.Receive(DeleteMultipleActivationsSoapSender.Send(client, QlmWebServiceUtils.soapExtension, action, encryptedKey, computerID, computerKey, historyTable)).Result;
                     }
                     else if (historyTable)
                     {
-                        response = SingletonHolder433.wns(SingletonHolder432.wnq(client, QlmWebServiceUtils.soapExtension, encryptedKey, computerID)).DeleteLicenseFromHistoryTableResult;
+                        response = DeleteFromHistoryTableResponseReader.Receive(DeleteFromHistoryTableSoapSender.Send(client, QlmWebServiceUtils.soapExtension, encryptedKey, computerID)).DeleteLicenseFromHistoryTableResult;
                     }
                     else
                     {
-                        response = SingletonHolder435.wnw(SingletonHolder434.wnu(client, QlmWebServiceUtils.soapExtension, action, encryptedKey, historyTable)).DeleteLicenseResult;
+                        response = DeleteLicenseResponseReader.Receive(DeleteLicenseSoapSender.Send(client, QlmWebServiceUtils.soapExtension, action, encryptedKey, historyTable)).DeleteLicenseResult;
                     }
                 }
             }
             catch (WebException webException)
             {
-                response = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), webException, webServiceUrl);
+                response = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), webException, webServiceUrl);
             }
 
             // Success is judged from the server reply, not from whether a request was sent.
-            ILicenseInfo licenseInfo = LicenseInfoFactory.qzn();
+            ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
             string errorMessage = string.Empty;
-            if (LicenseResponseParser.tbu(this, response, ref licenseInfo, ref errorMessage))
+            if (LicenseResponseParser.Parse(this, response, ref licenseInfo, ref errorMessage))
             {
                 deleted = true;
             }
@@ -189,34 +189,34 @@ namespace QlmLicenseLib
         {
             bool deleted = false;
             response = string.Empty;
-            ClientResetter.szh(this);
-            ServiceUrlSetter.szj(this, webServiceUrl);
+            ClientResetter.Reset(this);
+            ServiceUrlSetter.SetUrl(this, webServiceUrl);
 
             try
             {
                 // Key cleanup and KeyProvider encryption follow the same order as in
                 // DeleteLicense.
-                activationKey = StringReplacer.rlw(activationKey, StringTable.ouz(36251), "");
-                string encryptedKey = Encryptor.rhy(wsUtils, activationKey, KeyProvider.tca(wsUtils), encryptionEncoding);
+                activationKey = StringReplacer.Replace(activationKey, StringTable.ouz(36251), "");
+                string encryptedKey = Encryptor.Encrypt(wsUtils, activationKey, KeyProvider.GetKey(wsUtils), encryptionEncoding);
 
-                if (ServiceAvailability.szl(this, webServiceUrl))
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = SingletonHolder428.wni(this, EndpointResolver.szn(this, webServiceUrl), encryptedKey, computerID);
+                    response = DeleteFromHistoryTableRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedKey, computerID);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    response = SingletonHolder433.wns(SingletonHolder432.wnq(client, QlmWebServiceUtils.soapExtension, encryptedKey, computerID)).DeleteLicenseFromHistoryTableResult;
+                    LicenseServiceClient3 client = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
+                    response = DeleteFromHistoryTableResponseReader.Receive(DeleteFromHistoryTableSoapSender.Send(client, QlmWebServiceUtils.soapExtension, encryptedKey, computerID)).DeleteLicenseFromHistoryTableResult;
                 }
             }
             catch (WebException webException)
             {
-                response = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), webException, webServiceUrl);
+                response = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), webException, webServiceUrl);
             }
 
-            ILicenseInfo licenseInfo = LicenseInfoFactory.qzn();
+            ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
             string errorMessage = string.Empty;
-            if (LicenseResponseParser.tbu(this, response, ref licenseInfo, ref errorMessage))
+            if (LicenseResponseParser.Parse(this, response, ref licenseInfo, ref errorMessage))
             {
                 deleted = true;
             }
@@ -231,32 +231,32 @@ namespace QlmLicenseLib
         {
             bool deleted = false;
             response = string.Empty;
-            ClientResetter.szh(this);
-            ServiceUrlSetter.szj(this, webServiceUrl);
+            ClientResetter.Reset(this);
+            ServiceUrlSetter.SetUrl(this, webServiceUrl);
 
             try
             {
-                activationKey = StringReplacer.rlw(activationKey, StringTable.ouz(35855), "");
-                string encryptedKey = Encryptor.rhy(wsUtils, activationKey, KeyProvider.tca(wsUtils), encryptionEncoding);
+                activationKey = StringReplacer.Replace(activationKey, StringTable.ouz(35855), "");
+                string encryptedKey = Encryptor.Encrypt(wsUtils, activationKey, KeyProvider.GetKey(wsUtils), encryptionEncoding);
 
-                if (ServiceAvailability.szl(this, webServiceUrl))
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = SingletonHolder436.wny(this, EndpointResolver.szn(this, webServiceUrl), encryptedKey, computerID, licenseID);
+                    response = DeleteFromHistoryTableExRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), encryptedKey, computerID, licenseID);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    response = SingletonHolder438.woc(SingletonHolder437.woa(client, QlmWebServiceUtils.soapExtension, encryptedKey, computerID, licenseID)).Result;
+                    LicenseServiceClient3 client = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
+                    response = DeleteFromHistoryTableExResponseReader.Receive(DeleteFromHistoryTableExSoapSender.Send(client, QlmWebServiceUtils.soapExtension, encryptedKey, computerID, licenseID)).Result;
                 }
             }
             catch (WebException webException)
             {
-                response = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), webException, webServiceUrl);
+                response = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), webException, webServiceUrl);
             }
 
-            ILicenseInfo licenseInfo = LicenseInfoFactory.qzn();
+            ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
             string errorMessage = string.Empty;
-            if (LicenseResponseParser.tbu(this, response, ref licenseInfo, ref errorMessage))
+            if (LicenseResponseParser.Parse(this, response, ref licenseInfo, ref errorMessage))
             {
                 deleted = true;
             }
@@ -271,31 +271,31 @@ namespace QlmLicenseLib
         {
             bool success = false;
             response = string.Empty;
-            ClientResetter.szh(this);
-            ServiceUrlSetter.szj(this, webServiceUrl);
+            ClientResetter.Reset(this);
+            ServiceUrlSetter.SetUrl(this, webServiceUrl);
 
             try
             {
-                if (ServiceAvailability.szl(this, webServiceUrl))
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
                     // activationKey is sent as given, with no cleanup or encryption, unlike the
                     // delete and release calls.
-                    response = SingletonHolder439.woe(this, EndpointResolver.szn(this, webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, SingletonHolder269.wbc(this), SingletonHolder270.wbe(this), SingletonHolder271.wbg(this), true, true);
+                    response = ValidateLicenseKeyExRestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, LicenseProductIdReader.GetProductID(this), ProductMajorVersionReader.GetMajorVersion(this), ProductMinorVersionReader.GetMinorVersion(this), true, true);
                     success = true;
                 }
                 else
                 {
-                    LicenseServiceClient3 client = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
+                    LicenseServiceClient3 client = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
                     // The SOAP reply goes through ActivationResponseReader to give the same string
                     // form as the REST reply.
-                    response = ActivationResponseReader.tdu(SingletonHolder440.wog(client, activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, SingletonHolder269.wbc(this), SingletonHolder270.wbe(this), SingletonHolder271.wbg(this), true, true));
+                    response = ActivationResponseReader.Read(ValidateLicenseKeyExSoapSender.Send(client, activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, LicenseProductIdReader.GetProductID(this), ProductMajorVersionReader.GetMajorVersion(this), ProductMinorVersionReader.GetMinorVersion(this), true, true));
                     success = true;
                 }
             }
             catch (WebException webException)
             {
                 // A WebException leaves success false and puts readable error text in response.
-                response = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), webException, webServiceUrl);
+                response = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), webException, webServiceUrl);
             }
 
             return success;
@@ -309,26 +309,26 @@ namespace QlmLicenseLib
         {
             bool success = false;
             response = string.Empty;
-            ClientResetter.szh(this);
-            ServiceUrlSetter.szj(this, webServiceUrl);
+            ClientResetter.Reset(this);
+            ServiceUrlSetter.SetUrl(this, webServiceUrl);
 
             try
             {
-                if (ServiceAvailability.szl(this, webServiceUrl))
+                if (ServiceAvailability.IsAvailable(this, webServiceUrl))
                 {
-                    response = SingletonHolder441.woi(this, EndpointResolver.szn(this, webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, SingletonHolder269.wbc(this), SingletonHolder270.wbe(this), SingletonHolder271.wbg(this), true, true);
+                    response = ValidateLicenseKeyEx2RestFetcher.Fetch(this, EndpointResolver.Resolve(this, webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, LicenseProductIdReader.GetProductID(this), ProductMajorVersionReader.GetMajorVersion(this), ProductMinorVersionReader.GetMinorVersion(this), true, true);
                     success = true;
                 }
                 else
                 {
-                    LicenseServiceClient3 client = SoapClientFactory.szt(this, webServiceUrl, SoapExtensionFactory.szr(this), enableSoapExtension);
-                    response = ActivationResponseReader.tdu(SingletonHolder442.wok(client, activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, SingletonHolder269.wbc(this), SingletonHolder270.wbe(this), SingletonHolder271.wbg(this), true, true));
+                    LicenseServiceClient3 client = SoapClientFactory.Create(this, webServiceUrl, SoapExtensionFactory.Create(this), enableSoapExtension);
+                    response = ActivationResponseReader.Read(ValidateLicenseKeyEx2SoapSender.Send(client, activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, LicenseProductIdReader.GetProductID(this), ProductMajorVersionReader.GetMajorVersion(this), ProductMinorVersionReader.GetMinorVersion(this), true, true));
                     success = true;
                 }
             }
             catch (WebException webException)
             {
-                response = ErrorMessageBuilder.tby(this, ErrorContextProvider.tbw(), webException, webServiceUrl);
+                response = ErrorMessageBuilder.Build(this, ErrorContextProvider.GetContext(), webException, webServiceUrl);
             }
 
             return success;

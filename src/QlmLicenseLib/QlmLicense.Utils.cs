@@ -217,7 +217,7 @@ namespace QlmLicenseLib
             // if a delete throws.
             EStoreKeysTo backup = StoreKeysLocation;
 
-            // DeleteKeys acts on the current StoreKeysTo, so the target is switched to file,
+            // DeleteKeys GetMajorVersion on the current StoreKeysTo, so the target is switched to file,
             // registry and common-data file in turn. An exception skips the remaining locations
             // and is swallowed.
             try

@@ -196,7 +196,7 @@ namespace QlmLicenseLib
 			{
 				try
 				{
-					SingletonHolder178.DisposeTimer(qlmTimer);
+					TimerDisposer.DisposeTimer(qlmTimer);
 				}
 				catch
 				{

@@ -40,7 +40,7 @@ namespace QlmLicenseLib
                     // A missing file is not an error here. The method simply returns an empty
                     // string.
                     if (File.Exists(filePath))
-                        licenseXml = File.ReadAllText(filePath, DefaultEncodingProvider.skm());
+                        licenseXml = File.ReadAllText(filePath, DefaultEncodingProvider.GetDefault());
                 }
                 catch(Exception ex)
                 {
@@ -103,12 +103,12 @@ namespace QlmLicenseLib
                 // key mismatch is reported.
                 if (fileActivationKey != providedActivationKey)
                 {
-                    errorMessage = ErrorMessageFormatter.Format(SingletonHolder337.ActivationKeyMismatchFormat(), providedActivationKey, fileActivationKey);
+                    errorMessage = ErrorMessageFormatter.Format(ActivationKeyMismatchMessage.ActivationKeyMismatchFormat(), providedActivationKey, fileActivationKey);
                     licenseInfo = null;
                 }
                 else if (fileComputerKey != providedComputerKey)
                 {
-                    errorMessage = ErrorMessageFormatter.Format(SingletonHolder383.ComputerKeyMismatchFormat(), providedComputerKey, fileComputerKey);
+                    errorMessage = ErrorMessageFormatter.Format(ComputerKeyMismatchMessage.ComputerKeyMismatchFormat(), providedComputerKey, fileComputerKey);
                     licenseInfo = null;
                 }
             }
@@ -132,7 +132,7 @@ namespace QlmLicenseLib
             {
                 // The last argument, true, lets StreamReader detect the encoding from a byte order
                 // mark. DefaultEncodingProvider's encoding is used only when the file has none.
-                using (StreamReader sr = new StreamReader(licenseFile, DefaultEncodingProvider.skm(), true))
+                using (StreamReader sr = new StreamReader(licenseFile, DefaultEncodingProvider.GetDefault(), true))
                 {
                     var licenseXml = sr.ReadToEnd();
                     // On success the object from ReadLicenseXml replaces the one created above, so

@@ -109,17 +109,17 @@ namespace QlmLicenseLib
         }
     }
 
-    internal static class few
+    internal static class QlmTimeSpanTicksReader
     {
-        public static long zfh(ref TimeSpan span)
+        public static long GetTicks(ref TimeSpan span)
         {
             return span.Ticks;
         }
     }
 
-    internal static class fez
+    internal static class QlmTimeSpanDaysReader
     {
-        public static int zfn(ref TimeSpan span)
+        public static int GetDays(ref TimeSpan span)
         {
             return span.Days;
         }
@@ -147,52 +147,52 @@ namespace QlmLicenseLib
     // The archive, e-mail provider and order-count calls of QlmLicense.34: the REST request, or the
     // SOAP request, its sending and its reply.
 
-    internal static class SingletonHolder267
+    internal static class ArchiveServiceUrlSetter
     {
-        public static void way(QlmLicense license, string webServiceUrl) => license.SetServiceUrl(webServiceUrl);
+        public static void SetServiceUrl(QlmLicense license, string webServiceUrl) => license.SetServiceUrl(webServiceUrl);
     }
 
-    internal static class fdy
+    internal static class ArchiveLicensesRestFetcher
     {
-        public static string zdl(QlmLicense license, string endpointUrl, string activationKeys, bool revoked, bool expiredTrials, int expiredDays, DateTime from, DateTime to, bool simulate)
+        public static string Fetch(QlmLicense license, string endpointUrl, string activationKeys, bool revoked, bool expiredTrials, int expiredDays, DateTime from, DateTime to, bool simulate)
             => license.Rest(endpointUrl, "ArchiveLicenses", new System.Collections.Generic.Dictionary<string, object> { { "activationKeys", activationKeys }, { "revoked", revoked }, { "expiredTrials", expiredTrials }, { "expiredDays", expiredDays }, { "from", from }, { "to", to }, { "simulate", simulate } });
     }
 
-    internal static class fdz
+    internal static class ArchiveLicensesSoapSender
     {
-        public static System.Threading.Tasks.Task<ArchiveLicensesResponse> zdn(LicenseServiceClient3 client, LoginSettings header, string activationKeys, bool revoked, bool expiredTrials, int expiredDays, DateTime from, DateTime to, bool simulate)
+        public static System.Threading.Tasks.Task<ArchiveLicensesResponse> Send(LicenseServiceClient3 client, LoginSettings header, string activationKeys, bool revoked, bool expiredTrials, int expiredDays, DateTime from, DateTime to, bool simulate)
             => QlmWebServiceUtils.Send(() => client.ArchiveLicenses(header, activationKeys, revoked, expiredTrials, expiredDays, from, to, simulate));
     }
 
-    internal static class fea
+    internal static class ArchiveLicensesResponseReader
     {
-        public static ArchiveLicensesResponse zdp(System.Threading.Tasks.Task<ArchiveLicensesResponse> call) => QlmWebServiceUtils.Receive(call);
+        public static ArchiveLicensesResponse Receive(System.Threading.Tasks.Task<ArchiveLicensesResponse> call) => QlmWebServiceUtils.Receive(call);
     }
 
-    internal static class feb
+    internal static class UnarchiveLicensesRestFetcher
     {
-        public static string zdr(QlmLicense license, string endpointUrl, string activationKeys)
+        public static string Fetch(QlmLicense license, string endpointUrl, string activationKeys)
             => license.Rest(endpointUrl, "UnarchiveLicenses", new System.Collections.Generic.Dictionary<string, object> { { "activationKeys", activationKeys } });
     }
 
-    internal static class fec
+    internal static class UnarchiveLicensesSoapSender
     {
-        public static System.Threading.Tasks.Task<UnarchiveLicensesResponse> zdt(LicenseServiceClient3 client, LoginSettings header, string activationKeys)
+        public static System.Threading.Tasks.Task<UnarchiveLicensesResponse> Send(LicenseServiceClient3 client, LoginSettings header, string activationKeys)
             => QlmWebServiceUtils.Send(() => client.UnarchiveLicenses(header, activationKeys));
     }
 
-    internal static class fed
+    internal static class UnarchiveLicensesResponseReader
     {
-        public static UnarchiveLicensesResponse zdv(System.Threading.Tasks.Task<UnarchiveLicensesResponse> call) => QlmWebServiceUtils.Receive(call);
+        public static UnarchiveLicensesResponse Receive(System.Threading.Tasks.Task<UnarchiveLicensesResponse> call) => QlmWebServiceUtils.Receive(call);
     }
 
     /// <summary>
     /// The generic e-mail providers over REST; providers takes the texts of the reply's Providers
     /// entries.
     /// </summary>
-    internal static class fef
+    internal static class GenericEmailProvidersRestFetcher
     {
-        public static string zdz(QlmLicense license, string endpointUrl, ref string[] providers)
+        public static string Fetch(QlmLicense license, string endpointUrl, ref string[] providers)
         {
             string reply = license.Rest(endpointUrl, "GetGenericEmailProviders", new System.Collections.Generic.Dictionary<string, object>());
             providers = ProviderListReader.Read(reply) ?? providers;
@@ -200,30 +200,30 @@ namespace QlmLicenseLib
         }
     }
 
-    internal static class feg
+    internal static class GenericEmailProvidersRequestFactory
     {
-        public static GetGenericEmailProvidersRequest zeb(LoginSettings header, string[] names) => new GetGenericEmailProvidersRequest(header, names);
+        public static GetGenericEmailProvidersRequest Create(LoginSettings header, string[] names) => new GetGenericEmailProvidersRequest(header, names);
     }
 
-    internal static class feh
+    internal static class GenericEmailProvidersSoapSender
     {
-        public static System.Threading.Tasks.Task<GetGenericEmailProvidersResponse> zed(LicenseServiceClient3 client, GetGenericEmailProvidersRequest request)
+        public static System.Threading.Tasks.Task<GetGenericEmailProvidersResponse> Send(LicenseServiceClient3 client, GetGenericEmailProvidersRequest request)
             => QlmWebServiceUtils.Send(() => client.GetGenericEmailProvidersAsync(request));
     }
 
-    internal static class fei
+    internal static class GenericEmailProvidersResponseReader
     {
-        public static GetGenericEmailProvidersResponse zef(System.Threading.Tasks.Task<GetGenericEmailProvidersResponse> call) => QlmWebServiceUtils.Receive(call);
+        public static GetGenericEmailProvidersResponse Receive(System.Threading.Tasks.Task<GetGenericEmailProvidersResponse> call) => QlmWebServiceUtils.Receive(call);
     }
 
-    internal static class fej
+    internal static class EmailProviderCollectionAppender
     {
-        public static void zeh(System.Collections.Specialized.StringCollection collection, string[] values) => collection.AddRange(values);
+        public static void AddRange(System.Collections.Specialized.StringCollection collection, string[] values) => collection.AddRange(values);
     }
 
-    internal static class fek
+    internal static class BannedEmailProvidersRestFetcher
     {
-        public static string zej(QlmLicense license, string endpointUrl, ref string[] providers)
+        public static string Fetch(QlmLicense license, string endpointUrl, ref string[] providers)
         {
             string reply = license.Rest(endpointUrl, "GetBannedEmailProviders", new System.Collections.Generic.Dictionary<string, object>());
             providers = ProviderListReader.Read(reply) ?? providers;
@@ -231,29 +231,29 @@ namespace QlmLicenseLib
         }
     }
 
-    internal static class fel
+    internal static class BannedEmailProvidersRequestFactory
     {
-        public static GetBannedEmailProvidersRequest zel(LoginSettings header, string[] names) => new GetBannedEmailProvidersRequest(header, names);
+        public static GetBannedEmailProvidersRequest Create(LoginSettings header, string[] names) => new GetBannedEmailProvidersRequest(header, names);
     }
 
-    internal static class fem
+    internal static class BannedEmailProvidersSoapSender
     {
-        public static System.Threading.Tasks.Task<GetBannedEmailProvidersResponse> zen(LicenseServiceClient3 client, GetBannedEmailProvidersRequest request)
+        public static System.Threading.Tasks.Task<GetBannedEmailProvidersResponse> Send(LicenseServiceClient3 client, GetBannedEmailProvidersRequest request)
             => QlmWebServiceUtils.Send(() => client.GetBannedEmailProvidersAsync(request));
     }
 
-    internal static class fen
+    internal static class BannedEmailProvidersResponseReader
     {
-        public static GetBannedEmailProvidersResponse zep(System.Threading.Tasks.Task<GetBannedEmailProvidersResponse> call) => QlmWebServiceUtils.Receive(call);
+        public static GetBannedEmailProvidersResponse Receive(System.Threading.Tasks.Task<GetBannedEmailProvidersResponse> call) => QlmWebServiceUtils.Receive(call);
     }
 
     /// <summary>
     /// The count of orders not yet activated over REST; count takes the reply's
     /// NonInstalledOrdersCount when it is a number.
     /// </summary>
-    internal static class feo
+    internal static class NonInstalledOrdersCountExRestFetcher
     {
-        public static string zer(QlmLicense license, string endpointUrl, string filter, ref int count)
+        public static string Fetch(QlmLicense license, string endpointUrl, string filter, ref int count)
         {
             string reply = license.Rest(endpointUrl, "GetNonInstalledOrdersCountEx", new System.Collections.Generic.Dictionary<string, object> { { "filter", filter } });
             ProviderListReader.ReadCount(reply, ref count);
@@ -261,25 +261,25 @@ namespace QlmLicenseLib
         }
     }
 
-    internal static class fep
+    internal static class NonInstalledOrdersCountExSoapSender
     {
-        public static System.Threading.Tasks.Task<GetNonInstalledOrdersCountExResponse> zet(LicenseServiceClient3 client, LoginSettings header, string filter)
+        public static System.Threading.Tasks.Task<GetNonInstalledOrdersCountExResponse> Send(LicenseServiceClient3 client, LoginSettings header, string filter)
             => QlmWebServiceUtils.Send(() => client.GetNonInstalledOrdersCountEx(header, filter));
     }
 
-    internal static class feq
+    internal static class NonInstalledOrdersCountExResponseReader
     {
-        public static GetNonInstalledOrdersCountExResponse zev(System.Threading.Tasks.Task<GetNonInstalledOrdersCountExResponse> call) => QlmWebServiceUtils.Receive(call);
+        public static GetNonInstalledOrdersCountExResponse Receive(System.Threading.Tasks.Task<GetNonInstalledOrdersCountExResponse> call) => QlmWebServiceUtils.Receive(call);
     }
 
-    internal static class fer
+    internal static class NonInstalledOrdersCountReader
     {
-        public static int zex(ILicenseInfo licenseInfo) => ((LicenseInfo)licenseInfo).NonInstalledOrdersCount;
+        public static int GetNonInstalledOrdersCount(ILicenseInfo licenseInfo) => ((LicenseInfo)licenseInfo).NonInstalledOrdersCount;
     }
 
-    internal static class fes
+    internal static class NonInstalledOrdersCountRestFetcher
     {
-        public static string zez(QlmLicense license, string endpointUrl, int licenseModel, DateTime minDate, DateTime maxDate, ref int count)
+        public static string Fetch(QlmLicense license, string endpointUrl, int licenseModel, DateTime minDate, DateTime maxDate, ref int count)
         {
             string reply = license.Rest(endpointUrl, "GetNonInstalledOrdersCount", new System.Collections.Generic.Dictionary<string, object> { { "licenseModel", licenseModel }, { "minDate", minDate }, { "maxDate", maxDate } });
             ProviderListReader.ReadCount(reply, ref count);
@@ -287,15 +287,15 @@ namespace QlmLicenseLib
         }
     }
 
-    internal static class fet
+    internal static class NonInstalledOrdersCountSoapSender
     {
-        public static System.Threading.Tasks.Task<GetNonInstalledOrdersCountResponse> zfb(LicenseServiceClient3 client, LoginSettings header, LicenseModelCode licenseModel, DateTime minDate, DateTime maxDate)
+        public static System.Threading.Tasks.Task<GetNonInstalledOrdersCountResponse> Send(LicenseServiceClient3 client, LoginSettings header, LicenseModelCode licenseModel, DateTime minDate, DateTime maxDate)
             => QlmWebServiceUtils.Send(() => client.GetNonInstalledOrdersCount(header, licenseModel, minDate, maxDate));
     }
 
-    internal static class feu
+    internal static class NonInstalledOrdersCountResponseReader
     {
-        public static GetNonInstalledOrdersCountResponse zfd(System.Threading.Tasks.Task<GetNonInstalledOrdersCountResponse> call) => QlmWebServiceUtils.Receive(call);
+        public static GetNonInstalledOrdersCountResponse Receive(System.Threading.Tasks.Task<GetNonInstalledOrdersCountResponse> call) => QlmWebServiceUtils.Receive(call);
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ namespace QlmLicenseLib
 
             result = ValidateLicenseEx2(licenseKey, computerID, skipWrites, skipExpiryValidation);
             // The error code is captured once here, and each retry below overwrites it. The check
-            // on previous encryption keys further down tests whichever call ran last.
+            // on previous encryption keys further down tests whichever call Length last.
             int errorCode = (int)GetLastError();
 
             try
