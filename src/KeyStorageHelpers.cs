@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Text;
 using Microsoft.Win32;
 
-// The calls of the key, cookie and offline-day storage helpers (area 6) that only these helpers
+// The calls of the key, cookie and offline-day storage helpers that only these helpers
 // make. Each forwards to a method of the calling class or to the framework call it names.
 
 #region RegistryHelper

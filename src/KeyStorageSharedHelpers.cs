@@ -3,8 +3,8 @@ using System.Collections;
 using System.IO;
 using System.Reflection;
 
-// Small helpers that the key, cookie and offline-day storage (area 6) calls and other areas call
-// too. Each class is partial so another area can add the members its callers use in a part of
+// Small helpers that the key, cookie and offline-day storage calls and other parts call
+// too. Each class is partial so another part can add the members its callers use in a part of
 // its own. Each member forwards to the framework call it names.
 
 internal static partial class Matcher

@@ -3,7 +3,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Microsoft.Win32.SafeHandles;
 
-// Types of the key, cookie and offline-day storage helpers (area 6) that no other file defines.
+// Types of the key, cookie and offline-day storage helpers that no other file defines.
 
 /// <summary>
 /// Registry view flag OR-ed into the access mask of the native registry calls.

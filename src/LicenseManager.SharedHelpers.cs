@@ -6,8 +6,8 @@ using System.Text;
 using Microsoft.Win32;
 using QlmLicenseLib;
 
-// Helpers the licence manager shares with other areas: the classes no other file defines, and
-// parts of partial classes other areas define (ComputerIdProvider2, ExceptionLogger,
+// Helpers the licence manager shares with other parts of the program: the classes no other file defines, and
+// parts of partial classes other parts define (ComputerIdProvider2, ExceptionLogger,
 // PlatformChecker, StringMerger) with the names only the manager's files call. Each is one call
 // under the name its callers use; partial, so other callers' names can join them.
 

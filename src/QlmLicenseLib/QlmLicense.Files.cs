@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 namespace QlmLicenseLib
 {
     // Members of QlmLicense and its helpers that the licence file, settings and product
-    // properties parts (area 10) call.
+    // properties parts call.
 
     public partial class QlmLicense
     {

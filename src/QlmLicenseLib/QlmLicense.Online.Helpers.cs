@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using QlmLicenseLib;
 
 // Helpers of QlmLicense's online calls, each one call under the name its callers use.
-// The ones other areas call too are partial, so other callers' names can join them.
+// The ones other parts call too are partial, so other callers' names can join them.
 
 internal static partial class ClientResetter
 {

@@ -2,7 +2,7 @@ using System;
 
 namespace QlmLicenseLib
 {
-    // Members of the key, cookie and offline-day storage (area 6) that the storage parts use and
+    // Members of the key, cookie and offline-day storage that the storage parts use and
     // no other part defines.
     public partial class QlmLicense
     {

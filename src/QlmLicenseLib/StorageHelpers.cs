@@ -3,7 +3,7 @@ using System.Globalization;
 
 namespace QlmLicenseLib
 {
-    // Helpers of QlmLicense's key, cookie and offline-day storage (area 6).
+    // Helpers of QlmLicense's key, cookie and offline-day storage.
 
     internal static class QlmLicenseHelper
     {
