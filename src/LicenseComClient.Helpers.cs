@@ -324,7 +324,7 @@ internal static class FileExtensionChecker { public static bool HasExtension(str
 
 /// <summary>
 /// ValidateLicense: the license validates the key for the computer ID given; the key is valid
-/// when the engine's status holds the valid bit (2), as QlmLicense.27 reads it. The reply of
+/// when the engine's status holds the valid bit (2), as QlmLicense.ResultReaders reads it. The reply of
 /// the validation comes back in response.
 /// </summary>
 internal static class ComLicenseValidator

@@ -14,7 +14,8 @@ using QlmLicenseLib;
 // QlmLicense the manager configures; the others forward to the framework call they name.
 
 // ---- the licence object the manager configures (Program.cs InitializeLicense and the copies in
-// LicenseManager.5/.6 define one product the same way) ----
+// LicenseManager.StoreAndProperties and LicenseManager.LicenseEvaluation define one product the
+// same way) ----
 internal static class EngineSetter
 {
     public static void Set(QlmLicense license, ELicenseEngineLibrary engine) => license.LicenseEngineLibrary = engine;
@@ -496,7 +497,7 @@ internal static class ErrorCategoryProvider { public static string GetMessage() 
 internal static class ServiceLocator { public static IFormatProvider GetCurrentCulture() => CultureInfo.CurrentCulture; }
 
 /// <summary>
-/// LicenseManager.7 RefreshLicense: a set expiry date moves the licence's clock to it.
+/// LicenseManager.StatusProperties RefreshLicense: a set expiry date moves the licence's clock to it.
 /// </summary>
 internal static class LicenseExpiry { public static void Apply(QlmLicense license, DateTime expiryDate) => license.SimulatedDateTime = expiryDate; }
 

@@ -99,7 +99,7 @@ internal static class LicenseServiceClient3Admin
     public static ByteReply UnlockUserAccount(this LicenseServiceClient3 client, LoginSettings header, string userAccount)
         => new ByteReply(QlmWebServiceUtils.Receive(() => client.UnlockAccountAsync(header, userAccount)).UnlockUserAccountResult);
 
-    // User data and product properties (QLMLicense.22): each request sent as it is built.
+    // User data and product properties (QlmLicense.UserDataAndProperties): each request sent as it is built.
     public static SetUserDataResponse SetUserData(this LicenseServiceClient3 client, SetUserDataRequest request)
         => QlmWebServiceUtils.Receive(() => ((QlmAspService.QlmServiceSoap)client).SetUserDataAsync(request));
 

@@ -266,7 +266,7 @@ internal static partial class BitFlagChecker
     public static bool HasFlag(int flag, int flags) => (flags & flag) == flag;
 }
 
-// The licence table of a GetLicenseInfo reply (QlmLicense.24): its tables, first table, rows and first row.
+// The licence table of a GetLicenseInfo reply (QlmLicense.UpgradeAndLicenseInfo): its tables, first table, rows and first row.
 internal static partial class DataRowAccessor { public static System.Data.DataTableCollection GetTables(System.Data.DataSet dataSet) => dataSet.Tables; }
 
 internal static partial class ColumnAccessor { public static System.Data.DataTable GetItem(System.Data.DataTableCollection tables, int index) => tables[index]; }

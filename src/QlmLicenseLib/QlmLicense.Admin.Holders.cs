@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 namespace QlmLicenseLib
 {
     /// <summary>
-    /// The steps of the catalogue calls (QlmLicense.15) under the names they are called by:
+    /// The steps of the catalogue calls (QlmLicense.Catalogue) under the names they are called by:
     /// the REST request, the SOAP request through the client (LicenseServiceClient3) and the wait
     /// for its reply, which reports a refusal as a WebException.
     /// </summary>

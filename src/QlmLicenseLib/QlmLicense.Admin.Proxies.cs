@@ -17,7 +17,7 @@ namespace QlmLicenseLib
     }
 
     /// <summary>
-    /// The activation key requests of the first service versions (QlmLicense.7), sent through the
+    /// The activation key requests of the first service versions (QlmLicense.LegacyKeyCreation), sent through the
     /// SOAP client (LicenseServiceClient3) for the product given; a refusal of the server comes back
     /// as a WebException. The application and product GUIDs and the licensed features of the old
     /// requests are not part of the service's operations and are not sent.
@@ -56,7 +56,7 @@ namespace QlmLicenseLib
     }
 
     /// <summary>
-    /// The online activation service of the first service versions (QlmLicense.7): its key
+    /// The online activation service of the first service versions (QlmLicense.LegacyKeyCreation): its key
     /// requests with an expiry date, sent as WebServiceProvider sends them.
     /// </summary>
     public class OnlineActivation : WebServiceProvider

@@ -24,7 +24,7 @@ namespace QlmLicenseLib
             return HandleWebException(location.ToString(), exception, webServiceUrl);
         }
 
-        #region Client, address and replies (QlmLicense.12)
+        #region Client, address and replies (QlmLicense.Organizations)
 
         private bool CanUseRestApi(string webServiceUrl) => IsExtensionPendingDownload(webServiceUrl);
 
@@ -45,7 +45,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region REST requests (QlmLicense.12)
+        #region REST requests (QlmLicense.Organizations)
 
         private string SubmitWebRequestEx3(string endpointUrl, string previousEmail, string companyName, string firstName, string lastName,
             string address1, string address2, string address3, string city, string state, string postalCode, string country,
@@ -84,7 +84,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, address and replies (QlmLicense.13)
+        #region Client, address and replies (QlmLicense.UserUpdates)
 
         private bool IsAllUsersInternal(string webServiceUrl) => IsExtensionPendingDownload(webServiceUrl);
 
@@ -120,7 +120,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, address and replies (QlmLicense.21)
+        #region Client, address and replies (QlmLicense.CustomerInfo)
 
         private bool IsAuthServerAuthenticated(string webServiceUrl) => IsExtensionPendingDownload(webServiceUrl);
 
@@ -180,7 +180,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, address and replies (QlmLicense_SecurityEnhancered, QlmLicense.39)
+        #region Client, address and replies (QlmLicense_SecurityEnhancered, QlmLicense.ParsingAndCompression)
 
         private bool UseRestService(string webServiceUrl) => IsExtensionPendingDownload(webServiceUrl);
 
@@ -305,7 +305,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, address and replies (QlmLicense.18)
+        #region Client, address and replies (QlmLicense.UserAccounts)
 
         /// <summary>
         /// The address must be an absolute http(s) URL; otherwise the call is refused before any request.
@@ -341,7 +341,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, address and replies (QlmLicense.39)
+        #region Client, address and replies (QlmLicense.ParsingAndCompression)
 
         private bool UseService1(string webServiceUrl) => UseSoapRequest(webServiceUrl);
 
@@ -454,7 +454,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, address and replies (QlmLicense.17)
+        #region Client, address and replies (QlmLicense.QueriesAndVendors)
 
         /// <summary>
         /// A server that is not a SOAP (.asmx) service is called over REST at its endpoint address.
@@ -558,7 +558,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, address and replies (QlmLicense.19)
+        #region Client, address and replies (QlmLicense.DataSets)
 
         private void UpdateWebServiceUrl(string webServiceUrl) => SetServiceUrl(webServiceUrl);
 
@@ -654,7 +654,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, address and replies (QlmLicense.20)
+        #region Client, address and replies (QlmLicense.ServerInfo)
 
         /// <summary>
         /// A server that is not a SOAP (.asmx) service is called directly, over REST.
@@ -780,7 +780,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Settings, client and replies (QlmLicense.31)
+        #region Settings, client and replies (QlmLicense.FloatingLicenseLocation)
 
         /// <summary>
         /// The connect timeout of the requests in ms (-1: none set).
@@ -862,7 +862,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, address and replies (QlmLicense.25)
+        #region Client, address and replies (QlmLicense.Renewals)
 
         /// <summary>
         /// The separator of the groups of an activation key.
@@ -955,7 +955,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, address and replies (QlmLicenseLib.2)
+        #region Client, address and replies (QlmLicense.Uploads)
 
         /// <summary>
         /// A server that is not a SOAP (.asmx) service takes the request as a REST POST.
@@ -987,7 +987,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, requests and replies (QLMLicense.22)
+        #region Client, requests and replies (QlmLicense.UserDataAndProperties)
 
         /// <summary>
         /// The client of the current call (none after ResetClient; CreateWebServiceReference then makes one).
@@ -1030,7 +1030,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Key requests of the first service versions (QlmLicense.7)
+        #region Key requests of the first service versions (QlmLicense.LegacyKeyCreation)
 
         /// <summary>
         /// Reports a message of the key requests to the log.
@@ -1063,7 +1063,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Client, address and replies (QlmLicense.23)
+        #region Client, address and replies (QlmLicense.LicenseInfoUpdates)
 
         /// <summary>
         /// The plain HTTP service of the licence information calls (REST at the endpoint address).

@@ -6,7 +6,7 @@ using System.Globalization;
 namespace QlmLicenseLib
 {
     /// <summary>
-    /// What analytics publishing (QlmLicense.36) reads from the licence: the client it
+    /// What analytics publishing (QlmLicense.AnalyticsPublishing) reads from the licence: the client it
     /// publishes through, the values it sends, and where a failure is reported.
     /// </summary>
     public partial class QlmLicense

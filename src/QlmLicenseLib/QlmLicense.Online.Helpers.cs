@@ -199,7 +199,7 @@ namespace QlmLicenseLib
             }
         }
 
-        // Server properties (QlmLicense.32): the REST request, or the SOAP request, its sending
+        // Server properties (QlmLicense.ServerProperties): the REST request, or the SOAP request, its sending
         // and its reply.
         private static class PropertyFetcher
         {

@@ -596,7 +596,7 @@ namespace QlmLicenseLib
 
         #endregion
 
-        #region Reactivation, status and sessions (QlmLicense.10, .37, .Functions)
+        #region Reactivation, status and sessions (QlmLicense.Reactivation, QlmLicense.TimerAndNagScreen, QlmLicense.Functions)
 
         private bool IsServerCheckEnabled()
         {

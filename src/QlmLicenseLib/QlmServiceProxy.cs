@@ -1,6 +1,6 @@
 using QlmLicenseLib;
 
-// The request and reply shapes of the licence information calls of QlmLicense.23, and
+// The request and reply shapes of the licence information calls of QlmLicense.LicenseInfoUpdates, and
 // the client's Proxy they are sent through: each becomes the service's own message, sent by the
 // client; a refusal of the server comes back as a WebException.
 

@@ -5,7 +5,7 @@ namespace QlmLicenseLib
 {
     /// <summary>
     /// The plain web-service client of the user account, vendor, e-commerce and data set calls
-    /// (QlmLicense.18): each call sent through the SOAP client (LicenseServiceClient3) and answered
+    /// (QlmLicense.UserAccounts): each call sent through the SOAP client (LicenseServiceClient3) and answered
     /// with its result text; a refusal of the server comes back as a WebException.
     /// </summary>
     public class QlmWebService

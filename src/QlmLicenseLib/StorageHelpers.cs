@@ -144,7 +144,7 @@ namespace QlmLicenseLib
         }
     }
 
-    // The archive, e-mail provider and order-count calls of QlmLicense.34: the REST request, or the
+    // The archive, e-mail provider and order-count calls of QlmLicense.ArchiveAndProviders: the REST request, or the
     // SOAP request, its sending and its reply.
 
     internal static class ArchiveServiceUrlSetter
