@@ -1,3 +1,4 @@
+using System.Numerics;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -180,26 +181,26 @@ internal static class Base32Encoding
 /// </summary>
 internal class CipherState
 {
-    private readonly BigNumber modulus;
-    private readonly BigNumber coefficientA;
-    private readonly BigNumber coefficientB;
+    private readonly BigInteger modulus;
+    private readonly BigInteger coefficientA;
+    private readonly BigInteger coefficientB;
 
-    public BigNumber Modulus
+    public BigInteger Modulus
     {
         get { return modulus; }
     }
 
-    public BigNumber CoefficientA
+    public BigInteger CoefficientA
     {
         get { return coefficientA; }
     }
 
-    public BigNumber CoefficientB
+    public BigInteger CoefficientB
     {
         get { return coefficientB; }
     }
 
-    public CipherState(BigNumber modulus, BigNumber coefficientA, BigNumber coefficientB)
+    public CipherState(BigInteger modulus, BigInteger coefficientA, BigInteger coefficientB)
     {
         this.modulus = modulus;
         this.coefficientA = coefficientA % modulus;
@@ -208,9 +209,9 @@ internal class CipherState
 
     public bool IsOnCurve(CipherPair point)
     {
-        BigNumber xCubed = BigNumber.Pow(point.X, 3);
+        BigInteger xCubed = BigInteger.Pow(point.X, 3);
         // The point is on the curve when y^2 - x^3 - a*x - b is a multiple of the modulus.
-        return (BigNumber.Pow(point.Y, 2) - xCubed - CoefficientA * point.X - CoefficientB) % Modulus == 0L;
+        return (BigInteger.Pow(point.Y, 2) - xCubed - CoefficientA * point.X - CoefficientB) % Modulus == 0L;
     }
 
     public CipherPair Add(CipherPair first, CipherPair second)
@@ -224,7 +225,7 @@ internal class CipherState
             return first;
         }
 
-        BigNumber slope;
+        BigInteger slope;
         if (first == second)
         {
             // A point with y = 0 has a vertical tangent, so doubling it gives the point at
@@ -233,7 +234,7 @@ internal class CipherState
             {
                 return Infinity;
             }
-            slope = ((BigNumber)3 * BigNumber.Pow(first.X, 2) + CoefficientA) * ((BigNumber)2 * first.Y).ModInverse(Modulus);
+            slope = ((BigInteger)3 * BigInteger.Pow(first.X, 2) + CoefficientA) * ((BigInteger)2 * first.Y).ModInverse(Modulus);
         }
         else
         {
@@ -246,8 +247,8 @@ internal class CipherState
             slope = (second.Y - first.Y) * (second.X - first.X).ModInverse(Modulus);
         }
 
-        BigNumber x = BigNumber.Pow(slope, 2) - first.X - second.X;
-        BigNumber y = slope * (first.X - x) - first.Y;
+        BigInteger x = BigInteger.Pow(slope, 2) - first.X - second.X;
+        BigInteger y = slope * (first.X - x) - first.Y;
         // The CipherPair constructor receives the modulus here, so the unreduced x and y are
         // passed together with it.
         return new CipherPair(x, y, Modulus);
@@ -257,7 +258,7 @@ internal class CipherState
     /// Recursive double-and-add: k*P = 2*((k/2)*P), plus P when k is odd. The recursion depth grows
     /// with the bit length of the scalar.
     /// </summary>
-    public CipherPair Multiply(CipherPair point, BigNumber scalar)
+    public CipherPair Multiply(CipherPair point, BigInteger scalar)
     {
         if (scalar.Sign < 0)
         {
@@ -268,7 +269,7 @@ internal class CipherState
             return Infinity;
         }
 
-        CipherPair result = Multiply(point, scalar / (BigNumber)2);
+        CipherPair result = Multiply(point, scalar / (BigInteger)2);
         result = Add(result, result);
         if (!scalar.IsEven)
         {
@@ -280,5 +281,5 @@ internal class CipherState
     /// <summary>
     /// (0, 1) stands for the point at infinity, the identity element of Add.
     /// </summary>
-    public static readonly CipherPair Infinity = new CipherPair((BigNumber)0, (BigNumber)1);
+    public static readonly CipherPair Infinity = new CipherPair((BigInteger)0, (BigInteger)1);
 }

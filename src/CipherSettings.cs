@@ -1,3 +1,4 @@
+using System.Numerics;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
@@ -9,12 +10,12 @@ class CipherSettings
 
    internal static CryptoEngine CreateSmallEngine()
    {
-      BigNumber prime = Int64BigNumberFactory.Create(609974289077L);
-      BigNumber coefficientA = Int64BigNumberFactory.Create(255468607911L);
-      BigNumber coefficientB = Int32BigNumberFactory.Create(619685643);
-      BigNumber order = Int64BigNumberFactory.Create(609972751777L);
-      BigNumber generatorX = Int64BigNumberFactory.Create(387449541599L);
-      BigNumber generatorY = Int64BigNumberFactory.Create(343490943736L);
+      BigInteger prime = Int64BigIntegerFactory.Create(609974289077L);
+      BigInteger coefficientA = Int64BigIntegerFactory.Create(255468607911L);
+      BigInteger coefficientB = Int32BigIntegerFactory.Create(619685643);
+      BigInteger order = Int64BigIntegerFactory.Create(609972751777L);
+      BigInteger generatorX = Int64BigIntegerFactory.Create(387449541599L);
+      BigInteger generatorY = Int64BigIntegerFactory.Create(343490943736L);
       CipherState curve = CipherStateFactory.Create(prime, coefficientA, coefficientB);
       CipherPair generator = new CipherPair(generatorX, generatorY, prime);
       int keySize = 5;
@@ -23,12 +24,12 @@ class CipherSettings
 
    internal static CryptoEngine CreateMediumEngine()
    {
-      BigNumber prime = BigNumberParser.Parse(StringTable.ouz(14698));
-      BigNumber coefficientA = BigNumberParser.Parse(StringTable.ouz(14050));
-      BigNumber coefficientB = BigNumberParser.Parse(StringTable.ouz(14626));
-      BigNumber order = BigNumberParser.Parse(StringTable.ouz(14597));
-      BigNumber generatorX = BigNumberParser.Parse(StringTable.ouz(14027));
-      BigNumber generatorY = BigNumberParser.Parse(StringTable.ouz(13930));
+      BigInteger prime = BigIntegerParser.Parse(StringTable.ouz(14698));
+      BigInteger coefficientA = BigIntegerParser.Parse(StringTable.ouz(14050));
+      BigInteger coefficientB = BigIntegerParser.Parse(StringTable.ouz(14626));
+      BigInteger order = BigIntegerParser.Parse(StringTable.ouz(14597));
+      BigInteger generatorX = BigIntegerParser.Parse(StringTable.ouz(14027));
+      BigInteger generatorY = BigIntegerParser.Parse(StringTable.ouz(13930));
       CipherState curve = CipherStateFactory.Create(prime, coefficientA, coefficientB);
       CipherPair generator = new CipherPair(generatorX, generatorY, prime);
       int keySize = 10;
@@ -37,12 +38,12 @@ class CipherSettings
 
    internal static CryptoEngine CreateLargeEngine()
    {
-      BigNumber prime = BigNumberParser.Parse(StringTable.ouz(13651));
-      BigNumber coefficientA = BigNumberParser.Parse(StringTable.ouz(13420));
-      BigNumber coefficientB = BigNumberParser.Parse(StringTable.ouz(13720));
-      BigNumber order = BigNumberParser.Parse(StringTable.ouz(13330));
-      BigNumber generatorX = BigNumberParser.Parse(StringTable.ouz(13688));
-      BigNumber generatorY = BigNumberParser.Parse(StringTable.ouz(13601));
+      BigInteger prime = BigIntegerParser.Parse(StringTable.ouz(13651));
+      BigInteger coefficientA = BigIntegerParser.Parse(StringTable.ouz(13420));
+      BigInteger coefficientB = BigIntegerParser.Parse(StringTable.ouz(13720));
+      BigInteger order = BigIntegerParser.Parse(StringTable.ouz(13330));
+      BigInteger generatorX = BigIntegerParser.Parse(StringTable.ouz(13688));
+      BigInteger generatorY = BigIntegerParser.Parse(StringTable.ouz(13601));
       CipherState curve = CipherStateFactory.Create(prime, coefficientA, coefficientB);
       CipherPair generator = new CipherPair(generatorX, generatorY, prime);
       int keySize = 16;

@@ -1,3 +1,4 @@
+using System.Numerics;
 using System;
 
 internal static class IntegerCodec
@@ -7,9 +8,9 @@ internal static class IntegerCodec
     /// Lengths under 128 take one byte; longer ones use 0x80 | count followed by that many length
     /// bytes.
     /// </summary>
-    public static byte[] EncodeInteger(BigNumber value)
+    public static byte[] EncodeInteger(BigInteger value)
     {
-        byte[] content = BigNumberByteConverter.ToByteArray(ref value);
+        byte[] content = BigIntegerByteConverter.ToByteArray(ref value);
         // The content comes back little-endian, so it is reversed to big-endian before it is
         // copied in.
         Array.Reverse(content);
@@ -22,7 +23,7 @@ internal static class IntegerCodec
 
         byte[] encoded;
         // Zero is written with an empty body, giving exactly 02 00.
-        if (BigNumberEqualityCheck.IsEqual(value, 0L))
+        if (BigIntegerEqualityCheck.IsEqual(value, 0L))
         {
             encoded = new byte[2];
             encoded[1] = 0;
@@ -63,7 +64,7 @@ internal static class IntegerCodec
         encoded[0] = 0x02;
 
         // The zero case skips the copy, because its buffer holds no room for content.
-        if (BigNumberInequalityCheck.IsNotEqual(value, 0L))
+        if (BigIntegerInequalityCheck.IsNotEqual(value, 0L))
         {
             Buffer.BlockCopy(content, 0, encoded, 2 + lengthSize, content.Length);
         }
@@ -71,7 +72,7 @@ internal static class IntegerCodec
         return encoded;
     }
 
-    public static BigNumber DecodeInteger(byte[] encoded)
+    public static BigInteger DecodeInteger(byte[] encoded)
     {
         if (encoded == null)
         {
@@ -119,7 +120,7 @@ internal static class IntegerCodec
 
         if (length is 0)
         {
-            return BigNumberZeroProvider.GetZero();
+            return BigIntegerZeroProvider.GetZero();
         }
 
         if (length > (encoded.Length - size) - 2)
@@ -129,16 +130,16 @@ internal static class IntegerCodec
 
         byte[] content = new byte[length];
         Buffer.BlockCopy(encoded, 2 + size, content, 0, length);
-        // The content is reversed back to little-endian order for the BigNumber constructor.
+        // The content is reversed back to little-endian order for the BigInteger constructor.
         Array.Reverse(content);
         return new(content);
     }
 
-    public static byte[] ToFixedLengthBytes(BigNumber value, int length)
+    public static byte[] ToFixedLengthBytes(BigInteger value, int length)
     {
         byte[] result;
 
-        if (BigNumberSignReader.GetSign(ref value) < 0)
+        if (BigIntegerSignReader.GetSign(ref value) < 0)
         {
             throw ArgumentErrorFactory.Create(StringTable.ouz(8863), value, StringTable.ouz(8891));
         }
@@ -148,7 +149,7 @@ internal static class IntegerCodec
             throw ArgumentErrorFactory.Create(StringTable.ouz(8532), length, StringTable.ouz(8541));
         }
 
-        byte[] magnitude = BigNumberByteConverter.ToByteArray(ref value);
+        byte[] magnitude = BigIntegerByteConverter.ToByteArray(ref value);
         // One extra byte is allowed only when it is the leading zero sign byte, which is then
         // dropped. Example: 255 comes back as FF 00, so with length 1 the result is FF.
         if ((magnitude.Length > length + 1)
@@ -173,7 +174,7 @@ internal static class IntegerCodec
     }
 
     // Converts the specified byte array to its equivalent positive number.
-    public static BigNumber FromUnsignedBytes(byte[] bytes)
+    public static BigInteger FromUnsignedBytes(byte[] bytes)
     {
         if (bytes == null)
         {

@@ -1,3 +1,4 @@
+using System.Numerics;
 using System;
 using System.Security.Cryptography;
 using IsCryptoNet;
@@ -5,14 +6,14 @@ using IsCryptoNet;
 internal sealed class CryptoEngine : IDisposable
 {
     readonly CipherState id;
-    readonly BigNumber q;
+    readonly BigInteger q;
     readonly CipherPair p;
     readonly int qLen;
     readonly int pLen;
 
     public CipherState Parameters => id;
 
-    public BigNumber Modulus => q;
+    public BigInteger Modulus => q;
 
     public CipherPair Generator => p;
 
@@ -23,7 +24,7 @@ internal sealed class CryptoEngine : IDisposable
     private readonly RNGCryptoServiceProvider RNG = new RNGCryptoServiceProvider();
     private readonly SHA1CryptoServiceProvider SHA1 = new SHA1CryptoServiceProvider();
 
-    public CryptoEngine(CipherState id, BigNumber q, CipherPair p, int qLen)
+    public CryptoEngine(CipherState id, BigInteger q, CipherPair p, int qLen)
     {
         if (id == null)
             throw new ArgumentNullException("id");
@@ -37,7 +38,7 @@ internal sealed class CryptoEngine : IDisposable
         if (qLen > int.MaxValue >> 3)
             throw new ArgumentOutOfRangeException("qLen", (object)qLen, string.Concat("qLen should be smaller than ", int.MaxValue));
 
-        if (q >= BigNumber.One << (qLen * 8))
+        if (q >= BigInteger.One << (qLen * 8))
             throw new ArgumentOutOfRangeException("qLen", (object)qLen, "qLen should be chosen so that us < 2^(8*qLen)");
 
         this.id = id;
@@ -47,12 +48,12 @@ internal sealed class CryptoEngine : IDisposable
         this.pLen = 2 * qLen;
     }
 
-    private BigNumber CreateSecret()
+    private BigInteger CreateSecret()
     {
         return CreateSecret(null);
     }
 
-    private BigNumber CreateSecret(byte[] seed)
+    private BigInteger CreateSecret(byte[] seed)
     {
         if (seed != null && seed.Length != this.KeyBytes)
         {
@@ -89,11 +90,11 @@ internal sealed class CryptoEngine : IDisposable
         return (Arithmetic.ToPositiveInteger(hash_expanded) >> 1).ToPositiveByteArray(this.KeyBytes);
     }
 
-    private bool VerifyProof(BigNumber y)
+    private bool VerifyProof(BigInteger y)
     {
         return y > 0
             && y < this.Modulus
-            && BigNumber.GreatestCommonDivisor(y, this.Modulus) == 1;
+            && BigInteger.GreatestCommonDivisor(y, this.Modulus) == 1;
     }
 
     private bool IsValidPoint(CipherPair point)
@@ -106,7 +107,7 @@ internal sealed class CryptoEngine : IDisposable
 
     public void GenerateKeys(out byte[] privateKey, out byte[] publicKey)
     {
-        BigNumber x = BigNumber.One;
+        BigInteger x = BigInteger.One;
         CipherPair y = CipherState.Infinity;
         int maxAttempts = 5;
         int attemptNo = 0;
@@ -164,7 +165,7 @@ internal sealed class CryptoEngine : IDisposable
         if (message == null)
             throw new ArgumentNullException("message");
 
-        BigNumber x;
+        BigInteger x;
         CipherPair y;
         try
         {
@@ -190,7 +191,7 @@ internal sealed class CryptoEngine : IDisposable
         ValidateCiphertext(secret);
         ValidatePairBytes(pair);
 
-        BigNumber x = Arithmetic.ParsePositiveInteger(secret);
+        BigInteger x = Arithmetic.ParsePositiveInteger(secret);
         if (CipherPair.FromBytes(pair) != this.Parameters.Multiply(this.Generator, x))
             throw new ArgumentException("Invalid message signature.");
     }
@@ -202,7 +203,7 @@ internal sealed class CryptoEngine : IDisposable
             throw new ArgumentNullException("e");
         }
 
-        BigNumber b;
+        BigInteger b;
         try
         {
             b = Arithmetic.ParsePositiveInteger(secret);
@@ -244,7 +245,7 @@ internal sealed class CryptoEngine : IDisposable
         if (key == null)
             throw new ArgumentNullException("key");
 
-        BigNumber d;
+        BigInteger d;
         try
         {
             d = Arithmetic.ParsePositiveInteger(key);
@@ -258,12 +259,12 @@ internal sealed class CryptoEngine : IDisposable
             throw new ArgumentException("Invalid key.");
 
         byte[] challenge = GetChallenge(message);
-        BigNumber k = CreateSecret(challenge);
+        BigInteger k = CreateSecret(challenge);
         CipherPair point = this.Parameters.Multiply(this.Generator, k);
-        BigNumber r = point.First;
-        BigNumber h = Arithmetic.ToPositiveInteger(challenge);
+        BigInteger r = point.First;
+        BigInteger h = Arithmetic.ToPositiveInteger(challenge);
         r = (r + h) % this.Modulus;
-        BigNumber s = ((k - d * r) % this.Modulus + this.Modulus) % this.Modulus;
+        BigInteger s = ((k - d * r) % this.Modulus + this.Modulus) % this.Modulus;
 
         byte[] result = new byte[this.CipherBytes];
         byte[] rBytes = r.ToPositiveByteArray(this.KeyBytes);
@@ -294,14 +295,14 @@ internal sealed class CryptoEngine : IDisposable
         if (!IsValidPoint(publicPoint))
             return false;
 
-        BigNumber h = Arithmetic.ToPositiveInteger(GetChallenge(message));
+        BigInteger h = Arithmetic.ToPositiveInteger(GetChallenge(message));
 
         byte[] rBytes = new byte[this.KeyBytes];
         byte[] sBytes = new byte[this.KeyBytes];
         Buffer.BlockCopy(signature, 0, rBytes, 0, this.KeyBytes);
         Buffer.BlockCopy(signature, this.KeyBytes, sBytes, 0, this.KeyBytes);
-        BigNumber r = Arithmetic.ToPositiveInteger(rBytes);
-        BigNumber s = Arithmetic.ToPositiveInteger(sBytes);
+        BigInteger r = Arithmetic.ToPositiveInteger(rBytes);
+        BigInteger s = Arithmetic.ToPositiveInteger(sBytes);
 
         if (r < 1 || r >= this.Modulus || s < 1 || s >= this.Modulus)
             return false;
@@ -319,24 +320,24 @@ internal sealed class CryptoEngine : IDisposable
 }
 internal struct CipherPair
 {
-    readonly BigNumber s;
-    readonly BigNumber v;
+    readonly BigInteger s;
+    readonly BigInteger v;
 
-    public readonly BigNumber First => s;
+    public readonly BigInteger First => s;
 
-    public readonly BigNumber Second => v;
+    public readonly BigInteger Second => v;
 
-    public readonly BigNumber X => s;
+    public readonly BigInteger X => s;
 
-    public readonly BigNumber Y => v;
+    public readonly BigInteger Y => v;
 
-    public CipherPair(BigNumber s, BigNumber v)
+    public CipherPair(BigInteger s, BigInteger v)
     {
         this.s = s;
         this.v = v;
     }
 
-    public CipherPair(BigNumber s, BigNumber v, BigNumber n)
+    public CipherPair(BigInteger s, BigInteger v, BigInteger n)
     {
         if (n <= 0)
             throw new ArgumentOutOfRangeException("n", n, "should be > 0.");

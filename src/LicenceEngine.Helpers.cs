@@ -1,3 +1,4 @@
+using System.Numerics;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,35 +16,35 @@ using System.Text;
 /// </summary>
 internal static partial class Arithmetic
 {
-    public static BigNumber ToPositiveInteger(byte[] bytes) => IntegerCodec.FromUnsignedBytes(bytes);
+    public static BigInteger ToPositiveInteger(byte[] bytes) => IntegerCodec.FromUnsignedBytes(bytes);
 
-    public static BigNumber ParsePositiveInteger(byte[] bytes) => IntegerCodec.DecodeInteger(bytes);
+    public static BigInteger ParsePositiveInteger(byte[] bytes) => IntegerCodec.DecodeInteger(bytes);
 
-    public static byte[] ToPositiveByteArray(this BigNumber value) => IntegerCodec.EncodeInteger(value);
+    public static byte[] ToPositiveByteArray(this BigInteger value) => IntegerCodec.EncodeInteger(value);
 
-    public static byte[] ToPositiveByteArray(this BigNumber value, int length) => IntegerCodec.ToFixedLengthBytes(value, length);
+    public static byte[] ToPositiveByteArray(this BigInteger value, int length) => IntegerCodec.ToFixedLengthBytes(value, length);
 
-    public static BigNumber ModInverse(this BigNumber value, BigNumber modulus) => ModArithmetic.ModInverse(value, modulus);
+    public static BigInteger ModInverse(this BigInteger value, BigInteger modulus) => ModArithmetic.ModInverse(value, modulus);
 }
 
 // ---- big integers (IntegerCodec, ModArithmetic, CipherSettings) ----
-internal static partial class BigNumberByteConverter { public static byte[] ToByteArray(ref BigNumber value) => value.ToByteArray(); }
+internal static partial class BigIntegerByteConverter { public static byte[] ToByteArray(ref BigInteger value) => value.ToByteArray(); }
 internal static partial class IntegerRangeErrorFactory { public static Exception Create(string message) => new ArgumentOutOfRangeException("value", message); }
-internal static partial class BigNumberEqualityCheck { public static bool IsEqual(BigNumber value, long other) => value == other; }
-internal static partial class BigNumberInequalityCheck { public static bool IsNotEqual(BigNumber value, long other) => value != other; }
-internal static partial class BigNumberZeroProvider { public static BigNumber GetZero() => BigNumber.Zero; }
-internal static partial class BigNumberSignReader { public static int GetSign(ref BigNumber value) => value.Sign; }
-internal static partial class BigNumberAdder { public static BigNumber Add(BigNumber left, BigNumber right) => left + right; }
-internal static partial class BigNumberSubtractor { public static BigNumber Subtract(BigNumber left, BigNumber right) => left - right; }
-internal static partial class BigNumberRemainderCalculator { public static BigNumber Remainder(BigNumber value, BigNumber modulus) => BigNumber.Remainder(value, modulus); }
-internal static partial class Int32BigNumberFactory { public static BigNumber Create(int value) => new BigNumber(value); }
-internal static partial class Int64BigNumberFactory { public static BigNumber Create(long value) => new BigNumber(value); }
-internal static partial class ModArithmeticReducer { public static BigNumber ModReduce(BigNumber value, BigNumber modulus) => ModArithmetic.ModReduce(value, modulus); }
-internal static partial class BigNumberAtMostCheck { public static bool IsLessThanOrEqual(BigNumber value, long other) => value <= other; }
-internal static partial class BigNumberBelowCheck { public static bool IsLessThan(BigNumber value, long other) => value < other; }
-internal static partial class BigNumberModPowCalculator { public static BigNumber ModPow(BigNumber value, BigNumber exponent, BigNumber modulus) => BigNumber.ModPow(value, exponent, modulus); }
-internal static partial class ModArithmeticPowCalculator { public static BigNumber ModPow(BigNumber value, BigNumber exponent, BigNumber modulus) => ModArithmetic.ModPow(value, exponent, modulus); }
-internal static partial class BigNumberParser { public static BigNumber Parse(string text) => BigNumber.Parse(text); }
+internal static partial class BigIntegerEqualityCheck { public static bool IsEqual(BigInteger value, long other) => value == other; }
+internal static partial class BigIntegerInequalityCheck { public static bool IsNotEqual(BigInteger value, long other) => value != other; }
+internal static partial class BigIntegerZeroProvider { public static BigInteger GetZero() => BigInteger.Zero; }
+internal static partial class BigIntegerSignReader { public static int GetSign(ref BigInteger value) => value.Sign; }
+internal static partial class BigIntegerAdder { public static BigInteger Add(BigInteger left, BigInteger right) => left + right; }
+internal static partial class BigIntegerSubtractor { public static BigInteger Subtract(BigInteger left, BigInteger right) => left - right; }
+internal static partial class BigIntegerRemainderCalculator { public static BigInteger Remainder(BigInteger value, BigInteger modulus) => BigInteger.Remainder(value, modulus); }
+internal static partial class Int32BigIntegerFactory { public static BigInteger Create(int value) => new BigInteger(value); }
+internal static partial class Int64BigIntegerFactory { public static BigInteger Create(long value) => new BigInteger(value); }
+internal static partial class ModArithmeticReducer { public static BigInteger ModReduce(BigInteger value, BigInteger modulus) => ModArithmetic.ModReduce(value, modulus); }
+internal static partial class BigIntegerAtMostCheck { public static bool IsLessThanOrEqual(BigInteger value, long other) => value <= other; }
+internal static partial class BigIntegerBelowCheck { public static bool IsLessThan(BigInteger value, long other) => value < other; }
+internal static partial class BigIntegerModPowCalculator { public static BigInteger ModPow(BigInteger value, BigInteger exponent, BigInteger modulus) => BigInteger.ModPow(value, exponent, modulus); }
+internal static partial class ModArithmeticPowCalculator { public static BigInteger ModPow(BigInteger value, BigInteger exponent, BigInteger modulus) => ModArithmetic.ModPow(value, exponent, modulus); }
+internal static partial class BigIntegerParser { public static BigInteger Parse(string text) => BigInteger.Parse(text); }
 internal static partial class IntegerFormatErrorFactory { public static Exception Create(string message) => new FormatException(message); }
 internal static partial class ArgumentErrorFactory { public static Exception Create(string name, object value, string message) => new ArgumentOutOfRangeException(name, value, message); }
 internal static partial class ArgumentNullThrower { public static Exception Create(string name) => new ArgumentNullException(name); }
@@ -51,8 +52,8 @@ internal static partial class ArgumentNullThrower { public static Exception Crea
 // ---- CipherSettings: the curve engine, keys and signatures ----
 internal static partial class KeyBytesClearer { public static void Clear(byte[] bytes, int index, int length) => Array.Clear(bytes, index, length); }
 internal static partial class CipherKeyErrorFactory { public static Exception Create(string message, Exception inner) => new ArgumentException(message, inner); }
-internal static partial class CipherStateFactory { public static CipherState Create(BigNumber modulus, BigNumber a, BigNumber b) => new CipherState(modulus, a, b); }
-internal static partial class CryptoEngineFactory { public static CryptoEngine Create(CipherState curve, BigNumber order, CipherPair generator, int keySize) => new CryptoEngine(curve, order, generator, keySize); }
+internal static partial class CipherStateFactory { public static CipherState Create(BigInteger modulus, BigInteger a, BigInteger b) => new CipherState(modulus, a, b); }
+internal static partial class CryptoEngineFactory { public static CryptoEngine Create(CipherState curve, BigInteger order, CipherPair generator, int keySize) => new CryptoEngine(curve, order, generator, keySize); }
 internal static partial class KeySizeListChecker { public static bool Contains(ReadOnlyCollection<int> sizes, int size) => sizes.Contains(size); }
 internal static partial class SmallCurveEngineFactory { public static CryptoEngine CreateSmallEngine() => CipherSettings.CreateSmallEngine(); }
 internal static partial class MediumCurveEngineFactory { public static CryptoEngine CreateMediumEngine() => CipherSettings.CreateMediumEngine(); }

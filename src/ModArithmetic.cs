@@ -1,9 +1,10 @@
+using System.Numerics;
 static class ModArithmetic
 {
-   static public BigNumber ModReduce(BigNumber value, BigNumber modulus)
+   static public BigInteger ModReduce(BigInteger value, BigInteger modulus)
    {
       int isValid;
-      if (BigNumberAtMostCheck.IsLessThanOrEqual(modulus, 0L))
+      if (BigIntegerAtMostCheck.IsLessThanOrEqual(modulus, 0L))
       {
          isValid = 0;
       }
@@ -15,17 +16,17 @@ static class ModArithmetic
       {
          throw ArgumentErrorFactory.Create(StringTable.ouz(62836), modulus, StringTable.ouz(62736));
       }
-      if (BigNumberSignReader.GetSign(ref value) < 0)
+      if (BigIntegerSignReader.GetSign(ref value) < 0)
       {
-         return BigNumberRemainderCalculator.Remainder(BigNumberAdder.Add(BigNumberRemainderCalculator.Remainder(value, modulus), modulus), modulus);
+         return BigIntegerRemainderCalculator.Remainder(BigIntegerAdder.Add(BigIntegerRemainderCalculator.Remainder(value, modulus), modulus), modulus);
       }
-      return BigNumberRemainderCalculator.Remainder(value, modulus);
+      return BigIntegerRemainderCalculator.Remainder(value, modulus);
    }
 
-   static public BigNumber ModPow(BigNumber value, BigNumber exponent, BigNumber modulus)
+   static public BigInteger ModPow(BigInteger value, BigInteger exponent, BigInteger modulus)
    {
       int isValidExponent;
-      if (BigNumberBelowCheck.IsLessThan(exponent, 0L))
+      if (BigIntegerBelowCheck.IsLessThan(exponent, 0L))
       {
          isValidExponent = 0;
       }
@@ -38,7 +39,7 @@ static class ModArithmetic
          throw ArgumentErrorFactory.Create(StringTable.ouz(62760), exponent, StringTable.ouz(62771));
       }
       int isValidModulus;
-      if (BigNumberAtMostCheck.IsLessThanOrEqual(modulus, 0L))
+      if (BigIntegerAtMostCheck.IsLessThanOrEqual(modulus, 0L))
       {
          isValidModulus = 0;
       }
@@ -51,7 +52,7 @@ static class ModArithmetic
          throw ArgumentErrorFactory.Create(StringTable.ouz(62927), modulus, StringTable.ouz(62935));
       }
       int isNonZeroExponent;
-      if (BigNumberEqualityCheck.IsEqual(exponent, 0L))
+      if (BigIntegerEqualityCheck.IsEqual(exponent, 0L))
       {
          isNonZeroExponent = 0;
       }
@@ -61,16 +62,16 @@ static class ModArithmetic
       }
       if (isNonZeroExponent == 0)
       {
-         return Int32BigNumberFactory.Create(1);
+         return Int32BigIntegerFactory.Create(1);
       }
       value = ModArithmeticReducer.ModReduce(value, modulus);
-      return BigNumberModPowCalculator.ModPow(value, exponent, modulus);
+      return BigIntegerModPowCalculator.ModPow(value, exponent, modulus);
    }
 
-   static public BigNumber ModInverse(BigNumber value, BigNumber modulus)
+   static public BigInteger ModInverse(BigInteger value, BigInteger modulus)
    {
       int isValid;
-      if (BigNumberAtMostCheck.IsLessThanOrEqual(modulus, 0L))
+      if (BigIntegerAtMostCheck.IsLessThanOrEqual(modulus, 0L))
       {
          isValid = 0;
       }
@@ -82,6 +83,6 @@ static class ModArithmetic
       {
          throw ArgumentErrorFactory.Create(StringTable.ouz(62961), modulus, StringTable.ouz(62886));
       }
-      return ModArithmeticPowCalculator.ModPow(value, BigNumberSubtractor.Subtract(modulus, Int32BigNumberFactory.Create(2)), modulus);
+      return ModArithmeticPowCalculator.ModPow(value, BigIntegerSubtractor.Subtract(modulus, Int32BigIntegerFactory.Create(2)), modulus);
    }
 }
