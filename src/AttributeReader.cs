@@ -47,7 +47,7 @@ public partial class AttributeReader : FloatingLicenseManager
         floatingNodeName = nodeName;
 
         var ql = LicenseFactory.Create(true);
-        ql.LoadSettings(ArgumentQuoteFormatter.Format(settingsFile));
+        ql.LoadSettings(ArgumentQuoteFormatter.ExpandEnvironmentVariables(settingsFile));
 
         licenseSettings = new LicenseValidator(ql, LicenseValidator.LicenseMode.Floating, MaxActivations, CurrentActivations);
         Initialize();
@@ -58,7 +58,7 @@ public partial class AttributeReader : FloatingLicenseManager
         floatingNodeName = nodeName;
 
         var ql = LicenseFactory.Create(true);
-        ql.LoadSettings(ArgumentQuoteFormatter.Format(settingsFile));
+        ql.LoadSettings(ArgumentQuoteFormatter.ExpandEnvironmentVariables(settingsFile));
 
         licenseSettings = new LicenseValidator(ql, LicenseValidator.LicenseMode.Floating, MaxActivations, CurrentActivations);
 
@@ -98,7 +98,7 @@ public partial class AttributeReader : FloatingLicenseManager
             // Replaces licenseSettings with settings loaded from the file, without the floating
             // mode and paths the constructors pass.
             var ql = LicenseFactory.Create(true);
-            ql.LoadSettings(ArgumentQuoteFormatter.Format(value));
+            ql.LoadSettings(ArgumentQuoteFormatter.ExpandEnvironmentVariables(value));
 
             licenseSettings = new LicenseValidator(ql);
         }
@@ -170,12 +170,12 @@ public partial class AttributeReader : FloatingLicenseManager
         {
             // The quoted form of the path is what gets checked and stored, while the support check
             // and the error text of a failed query use databaseFile as given.
-            string sPath = ArgumentQuoteFormatter.Format(databaseFile);
+            string sPath = ArgumentQuoteFormatter.ExpandEnvironmentVariables(databaseFile);
 
             // settingsPath and licensePath are assigned before any check, so they keep this path
             // even when the call later fails.
             settingsPath = sPath;
-            licensePath = StringMerger.Merge(Base64Helper.Encode(sPath), StringTable.Get(21886));
+            licensePath = StringMerger.Merge(DirectoryNameReader.GetDirectory(sPath), StringTable.Get(21886));
 
             // does the file exists
             if (FileExistenceChecker.Exists(sPath) == false)

@@ -96,8 +96,8 @@ class CipherSettings
    {
       byte [] privateKeyBytes = null, publicKeyBytes = null;
       CryptoEngineKeyGenerator.GenerateKeys(CipherSettingsCoreReader.GetCore(this), ref privateKeyBytes, ref publicKeyBytes);
-      privateKey = Decoder.EncodeBase32(privateKeyBytes);
-      publicKey = Decoder.EncodeBase32(publicKeyBytes);
+      privateKey = Base32TextEncoder.EncodeBase32(privateKeyBytes);
+      publicKey = Base32TextEncoder.EncodeBase32(publicKeyBytes);
       KeyBytesClearer.Clear(privateKeyBytes, 0, privateKeyBytes.Length);
    }
 
@@ -161,7 +161,7 @@ class CipherSettings
       {
          throw CipherKeyErrorFactory.Create(StringTable.ouz(12398), ex);
       }
-      dataBytes = Encoder.GetBytes(Utf8EncodingProvider.GetUtf8(), data);
+      dataBytes = TextByteEncoder.GetBytes(Utf8EncodingProvider.GetUtf8(), data);
       string signature = Base32SignatureEncoder.EncodeBase32(CryptoEngineEncryptor.Encrypt(CipherSettingsCoreReader.GetCore(this), dataBytes, keyBytes));
       KeyBytesClearer.Clear(keyBytes, 0, keyBytes.Length);
       return signature;
@@ -195,7 +195,7 @@ class CipherSettings
          return false;
       }
 
-      byte [] dataBytes = Encoder.GetBytes(Utf8EncodingProvider.GetUtf8(), data);
+      byte [] dataBytes = TextByteEncoder.GetBytes(Utf8EncodingProvider.GetUtf8(), data);
       return CryptoEngineSignatureVerifier.VerifySignature(CipherSettingsCoreReader.GetCore(this), publicKeyBytes, dataBytes, signatureBytes);
    }
 

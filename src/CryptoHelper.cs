@@ -70,7 +70,7 @@ internal class CryptoHelper
         {
             // The protected key is converted to bytes by SecureStringToString before it is passed on together with
             // the value and the encoding.
-            return EncryptValue.DecryptString(value, SecureStringBytes.SecureStringToString(key), encoding);
+            return WebServiceDecryptor.DecryptString(value, SecureStringBytes.SecureStringToString(key), encoding);
         }
 
         public static string SecureStringToString(SecureString value)

@@ -5,11 +5,11 @@ class DiagnosticInfo
       string decoded = null;
       if (value != null)
       {
-         if (!KeyFormatChecker.Check(value))
+         if (!DirectoryExistenceChecker.Exists(value))
          {
             details = StringAppender.Append(details, MessageFormatter.Format(StringTable.ouz(14730), value));
-            decoded = Base64Helper.GetDirectory(value);
-            if (!KeyFormatChecker.Check(decoded))
+            decoded = DirectoryNameReader.GetDirectory(value);
+            if (!DirectoryExistenceChecker.Exists(decoded))
             {
                AppendDiagnosticDetails(decoded, ref details);
             }
@@ -25,6 +25,6 @@ class DiagnosticInfo
       {
          return EnvironmentVariableReader.GetEnvironmentVariable(StringTable.ouz(13985));
       }
-      return ArgumentQuoteFormatter.Format(StringTable.ouz(14013));
+      return ArgumentQuoteFormatter.ExpandEnvironmentVariables(StringTable.ouz(14013));
    }
 }

@@ -176,7 +176,7 @@ internal partial class DynamicLoader
 
             // If the folder cannot be created, the target moves to the backup folder; no existence
             // check is made there before writing.
-            if (!KeyFormatChecker.Check(folder))
+            if (!DirectoryExistenceChecker.Exists(folder))
             {
                 try
                 {

@@ -57,7 +57,7 @@ internal class FileLogger : IDisposable
             {
               // Opens in append mode, so earlier runs' entries are kept. AutoFlush writes each
               // line at once, so the log survives a crash.
-              FileLogger.writer = new StreamWriter(ArgumentQuoteFormatter.Format(FileLogger.logFilePath), true);
+              FileLogger.writer = new StreamWriter(ArgumentQuoteFormatter.ExpandEnvironmentVariables(FileLogger.logFilePath), true);
               FileLogger.writer.AutoFlush = true;
               Assembly executingAssembly = Assembly.GetExecutingAssembly();
               Assembly entryAssembly = Assembly.GetEntryAssembly();

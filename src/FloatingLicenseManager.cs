@@ -451,8 +451,8 @@ public partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
                 }
                 else if (string.Compare(storedLocation, location, true) != 0)
                 {
-                    string storedPath = ArgumentQuoteFormatter.Format(storedLocation);
-                    string requestedPath = ArgumentQuoteFormatter.Format(location);
+                    string storedPath = ArgumentQuoteFormatter.ExpandEnvironmentVariables(storedLocation);
+                    string requestedPath = ArgumentQuoteFormatter.ExpandEnvironmentVariables(location);
                     if (string.Compare(storedPath, requestedPath, true) != 0)
                     {
                         // The mismatch text is prepended to whatever message the location lookup

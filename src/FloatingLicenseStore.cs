@@ -55,7 +55,7 @@ public class FloatingLicenseStore : FloatingLicenseManager
 	public FloatingLicenseStore(string settingsFile, string nodeName)
 	{
 		QlmLicense license = LicenseFactory.Create(true);
-		license.LoadSettings(ArgumentQuoteFormatter.Format(settingsFile));
+		license.LoadSettings(ArgumentQuoteFormatter.ExpandEnvironmentVariables(settingsFile));
 		bool hasPassword = !StringChecker.IsNullOrEmpty(license.FloatingDbPassword);
 		if (hasPassword)
 		{
@@ -78,7 +78,7 @@ public class FloatingLicenseStore : FloatingLicenseManager
 	public FloatingLicenseStore(string settingsFile, string password, string provider, string licenseFile, string nodeName)
 	{
 		QlmLicense license = LicenseFactory.Create(true);
-		license.LoadSettings(ArgumentQuoteFormatter.Format(licenseFile));
+		license.LoadSettings(ArgumentQuoteFormatter.ExpandEnvironmentVariables(licenseFile));
 		// A password stored in the license settings overrides the one passed in.
 		bool hasPassword = !StringChecker.IsNullOrEmpty(license.FloatingDbPassword);
 		if (hasPassword)
@@ -173,7 +173,7 @@ public class FloatingLicenseStore : FloatingLicenseManager
 		set
 		{
 			QlmLicense license = LicenseFactory.Create(true);
-			license.LoadSettings(ArgumentQuoteFormatter.Format(value));
+			license.LoadSettings(ArgumentQuoteFormatter.ExpandEnvironmentVariables(value));
 			licenseSettings = new LicenseValidator(license);
 		}
 	}
@@ -225,7 +225,7 @@ public class FloatingLicenseStore : FloatingLicenseManager
 		}
 		try
 		{
-			string fullName = ArgumentQuoteFormatter.Format(settingsFile);
+			string fullName = ArgumentQuoteFormatter.ExpandEnvironmentVariables(settingsFile);
 			// Access files are checked for existence and a read-only attribute before any
 			// connection is made. A read-only file could not store activations.
 			if (IsAccessDatabase(fullName))

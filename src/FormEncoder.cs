@@ -261,7 +261,7 @@ internal static partial class LicenseRequests2
                     // Several source keys may share one alias, as the first two entries do; if
                     // both appear, the later one in enumeration order decides the stored value,
                     // depending on how the value is added.
-                    System.Collections.Generic.Dictionary<string, string> aliases = StringMapFactory.Create(ByteSource.GetOrdinalIgnoreCase());
+                    System.Collections.Generic.Dictionary<string, string> aliases = StringMapFactory.Create(IgnoreCaseComparerSource.GetOrdinalIgnoreCase());
                     StringMapWriter.SetItem(aliases, StringTable.ouz(50522), StringTable.ouz(49958));
                     StringMapWriter.SetItem(aliases, StringTable.ouz(49967), StringTable.ouz(49958));
                     StringMapWriter.SetItem(aliases, StringTable.ouz(49973), StringTable.ouz(50151));
@@ -273,7 +273,7 @@ internal static partial class LicenseRequests2
                     StringMapWriter.SetItem(aliases, StringTable.ouz(56314), StringTable.ouz(56209));
                     // The output map uses the same comparer source as the alias map, so key
                     // matching follows one rule.
-                    mapped = DictionaryFactory.Create(ByteSource.GetOrdinalIgnoreCase());
+                    mapped = DictionaryFactory.Create(IgnoreCaseComparerSource.GetOrdinalIgnoreCase());
                     System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<string, object>> enumerator = values.GetEnumerator();
                     try
                     {

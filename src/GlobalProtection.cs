@@ -76,9 +76,9 @@ internal class GlobalProtection
         var tempFeatureID = sFeatureID;
         try
         {
-            if (key != null && FindAttribute.Find(GetElementHandle.GetAttributes(key), sKeyFeatureID) != null)
+            if (key != null && FindAttribute.Find(XmlAttributesReader.GetAttributes(key), sKeyFeatureID) != null)
             {
-                tempFeatureID = XmlNodeSerializerOutput.GetValue(FindAttribute.Find(GetElementHandle.GetAttributes(key), sKeyFeatureID));
+                tempFeatureID = XmlAttributeValueReader.GetValue(FindAttribute.Find(XmlAttributesReader.GetAttributes(key), sKeyFeatureID));
             }
         }
         catch { }

@@ -247,7 +247,7 @@ internal partial class IsolatedStoreHelper
         {
             // Folders are tried in a fixed order, and the first non-empty read wins. An exception
             // in any read skips the remaining folders.
-            folderName = ArgumentQuoteFormatter.Format(StringTable.Get(24250));
+            folderName = ArgumentQuoteFormatter.ExpandEnvironmentVariables(StringTable.Get(24250));
             returnString = ContentReader.Read(orderSN, folderName);
             if (StringChecker.IsNullOrEmpty(returnString) == false)
             {
@@ -255,7 +255,7 @@ internal partial class IsolatedStoreHelper
             }
 
             /* Something was wrong, try the next */
-            folderName = ArgumentQuoteFormatter.Format(StringTable.Get(23931));
+            folderName = ArgumentQuoteFormatter.ExpandEnvironmentVariables(StringTable.Get(23931));
             returnString = ContentReader.Read(orderSN, folderName);
             if (StringChecker.IsNullOrEmpty(returnString) == false)
             {
@@ -263,7 +263,7 @@ internal partial class IsolatedStoreHelper
             }
 
             /* Something was wrong, try the next */
-            folderName = ArgumentQuoteFormatter.Format(StringTable.Get(24029));
+            folderName = ArgumentQuoteFormatter.ExpandEnvironmentVariables(StringTable.Get(24029));
             returnString = ContentReader.Read(orderSN, folderName);
             if (StringChecker.IsNullOrEmpty(returnString) == false)
             {
@@ -283,7 +283,7 @@ internal partial class IsolatedStoreHelper
         string folderName = string.Empty;
         try
         {
-            folderName = ArgumentQuoteFormatter.Format(StringTable.Get(20546));
+            folderName = ArgumentQuoteFormatter.ExpandEnvironmentVariables(StringTable.Get(20546));
             keyFileName = StoreContentReader.Read(orderSN, folderName);
             if (StringChecker.IsNullOrEmpty(keyFileName) == false)
             {
@@ -297,7 +297,7 @@ internal partial class IsolatedStoreHelper
                 }
             }
 
-            folderName = ArgumentQuoteFormatter.Format(StringTable.Get(20603));
+            folderName = ArgumentQuoteFormatter.ExpandEnvironmentVariables(StringTable.Get(20603));
             keyFileName = StoreContentReader.Read(orderSN, folderName);
             if (StringChecker.IsNullOrEmpty(keyFileName) == false)
             {
@@ -310,7 +310,7 @@ internal partial class IsolatedStoreHelper
                 }
             }
 
-            folderName = ArgumentQuoteFormatter.Format(StringTable.Get(20691));
+            folderName = ArgumentQuoteFormatter.ExpandEnvironmentVariables(StringTable.Get(20691));
             keyFileName = StoreContentReader.Read(orderSN, folderName);
             if (StringChecker.IsNullOrEmpty(keyFileName) == false)
             {

@@ -72,8 +72,8 @@ internal static partial class KeySizeListAppender { public static void Add(List<
 internal static partial class KeySizeListReadOnlyWrapper { public static ReadOnlyCollection<int> AsReadOnly(List<int> list) => list.AsReadOnly(); }
 /// <summary>Key and signature text is Base32 (10 signature bytes make the key's 16 characters).</summary>
 internal static partial class Base32KeyTextDecoder { public static byte[] DecodeBase32(string text) => Base32Encoding.DecodeBase32(text); }
-internal static partial class Decoder { public static string EncodeBase32(byte[] bytes) => Base32Encoding.EncodeBase32(bytes); }
-internal static partial class Encoder { public static byte[] GetBytes(Encoding encoding, string text) => encoding.GetBytes(text); }
+internal static partial class Base32TextEncoder { public static string EncodeBase32(byte[] bytes) => Base32Encoding.EncodeBase32(bytes); }
+internal static partial class TextByteEncoder { public static byte[] GetBytes(Encoding encoding, string text) => encoding.GetBytes(text); }
 internal static partial class Utf8EncodingProvider { public static Encoding GetUtf8() => Encoding.UTF8; }
 internal static partial class DefaultEncodingProvider { public static Encoding GetDefault() => Encoding.Default; }
 
@@ -159,7 +159,7 @@ internal static partial class StringConverter
     public static string FromObject(object value) => value.ToString();
 }
 internal static partial class StringBuilderFactory { public static StringBuilder Create() => new StringBuilder(); }
-internal static partial class IntMapper { public static StringBuilder Create(int capacity) => new StringBuilder(capacity); }
+internal static partial class CapacityStringBuilderFactory { public static StringBuilder Create(int capacity) => new StringBuilder(capacity); }
 internal static partial class Appender { public static StringBuilder Append(StringBuilder builder, string text) => builder.Append(text); }
 internal static partial class StringBuilderWriter { public static StringBuilder Append(StringBuilder builder, char c) => builder.Append(c); }
 /// <summary>A number that does not parse reads as -1.</summary>

@@ -10,7 +10,7 @@ using QlmLicenseLib;
 
 // Helpers of LicenseComClient, each one call under the name its caller uses. The
 // license passed in is the client's own; the "url" argument is the service address that
-// MachineIdProvider.Read reads from it. The REST helpers post to the endpoint address, the SOAP
+// DefaultWebServiceUrlReader.Read reads from it. The REST helpers post to the endpoint address, the SOAP
 // helpers build, send and read one service operation through the service client.
 
 internal static class QlmLicenseFactory { public static QlmLicense Create() => new QlmLicense(); }

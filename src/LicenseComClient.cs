@@ -91,17 +91,17 @@ public class LicenseComClient : ILicenseClient
         bool ret = false;
         string result = string.Empty;
         response = string.Empty;
-        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, DefaultWebServiceUrlReader.Read(this._lic));
         try
         {
             string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), rhpAccessKey, EncryptionKeyProvider.GetEncryptionKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
             if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
             {
-                result = ActivatePortalLicenseKeyRestCall.ActivatePortalLicenseKey(this._lic, MachineIdProvider.Read(this._lic), encrypted, rhpCode, rhpAccessTempAccessKey, rhpAccessMaxUsers, rhpAccessValidUntil, rhpProductCodes, isTrial, edition, quantity, rhpAccessHardLimit, catalogProductCode, trialIdentity, rhpCallbackUrl);
+                result = ActivatePortalLicenseKeyRestCall.ActivatePortalLicenseKey(this._lic, DefaultWebServiceUrlReader.Read(this._lic), encrypted, rhpCode, rhpAccessTempAccessKey, rhpAccessMaxUsers, rhpAccessValidUntil, rhpProductCodes, isTrial, edition, quantity, rhpAccessHardLimit, catalogProductCode, trialIdentity, rhpCallbackUrl);
             }
             else
             {
-                LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, DefaultWebServiceUrlReader.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
                 result = ActivatePortalLicenseKeyReplyReader.Receive(ActivatePortalLicenseKeySoapCall.ActivatePortalLicenseKeyAsync(client, QlmWebServiceUtils.soapExtension, encrypted, rhpCode, rhpAccessTempAccessKey, rhpAccessMaxUsers, rhpAccessValidUntil, rhpProductCodes, isTrial, edition, quantity, rhpAccessHardLimit, catalogProductCode, trialIdentity, rhpCallbackUrl)).ActivatePortalLicenseKeyResult;
             }
         }
@@ -138,17 +138,17 @@ public class LicenseComClient : ILicenseClient
     {
         bool ret = false;
         string result = string.Empty;
-        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, DefaultWebServiceUrlReader.Read(this._lic));
         try
         {
             string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), licenseKey, EncryptionKeyProvider.GetEncryptionKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
             if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
             {
-                result = ReleasePortalLicenseKeyRestCall.ReleasePortalLicenseKey(this._lic, MachineIdProvider.Read(this._lic), encrypted, computerKey, computerId, computerName, clientVersion, userData, comment, isTrial, edition, quantity, hardLimit, catalogProductCode, trialIdentity, callbackUrl);
+                result = ReleasePortalLicenseKeyRestCall.ReleasePortalLicenseKey(this._lic, DefaultWebServiceUrlReader.Read(this._lic), encrypted, computerKey, computerId, computerName, clientVersion, userData, comment, isTrial, edition, quantity, hardLimit, catalogProductCode, trialIdentity, callbackUrl);
             }
             else
             {
-                LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, DefaultWebServiceUrlReader.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
                 result = ReleasePortalLicenseKeyReplyReader.Receive(ReleasePortalLicenseKeySoapCall.ReleasePortalLicenseKeyAsync(client, QlmWebServiceUtils.soapExtension, encrypted, computerKey, computerId, computerName, clientVersion, userData, comment, isTrial, edition, quantity, hardLimit, catalogProductCode, trialIdentity, callbackUrl)).ReleasePortalLicenseKeyResult;
             }
         }
@@ -181,17 +181,17 @@ public class LicenseComClient : ILicenseClient
     {
         bool ret = false;
         string result = string.Empty;
-        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, DefaultWebServiceUrlReader.Read(this._lic));
         try
         {
             string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), message, EncryptionKeyProvider.GetEncryptionKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
             if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
             {
-                result = PingRestCall.Ping(this._lic, MachineIdProvider.Read(this._lic), encrypted);
+                result = PingRestCall.Ping(this._lic, DefaultWebServiceUrlReader.Read(this._lic), encrypted);
             }
             else
             {
-                LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, DefaultWebServiceUrlReader.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
                 result = PingReplyReader.Receive(PingSoapCall.PingAsync(client, QlmWebServiceUtils.soapExtension, encrypted)).PingResult;
             }
         }
@@ -222,7 +222,7 @@ public class LicenseComClient : ILicenseClient
         bool ret = false;
         string result = string.Empty;
         response = string.Empty;
-        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, DefaultWebServiceUrlReader.Read(this._lic));
         try
         {
             if (StringChecker.IsNullOrEmpty(licenseKey))
@@ -235,11 +235,11 @@ public class LicenseComClient : ILicenseClient
                 string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), licenseKey, EncryptionKeyProvider.GetEncryptionKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
                 if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = IsLicenseKeyValidRestCall.IsLicenseKeyValid(this._lic, MachineIdProvider.Read(this._lic), encrypted);
+                    result = IsLicenseKeyValidRestCall.IsLicenseKeyValid(this._lic, DefaultWebServiceUrlReader.Read(this._lic), encrypted);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, DefaultWebServiceUrlReader.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
                     result = IsLicenseKeyValidReplyReader.Receive(IsLicenseKeyValidSoapCall.CheckLicenseKey(client, QlmWebServiceUtils.soapExtension, encrypted)).IsLicenseKeyValidResult;
                 }
             }
@@ -280,7 +280,7 @@ public class LicenseComClient : ILicenseClient
         string data = string.Empty;
         System.Data.DataSet ds = null;
         string result = string.Empty;
-        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, DefaultWebServiceUrlReader.Read(this._lic));
         try
         {
             try
@@ -288,15 +288,15 @@ public class LicenseComClient : ILicenseClient
                 // Each analytics call derives its own encryption key from two table strings and a
                 // value taken from the license. Queries for the list, usage and history calls are
                 // therefore not encrypted with the key used by the license calls.
-                string key = AnalyticsQueryKeyBuilder.Concat(this._lic, MachineIdProvider.Read(this._lic), StringTable.ouz(19417), StringTable.ouz(19437), CommunicationEncryptionKeyReader.GetCommunicationEncryptionKey(this._lic));
+                string key = AnalyticsQueryKeyBuilder.Concat(this._lic, DefaultWebServiceUrlReader.Read(this._lic), StringTable.ouz(19417), StringTable.ouz(19437), CommunicationEncryptionKeyReader.GetCommunicationEncryptionKey(this._lic));
                 string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), query, key, this.Encoding);
                 if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = AnalyticsGetAllInstallsRestCall.AnalyticsGetAllInstalls(this._lic, MachineIdProvider.Read(this._lic), encrypted, ref data);
+                    result = AnalyticsGetAllInstallsRestCall.AnalyticsGetAllInstalls(this._lic, DefaultWebServiceUrlReader.Read(this._lic), encrypted, ref data);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, DefaultWebServiceUrlReader.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
                     AnalyticsGetAllInstallsRequest request = AnalyticsGetAllInstallsRequestFactory.Create(QlmWebServiceUtils.soapExtension, encrypted);
                     AnalyticsGetAllInstallsResponse reply = AnalyticsGetAllInstallsReplyReader.Receive(AnalyticsGetAllInstallsSoapCall.AnalyticsGetAllInstallsAsync(client, request));
                     // The status string that UpdateLicenseInfo checks comes from this reply field,
@@ -339,20 +339,20 @@ public class LicenseComClient : ILicenseClient
         System.Data.DataSet ds = null;
         string data = string.Empty;
         string result = string.Empty;
-        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, DefaultWebServiceUrlReader.Read(this._lic));
         try
         {
             try
             {
-                string key = AnalyticsQueryKeyBuilder.Concat(this._lic, MachineIdProvider.Read(this._lic), StringTable.ouz(18735), StringTable.ouz(18404), AdminEncryptionKeyReader.GetAdminEncryptionKey(this._lic));
+                string key = AnalyticsQueryKeyBuilder.Concat(this._lic, DefaultWebServiceUrlReader.Read(this._lic), StringTable.ouz(18735), StringTable.ouz(18404), AdminEncryptionKeyReader.GetAdminEncryptionKey(this._lic));
                 string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), query, key, this.Encoding);
                 if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = AnalyticsGetInstallsByDayRestCall.AnalyticsGetInstallsByDay(this._lic, MachineIdProvider.Read(this._lic), encrypted, filter, ref data);
+                    result = AnalyticsGetInstallsByDayRestCall.AnalyticsGetInstallsByDay(this._lic, DefaultWebServiceUrlReader.Read(this._lic), encrypted, filter, ref data);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, DefaultWebServiceUrlReader.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
                     AnalyticsGetInstallsByDayRequest request = AnalyticsGetInstallsByDayRequestFactory.Create(QlmWebServiceUtils.soapExtension, encrypted, filter);
                     AnalyticsGetInstallsByDayResponse reply = AnalyticsGetInstallsByDayReplyReader.Receive(AnalyticsGetInstallsByDaySoapCall.AnalyticsGetInstallsByDayAsync(client, request));
                     // The day data is the payload and the count field is the status that gets
@@ -394,20 +394,20 @@ public class LicenseComClient : ILicenseClient
         System.Data.DataSet ds = null;
         string data = string.Empty;
         string result = string.Empty;
-        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, DefaultWebServiceUrlReader.Read(this._lic));
         try
         {
             try
             {
-                string key = AnalyticsQueryKeyBuilder.Concat(this._lic, MachineIdProvider.Read(this._lic), StringTable.ouz(17761), StringTable.ouz(17779), AdminEncryptionKeyReader.GetAdminEncryptionKey(this._lic));
+                string key = AnalyticsQueryKeyBuilder.Concat(this._lic, DefaultWebServiceUrlReader.Read(this._lic), StringTable.ouz(17761), StringTable.ouz(17779), AdminEncryptionKeyReader.GetAdminEncryptionKey(this._lic));
                 string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), query, key, this.Encoding);
                 if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = AnalyticsGetUsersPerDayRestCall.AnalyticsGetUsersPerDay(this._lic, MachineIdProvider.Read(this._lic), encrypted, filter, ref data);
+                    result = AnalyticsGetUsersPerDayRestCall.AnalyticsGetUsersPerDay(this._lic, DefaultWebServiceUrlReader.Read(this._lic), encrypted, filter, ref data);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, DefaultWebServiceUrlReader.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
                     AnalyticsGetUsersPerDay request = AnalyticsGetUsersPerDayRequestFactory.Create(QlmWebServiceUtils.soapExtension, encrypted, filter);
                     AnalyticsGetUsersPerDayResponse reply = AnalyticsGetUsersPerDayReplyReader.Receive(AnalyticsGetUsersPerDaySoapCall.AnalyticsGetUsersPerDayAsync(client, request));
                     // The same split applies here: the day field is the payload and the users
@@ -452,7 +452,7 @@ public class LicenseComClient : ILicenseClient
         bool ret = false;
         string result = string.Empty;
         response = string.Empty;
-        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, DefaultWebServiceUrlReader.Read(this._lic));
         try
         {
             if (StringChecker.IsNullOrEmpty(licenseKey))
@@ -465,11 +465,11 @@ public class LicenseComClient : ILicenseClient
                 string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), licenseKey, KeyProvider.GetKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
                 if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = IsLicenseKeyActivatedRestCall.IsLicenseKeyActivated(this._lic, MachineIdProvider.Read(this._lic), encrypted);
+                    result = IsLicenseKeyActivatedRestCall.IsLicenseKeyActivated(this._lic, DefaultWebServiceUrlReader.Read(this._lic), encrypted);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, DefaultWebServiceUrlReader.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
                     result = IsLicenseKeyActivatedReplyReader.Receive(IsLicenseKeyActivatedSoapCall.CheckLicenseKeyActivated(client, QlmWebServiceUtils.soapExtension, encrypted)).IsLicenseKeyActivatedResult;
                 }
             }
@@ -509,7 +509,7 @@ public class LicenseComClient : ILicenseClient
         bool ret = false;
         string result = string.Empty;
         response = string.Empty;
-        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, DefaultWebServiceUrlReader.Read(this._lic));
         try
         {
             try
@@ -517,11 +517,11 @@ public class LicenseComClient : ILicenseClient
                 string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), DateFormatter.Format(ref date, StringTable.ouz(17452), CultureProvider.GetInvariantCulture()), KeyProvider.GetKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
                 if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    result = SubscriptionExpiryDateRestCall.GetSubscriptionExpiryDate(this._lic, MachineIdProvider.Read(this._lic), encrypted);
+                    result = SubscriptionExpiryDateRestCall.GetSubscriptionExpiryDate(this._lic, DefaultWebServiceUrlReader.Read(this._lic), encrypted);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, DefaultWebServiceUrlReader.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
                     result = SubscriptionExpiryDateReplyReader.Receive(SubscriptionExpiryDateSoapCall.GetSubscriptionExpiryDateAsync(client, QlmWebServiceUtils.soapExtension, encrypted)).SubscriptionExpiryDateResult;
                 }
             }
@@ -595,7 +595,7 @@ public class LicenseComClient : ILicenseClient
         bool ret = false;
         license = AnalyticsLicenseFactory.Create();
         response = string.Empty;
-        ComWebServicePreparer.PrepareWebService(this._lic, MachineIdProvider.Read(this._lic));
+        ComWebServicePreparer.PrepareWebService(this._lic, DefaultWebServiceUrlReader.Read(this._lic));
         try
         {
             LicenseRecord record = null;
@@ -604,11 +604,11 @@ public class LicenseComClient : ILicenseClient
                 string encrypted = Encryptor.Encrypt(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic), query, KeyProvider.GetKey(WebServiceUtilsAccessor.GetWebServiceUtils(this._lic)), this.Encoding);
                 if (RestApiChecker.CanUseRestApi(this._lic, string.Empty))
                 {
-                    record = AnalyticsInfoRestCall.GetAnalyticsInfo(this._lic, MachineIdProvider.Read(this._lic), encrypted, filter);
+                    record = AnalyticsInfoRestCall.GetAnalyticsInfo(this._lic, DefaultWebServiceUrlReader.Read(this._lic), encrypted, filter);
                 }
                 else
                 {
-                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, MachineIdProvider.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
+                    LicenseServiceClient3 client = ComServiceClientFactory.CreateCallClient(this._lic, DefaultWebServiceUrlReader.Read(this._lic), RequestHeaderReader.GetRequestHeader(this._lic));
                     record = AnalyticsInfoReplyReader.Receive(AnalyticsInfoSoapCall.GetAnalyticsInfoAsync(client, QlmWebServiceUtils.soapExtension, encrypted, filter)).AnalyticsResult;
                 }
             }
@@ -829,7 +829,7 @@ public class LicenseComClient : ILicenseClient
 
     protected string FormatErrorMessage(string context, System.Exception ex)
     {
-        System.Text.StringBuilder sb = IntMapper.Create(128);
+        System.Text.StringBuilder sb = CapacityStringBuilderFactory.Create(128);
         Appender.Append(sb, StringTable.ouz(20792));
         Appender.Append(sb, StringTable.ouz(20847));
         ErrorContextAppender.Append(sb, context);

@@ -52,7 +52,7 @@ public static string FetchLicenseInfo(this QlmLicense e
         // Info changes only when TryGetBytes succeeds and yields data. The null check keeps Decoder.EncodeBase32
         // from receiving null.
         if (TryGetBytes(r, StringTable.ouz(47798), out data, out r) && data != null)
-            Info = Decoder.EncodeBase32(data);
+            Info = Base32TextEncoder.EncodeBase32(data);
         return r;
 }
 public static string DeactivateLicense(

@@ -160,7 +160,7 @@ internal static partial class LicenseExtensions
     private static class StringHasher { public static uint Compute(string text) => FnvHasher.ComputeFnvHash(text); }
 
     // The blocking request of QueryLicenseServer and its neighbours.
-    private static class ByteSource { public static StringComparer Get() => StringComparer.OrdinalIgnoreCase; }
+    private static class IgnoreCaseComparerSource { public static StringComparer Get() => StringComparer.OrdinalIgnoreCase; }
 
     private static class DictionaryFactory { public static Dictionary<string, object> Create(IEqualityComparer<string> comparer) => new Dictionary<string, object>(comparer); }
 

@@ -120,7 +120,7 @@ internal static partial class LicenseExtensions
         }
         // This call adds no entries tied to the operation. Only the target method name depends on
         // it.
-        Dictionary<string, object> parameters = DictionaryFactory.Create(ByteSource.Get());
+        Dictionary<string, object> parameters = DictionaryFactory.Create(IgnoreCaseComparerSource.Get());
         // This blocks the calling thread until the server replies. On a Windows Forms UI thread
         // the form stays unresponsive for the whole round trip.
         TaskAwaiter<string> awaiter = ResponseDecoder.GetAwaiter(RequestBuilder.Send(license, url, methodName, parameters, CancellationTokenSource2.GetToken()));
@@ -174,7 +174,7 @@ internal static partial class LicenseExtensions
     /// </summary>
     internal static string SendLicenseRequest(QlmLicense license, string url, string argument)
     {
-        Dictionary<string, object> parameters = DictionaryFactory.Create(ByteSource.Get());
+        Dictionary<string, object> parameters = DictionaryFactory.Create(IgnoreCaseComparerSource.Get());
         DictionaryAdder.Add(parameters, StringTable.Get(88490), argument);
         TaskAwaiter<string> awaiter = ResponseDecoder.GetAwaiter(RequestBuilder.Send(license, url, StringTable.Get(88507), parameters, CancellationTokenSource2.GetToken()));
         return TaskResultReader.GetResult(ref awaiter);
@@ -186,7 +186,7 @@ internal static partial class LicenseExtensions
     /// </summary>
     internal static string SubmitLicenseRequest(QlmLicense license, string url, string firstArgument, string secondArgument, bool flag)
     {
-        Dictionary<string, object> parameters = DictionaryFactory.Create(ByteSource.Get());
+        Dictionary<string, object> parameters = DictionaryFactory.Create(IgnoreCaseComparerSource.Get());
         DictionaryAdder.Add(parameters, StringTable.Get(88145), firstArgument);
         DictionaryAdder.Add(parameters, StringTable.Get(88155), secondArgument);
         DictionaryAdder.Add(parameters, StringTable.Get(88167), flag);

@@ -422,7 +422,7 @@ internal class LicenseInfo3 : LicenseInfo2 {
 		string signature = CipherDataSigner.SignData(this.cipher, data, PrivateKeyReader.GetPrivateKey(this.licenceManager));
 		if (!StringChecker.IsNullOrEmpty(signature)) {
 			header = StringAppender.Append(header, signature);
-			System.Text.StringBuilder stringBuilder = IntMapper.Create(Measure.Length(header));
+			System.Text.StringBuilder stringBuilder = CapacityStringBuilderFactory.Create(Measure.Length(header));
 			int length = Measure.Length(header);
 			// Output position i takes the header character at scrambleOrder[i], so scrambleOrder
 			// must hold valid indices for the first 25 positions. Characters from 25 onward are

@@ -3,7 +3,7 @@ internal partial class LicenseManager
     public bool TryCheckLicense(out string message)
     {
         message = string.Empty;
-        string clock = ClockSource.Get();
+        string clock = EmptyTextSource.Get();
         return TryActivate(clock, true, out message);
     }
 
@@ -107,7 +107,7 @@ internal partial class LicenseManager
         {
             if (license != null)
             {
-                return ProductVersionReader.GetDaysLeft(license);
+                return DaysLeftReader.GetDaysLeft(license);
             }
 
             return -1;

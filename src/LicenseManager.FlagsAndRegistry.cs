@@ -16,7 +16,7 @@ internal partial class LicenseManager
         blocked = false;
         // The resolved name is set before the status is read, so the caller receives it whatever
         // the result is.
-        resolvedName = LicenseNameResolver.Resolve(license, name, ClockSource.Now());
+        resolvedName = LicenseNameResolver.Resolve(license, name, EmptyTextSource.Get());
         status = (int)HardwareCodeReader.ReadStatus(license);
 
         // Any of these bits rejects the license before the other bits are looked at, so 4, 512 and

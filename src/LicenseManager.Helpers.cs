@@ -264,9 +264,7 @@ internal static class LicenseFileChecker { public static bool IsLicenseKeyATrial
 
 internal static class ServerValidator { public static bool IsLicenseKeyAPermanentLicense(QlmLicense license, string key) => license.IsLicenseKeyAPermanentLicense(key); }
 
-internal static class ServerRegistry { public static int GetDaysLeft(QlmLicense license) => license.DaysLeft; }
-
-internal static class ProductVersionReader { public static int GetDaysLeft(QlmLicense license) => license.DaysLeft; }
+internal static class DaysLeftReader { public static int GetDaysLeft(QlmLicense license) => license.DaysLeft; }
 
 internal static class ExpiryReader { public static DateTime GetExpiryDate(QlmLicense license) => license.ExpiryDate; }
 
@@ -575,9 +573,9 @@ internal static class GlobalUnicodeMemoryFreer
 }
 
 // ---- GlobalProtection ----
-internal static class GetElementHandle { public static XmlAttributeCollection GetAttributes(XmlNode node) => node.Attributes; }
+internal static class XmlAttributesReader { public static XmlAttributeCollection GetAttributes(XmlNode node) => node.Attributes; }
 internal static class FindAttribute { public static XmlAttribute Find(XmlAttributeCollection attributes, string name) => attributes[name]; }
-internal static class XmlNodeSerializerOutput { public static string GetValue(XmlAttribute attribute) => attribute.Value; }
+internal static class XmlAttributeValueReader { public static string GetValue(XmlAttribute attribute) => attribute.Value; }
 
 // ---- BraraVio.LicenseData ----
 

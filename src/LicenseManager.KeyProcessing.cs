@@ -26,7 +26,7 @@ internal partial class LicenseManager
 
         // The key is cleared before binding so that it holds only what the binder writes back.
         storedKey = string.Empty;
-        LicenseBinder.ReactivateLicense (license, MachineIdProvider.Read (license), CustomerName, computerId, ref storedKey);
+        LicenseBinder.ReactivateLicense (license, DefaultWebServiceUrlReader.Read (license), CustomerName, computerId, ref storedKey);
 
         licenseInfo = LicenseInfoFactory.Create ();
         readError = string.Empty;
@@ -222,7 +222,7 @@ internal partial class LicenseManager
             else
             {
                 result = true;
-                pendingStatus = ServerRegistry.GetDaysLeft (license);
+                pendingStatus = DaysLeftReader.GetDaysLeft (license);
             }
         }
         else if (HasFlags (status, 2))
@@ -277,7 +277,7 @@ internal partial class LicenseManager
             {
                 // The result reflects only whether the license file loaded; a failed activation
                 // code check appends details to the message but does not change it.
-                LicenseEventWriter.ActivateLicense (license, computerId, customerName, ClockSource.Get (), ref storedKey);
+                LicenseEventWriter.ActivateLicense (license, computerId, customerName, EmptyTextSource.Get (), ref storedKey);
 
                 info = LicenseInfoFactory.Create ();
                 loaded = LicenseFileReader.ParseResults (license, storedKey, ref info, ref message);

@@ -52,7 +52,7 @@ internal static partial class DecryptValue
     public static string Decrypt(string value, string key, Encoding encoding) => new QlmWebServiceUtils().DecryptString(value, key, encoding);
 }
 
-internal static partial class EncryptValue
+internal static partial class WebServiceDecryptor
 {
     public static string DecryptString(string value, string key, Encoding encoding) => new QlmWebServiceUtils().DecryptString(value, key, encoding);
 }
@@ -157,7 +157,7 @@ internal static partial class LicenseNameSetter
     public static void Apply(QlmLicense license, string url) => Set(license, url);
 }
 
-internal static partial class MachineIdProvider
+internal static partial class DefaultWebServiceUrlReader
 {
     public static string Read(QlmLicense license) => license.DefaultWebServiceUrl;
 }

@@ -123,7 +123,7 @@ internal partial class LicenseManager
             TrialFlagSetter.Set(license, false);
             ComputerBinder.Bind(license, GetMachineCode());
             // The file-read result becomes the returned message even when validation later fails.
-            message = LicenseFileReader2.Read(license, storePath, ClockSource.Now(), true, true);
+            message = LicenseFileReader2.Read(license, storePath, EmptyTextSource.Get(), true, true);
 
             int status = (int)HardwareCodeReader.Read(license);
             // Any of these bits marks the license as unusable and takes precedence over every

@@ -7,7 +7,7 @@ internal partial class LicenseManager
 {
   public string LicenseKey
   {
-    get => this.license == null ? string.Empty : MachineIdProvider.Read(this.license);
+    get => this.license == null ? string.Empty : DefaultWebServiceUrlReader.Read(this.license);
     set
     {
       if (this.license == null)
@@ -55,7 +55,7 @@ internal partial class LicenseManager
   {
     bThreadAborted = false;
     strErrorMessage = string.Empty;
-    bool bSuccess = RequestActivation(ClockSource.Read(), ELicenseBinding.UserDefined, ref bThreadAborted, ref strErrorMessage);
+    bool bSuccess = RequestActivation(EmptyTextSource.Get(), ELicenseBinding.UserDefined, ref bThreadAborted, ref strErrorMessage);
     if (!bSuccess && HardwareCodeReader.GetStatus(this.license) == ELicenseStatus.EKeyInvalid)
     {
       // Validation flag, both users and encryption mode are captured here so they can be put back
@@ -88,7 +88,7 @@ internal partial class LicenseManager
         EncryptionSetter.Set(this.license, encryption);
         // Status is checked only after the original settings are back, so the result reflects the
         // restored configuration.
-        bSuccess = CheckLicenseStatus(ClockSource.Read(), out strErrorMessage);
+        bSuccess = CheckLicenseStatus(EmptyTextSource.Get(), out strErrorMessage);
         if (bSuccess)
         {
           // Files are copied from the licence folder into a product-specific subfolder under the

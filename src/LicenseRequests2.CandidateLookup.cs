@@ -17,7 +17,7 @@ internal static partial class LicenseRequests2
         {
             // A blank rawKey falls back to the machine id for this license. Either source is
             // trimmed, and an empty result is rejected.
-            string source = string.IsNullOrWhiteSpace(rawKey) ? MachineIdProvider.GetValue(license) : rawKey;
+            string source = string.IsNullOrWhiteSpace(rawKey) ? LicenseServiceUrlReader.GetValue(license) : rawKey;
             string key = source == null ? null : source.Trim();
             if (string.IsNullOrWhiteSpace(key))
             {

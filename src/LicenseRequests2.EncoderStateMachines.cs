@@ -162,7 +162,7 @@ internal static partial class LicenseRequests2
         /// </summary>
         static FormEncoder()
         {
-            HashSet<string> names = StringHashSetFactory.Create(ByteSource.GetOrdinalIgnoreCase());
+            HashSet<string> names = StringHashSetFactory.Create(IgnoreCaseComparerSource.GetOrdinalIgnoreCase());
             names.Add(StringTable.ouz(38012));
             names.Add(StringTable.ouz(37946));
             names.Add(StringTable.ouz(37712));
@@ -350,7 +350,7 @@ internal static partial class LicenseRequests2
                     {
                         // When FileName fails the IsNullOrWhiteSpace check, the name is taken from the license
                         // instead.
-                        string source = UrlChecker.IsNullOrWhiteSpace(FileName) ? MachineIdProvider.GetValue(License) : FileName;
+                        string source = UrlChecker.IsNullOrWhiteSpace(FileName) ? LicenseServiceUrlReader.GetValue(License) : FileName;
                         path = source == null ? null : RequestPathTrimmer.Trim(source);
 
                         if (UrlChecker.IsNullOrWhiteSpace(path))
@@ -363,7 +363,7 @@ internal static partial class LicenseRequests2
                         // leaves the untransformed path.
                         try
                         {
-                            path = DisasterRecoveryUrlResolver.ResolveUrl(LicenseInfoReader.IsDRSiteEnabled(License), path, LicenseOptionReader.GetRedirectorUrl(License));
+                            path = DisasterRecoveryUrlResolver.ResolveUrl(DRSiteSettingReader.IsDRSiteEnabled(License), path, LicenseOptionReader.GetRedirectorUrl(License));
                         }
                         catch
                         {

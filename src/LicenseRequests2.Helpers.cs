@@ -115,7 +115,7 @@ internal static partial class LicenseRequests2
     /// <summary>
     /// The server address a license falls back to when a request names none.
     /// </summary>
-    internal static class MachineIdProvider
+    internal static class LicenseServiceUrlReader
     {
         internal static string GetValue(QlmLicense license) { return license?.DefaultWebServiceUrl; }
     }
@@ -139,7 +139,7 @@ internal static partial class LicenseRequests2
     /// The disaster-recovery redirect: with EnableDRSite and a redirector address, the request
     /// goes to the same path on the redirector's host.
     /// </summary>
-    internal static class LicenseInfoReader
+    internal static class DRSiteSettingReader
     {
         internal static bool IsDRSiteEnabled(QlmLicense license) { return license.EnableDRSite; }
     }
@@ -331,7 +331,7 @@ internal static partial class LicenseRequests2
         }
 
         // Collections, text and reflection.
-        internal static class ByteSource
+        internal static class IgnoreCaseComparerSource
         {
             internal static StringComparer GetOrdinalIgnoreCase() { return StringComparer.OrdinalIgnoreCase; }
         }
@@ -491,7 +491,7 @@ internal static partial class LicenseRequests2
             internal static string ToFormattedString(IConvertible value, IFormatProvider provider) { return value.ToString(provider); }
         }
 
-        internal static class Decoder
+        internal static class Base64TextEncoder
         {
             internal static string ToBase64String(byte[] bytes) { return Convert.ToBase64String(bytes); }
         }

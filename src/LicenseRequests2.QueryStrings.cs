@@ -21,7 +21,7 @@ internal static partial class LicenseRequests2
         /// </summary>
         private Dictionary<string, string> BuildLicenseFields(QlmLicense license)
         {
-            Dictionary<string, string> fields = StringMapFactory.Create(ByteSource.GetOrdinalIgnoreCase());
+            Dictionary<string, string> fields = StringMapFactory.Create(IgnoreCaseComparerSource.GetOrdinalIgnoreCase());
 
             if (!StringChecker.IsNullOrEmpty(ComputerIdReader.GetComputerIdentifier(license)))
             {

@@ -63,7 +63,7 @@ internal static partial class LicenseRequests2
             byte[] bytes = val as byte[];
             if (bytes != null)
             {
-                return CustomerQueryBuilder.Build(StringTable.ouz(55323), Decoder.ToBase64String(bytes), StringTable.ouz(55323));
+                return CustomerQueryBuilder.Build(StringTable.ouz(55323), Base64TextEncoder.ToBase64String(bytes), StringTable.ouz(55323));
             }
 
             int[] numbers = val as int[];
@@ -275,7 +275,7 @@ internal static partial class LicenseRequests2
             byte[] bytes = val as byte[];
             if (bytes != null)
             {
-                return CustomerQueryBuilder.Build(StringTable.ouz(59048), Decoder.ToBase64String(bytes), StringTable.ouz(59048));
+                return CustomerQueryBuilder.Build(StringTable.ouz(59048), Base64TextEncoder.ToBase64String(bytes), StringTable.ouz(59048));
             }
 
             IDictionary<string, object> d = val as IDictionary<string, object>;

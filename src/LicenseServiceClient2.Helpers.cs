@@ -53,11 +53,11 @@ internal static class SettingsReader { public static string Read(QlmLicense lice
 internal static class SettingsWriter { public static void Write(QlmLicense license, string value) => license.CommunicationEncryptionKey = value; }
 internal static class OptionsReader { public static string Read(QlmLicense license) => license.AdminEncryptionKey; }
 internal static class OptionsWriter { public static void Write(QlmLicense license, string value) => license.AdminEncryptionKey = value; }
-internal static partial class MachineIdProvider { public static string GetMachineId(QlmLicense license) => Read(license); }
+internal static partial class DefaultWebServiceUrlReader {  }
 internal static class LicenseStateStore { public static void Store(QlmLicense license, string webServiceUrl) => license.DefaultWebServiceUrl = webServiceUrl; }
-internal static class PrimaryValueReader { public static string Read(QlmLicense license) => license.ProxyHost; }
-internal static class SecondaryValueReader { public static int Read(QlmLicense license) => license.ProxyPort; }
-internal static class CredentialValueReader { public static string Read(QlmLicense license) => license.ProxyUser; }
+internal static class ProxyHostReader { public static string Read(QlmLicense license) => license.ProxyHost; }
+internal static class ProxyPortReader { public static int Read(QlmLicense license) => license.ProxyPort; }
+internal static class ProxyUserReader { public static string Read(QlmLicense license) => license.ProxyUser; }
 internal static class ExtraValueReader { public static string Read(QlmLicense license) => license.ProxyPassword; }
 internal static class OptionValueReader { public static string Read(QlmLicense license) => license.ProxyDomain; }
 internal static class FlagValueReader { public static bool Read(QlmLicense license) => license.UseProxyServer; }

@@ -26,11 +26,11 @@ internal class LicenseServiceClient2 : QlmLicenseLib.QlmLicense
         SettingsWriter.Write(this, SettingsReader.Read(wsLic));
         OptionsWriter.Write(this, OptionsReader.Read(wsLic));
         // The machine id is taken from the source instance, not from this machine.
-        LicenseStateStore.Store(this, MachineIdProvider.GetMachineId(wsLic));
+        LicenseStateStore.Store(this, DefaultWebServiceUrlReader.Read(wsLic));
         // Six values are read from the source and applied together; the order of these steps
         // follows the constructor as written, with settings and options copied before the machine
         // state and service settings.
-        ServiceSettingsInitializer.Initialize(this, PrimaryValueReader.Read(wsLic), SecondaryValueReader.Read(wsLic), CredentialValueReader.Read(wsLic), ExtraValueReader.Read(wsLic), OptionValueReader.Read(wsLic), FlagValueReader.Read(wsLic));
+        ServiceSettingsInitializer.Initialize(this, ProxyHostReader.Read(wsLic), ProxyPortReader.Read(wsLic), ProxyUserReader.Read(wsLic), ExtraValueReader.Read(wsLic), OptionValueReader.Read(wsLic), FlagValueReader.Read(wsLic));
     }
 
     /// <summary>

@@ -125,7 +125,7 @@ class LicenseValidator
             else
             {
                 result = true;
-                this.daysRemaining = ServerRegistry.GetDaysLeft(this.license);
+                this.daysRemaining = DaysLeftReader.GetDaysLeft(this.license);
             }
         }
         else if (MatchesType(type, 2))

@@ -200,7 +200,7 @@ internal partial class LicenseManager
             QlmHardware hw = new QlmHardware();
             string strNameInfo = null;
             HardwareNameReader.Read(hw, ref strNameInfo);
-            machineCode = ClockSource.Get();
+            machineCode = EmptyTextSource.Get();
 
             LicenseKeyApplier.Apply(license, StringTable.Get(6035));
             LicenseTextSetter.Set(license, StringTable.Get(5888));

@@ -178,8 +178,8 @@ internal static partial class SessionInterop
         // The first call is made with zero lengths so that it reports the buffer sizes the name
         // and domain need; the second call fills buffers made with those lengths.
         AccountNameResolver.LookupSid(null, sid, nameBuilder, ref nameLength, domainBuilder, ref domainLength, ref sidUse);
-        nameBuilder = IntMapper.Create(nameLength);
-        domainBuilder = IntMapper.Create(domainLength);
+        nameBuilder = CapacityStringBuilderFactory.Create(nameLength);
+        domainBuilder = CapacityStringBuilderFactory.Create(domainLength);
         AccountNameResolver.LookupSid(null, sid, nameBuilder, ref nameLength, domainBuilder, ref domainLength, ref sidUse);
         accountName = StringConverter.ConvertToString(nameBuilder);
         domainName = StringConverter.ConvertToString(domainBuilder);

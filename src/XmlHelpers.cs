@@ -681,7 +681,7 @@ class XmlHelpers {
         settings.IgnoreWhitespace = false;
 
         // Both readers use the same settings object configured above.
-        XmlReader reader = XmlReader.Create(ArgumentQuoteFormatter.Format(path), settings);
+        XmlReader reader = XmlReader.Create(ArgumentQuoteFormatter.ExpandEnvironmentVariables(path), settings);
         try {
             if (path.Length > 0) {
                 if (directRead) {
@@ -703,7 +703,7 @@ class XmlHelpers {
         // because the Fragment read above may infer nothing from a full document.
         if (dataSet.Tables == null || dataSet.Tables.Count == 0) {
             // A fresh reader is needed because the first one was consumed and disposed.
-            XmlReader retryReader = XmlReader.Create(ArgumentQuoteFormatter.Format(path), settings);
+            XmlReader retryReader = XmlReader.Create(ArgumentQuoteFormatter.ExpandEnvironmentVariables(path), settings);
             try {
                 if (path.Length > 0) {
                     if (directRead) {

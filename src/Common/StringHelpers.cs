@@ -112,20 +112,10 @@ internal static class ExceptionMessageFormatter
 /// Every caller takes the result as a string in the place of a key or computer id that is not
 /// given (a stored value is read or computed when it is empty), so it yields string.Empty.
 /// </summary>
-internal static class ClockSource
+internal static class EmptyTextSource
 {
 
     public static string Get()
-    {
-        return string.Empty;
-    }
-
-    public static string Now()
-    {
-        return string.Empty;
-    }
-
-    public static string Read()
     {
         return string.Empty;
     }

@@ -5,10 +5,10 @@ using System.Security.Principal;
 /// <summary>
 /// Folder-exists check (callers test a folder before creating it).
 /// </summary>
-internal static class KeyFormatChecker
+internal static class DirectoryExistenceChecker
 {
 
-    public static bool Check(string path)
+    public static bool Exists(string path)
     {
         return Directory.Exists(path);
     }
@@ -17,15 +17,10 @@ internal static class KeyFormatChecker
 /// <summary>
 /// The folder part of a path.
 /// </summary>
-internal static class Base64Helper
+internal static class DirectoryNameReader
 {
 
     public static string GetDirectory(string path)
-    {
-        return Path.GetDirectoryName(path);
-    }
-
-    public static string Encode(string path)
     {
         return Path.GetDirectoryName(path);
     }
@@ -60,7 +55,7 @@ internal static class EnvironmentVariableReader
 internal static class ArgumentQuoteFormatter
 {
 
-    public static string Format(string path)
+    public static string ExpandEnvironmentVariables(string path)
     {
         return Environment.ExpandEnvironmentVariables(path);
     }

@@ -85,7 +85,7 @@ namespace QlmLicenseLib
 				}
 				text = Regex.Replace(text, "UNREADABLE_PATTERN_2", productVersion, RegexOptions.IgnoreCase);
 
-				text = ArgumentQuoteFormatter.Format(text);
+				text = ArgumentQuoteFormatter.ExpandEnvironmentVariables(text);
 			}
 			return text;
 		}
@@ -116,7 +116,7 @@ namespace QlmLicenseLib
 				}
 				text = Regex.Replace(text, "UNREADABLE_PATTERN_4", productVersion, RegexOptions.IgnoreCase);
 
-				text = ArgumentQuoteFormatter.Format(text);
+				text = ArgumentQuoteFormatter.ExpandEnvironmentVariables(text);
 			}
 			return text;
 		}

@@ -11,7 +11,7 @@ namespace QlmLicenseLib
                 return str;
             }
 
-            byte[] bytes = Encoder.GetBytes(DefaultEncodingProvider.GetDefault(), str);
+            byte[] bytes = TextByteEncoder.GetBytes(DefaultEncodingProvider.GetDefault(), str);
             bool isBytes = (bytes.Length == Measure.Length(str));
             string result;
             if (isBytes)
@@ -20,7 +20,7 @@ namespace QlmLicenseLib
             }
             else
             {
-                result = Decoder.EncodeBase32(bytes);
+                result = Base32TextEncoder.EncodeBase32(bytes);
             }
             return result;
         }

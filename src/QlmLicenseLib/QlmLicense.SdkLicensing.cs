@@ -98,7 +98,7 @@ namespace QlmLicenseLib
                             // The activation failure text is appended to whatever Validate already
                             // left in errorMessage, so both reasons reach the caller and the log.
                             errorMessage = StringAppender.Append(errorMessage,
-                                ErrorMessageFormatter.Format(StringTable.Get(95997), manager.CustomerName, ClockSource.Now()));
+                                ErrorMessageFormatter.Format(StringTable.Get(95997), manager.CustomerName, EmptyTextSource.Get()));
                             EventLogger.Log(1, 440, StringTable.Get(95591), errorMessage);
 
                             if (throwOnError)
@@ -126,7 +126,7 @@ namespace QlmLicenseLib
                         else
                         {
                             errorMessage = LogMessageFormatter.Format(StringTable.Get(95660), manager.CustomerName,
-                                                                      ClockSource.Now(), errorMessage);
+                                                                      EmptyTextSource.Get(), errorMessage);
                         }
                         EventLogger.Log(1, 450, StringTable.Get(95591), errorMessage);
 
@@ -211,7 +211,7 @@ namespace QlmLicenseLib
                         if (!success)
                         {
                             errorMessage = StringAppender.Append(errorMessage,
-                                ErrorMessageFormatter.Format(StringTable.Get(95068), manager.CustomerName, ClockSource.Now()));
+                                ErrorMessageFormatter.Format(StringTable.Get(95068), manager.CustomerName, EmptyTextSource.Get()));
                             EventLogger.Log(1, 505, StringTable.Get(95054), errorMessage);
 
                             if (throwOnError)
@@ -235,7 +235,7 @@ namespace QlmLicenseLib
                         else
                         {
                             errorMessage = LogMessageFormatter.Format(StringTable.Get(94720), manager.CustomerName,
-                                                                      ClockSource.Now(), errorMessage);
+                                                                      EmptyTextSource.Get(), errorMessage);
                         }
                         EventLogger.Log(1, 515, StringTable.Get(95054), errorMessage);
 

@@ -14,17 +14,17 @@ namespace QlmLicenseLib
         /// </summary>
         private string ResolveLicenseFile(string fileName, bool createFolder)
         {
-            string filePath = ArgumentQuoteFormatter.Format(fileName);
-            string folder = Base64Helper.GetDirectory(filePath);
+            string filePath = ArgumentQuoteFormatter.ExpandEnvironmentVariables(fileName);
+            string folder = DirectoryNameReader.GetDirectory(filePath);
 
             if (string.IsNullOrEmpty(folder))
             {
                 Assembly assembly = Assembly.GetExecutingAssembly();
-                folder = Base64Helper.GetDirectory(AssemblyLocationReader.GetLocation(assembly));
+                folder = DirectoryNameReader.GetDirectory(AssemblyLocationReader.GetLocation(assembly));
                 filePath = StringMerger.Merge(folder, filePath);
             }
 
-            if (createFolder && !KeyFormatChecker.Check(folder))
+            if (createFolder && !DirectoryExistenceChecker.Exists(folder))
             {
                 try
                 {
