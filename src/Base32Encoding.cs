@@ -262,7 +262,7 @@ internal class CipherState
     {
         if (scalar.Sign < 0)
         {
-            throw new ArgumentOutOfRangeException(StringTable.ouz(15013), (object)scalar, StringTable.ouz(15023));
+            throw new ArgumentOutOfRangeException(StringTable.ouz(15013), scalar, StringTable.ouz(15023));
         }
         if (scalar.IsZero)
         {

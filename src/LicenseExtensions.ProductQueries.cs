@@ -177,7 +177,7 @@ internal static partial class LicenseExtensions
         , string first, string second, string third, ref string cache)
     {
         string result = LicenseServiceClient.Query(pLic, prodID, StringTable.Get(48309)
-            , new[] { (StringTable.Get(47965), (object)first), (StringTable.Get(47975), (object)second), (StringTable.Get(47988), (object)third) });
+            , new[] { (StringTable.Get(47965), first), (StringTable.Get(47975), second), (StringTable.Get(47988), (object)third) });
 
         ReferenceSwapper.Swap(result, ref cache, ref result);
 
@@ -191,7 +191,7 @@ internal static partial class LicenseExtensions
         , string first, string second, ref string cache)
     {
         string result = LicenseServiceClient.Query(pLic, prodID, StringTable.Get(47921)
-            , new[] { (StringTable.Get(48068), (object)first), (StringTable.Get(48052), (object)second) });
+            , new[] { (StringTable.Get(48068), first), (StringTable.Get(48052), (object)second) });
 
         ReferenceSwapper.Swap(result, ref cache, ref result);
 

@@ -10,8 +10,8 @@ internal static partial class LicenseExtensions
 		// The DateTime is passed boxed as object, and its conversion to text is left to Query.
 		return LicenseServiceClient.Query(license, url, StringTable.ouz(83737), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(83758), (object)value),
-			new System.ValueTuple<string, object>(StringTable.ouz(83775), (object)date)
+			new System.ValueTuple<string, object>(StringTable.ouz(83758), value),
+			new System.ValueTuple<string, object>(StringTable.ouz(83775), date)
 		});
 	}
 
@@ -23,11 +23,11 @@ internal static partial class LicenseExtensions
 	{
 		return LicenseServiceClient.Query(license, url, StringTable.ouz(83915), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(83933), (object)value1),
-			new System.ValueTuple<string, object>(StringTable.ouz(83946), (object)value2),
-			new System.ValueTuple<string, object>(StringTable.ouz(83958), (object)value3),
-			new System.ValueTuple<string, object>(StringTable.ouz(83843), (object)value4),
-			new System.ValueTuple<string, object>(StringTable.ouz(83854), (object)value5)
+			new System.ValueTuple<string, object>(StringTable.ouz(83933), value1),
+			new System.ValueTuple<string, object>(StringTable.ouz(83946), value2),
+			new System.ValueTuple<string, object>(StringTable.ouz(83958), value3),
+			new System.ValueTuple<string, object>(StringTable.ouz(83843), value4),
+			new System.ValueTuple<string, object>(StringTable.ouz(83854), value5)
 		});
 	}
 
@@ -39,12 +39,12 @@ internal static partial class LicenseExtensions
 	{
 		return LicenseServiceClient.Query(license, url, StringTable.ouz(83867), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(83887), (object)value1),
-			new System.ValueTuple<string, object>(StringTable.ouz(83900), (object)value2),
-			new System.ValueTuple<string, object>(StringTable.ouz(83528), (object)value3),
-			new System.ValueTuple<string, object>(StringTable.ouz(83541), (object)value4),
-			new System.ValueTuple<string, object>(StringTable.ouz(83552), (object)value5),
-			new System.ValueTuple<string, object>(StringTable.ouz(83565), (object)flag)
+			new System.ValueTuple<string, object>(StringTable.ouz(83887), value1),
+			new System.ValueTuple<string, object>(StringTable.ouz(83900), value2),
+			new System.ValueTuple<string, object>(StringTable.ouz(83528), value3),
+			new System.ValueTuple<string, object>(StringTable.ouz(83541), value4),
+			new System.ValueTuple<string, object>(StringTable.ouz(83552), value5),
+			new System.ValueTuple<string, object>(StringTable.ouz(83565), flag)
 		});
 	}
 
@@ -55,13 +55,13 @@ internal static partial class LicenseExtensions
 	{
 		return LicenseServiceClient.Query(license, url, StringTable.ouz(83576), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(83471), (object)value1),
-			new System.ValueTuple<string, object>(StringTable.ouz(83484), (object)value2),
-			new System.ValueTuple<string, object>(StringTable.ouz(83496), (object)value3),
-			new System.ValueTuple<string, object>(StringTable.ouz(83509), (object)value4),
-			new System.ValueTuple<string, object>(StringTable.ouz(83648), (object)value5),
-			new System.ValueTuple<string, object>(StringTable.ouz(83661), (object)flag),
-			new System.ValueTuple<string, object>(StringTable.ouz(83672), (object)computerType)
+			new System.ValueTuple<string, object>(StringTable.ouz(83471), value1),
+			new System.ValueTuple<string, object>(StringTable.ouz(83484), value2),
+			new System.ValueTuple<string, object>(StringTable.ouz(83496), value3),
+			new System.ValueTuple<string, object>(StringTable.ouz(83509), value4),
+			new System.ValueTuple<string, object>(StringTable.ouz(83648), value5),
+			new System.ValueTuple<string, object>(StringTable.ouz(83661), flag),
+			new System.ValueTuple<string, object>(StringTable.ouz(83672), computerType)
 		});
 	}
 
@@ -72,14 +72,14 @@ internal static partial class LicenseExtensions
 	{
 		return LicenseServiceClient.Query(license, url, StringTable.ouz(83687), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(83706), (object)value1),
-			new System.ValueTuple<string, object>(StringTable.ouz(83595), (object)value2),
-			new System.ValueTuple<string, object>(StringTable.ouz(83607), (object)value3),
-			new System.ValueTuple<string, object>(StringTable.ouz(83616), (object)value4),
-			new System.ValueTuple<string, object>(StringTable.ouz(83631), (object)value5),
-			new System.ValueTuple<string, object>(StringTable.ouz(83640), (object)flag),
-			new System.ValueTuple<string, object>(StringTable.ouz(83271), (object)id),
-			new System.ValueTuple<string, object>(StringTable.ouz(83282), (object)note)
+			new System.ValueTuple<string, object>(StringTable.ouz(83706), value1),
+			new System.ValueTuple<string, object>(StringTable.ouz(83595), value2),
+			new System.ValueTuple<string, object>(StringTable.ouz(83607), value3),
+			new System.ValueTuple<string, object>(StringTable.ouz(83616), value4),
+			new System.ValueTuple<string, object>(StringTable.ouz(83631), value5),
+			new System.ValueTuple<string, object>(StringTable.ouz(83640), flag),
+			new System.ValueTuple<string, object>(StringTable.ouz(83271), id),
+			new System.ValueTuple<string, object>(StringTable.ouz(83282), note)
 		});
 	}
 
@@ -91,10 +91,10 @@ internal static partial class LicenseExtensions
 	{
 		return LicenseServiceClient.Query(license, url, StringTable.ouz(83303), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(83323), (object)number1),
-			new System.ValueTuple<string, object>(StringTable.ouz(83206), (object)number2),
-			new System.ValueTuple<string, object>(StringTable.ouz(83225), (object)value1),
-			new System.ValueTuple<string, object>(StringTable.ouz(83230), (object)value2)
+			new System.ValueTuple<string, object>(StringTable.ouz(83323), number1),
+			new System.ValueTuple<string, object>(StringTable.ouz(83206), number2),
+			new System.ValueTuple<string, object>(StringTable.ouz(83225), value1),
+			new System.ValueTuple<string, object>(StringTable.ouz(83230), value2)
 		});
 	}
 
@@ -149,8 +149,8 @@ internal static partial class LicenseExtensions
 	{
 		return LicenseServiceClient.Query(license, url, StringTable.ouz(83342), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(83365), (object)value),
-			new System.ValueTuple<string, object>(StringTable.ouz(83372), (object)data)
+			new System.ValueTuple<string, object>(StringTable.ouz(83365), value),
+			new System.ValueTuple<string, object>(StringTable.ouz(83372), data)
 		});
 	}
 
@@ -163,7 +163,7 @@ internal static partial class LicenseExtensions
 	{
 		string response = LicenseServiceClient.Query(license, url, StringTable.ouz(83018), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(83043), (object)value)
+			new System.ValueTuple<string, object>(StringTable.ouz(83043), value)
 		});
 		// Must run after the service call, because it works on that reply and may rewrite both
 		// data and response.
@@ -179,7 +179,7 @@ internal static partial class LicenseExtensions
 	{
 		string response = LicenseServiceClient.Query(license, url, StringTable.ouz(83070), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(82970), (object)value)
+			new System.ValueTuple<string, object>(StringTable.ouz(82970), value)
 		});
 		// Must run after the call. result is left as Check sets it, which may be the caller's
 		// original value if nothing is extracted.
@@ -191,9 +191,9 @@ internal static partial class LicenseExtensions
 	{
 		return LicenseServiceClient.Query(license, url, StringTable.ouz(82981), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(82988), (object)value1),
-			new System.ValueTuple<string, object>(StringTable.ouz(82997), (object)value2),
-			new System.ValueTuple<string, object>(StringTable.ouz(83143), (object)value3)
+			new System.ValueTuple<string, object>(StringTable.ouz(82988), value1),
+			new System.ValueTuple<string, object>(StringTable.ouz(82997), value2),
+			new System.ValueTuple<string, object>(StringTable.ouz(83143), value3)
 		});
 	}
 
@@ -201,7 +201,7 @@ internal static partial class LicenseExtensions
 	{
 		return LicenseServiceClient.Query(license, url, StringTable.ouz(83157), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(83178), (object)value)
+			new System.ValueTuple<string, object>(StringTable.ouz(83178), value)
 		});
 	}
 
@@ -209,8 +209,8 @@ internal static partial class LicenseExtensions
 	{
 		return LicenseServiceClient.Query(license, url, StringTable.ouz(83188), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(83078), (object)value),
-			new System.ValueTuple<string, object>(StringTable.ouz(83091), (object)number)
+			new System.ValueTuple<string, object>(StringTable.ouz(83078), value),
+			new System.ValueTuple<string, object>(StringTable.ouz(83091), number)
 		});
 	}
 
@@ -218,7 +218,7 @@ internal static partial class LicenseExtensions
 	{
 		return LicenseServiceClient.Query(license, url, StringTable.ouz(83105), new System.ValueTuple<string, object>[]
 		{
-			new System.ValueTuple<string, object>(StringTable.ouz(83128), (object)key)
+			new System.ValueTuple<string, object>(StringTable.ouz(83128), key)
 		});
 	}
 }

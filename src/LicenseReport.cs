@@ -97,7 +97,7 @@ class LicenseReport
                 }
                 // Both operands are cast to double first so the quotient keeps its fraction; with
                 // values 3 and 4 this gives 0.75 rather than 0.
-                totalkeys = (double)ReportValidCountReader.GetValidCount(this) / (double)ReportTotalCountReader.GetTotalCount(this);
+                totalkeys = ReportValidCountReader.GetValidCount(this) / (double)ReportTotalCountReader.GetTotalCount(this);
             }
             catch
             {
@@ -435,7 +435,7 @@ class LicenseReport
                 this.renewedRows = DataTableCloner.Clone(table);
                 rows = this.licenseData.Tables[0].Rows;
                 this.report = StringAppender.Append(this.report,
-                                    MessageFormatter.Format(StringTable.ouz(3588), (object)this.licenseData.Tables[0].Rows.Count));
+                                    MessageFormatter.Format(StringTable.ouz(3588), licenseData.Tables[0].Rows.Count));
                 if (rows != null)
                 {
                     List<DataRow> groupRows = new List<DataRow>();
@@ -502,7 +502,7 @@ class LicenseReport
                     {
                         // Example: totalDays 90 over totalCount 3 gives an average of 30.0 before
                         // the conversion below.
-                        double average = (double)totalDays / (double)this.totalCount;
+                        double average = totalDays / (double)this.totalCount;
                         this.percentComplete = (int)ReportAverageRounder.Round(average);
                     }
                     else
@@ -511,16 +511,16 @@ class LicenseReport
                     }
                     this.report = StringAppender.Append(this.report,
                                         ErrorMessageFormatter.Format(StringTable.ouz(1640),
-                                                (object)this.validCount,
-                                                (object)this.invalidCount));
+                                                validCount,
+                                                invalidCount));
                     this.report = StringAppender.Append(this.report,
                                         LogMessageFormatter.Format(StringTable.ouz(304),
-                                                (object)this.totalCount,
-                                                (object)this.addedCount,
-                                                (object)this.updatedCount));
+                                                totalCount,
+                                                addedCount,
+                                                updatedCount));
                     this.report = StringAppender.Append(this.report,
                                         MessageFormatter.Format(StringTable.ouz(274),
-                                                (object)this.skippedCount));
+                                                skippedCount));
                     foreach (LicenseInfo4 licenseInfo in licenseInfos)
                     {
                         // The span is computed with the end value first and the start value
@@ -537,7 +537,7 @@ class LicenseReport
                                                         CustomerFullNameReader.GetFullName(ReportLicenseCustomerReader.GetCustomerInfo(licenseInfo)),
                                                         ShortDateFormatter.ToShortDateString(ref startDate),
                                                         ShortDateFormatter.ToShortDateString(ref endDate),
-                                                        (object)TimeSpanTotalDaysReader.GetTotalDays(ref remaining)
+                                                        TimeSpanTotalDaysReader.GetTotalDays(ref remaining)
                                                     }));
                     }
                 }

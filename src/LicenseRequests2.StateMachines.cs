@@ -126,7 +126,7 @@ internal static partial class LicenseRequests2
                 }
                 if (State != 1)
                 {
-                    ConversionBase transport = checkAwaiter.GetResult() ? (ConversionBase)new FormEncoder(License) : new LicenseClient(License);
+                    ConversionBase transport = checkAwaiter.GetResult() ? new FormEncoder(License) : new LicenseClient(License);
                     string operation = transport is FormEncoder ? DefaultVersion : RequestedVersion;
                     awaiter = transport.GetLicenseAsync(License, Product, operation, Parameters, CancelToken).ConfigureAwait(false).GetAwaiter();
                     if (!awaiter.IsCompleted)

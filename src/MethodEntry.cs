@@ -173,7 +173,7 @@ sealed class MethodEntry(string name) : MemberEntryBase(name)
 	/// <summary>
 	/// Zero means every Is* property starts false.
 	/// </summary>
-	public LicenseFeatureFlags Flags = (LicenseFeatureFlags)0;
+	public LicenseFeatureFlags Flags = 0;
 
 	/// <summary>
 	/// Stays null until it is assigned, so readers must handle null as well as an empty array.
@@ -187,7 +187,7 @@ sealed class MethodEntry(string name) : MemberEntryBase(name)
 	/// </summary>
 	public int MaxStack = 8;
 
-	public long Token = (long)0;
+	public long Token = 0;
 
 	public object Value = null;
 

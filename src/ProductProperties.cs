@@ -87,7 +87,7 @@ internal partial class ProductProperties : IQlmProductProperties
       Array.Sort<IQlmProductProperty>(qlmProductPropertyArray);
     }
     else
-      qlmProductPropertyArray = (IQlmProductProperty[]) null;
+      qlmProductPropertyArray = null;
     return qlmProductPropertyArray;
   }
 
@@ -154,9 +154,9 @@ internal partial class ProductProperties : IQlmProductProperties
           try
           {
             if (!string.IsNullOrEmpty(str1))
-              qlmProductProperty.DefaultValue = (object) int.Parse(str1);
+              qlmProductProperty.DefaultValue = int.Parse(str1);
             if (!string.IsNullOrEmpty(str2))
-              qlmProductProperty.PropValue = (object) int.Parse(str2);
+              qlmProductProperty.PropValue = int.Parse(str2);
           }
           catch
           {
@@ -169,8 +169,8 @@ internal partial class ProductProperties : IQlmProductProperties
         }
         else
         {
-          qlmProductProperty.DefaultValue = (object) str1;
-          qlmProductProperty.PropValue = (object) str2;
+          qlmProductProperty.DefaultValue = str1;
+          qlmProductProperty.PropValue = str2;
         }
         qlmProductProperty.Help = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(3101));
         string text = XmlHelpers.ReadNodeInnerText(xmlNode, StringTable.Get(3795));
@@ -319,9 +319,9 @@ internal partial class ProductProperties : IQlmProductProperties
     string[] strArray = pattern.Split(new[] { c }, StringSplitOptions.None);
     int num2;
     if (c == '&')
-      num2 = ((IEnumerable<string>) strArray).All<string>(new Func<string, bool>(matcher.MatchesFirstTerm)) ? 1 : 0;
+      num2 = strArray.All<string>(new Func<string, bool>(matcher.MatchesFirstTerm)) ? 1 : 0;
     else
-      num2 = ((IEnumerable<string>) strArray).Any<string>(new Func<string, bool>(matcher.MatchesSecondTerm)) ? 1 : 0;
+      num2 = strArray.Any<string>(new Func<string, bool>(matcher.MatchesSecondTerm)) ? 1 : 0;
     return num2 != 0;
   }
 
@@ -396,7 +396,7 @@ internal partial class ProductProperties : IQlmProductProperties
     // Names are tried from 1 to 999; if all are taken nothing is added and no error is raised.
     for (int index = 1; index < 1000; ++index)
     {
-      string name = string.Format(StringTable.Get(1923), prefix, (object) index);
+      string name = string.Format(StringTable.Get(1923), prefix, index);
       if (!this.ContainsProperty(section, name, null))
       {
         ProductProperty qlmProductProperty = new ProductProperty(ProductProperties.CreateUniqueId(), name, section, null, StringTable.Get(1742), "", EProductPropertyEnforce.None);
@@ -440,11 +440,11 @@ internal partial class ProductProperties : IQlmProductProperties
     type = type.ToLower();
     object obj;
     if (type == StringTable.Get(1721))
-      obj = (object) int.Parse(value);
+      obj = int.Parse(value);
     else if (type == StringTable.Get(1355))
-      obj = (object) bool.Parse(value);
+      obj = bool.Parse(value);
     else
-      obj = (object) value;
+      obj = value;
     IQlmProductProperty qlmProductProperty = new ProductProperty(id, name, section, obj, type, description, enforce);
     this.properties.Add(qlmProductProperty);
     return qlmProductProperty;
@@ -455,7 +455,7 @@ internal partial class ProductProperties : IQlmProductProperties
   {
     // The two characters are inserted into the pattern unescaped, so characters with regex meaning
     // change the pattern.
-    Regex regex = new Regex(string.Format(StringTable.Get(1309), (object) first, (object) second));
+    Regex regex = new Regex(string.Format(StringTable.Get(1309), first, second));
     return regex.Replace(input, string.Empty);
   }
 
@@ -498,7 +498,7 @@ internal partial class ProductProperties : IQlmProductProperties
     {
       // The exclusion is by reference, so an equal copy of the excluded property still counts as a
       // match.
-      if (excluded != null && (object) excluded == (object) property)
+      if (excluded != null && excluded == property)
         continue;
       if (string.Compare(property.Name, name, true) == 0 && string.Compare(property.Category, section, true) == 0)
         return true;
@@ -569,9 +569,9 @@ internal partial class ProductProperties : IQlmProductProperties
             int num3 = (int) property.PropValue;
             int num4 = (int) item.PropValue;
             if (item.Operation == EProductPropertyOperation.Increment)
-              property.PropValue = (object) (num3 + num4);
+              property.PropValue = num3 + num4;
             else if (item.Operation == EProductPropertyOperation.Decrement)
-              property.PropValue = (object) (num3 - num4);
+              property.PropValue = num3 - num4;
           }
           else
             property.PropValue = item.PropValue;
@@ -695,14 +695,14 @@ internal partial class ProductProperties : IQlmProductProperties
     {
       ProductProperties.FirstTermMatcher matcher = new ProductProperties.FirstTermMatcher();
       matcher.firstTerm = term;
-      return ((IEnumerable<string>) this.terms).Any<string>(new Func<string, bool>(matcher.IsWildcardMatch));
+      return terms.Any<string>(new Func<string, bool>(matcher.IsWildcardMatch));
     }
 
     internal bool MatchesSecondTerm(string term)
     {
       ProductProperties.SecondTermMatcher matcher = new ProductProperties.SecondTermMatcher();
       matcher.secondTerm = term;
-      return ((IEnumerable<string>) this.terms).Any<string>(new Func<string, bool>(matcher.IsSecondWildcardMatch));
+      return terms.Any<string>(new Func<string, bool>(matcher.IsSecondWildcardMatch));
     }
   }
 

@@ -69,7 +69,7 @@ internal static partial class SessionInterop
             // holds other users' sessions.
             if (Matcher.Compare(RecordSidSource.GetParentAccount(process), currentUser, true) != 0)
             {
-                string key = ErrorMessageFormatter.Format(StringTable.ouz(30447), RecordNameSource.GetProcessName(process), (object)RecordTagSource.GetProcessId(process));
+                string key = ErrorMessageFormatter.Format(StringTable.ouz(30447), RecordNameSource.GetProcessName(process), RecordTagSource.GetProcessId(process));
                 // Entries whose key is already in the table are skipped, so the first entry with a
                 // given key is kept.
                 if (!KeyLookup.ContainsKey(table, key))

@@ -480,7 +480,7 @@ class XmlHelpers {
             // Indexed keys are probed from 0 upward and the scan stops at the first missing index,
             // so a gap ends collection; empty values are skipped but do not end the scan.
             while (true) {
-                key = string.Format(StringTable.ouz(54986), name, StringTable.ouz(55008), (object)index);
+                key = string.Format(StringTable.ouz(54986), name, StringTable.ouz(55008), index);
                 value = string.Empty;
                 if (attributes[key] == null) {
                     break;
@@ -516,7 +516,7 @@ class XmlHelpers {
             // Only indices 0 to values.Length - 1 are written; existing higher-indexed attributes
             // stay, so a later collect can still return old trailing values.
             for (int index = 0; index < values.Length; index++) {
-                key = string.Format(StringTable.ouz(54278), name, StringTable.ouz(54320), (object)index);
+                key = string.Format(StringTable.ouz(54278), name, StringTable.ouz(54320), index);
                 missing = attributes[key] == null;
                 if (missing) {
                     attribute = document.CreateAttribute(key);

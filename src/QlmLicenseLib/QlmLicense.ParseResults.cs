@@ -443,10 +443,10 @@ namespace QlmLicenseLib
                             XmlNode objLicenseDefinition;
                             // The search uses "//", which matches the element at any depth. The
                             // "header/" path is tried only when that finds nothing.
-                            objLicenseDefinition = (XmlNode)doc.SelectSingleNode("//" + LicenseDefinition.LICENSE_DEFINITION);
+                            objLicenseDefinition = doc.SelectSingleNode("//" + LicenseDefinition.LICENSE_DEFINITION);
                             if (objLicenseDefinition == null)
                             {
-                                objLicenseDefinition = (XmlNode)doc.SelectSingleNode("header/" + LicenseDefinition.LICENSE_DEFINITION);
+                                objLicenseDefinition = doc.SelectSingleNode("header/" + LicenseDefinition.LICENSE_DEFINITION);
                             }
 
                             // When neither path matches, this throws, and the catch adds an
@@ -494,10 +494,10 @@ namespace QlmLicenseLib
                             XmlNode oDateTran;
                             // The transaction date is found the same way as the license
                             // definition: first at any depth, then under "header/".
-                            oDateTran = (XmlNode)doc.SelectSingleNode("//" + PAYLOAD.TRANSACTION_DATE);
+                            oDateTran = doc.SelectSingleNode("//" + PAYLOAD.TRANSACTION_DATE);
                             if (oDateTran == null)
                             {
-                                oDateTran = (XmlNode)doc.SelectSingleNode("header/" + PAYLOAD.TRANSACTION_DATE);
+                                oDateTran = doc.SelectSingleNode("header/" + PAYLOAD.TRANSACTION_DATE);
                             }
                             // When the node is missing, tmpDateTran stays "". The XmlConvert call
                             // below then fails and goes to the culture-based parse.

@@ -55,7 +55,7 @@ namespace QlmLicenseLib
         public ELicenseType LicenseType
         {
             [System.Security.SecuritySafeCritical]
-            get { return (ELicenseType)netLicenseMgr.LicenseType; }
+            get { return netLicenseMgr.LicenseType; }
         }
 
         public int NumberOfLicenses

@@ -490,7 +490,7 @@ namespace QlmLicenseLib
         /// </summary>
         public static string GetEncryptedString(string value, int hashType, Encoding encoding)
         {
-            using (HashAlgorithm hash = hashType == 0 ? (HashAlgorithm)SHA1.Create() : SHA256.Create())
+            using (HashAlgorithm hash = hashType == 0 ? SHA1.Create() : SHA256.Create())
             {
                 return Convert.ToBase64String(hash.ComputeHash(encoding.GetBytes(value ?? string.Empty)));
             }
@@ -599,9 +599,9 @@ namespace QlmLicenseLib
             arguments["ComputerID"] = ComputerIDForActivationLog;
             arguments["GetUserData"] = GetUserData ? "true" : null;
             arguments["CustomProperties"] = CustomProperties;
-            arguments["ProductID"] = ProductID != 0 ? (object)ProductID : null;
-            arguments["MajorVersion"] = MajorVersion != 0 ? (object)MajorVersion : null;
-            arguments["MinorVersion"] = MinorVersion != 0 ? (object)MinorVersion : null;
+            arguments["ProductID"] = ProductID != 0 ? ProductID : null;
+            arguments["MajorVersion"] = MajorVersion != 0 ? MajorVersion : null;
+            arguments["MinorVersion"] = MinorVersion != 0 ? MinorVersion : null;
 
             StringBuilder uri = new StringBuilder(GetServiceUrl(webServiceUrl).TrimEnd('/'));
             if (!string.IsNullOrEmpty(method))
