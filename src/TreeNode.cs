@@ -58,6 +58,7 @@ public class TreeNode
 	public TreeNode(string label, int priority, TreeNode.Stage2 stage)
 	{
 		Name = label;
+		Stage = stage;
 
 		if (priority == -1)
 		{
@@ -67,8 +68,6 @@ public class TreeNode
 		{
 			Priority = priority;
 		}
-
-		Stage = stage;
 	}
 
 	public TreeNode(string label, TreeNode.Stage2 stage)

@@ -1355,12 +1355,9 @@ namespace QlmLicenseLib
                 if (identifier.Length <= 2)
                     return false;
                 
-                // Prefix entries are compared against the lowercased identifier, so any entry
-                // added with uppercase letters never matches. AddInvalidUniqueSystemIdentifiers
-                // adds to this list as given.
                 foreach (var s in invalidUniqueSystemIdentifiersStartsWith1)
                 {
-                    if (identifier.StartsWith(s))
+                    if (identifier.StartsWith(s.ToLower()))
                         return false;
                 }
 

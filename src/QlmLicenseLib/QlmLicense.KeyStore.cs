@@ -240,7 +240,9 @@ namespace QlmLicenseLib
             errorMessage = "";
             bool userLevelResult = false;
             bool machineLevelResult = false;
-            var result = false;
+            // A request for neither key starts from true; only a failed floating-settings removal
+            // then makes it false.
+            var result = !deleteActivationKey && !deleteComputerKey;
 
             if (storeKeysTo == EStoreKeysTo.EFile)
             {
@@ -277,8 +279,6 @@ namespace QlmLicenseLib
                     }
                 }
 
-                // With result still false here, the &= keeps it false, so asking only for floating
-                // settings to be deleted always returns false.
                 if (deleteFloatingSettings)
                 {
                     // The file store names the floating settings key with a literal

@@ -135,11 +135,6 @@ namespace QlmLicenseLib
             return ELicenseType.TrialComputerKey;
         }
 
-        /// <summary>
-        /// This instance method counts all three subscription models as trial as well as the trial
-        /// models. The static IsLicenseModelTrialLicense does not, so callers get different answers
-        /// for subscription models depending on which one they call.
-        /// </summary>
         public bool IsLicenseModelATrialLicense(ELicenseModel licenseModel)
         {
             switch (licenseModel)
@@ -147,9 +142,6 @@ namespace QlmLicenseLib
                 case ELicenseModel.trial:
                 case ELicenseModel.trial_floating:
                 case ELicenseModel.trial_cloud:
-                case ELicenseModel.subscription:
-                case ELicenseModel.subscription_floating:
-                case ELicenseModel.subscription_cloud:
                     return true;
             }
 

@@ -139,7 +139,7 @@ namespace QlmLicenseLib
                 licenseType == ELicenseType.Activation ||
                 licenseType == ELicenseType.PermanentCloudActivation ||
                 licenseType == ELicenseType.PermanentFloatingActivation ||
-                licenseType == ELicenseType.PermanentFloatingComputerKey;
+                licenseType == ELicenseType.ComputerName;
         }
 
         #endregion IQlmLicense

@@ -180,9 +180,6 @@ namespace QlmLicenseLib
                                 // empty catch then leaves the server code and return status as
                                 // they were and does not change result.
                                 this.m_Client.SetServerErrorCode(licenseInfo, (EServerErrorCode)Convert.ToInt32(errorServer.InnerText));
-                                // The status is set to Error for any code, NoError included. Only
-                                // a code other than NoError also makes the method return false.
-                                this.m_Client.SetReturnStatus(licenseInfo, ReturnStatus.Error);                                
                                 if(this.m_Client.GetServerErrorCode(licenseInfo) != EServerErrorCode.NoError)
                                 {
                                     this.m_Client.SetReturnStatus(licenseInfo, ReturnStatus.Error);

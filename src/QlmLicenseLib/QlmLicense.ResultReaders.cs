@@ -125,8 +125,7 @@ namespace QlmLicenseLib
 								results2.AddStatus(string.Format("Computer key: {0}", text9), TreeNode.Stage2.Information);
 							}
 							// Company also serves as the trigger to read Welcome, Message and
-							// Progress, and it overwrites keys with its prefixed text; if Company
-							// follows ComputerKeyContents, keys ends up holding the company text.
+							// Progress.
 							bool flag15 = string.Compare(xmlNode.Name, "Company", true) == 0;
 							if (flag15)
 							{
@@ -148,7 +147,6 @@ namespace QlmLicenseLib
 								{
 									text6 = xmlNode4.InnerText;
 								}
-								keys = text9;
 							}
 						}
 					}

@@ -333,11 +333,11 @@ namespace QlmLicenseLib
 
             try
             {
-                // A null, empty or whitespace key returns before any encoding or request. The
-                // response is left as string.Empty.
+                // A null, empty or whitespace key returns before any encoding or request, with
+                // the missing-argument error in response.
                 if (string.IsNullOrWhiteSpace(activationKey))
                 {
-                    QlmLicenseInfo.MakeErrorResponseEx(new QlmLicenseInfo(),
+                    response = QlmLicenseInfo.MakeErrorResponseEx(new QlmLicenseInfo(),
                         null, webServiceUrl, EServerErrorCode.License_MissingArgument);
 
                     return;

@@ -66,7 +66,7 @@ namespace QlmLicenseLib {
     private string overrideKeyStoreRegistry;
     private string licenseFilePath;
     private string productPropertiesFilePath;
-    private System.Int32[] FEATURES = new System.Int32[64];
+    private System.Int32[] FEATURES = { 1, 2, 4, 8, 16, 32, 64, 128 };
     private System.Security.SecureString ssLanguageEncoding = null;
     private QlmEncryptionAlgorigthm encryptionAlgorithm;
     private int exeWrapperShowWizardBeforeExpiry;

@@ -70,6 +70,15 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void AddedPrefixRejectsIdentifiersInAnyCase()
+        {
+            var hardware = new QlmHardware();
+            hardware.AddInvalidUniqueSystemIdentifiers("VMware");
+
+            Assert.False(hardware.IsValidIdentifier1("VMware-42 1a"));
+        }
+
+        [Fact]
         public void CombinedIdentifierJoinsAcceptedValuesWithSeparator()
         {
             var hardware = new QlmHardware();

@@ -55,6 +55,19 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void IsLicenseKeyValid_EmptyKey_RepliesWithTheMissingArgument()
+        {
+            QlmLicense license = new QlmLicense();
+
+            license.IsLicenseKeyValid(server.ServiceUrl, " ", out string response);
+
+            ILicenseInfo info = new LicenseInfo();
+            string message = string.Empty;
+            Assert.False(license.ParseResults(response, ref info, ref message));
+            Assert.Equal(EServerErrorCode.License_MissingArgument, info.ServerErrorCode);
+        }
+
+        [Fact]
         public void ReleaseLicense_StandInRefuses_ErrorReplyCarriesTheRefusal()
         {
             QlmLicense license = new QlmLicense();

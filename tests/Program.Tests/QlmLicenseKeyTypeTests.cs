@@ -72,13 +72,20 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void SubscriptionCountsAsTrialOnlyForTheInstanceCheck()
+        public void SubscriptionIsNotTrialForEitherCheck()
         {
             var license = new QlmLicense();
 
-            Assert.True(license.IsLicenseModelATrialLicense(ELicenseModel.subscription_cloud));
+            Assert.False(license.IsLicenseModelATrialLicense(ELicenseModel.subscription_cloud));
             Assert.False(QlmLicense.IsLicenseModelTrialLicense(ELicenseModel.subscription_cloud));
-            Assert.True(QlmLicense.IsLicenseModelTrialLicense(ELicenseModel.trial_cloud));
+            Assert.True(license.IsLicenseModelATrialLicense(ELicenseModel.trial_cloud));
+        }
+
+        [Fact]
+        public void ComputerNameKeyIsPermanent()
+        {
+            Assert.True(QlmLicense.IsLicenseKeyPermanentLicense("C1234-5678"));
+            Assert.False(QlmLicense.IsLicenseKeyTrialLicense("C1234-5678"));
         }
 
         [Theory]

@@ -70,6 +70,22 @@ namespace Program.Tests
         [Theory]
         [InlineData(EStoreKeysTo.EFile)]
         [InlineData(EStoreKeysTo.EFileCommonData)]
+        public void DeleteKeysEx_FloatingSettingsOnly_SucceedsAndKeepsTheKeys(EStoreKeysTo store)
+        {
+            QlmLicense license = CreateLicense(store);
+            license.StoreKeysEx("AK-0001", "CK-0002", out _, out _, out _);
+
+            Assert.True(license.DeleteKeysEx(false, false, false, true, out string error), error);
+
+            string activationKey = null, computerKey = null;
+            Assert.True(license.ReadKeys(ref activationKey, ref computerKey));
+            Assert.Equal("AK-0001", activationKey);
+            license.DeleteKeys(out _);
+        }
+
+        [Theory]
+        [InlineData(EStoreKeysTo.EFile)]
+        [InlineData(EStoreKeysTo.EFileCommonData)]
         public void StoreCookie_ReadCookie_DeleteCookie_RoundTrip(EStoreKeysTo store)
         {
             QlmLicense license = CreateLicense(store);

@@ -37,6 +37,15 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void FeaturesAreWrittenAsTextThatReadsBack()
+        {
+            var license = new QlmLicense();
+
+            Assert.Equal("0:3;2:5;", license.ConvertFeaturesToString(new[] { 3, 0, 5, 0 }));
+            Assert.Equal(new[] { 3, 0, 5, 0 }, license.ConvertFeaturesToArray(license.ConvertFeaturesToString(new[] { 3, 0, 5, 0 })));
+        }
+
+        [Fact]
         public void DefinedProductRejectsAMadeUpKey()
         {
             var license = DefineProduct();

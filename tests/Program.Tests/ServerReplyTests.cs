@@ -41,6 +41,33 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void NoErrorServerCodeIsASuccess()
+        {
+            ILicenseInfo info = new LicenseInfo();
+            string message = null;
+
+            Assert.True(new QlmLicense().ParseResults("<QlmLicenseResult><errorServer>0</errorServer></QlmLicenseResult>", ref info, ref message));
+            Assert.Equal(ReturnStatus.Success, info.Status);
+        }
+
+        [Fact]
+        public void ParseAllResults_CompanyKeepsTheComputerKey()
+        {
+            bool hasErrors = false;
+
+            QlmLicense.ParseAllResults("<LicenseResponse><ComputerKeyContents>CK-1</ComputerKeyContents><Company>Acme</Company></LicenseResponse>",
+                string.Empty, null, out string keys, ref hasErrors);
+
+            Assert.Equal("CK-1", keys);
+        }
+
+        [Fact]
+        public void StatusNodeWithoutPriorityTakesItFromItsStage()
+        {
+            Assert.Equal(2, new TreeNode("a", -1, TreeNode.Stage2.Done).Priority);
+        }
+
+        [Fact]
         public void EmptyReplyIsNotRead()
         {
             ILicenseInfo info = new LicenseInfo();
