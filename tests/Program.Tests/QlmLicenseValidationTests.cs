@@ -41,8 +41,10 @@ namespace Program.Tests
         {
             var license = new QlmLicense();
 
-            Assert.Equal("0:3;2:5;", license.ConvertFeaturesToString(new[] { 3, 0, 5, 0 }));
-            Assert.Equal(new[] { 3, 0, 5, 0 }, license.ConvertFeaturesToArray(license.ConvertFeaturesToString(new[] { 3, 0, 5, 0 })));
+            string text = license.ConvertFeaturesToString(new[] { 3, 0, 5, 0 });
+
+            Assert.Equal("0:3;2:5;", text);
+            Assert.Equal(new[] { 3, 0, 5, 0 }, license.ConvertFeaturesToArray(text));
         }
 
         [Fact]
