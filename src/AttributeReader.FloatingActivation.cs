@@ -117,8 +117,7 @@ public partial class AttributeReader : FloatingLicenseManager
     }
    }
    else {
-    // The message reports the current count, not the maximum.
-    message = MessageFormatter.Format(Messages.MaxActivationsReached, count);
+    message = MessageFormatter.Format(Messages.MaxActivationsReached, maximum);
     result = LicenseResultCode.LimitReached;
    }
   }

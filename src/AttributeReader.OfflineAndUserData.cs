@@ -221,7 +221,7 @@ public partial class AttributeReader : FloatingLicenseManager
     }
 
     /// <summary>
-    /// Stores user data for the local computer.
+    /// Stores user data for the named node.
     /// </summary>
     /// <returns>true if the call was successful.False if the call was unsucessful</returns>
     public override bool SetUserData1PerNode(string nodeName, string data, out string message)
@@ -236,8 +236,7 @@ public partial class AttributeReader : FloatingLicenseManager
             var attributes = new List<AttributeBinding>(3);
             attributes.Add(new AttributeBinding(StringTable.Get(7133), data));
 
-            // The attributes are written to this computer's own node, not to nodeName.
-            returnValue = RemoveStaleNodes(floatingNodeName, attributes);
+            returnValue = RemoveStaleNodes(nodeName, attributes);
         }
         catch (Exception e)
         {

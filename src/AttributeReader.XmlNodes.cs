@@ -62,13 +62,12 @@ public partial class AttributeReader : FloatingLicenseManager
                     }
                     else
                     {
-                        // This element is built but never appended to the document, so nothing
-                        // from this branch reaches the saved file.
                         string lsElementName = ResolveSettingName(connection.Endpoint);
                         XmlElement xmlElement = xmlDoc.CreateElement(lsElementName);
                         XmlAttribute xmlAttribute = xmlDoc.CreateAttribute(connection.Credential);
                         xmlAttribute.Value = connection.Location;
                         xmlElement.Attributes.Append(xmlAttribute);
+                        xmlDoc.DocumentElement.AppendChild(xmlElement);
                     }
                 }
 

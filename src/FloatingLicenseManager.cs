@@ -591,10 +591,10 @@ public partial class FloatingLicenseManager : IQlmFloatingLicenseMgr
         bool bRet = true;
 
         // A seat must be held before the offline state changes in either direction; an
-        // already-activated seat is accepted too. On failure nothing is stored and message holds
-        // the activation text.
+        // already-activated or newly taken seat is accepted too. On failure nothing is stored and
+        // message holds the activation text.
         LicenseResultCode result = ActivateFloatingLicense(floatingNodeName, out message);
-        if (result != LicenseResultCode.Success && result != LicenseResultCode.AlreadyActivated)
+        if (result != LicenseResultCode.Success && result != LicenseResultCode.AlreadyActivated && result != LicenseResultCode.Activated)
             return false;
 
         if (offline)

@@ -406,8 +406,8 @@ public class FloatingLicenseStore : FloatingLicenseManager
 					if (ComputeExpiryDays(state.UpdatedAt, state.RetryCount, out daysLeft, out offlineMessage))
 					{
 						string modeMessage;
-						base.SetOfflineModeEx(false, -1, out modeMessage);
 						adapter.UpdateOnlineStatus(now, false, DateTime.MinValue, -1, nodeName);
+						base.SetOfflineModeEx(false, -1, out modeMessage);
 					}
 				}
 				else

@@ -277,7 +277,7 @@ internal partial class LicenseManager
             {
                 // The result reflects only whether the license file loaded; a failed activation
                 // code check appends details to the message but does not change it.
-                LicenseEventWriter.ActivateLicense (license, computerId, customerName, EmptyTextSource.Get (), ref storedKey);
+                LicenseEventWriter.ActivateLicense (license, EmptyTextSource.Get (), customerName, computerId, ref storedKey);
 
                 info = LicenseInfoFactory.Create ();
                 loaded = LicenseFileReader.ParseResults (license, storedKey, ref info, ref message);

@@ -314,10 +314,7 @@ internal partial class LicenseManager
                     {
                         rReturnValue = false;
                         bKeysToRemove = true;
-                        // Unlike the other removal paths, this appends the bare activation key
-                        // without the query suffix, so sKeysToRemove can hold entries in two
-                        // shapes.
-                        sKeysToRemove = StringAppender.Append(sKeysToRemove, ActivationKeyReader.Read(cLicenseInfo));
+                        sKeysToRemove = CustomerQueryBuilder.Build(sKeysToRemove, ActivationKeyReader.Read(cLicenseInfo), StringTable.ouz(39315));
                     }
                     else if (HasFlags(iStatus, 2))
                     {
@@ -359,12 +356,9 @@ internal partial class LicenseManager
                             || !StringChecker.IsNullOrEmpty(LicenseTypeReader.Read(cServerLicenseInfo))
                             || (LicenseStateReader.Read(cServerLicenseInfo) != -1);
 
-                        // bKeysToRemove is cumulative over the whole loop, so once any earlier key
-                        // set it, every later key that gets a clean server answer is appended as
-                        // well.
                         bKeysToRemove = bKeysToRemove | bServerChanged;
 
-                        if (bKeysToRemove)
+                        if (bServerChanged)
                         {
                             sKeysToRemove = CustomerQueryBuilder.Build(sKeysToRemove, ActivationKeyReader.Read(cLicenseInfo), StringTable.ouz(39315));
                         }

@@ -191,8 +191,6 @@ namespace QlmLicenseLib
         {
             add
             {
-                // Only the first handler is ever attached. Once a handler exists, the inner null
-                // check fails and later additions are dropped.
                 if (QlmCloudFloatingLicenseEvent == null)
                 {
                     QlmCloudFloatingLicenseEvent += value;
@@ -201,10 +199,7 @@ namespace QlmLicenseLib
                 {
                     lock (QlmCloudFloatingLicenseEvent)
                     {
-                        if (QlmCloudFloatingLicenseEvent == null)
-                        {
-                            QlmCloudFloatingLicenseEvent += value;
-                        }
+                        QlmCloudFloatingLicenseEvent += value;
                     }
                 }
             }
@@ -323,14 +318,15 @@ namespace QlmLicenseLib
             {
                 // Minutes are converted to milliseconds for the timer. With the defaults, a
                 // 2-minute delay becomes 120000 ms and a 60-minute frequency becomes 3600000 ms.
-                // The values are int, so very large minute counts overflow.
-                qlmTimer = new Timer(QlmTimerEvent, this, qlmTimerDelayStart * 60 * 1000, qlmTimerFrequency * 60 * 1000);
+                // A frequency of -1 means no repeat. The values are int, so very large minute
+                // counts overflow.
+                qlmTimer = new Timer(QlmTimerEvent, this, qlmTimerDelayStart * 60 * 1000, qlmTimerFrequency == -1 ? Timeout.Infinite : qlmTimerFrequency * 60 * 1000);
             }
             else
             {
                 if (qlmTimer != null)
                 {
-                    qlmTimer.Change(qlmTimerDelayStart * 60 * 1000, qlmTimerFrequency * 60 * 1000);
+                    qlmTimer.Change(qlmTimerDelayStart * 60 * 1000, qlmTimerFrequency == -1 ? Timeout.Infinite : qlmTimerFrequency * 60 * 1000);
                 }
             }
         }
@@ -823,13 +819,13 @@ namespace QlmLicenseLib
                 // verifying twice.
                 if (inTimerCallback)
                 {
-                    localInTimerCallback = true;
                     QlmLicense.LogEvent(4, 760, THIS_MODULE,
                         string.Format("Cloud Floating License QlmTimerEvent triggered but another timer is still running."));
                     return;
                 }
 
                 inTimerCallback = true;
+                localInTimerCallback = true;
 
                 string errorMessage;
 
@@ -860,9 +856,11 @@ namespace QlmLicenseLib
             finally
             {
                 // Only the call that set the flag clears it. A call that found another callback
-                // running and returned early leaves the flag set, so the running callback keeps
-                // its guard.
-                inTimerCallback = localInTimerCallback;
+                // running and returned early leaves the flag to that callback.
+                if (localInTimerCallback)
+                {
+                    inTimerCallback = false;
+                }
                 QlmLicense.LogEvent(4, 755, THIS_MODULE,
                         string.Format("Cloud Floating License QlmTimerEvent finished executing"));
             }

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Xml;
 using QlmLicenseLib;
 using Xunit;
@@ -163,6 +165,29 @@ namespace Program.Tests
             Assert.Contains(licenceFile, message);
         }
 
+        // InitializeDb registers a node only for a file whose extension is a hidden text, which no
+        // stand-in token matches, so its registration step is called directly, with the same
+        // connection.
+        [Fact]
+        public void RegisteringTheNodeWritesItsConnectionIntoTheLicenceFile()
+        {
+            string licenceFile = WriteLicenceFile(Path.Combine(folder, "floating.lic"), 1);
+            AttributeReader manager = OpenManager("node1", licenceFile);
+            bool activated;
+            string error;
+            Assert.False(manager.InitializeDb(licenceFile, string.Empty, true, out activated, out error));
+            List<ConnectionInfo> connections = new List<ConnectionInfo> { new ConnectionInfo(Hidden(21776), Hidden(21959), licenceFile) };
+            MethodInfo register = typeof(AttributeReader).GetMethod("WriteNodesToXml", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            Assert.True((bool)register.Invoke(manager, new object[] { "node1", connections }));
+
+            XmlDocument saved = new XmlDocument();
+            saved.Load(licenceFile);
+            XmlElement connection = (XmlElement)saved.DocumentElement.SelectSingleNode(Hidden(21776));
+            Assert.NotNull(connection);
+            Assert.Equal(licenceFile, connection.GetAttribute(Hidden(21959)));
+        }
+
         [Fact]
         public void MissingLicenceFileIsReportedAsMissingSettings()
         {
@@ -207,6 +232,36 @@ namespace Program.Tests
             {
                 helper.StopTimer();
             }
+        }
+
+        [Fact]
+        public void LostLicenceIsReportedToEveryHandler()
+        {
+            QlmLicense license = new QlmLicense();
+            license.DefineProduct(1, "Demo", 1, 0, "demo", "{24EAA3C1-3DD7-40E0-AEA3-D20AA17A6005}");
+            license.DefaultWebServiceUrl = server.ServiceUrl;
+            QlmCloudFloatingLicenseHelper helper = new QlmCloudFloatingLicenseHelper(license, "ACTIVATION-KEY", "computer-1", "COMPUTER-KEY");
+            helper.StopTimer();
+            int first = 0, second = 0;
+            helper.OnCloudFloatingLicenseEvent += delegate (object sender, ref IQlmCloudFloatingLicenseEventArgs e) { first++; };
+            helper.OnCloudFloatingLicenseEvent += delegate (object sender, ref IQlmCloudFloatingLicenseEventArgs e) { second++; };
+
+            helper.QlmTimerEvent(helper);
+
+            Assert.Equal(1, first);
+            Assert.Equal(1, second);
+        }
+
+        // A frequency of -1 asks for the first verification only.
+        [Fact]
+        public void TimerWithoutRepeatStarts()
+        {
+            QlmLicense license = new QlmLicense();
+            license.DefaultWebServiceUrl = server.ServiceUrl;
+            QlmCloudFloatingLicenseHelper helper = new QlmCloudFloatingLicenseHelper(license, "ACTIVATION-KEY", "computer-1", "COMPUTER-KEY", 2, -1);
+            helper.StopTimer();
+            helper.StartTimer();
+            helper.StopTimer();
         }
 
         // Off Windows the database store opens no database (OleDb), as README says.
