@@ -314,19 +314,20 @@ namespace QlmLicenseLib
             // skips the property.
             ValidateTimerFrequency();
 
+            // Minutes are converted to milliseconds for the timer. With the defaults, a 2-minute
+            // delay becomes 120000 ms and a 60-minute frequency becomes 3600000 ms. A frequency of
+            // -1 means no repeat. The values are int, so very large minute counts overflow.
+            int period = qlmTimerFrequency == -1 ? Timeout.Infinite : qlmTimerFrequency * 60 * 1000;
+
             if (qlmTimer == null)
             {
-                // Minutes are converted to milliseconds for the timer. With the defaults, a
-                // 2-minute delay becomes 120000 ms and a 60-minute frequency becomes 3600000 ms.
-                // A frequency of -1 means no repeat. The values are int, so very large minute
-                // counts overflow.
-                qlmTimer = new Timer(QlmTimerEvent, this, qlmTimerDelayStart * 60 * 1000, qlmTimerFrequency == -1 ? Timeout.Infinite : qlmTimerFrequency * 60 * 1000);
+                qlmTimer = new Timer(QlmTimerEvent, this, qlmTimerDelayStart * 60 * 1000, period);
             }
             else
             {
                 if (qlmTimer != null)
                 {
-                    qlmTimer.Change(qlmTimerDelayStart * 60 * 1000, qlmTimerFrequency == -1 ? Timeout.Infinite : qlmTimerFrequency * 60 * 1000);
+                    qlmTimer.Change(qlmTimerDelayStart * 60 * 1000, period);
                 }
             }
         }
