@@ -210,13 +210,19 @@ namespace Program.Tests
             this.server = server;
         }
 
-        [Fact]
-        public void CloudCheckoutAndCheckin_ReportTheStandInsRefusal()
+        /// <summary>A licence for the demo product that asks the licence server stand-in.</summary>
+        private QlmLicense CreateLicense()
         {
             QlmLicense license = new QlmLicense();
             license.DefineProduct(1, "Demo", 1, 0, "demo", "{24EAA3C1-3DD7-40E0-AEA3-D20AA17A6005}");
             license.DefaultWebServiceUrl = server.ServiceUrl;
-            QlmCloudFloatingLicenseHelper helper = new QlmCloudFloatingLicenseHelper(license, "ACTIVATION-KEY", "computer-1", "COMPUTER-KEY");
+            return license;
+        }
+
+        [Fact]
+        public void CloudCheckoutAndCheckin_ReportTheStandInsRefusal()
+        {
+            QlmCloudFloatingLicenseHelper helper = new QlmCloudFloatingLicenseHelper(CreateLicense(), "ACTIVATION-KEY", "computer-1", "COMPUTER-KEY");
             try
             {
                 string message;
@@ -237,10 +243,7 @@ namespace Program.Tests
         [Fact]
         public void LostLicenceIsReportedToEveryHandler()
         {
-            QlmLicense license = new QlmLicense();
-            license.DefineProduct(1, "Demo", 1, 0, "demo", "{24EAA3C1-3DD7-40E0-AEA3-D20AA17A6005}");
-            license.DefaultWebServiceUrl = server.ServiceUrl;
-            QlmCloudFloatingLicenseHelper helper = new QlmCloudFloatingLicenseHelper(license, "ACTIVATION-KEY", "computer-1", "COMPUTER-KEY");
+            QlmCloudFloatingLicenseHelper helper = new QlmCloudFloatingLicenseHelper(CreateLicense(), "ACTIVATION-KEY", "computer-1", "COMPUTER-KEY");
             helper.StopTimer();
             int first = 0, second = 0;
             helper.OnCloudFloatingLicenseEvent += delegate (object sender, ref IQlmCloudFloatingLicenseEventArgs e) { first++; };
@@ -256,9 +259,7 @@ namespace Program.Tests
         [Fact]
         public void TimerWithoutRepeatStarts()
         {
-            QlmLicense license = new QlmLicense();
-            license.DefaultWebServiceUrl = server.ServiceUrl;
-            QlmCloudFloatingLicenseHelper helper = new QlmCloudFloatingLicenseHelper(license, "ACTIVATION-KEY", "computer-1", "COMPUTER-KEY", 2, -1);
+            QlmCloudFloatingLicenseHelper helper = new QlmCloudFloatingLicenseHelper(CreateLicense(), "ACTIVATION-KEY", "computer-1", "COMPUTER-KEY", 2, -1);
             helper.StopTimer();
             helper.StartTimer();
             helper.StopTimer();
