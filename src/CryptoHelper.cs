@@ -96,6 +96,11 @@ internal class CryptoHelper
                     // of an exception, the same result as a null input.
                     text = "";
                 }
+                finally
+                {
+                    // The unmanaged copy of the text is cleared and freed once read.
+                    GlobalUnicodeMemoryFreer.Free(pointer);
+                }
                 result = text;
             }
             return result;

@@ -6,15 +6,22 @@ internal class FileStorage
         // An empty or missing key means the text is stored as plain bytes.
         bool hasKey = !StringChecker.IsNullOrEmpty(encryptionKey);
         if (hasKey)
+        {
+            // Encrypted chunks can't be decrypted once joined, so the stored text is read back and
+            // encrypted again together with the new text, in place of the old file content.
+            byte[] stored = ReadDecrypted(fileName, encryptionKey, storeName);
+            if (stored != null)
+                data = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(stored, data));
             data = DataTransformerB.Transform(data, encryptionKey);
+        }
 
         FileEntry entry = FileEntryByNameFactory.Create(fileName, storeName, System.IO.FileMode.OpenOrCreate);
         System.IO.FileStream stream = FileEntryWriteOpener.OpenWrite(entry);
         try
         {
-            // Appending only ever adds at the current end, so earlier encrypted chunks stay
-            // untouched; each call's chunk is transformed on its own.
-            StreamSeeker.Seek(stream, 0L, System.IO.SeekOrigin.End);
+            // Plain text is added at the current end; encrypted text, which is never shorter than
+            // what it replaces, is written from the start.
+            StreamSeeker.Seek(stream, 0L, hasKey ? System.IO.SeekOrigin.Begin : System.IO.SeekOrigin.End);
             StreamWriter2.Write(stream, data, 0, data.Length);
         }
         finally
